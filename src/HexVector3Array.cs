@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Editor tool: setting isUpdate bakes the "regHex" marker children into local positions, plus the
+/// "townHex" marker into m_mmTown_pos. The markers are destroyed afterwards.
+/// </summary>
+[ExecuteInEditMode]
+public class HexVector3Array : MonoBehaviour
+{
+    public Vector3[] m_mmHexArrayVector3;
+    public Vector3 m_mmTown_pos;
+
+    public bool isUpdate;   
+    
+    void Update()
+    {
+        if (isUpdate)
+        {
+            isUpdate = false;
+            int i = 0;
+            // Sized to all children because only some will be "regHex" markers. Only the first i
+            // entries are used.
+            GameObject[] tmp0 = new GameObject[transform.childCount];
+
+            foreach (Transform t in transform)
+            {
+                if (t.name == "regHex")
+                {
+                    tmp0[i] = t.transform.gameObject;
+                    i++;
+                }
+                else if (t.name == "townHex")
+                {
+                    m_mmTown_pos = t.localPosition;
+                    DestroyImmediate(t.gameObject);
+                }
+            }
+
+            // With no regHex markers, m_mmHexArrayVector3 is left as it was. A townHex marker
+            // found in this pass is still removed.
+            if (i == 0)
+            {
+                Debug.Log("No hex targets!");
+                return;
+            }
+
+            m_mmHexArrayVector3 = new Vector3[i];
+
+            for (int j = 0; j < i; j++)
+            {
+                m_mmHexArrayVector3[j] = tmp0[j].transform.localPosition;
+                DestroyImmediate(tmp0[j]);
+            }
+            Debug.Log("Vector3 array created!");
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LanguageButton : MonoBehaviour {
+
+    public FTKHub.LanguageCode m_LanguageCode;
+	
+}
