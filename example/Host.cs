@@ -1,4 +1,6 @@
 using System;
+using Rewired;
+using Steamworks;
 using UnityEngine;
 
 /// <summary>
@@ -17,6 +19,9 @@ public class Host
 	public static Host Start()
 	{
 		EngineLoop.Reset();
+		SteamStandIn.Reset();
+		AkSoundEngine.Reset();
+		ReInput.Reset();
 		Host host = new Host();
 		host.BuildScene();
 		host.Run(1);

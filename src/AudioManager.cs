@@ -590,7 +590,7 @@ public class AudioManager : FullInspector.BaseBehavior
             // Linear search by prefab; hands values other than 1 or 2 leave the default sound.
             foreach (GridEditor.FTK_weaponStats2 weapon in weaponDB.m_Array)
             {
-                if (weapon.m_Prefab == _weapon)
+                if (weapon.m_Prefab == _weapon.gameObject)
                 {
                     if (weapon.m_WeaponHands == 1)
                     {
@@ -705,8 +705,8 @@ public class AudioManager : FullInspector.BaseBehavior
         // Calculate percentage based on avg
         foreach (ID rid in keys)
         {
-            // If no distances were gathered, totalScale is 0 and the result is NaN.
-            float pct = avgScale[rid] / totalScale;
+            // If no distances were gathered, totalScale is 0 and every share is 0.
+            float pct = (totalScale > 0.0f) ? avgScale[rid] / totalScale : 0.0f;
             pct = pct * 100.0f;
             // Exponential smoothing: at speed 0.8, a previous 50 and a target of 100 give 90.
             m_RealmRTPC[rid] = m_RealmRTPC[rid] * (1 - m_RTPCSpeed) + (m_RTPCSpeed * pct);

@@ -1233,7 +1233,7 @@ public class CharacterStats : FTKNetworkNonMC
     #endregion
 
     #region Dice
-    public void ResetSpentFocus(bool _refund)
+    public void ResetSpentFocus(bool _refund = false)
     {
 		if(m_CharacterOverworld.GetCombatDummy())
 		{
@@ -1256,7 +1256,7 @@ public class CharacterStats : FTKNetworkNonMC
         SpentFocus = 0;
     }
 
-    public void UpdateFocusPoints(int _focus, bool _add, bool _broadcast = true)
+    public void UpdateFocusPoints(int _focus, bool _add = true, bool _broadcast = true)
     {
         if(!_add)
         {
@@ -2328,7 +2328,7 @@ public class CharacterStats : FTKNetworkNonMC
         System.Collections.Generic.List<GridEditor.FTK_itembase.ID> results = new System.Collections.Generic.List<GridEditor.FTK_itembase.ID>();
         GridEditor.FTK_itemsDB items = GridEditor.TableManager.Instance.Get<GridEditor.FTK_itemsDB>();
 
-        foreach(GridEditor.FTK_itembase.ID item in m_CharacterOverworld.m_PlayerInventory.m_ContainerBackpack.m_ItemCounts.Keys)
+        foreach(GridEditor.FTK_itembase.ID item in m_CharacterOverworld.m_PlayerInventory.m_ContainerBackpack.m_CountDictionary.Keys)
         {
             if( items.IsContain(item) && 
                 items.GetEntry(item)._useable == true &&
@@ -2437,7 +2437,7 @@ public class CharacterStats : FTKNetworkNonMC
         return GridEditor.FTK_itembase.ID.None;
     }
     
-    public void StealBeltItem(GridEditor.FTK_itembase.ID _beltItem, bool _broadcast)
+    public void StealBeltItem(GridEditor.FTK_itembase.ID _beltItem, bool _broadcast = true)
     {
         if(_beltItem == FTK_itembase.ID.None)
         {
@@ -2503,7 +2503,7 @@ public class CharacterStats : FTKNetworkNonMC
 		}
     }
 	
-    public void StealEquippedItem(GridEditor.FTK_itembase.ID _equippedItem, bool _broadcast)
+    public void StealEquippedItem(GridEditor.FTK_itembase.ID _equippedItem, bool _broadcast = true)
     {
     	PlayerInventory.ContainerID[] containers = new PlayerInventory.ContainerID[]
         {
@@ -2556,7 +2556,7 @@ public class CharacterStats : FTKNetworkNonMC
         return GridEditor.FTK_itembase.ID.None;
     }
 
-    public void StealPackItem(GridEditor.FTK_itembase.ID _packItem, bool _broadcast)
+    public void StealPackItem(GridEditor.FTK_itembase.ID _packItem, bool _broadcast = true)
     {
         if(_packItem == FTK_itembase.ID.None)
         {
@@ -2766,7 +2766,7 @@ public class CharacterStats : FTKNetworkNonMC
                         if(stealItem != GridEditor.FTK_itembase.ID.None)
                         {
                             scavengName = "-" + FTKHub.Instance.GetItemDisplayName(stealItem);
-                            StealBeltItem(GetRandomBeltItem(), true);
+                            StealBeltItem(stealItem, true);
                         }
                     }
                     else if(GetPackItems(true).Count > 0)

@@ -1,5 +1,4 @@
 using GridEditor;
-using Multiplayer;
 using StatsAchievements;
 using System;
 using System.Collections;

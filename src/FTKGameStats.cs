@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AK;
-using FMODUnity;
 using GridEditor;
 using UnityEngine;
 using UnityEngine.Analytics;

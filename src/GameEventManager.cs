@@ -22,7 +22,7 @@ public class GameEventManager : GameLogicManagerBase {
     int	m_IncreaseChaosQue;
     ContinueFSM	m_ContinueFSM;
     public System.Collections.Generic.List<string>	m_ChaosIncreaseMessages = new System.Collections.Generic.List<string>();
-    public System.Collections.Generic.List<string>[]	m_ChaosLevelsMessages = new System.Collections.Generic.List<string>[0];
+    public System.Collections.Generic.List<string>[]	m_ChaosLevelsMessages = { new System.Collections.Generic.List<string> { "STR_ChaosWarning01" }, new System.Collections.Generic.List<string> { "STR_ChaosWarning02" }, new System.Collections.Generic.List<string> { "STR_ChaosWarning03" }, new System.Collections.Generic.List<string> { "STR_ChaosWarning04" }, new System.Collections.Generic.List<string> { "STR_ChaosWarning05" }, new System.Collections.Generic.List<string> { "STR_ChaosWarning06" } };
     public float	m_QuestCompleteWaitTime = 1f;
     [System.NonSerializedAttribute]
     [FTKSerializeAttribute]

@@ -358,11 +358,11 @@ public class GameFlow : FTKNetworkNonMC
 
 		GridEditor.FTK_enemySet.ID tEnemySet = GridEditor.FTK_enemySet.ID.None;
 		int maxCount = GetMaxEnemyCountForCombat();
-		if(tCurrCOW._HexLand.m_POI is MiniHexEnemyCamp || tCurrCOW._HexLand.m_POI is MiniHexEnemy)
+		if(tCurrCOW.m_HexLand.m_POI is MiniHexEnemyCamp || tCurrCOW.m_HexLand.m_POI is MiniHexEnemy)
 		{
 			// Both camps and single enemies are handled through MiniHexEnemy, so this cast
 			// requires MiniHexEnemyCamp to derive from MiniHexEnemy.
-			MiniHexEnemy enemy = (MiniHexEnemy)tCurrCOW._HexLand.m_POI;
+			MiniHexEnemy enemy = (MiniHexEnemy)tCurrCOW.m_HexLand.m_POI;
 			GameLogic.DebugLog(FTKLog.LogGroup.Combat, string.Format("{0} encounter enemy {1}, Hex {2}-{3}", tCurrCOW.m_CharacterStats.m_CharacterName, enemy.m_EnemyType, enemy.m_HexLand.m_ParentIndex, enemy.m_HexLand.m_Index));
 			// This may lower maxCount and may change tDiorama. It also says whether mechs and
 			// bosses are left out of the nearby-player search below.
@@ -371,9 +371,9 @@ public class GameFlow : FTKNetworkNonMC
 			// Marks the line-up as one that can be replaced when the haunt check below is active.
 			tLocalmaskEnemy = true;
 		}
-		else if(tCurrCOW._HexLand.m_POI is MiniHexHaunt)
+		else if(tCurrCOW.m_HexLand.m_POI is MiniHexHaunt)
 		{			
-			MiniHexHaunt tHaunt = (MiniHexHaunt)tCurrCOW._HexLand.m_POI;
+			MiniHexHaunt tHaunt = (MiniHexHaunt)tCurrCOW.m_HexLand.m_POI;
 
 			// The haunt tile is added once before the loop, so the tile list holds one more entry
 			// than the code list.
@@ -393,9 +393,9 @@ public class GameFlow : FTKNetworkNonMC
 
 			tLocalmaskEnemy = false;
 		}
-		else if(tCurrCOW._HexLand.m_POI is MiniEncounter)
+		else if(tCurrCOW.m_HexLand.m_POI is MiniEncounter)
 		{
-			MiniEncounter tEncounter = (MiniEncounter)tCurrCOW._HexLand.m_POI;
+			MiniEncounter tEncounter = (MiniEncounter)tCurrCOW.m_HexLand.m_POI;
 			Quest tQuestForPOI = null;
 			// The first quest that is still in the quest table decides the set; any quests listed
 			// after it are not checked.
@@ -475,7 +475,7 @@ public class GameFlow : FTKNetworkNonMC
 		else
 		{
 			// Any other point of interest adds its own siege enemies.
-			tCurrCOW._HexLand.m_POI.GetSiegeEnemiesForCombat(InEnemyCodes, InEnemyHexLandIDs);
+			tCurrCOW.m_HexLand.m_POI.GetSiegeEnemiesForCombat(InEnemyCodes, InEnemyHexLandIDs);
 		}
 		bool tIsQuestContrib = false;
 		// If any contributing enemy is a quest destination, the quest loot texts are used instead
@@ -524,9 +524,9 @@ public class GameFlow : FTKNetworkNonMC
 
         EncounterSessionMC.EncounterLocation tEncouLoc = EncounterSessionMC.EncounterLocation.Diorama;
 
-        if (tCurrCOW._HexLand.m_POI is MiniEncounter)
+        if (tCurrCOW.m_HexLand.m_POI is MiniEncounter)
         {
-            MiniEncounter tEncounter = (MiniEncounter)tCurrCOW._HexLand.m_POI;
+            MiniEncounter tEncounter = (MiniEncounter)tCurrCOW.m_HexLand.m_POI;
             if (tEncounter.m_Type == GridEditor.FTK_miniEncounter.ID.Cellar )
             {
                 tEncouLoc = EncounterSessionMC.EncounterLocation.Cellar;
@@ -537,7 +537,7 @@ public class GameFlow : FTKNetworkNonMC
 		List<FTKPlayerID> involvedPlayerIDs = new List<FTKPlayerID>();
 		// Fills involvedPlayerIDs and returns the hunting-grounds tile, which may be
 		// HexLandID.NullHexLandID.
-		huntingGroundsID = tCurrCOW._HexLand.m_POI.GetNearByPlayers(ctype, tExcludeMech, tExcludeBoss, tCurrCOW, involvedPlayerIDs, combatRange, fortitudeRange);
+		huntingGroundsID = tCurrCOW.m_HexLand.m_POI.GetNearByPlayers(ctype, tExcludeMech, tExcludeBoss, tCurrCOW, involvedPlayerIDs, combatRange, fortitudeRange);
 		FTKPlayerID[] involvedPlayerIDs_Array = new FTKPlayerID[involvedPlayerIDs.Count];
 		int tIndex = 0;
 		foreach (var item in involvedPlayerIDs)

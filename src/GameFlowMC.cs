@@ -4,13 +4,10 @@ using System.Collections;
 using System.Collections.Generic;
 using GridEditor;
 using StatsAchievements;
-using FTKPlayerPrefs;
 using FTKHelp;
 using HutongGames.PlayMaker;
 using ExitGames.Client.Photon;
-using Spine.Unity;
 using Random = UnityEngine.Random;
-using UsageStatsDL;
 
 public class GameFlowMC : FTKNetworkMC {
 	/// <summary>

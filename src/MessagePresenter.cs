@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using HutongGames.PlayMaker;
 using GridEditor;
-using FTK;
 
 public class MessagePresenter : MonoBehaviour
 {
@@ -313,7 +312,7 @@ public class MessagePresenter : MonoBehaviour
 
 		if(m_CurrentPageIndex == m_Messages.Count - 1)
 		{
-			string questObj = FTKHub.Localized<Google2u.TextMisc>(TextMisc.STR_QuestObjectives);
+			string questObj = FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives");
 			text = FTKUI.GetPortraitMessageObjectiveString(text, questObj, m_Quest.GetLocalizedOneLineDesc());
 		}
 
@@ -457,7 +456,7 @@ public class MessagePresenter : MonoBehaviour
 						text = FTKHub.Localized<Google2u.TextStory>(startQuestMsg[0].m_Dialogues[0].m_Text);
 						subQ.SetMessageTalkerParam(_event.m_Talker);
 						text = string.Format(text, subQ.m_MessageParams);
-						string questObj = FTKHub.Localized<Google2u.TextMisc>(TextMisc.STR_QuestObjectives);
+						string questObj = FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives");
 						text = FTKUI.GetPortraitMessageObjectiveString(text, questObj, subQ.GetLocalizedOneLineDesc());
 					}
 					else
@@ -483,7 +482,7 @@ public class MessagePresenter : MonoBehaviour
 					text = FTKHub.Localized<Google2u.TextStory>(startQuestMsg[0].m_Dialogues[0].m_Text);
 					subQ.SetMessageTalkerParam(_event.m_Talker);
 					text = string.Format(text, subQ.m_MessageParams);
-					string questObj = FTKHub.Localized<Google2u.TextMisc>(TextMisc.STR_QuestObjectives);
+					string questObj = FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives");
 					text = FTKUI.GetPortraitMessageObjectiveString(text, questObj, subQ.GetLocalizedOneLineDesc());
 				}
 				else

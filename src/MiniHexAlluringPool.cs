@@ -167,7 +167,7 @@ public class MiniHexAlluringPool : MiniHexInfo
 		m_BlockLocationMenu = false;
 
 		//stop traveling down the line if you are at the new pool
-		if (m_HexLand != _cow.m_HexLand)
+		if (m_HexLand == _cow.m_HexLand)
 		{
 			Movement.Instance.StopTracking();
 		}

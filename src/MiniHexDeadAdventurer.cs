@@ -39,7 +39,7 @@ public class MiniHexDeadAdventurer : MiniHexInfo
     {
         MiniHexInfo.PoiProfile poiProfile = new MiniHexInfo.PoiProfile();
         poiProfile.m_Title = GetPOIDisplayValue();
-        poiProfile.m_Effect = FTKHub.Localized<TextLore>("STR_" + GetIDString() + "Effect");
+        poiProfile.m_Effect = FTKHub.Localized<TextInfo>("STR_" + GetIDString() + "Effect");
         poiProfile.m_EffectColor = VisualParams.Instance.m_ColorTints.m_CharacterModTypeColor[FTK_characterModifier.ModType.StatMod];
         poiProfile.m_StateCleared = m_Looted;
         return poiProfile;

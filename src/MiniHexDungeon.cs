@@ -159,7 +159,7 @@ public class MiniHexDungeon : MiniHexInfo
         m_ShopItemStock = new Dictionary<FTK_itembase.ID, int>();
         m_ShopItemStockCurrent = new ItemContainer();
 
-        FTK_gameDifficultyLevel difficulty = GameFlow.Instance.GetGameDifficulty();
+        FTK_gameDifficulty difficulty = GameFlow.Instance.GetGameDifficulty();
         foreach (var staple in difficulty.m_TownStaples)
         {
             int stock = FTK_itemsDB.GetDB().GetEntry(staple)._shopStock;
@@ -401,7 +401,7 @@ public class MiniHexDungeon : MiniHexInfo
                             }
                             else
                             {
-                                if (dungeonProperties.m_LastRoom == DungeonTypePropteries.DungeonSpecial.EmptyRoom)
+                                if (dungeonProperties.m_LastRoom == DungeonTypePropteries.DungeonSpecial.None)
                                 {
                                     lockedRooms.Add(new RoomInfo(EncounterType.EmptyRoom));
                                 }
@@ -1490,7 +1490,7 @@ public class MiniHexDungeon : MiniHexInfo
         m_RoomIndex = 0;
         m_Level = 0;
 
-        SyncMember(m_DungeonEncounters);
+        SyncMember("m_DungeonEncounters");
         SyncMembers("m_RoomIndex", "m_Level");
     }
     #endregion

@@ -180,7 +180,7 @@ public class OffscreenCamera : MonoBehaviour
 					nextEvent++;
 				}
 			}
-			playTime += Time.time;
+			playTime += Time.deltaTime;
 			yield return null;
 		}
 		while (nextEvent < _clip.events.Length);

@@ -55,7 +55,7 @@ public class PoiLockToggle
         {
             // Unless the area is Entire, points of interest outside this stage's realms are
             // skipped.
-            if ( m_GameArea != GameDefinition.GameArea.Entire && !at.Contains(info.m_HexLand.GetRealm()) )
+            if ( m_GameArea != GameDefinition.GameArea.All && !at.Contains(info.m_HexLand.GetRealm()) )
                 continue;
 
             if (CompareID(m_Type, info.GetIDString()))

@@ -1,5 +1,4 @@
 using AK;
-using FMODUnity;
 using FullInspector;
 using GridEditor;
 using UnityEngine;

@@ -102,7 +102,7 @@ public class SlotProperty : MonoBehaviour
         }
         else
         {
-            Debug.Log(_slotSystem.gameObject.name + " is inactive but is trying to display slot value");
+            UnityEngine.Debug.Log(_slotSystem.gameObject.name + " is inactive but is trying to display slot value");
         }
         return hit;
     }

@@ -96,7 +96,7 @@ public class SlotSystemBase : FTKNetworkNonMC
 
         // Rebuilds the layout at once so slots that were just shown or hidden are placed correctly
         // this frame.
-        LayoutRebuilder.ForceRebuildLayoutImmediate(m_SlotParent.GetComponent<RectTransform>());
+        UnityEngine.UI.LayoutRebuilder.ForceRebuildLayoutImmediate(m_SlotParent.GetComponent<RectTransform>());
        
     }
 
@@ -464,7 +464,7 @@ public class SlotSystemBase : FTKNetworkNonMC
                     // Royal chests also deliver loot as a plain treasure chest.
                     FTK_miniEncounter.ID encounter = FTK_miniEncounter.ID.TreasureChest;
 
-                    _mhe.DeliverLootToPlayer(MiniHexDungeon.EncounterType.TreasureChest, encounter.ToString(), FTKHub.Localized<Google2u.TextMisc>(FTK.TextMisc.STR_TreasureChest), FTKHub.Localized<Google2u.TextMisc>(FTK.TextMisc.STR_TreasureChestMsg), new ContinueFSM(FTKUI.Instance.m_EncounterMenu.m_ContinueFSM, "continueMove", ContinueFSM.WaitClients.Self));
+                    _mhe.DeliverLootToPlayer(MiniHexDungeon.EncounterType.UnlockedChest, encounter.ToString(), FTKHub.Localized<Google2u.TextMisc>(FTK.TextMisc.STR_TreasureChest), FTKHub.Localized<Google2u.TextMisc>(FTK.TextMisc.STR_TreasureChestMsg), new ContinueFSM(FTKUI.Instance.m_EncounterMenu.m_ContinueFSM, "continueMove", ContinueFSM.WaitClients.Self));
                 break;
                 case FTK_slotOutputMeaning.ID.NextLevel:
                     break;

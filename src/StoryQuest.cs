@@ -68,7 +68,7 @@ public class StoryQuest : MonoBehaviour
 		foreach (MiniHexInfo item in GameLogic.Instance.m_MiniHexList[MiniHexInfo.MiniHexType.Dungeon])
 		{
 			MiniHexDungeon miniHexDungeon = (MiniHexDungeon)item;
-			if (miniHexDungeon.GetDBEntry().m_Type == FTK_dungeon.Type.MainDungeon)
+			if (miniHexDungeon.GetDBEntry().m_Type == MiniHexDungeon.DungeonType.Main)
 			{
 				list.Add(miniHexDungeon);
 			}

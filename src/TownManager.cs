@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AK;
-using FMODUnity;
 using FullInspector;
 using GridEditor;
 using UnityEngine;
@@ -117,7 +116,7 @@ public class TownManager : GameLogicManagerBase
 	/// Adds up to _maxItems distinct items and stops early once no new candidate fits, so fewer may
 	/// be stocked.
 	/// </summary>
-	public void CreateShopInventory(int _maxItems, TownManager.ShopType _shop, MiniHexInfo _poi, bool _townMarket, bool _nightMarket, bool _dungeonMerch)
+	public void CreateShopInventory(int _maxItems, TownManager.ShopType _shop, MiniHexInfo _poi, bool _townMarket, bool _nightMarket = false, bool _dungeonMerch = false)
 	{
 		if (_poi.m_ShopItemStock == null)
 		{

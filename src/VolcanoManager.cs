@@ -1,5 +1,4 @@
 using AK;
-using FMODUnity;
 using GridEditor;
 using UnityEngine;
 using UnityEngine.Serialization;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AK;
-using FMODUnity;
 using GridEditor;
 using UnityEngine;
 using UnityEngine.Serialization;

@@ -4,11 +4,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ObjectExtensions;
 using FTKHelp;
 using FTKItemName;
-using FTKPlayerName;
-using FTKInventoryName;
 
 public class uiBattleStanceButtons : MonoBehaviour, IFocusSlotCallBack
 {

@@ -129,7 +129,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 		}
 		// A real visit, not a peep, resets the town's new-shop counter; a town hex is expected to
 		// be a MiniHexTown.
-		if (!uiLocationMenuDisplay.Instance.m_IsPeep && _hex.m_MiniHexType == MiniHexInfo.Type.Town)
+		if (!uiLocationMenuDisplay.Instance.m_IsPeep && _hex.m_MiniHexType == MiniHexInfo.MiniHexType.Town)
 		{
 			MiniHexTown miniHexTown = (MiniHexTown)(object)_hex;
 			miniHexTown.m_NewShopCounter = 0;
@@ -148,7 +148,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 
 	public void UpdateStockValue(FTK_itembase.ID _item, uiItemIcon _icon)
 	{
-		_icon.m_CountText.text = m_CurrentCow.m_HexLand.m_POI.m_ShopItemStockCurrent.GetItemCount(_item).ToString();
+		_icon.m_CountText.text = m_ShopPOI.m_ShopItemStockCurrent.GetItemCount(_item).ToString();
 	}
 
 	protected override void Update()

@@ -15,11 +15,13 @@ public class uiTransitionBar : MonoBehaviour {
     private float m_DestValue;
     private float m_StartValue;
     private float m_CurrentValue;
+    private Coroutine m_Change;
 
     public void SetValue(float _val, Text[] _optionalText = null, int _intFinished = 0, int _maxInt = 0, bool _byPass = false)
     {
         // Clearing the flag stops an earlier Change coroutine at its next frame.
         m_CoroutineRunning = false;
+        if (m_Change != null) StopCoroutine(m_Change);
 
         // Values from or to zero are set at once, with no animation.
         if (_val == 0 || m_MainSlider.value == 0) 
@@ -54,7 +56,7 @@ public class uiTransitionBar : MonoBehaviour {
                     m_StartValue = m_CurrentValue = m_MainSlider.value;
                     m_ChangeSlider.gameObject.SetActive(true);
                     m_ChangeSlider.fillRect.gameObject.SetActive(true);                                            
-                    StartCoroutine(Change(_optionalText, _intFinished, _maxInt, _byPass));
+                    m_Change = StartCoroutine(Change(_optionalText, _intFinished, _maxInt, _byPass));
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace Google2u
 	/// <summary>
 	/// Sealed table of menu and interface texts, one row per key, with nine translations per row.
 	/// </summary>
-	public sealed class TextMenu : IGoogle2uDB
+	public sealed partial class TextMenu : IGoogle2uDB
 	{
 		/// <summary>
 		/// Key list in table order. The entries match the first argument of each Rows.Add call in

@@ -4,9 +4,6 @@ using GridEditor;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using FTKUtils;
-using FTKConsts.KingNames;
-using FTKConsts.HelpTooltipStrKeys;
 
 
 namespace GridEditor

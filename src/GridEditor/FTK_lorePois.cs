@@ -154,7 +154,7 @@ namespace GridEditor
             {
                 if (lorePOI.m_POIType == FTK_lorePois.POIType.POIs)
                 {
-                    MiniHexInfo.MiniHexType curHexType = (MiniHexInfo.MiniHexType)GetEntryByInt(lorePOI.m_UnlockID).m_UnlockID;
+                    MiniHexInfo.MiniHexType curHexType = (MiniHexInfo.MiniHexType)lorePOI.m_UnlockID;
                     if (curHexType == _poiID)
                     {
                         foreach (var loreEntry in FTK_loreItemDB.GetDB().GetArray())

@@ -330,7 +330,7 @@ namespace StartGameFE
                         GameSerialize.GameInfo gameInfo = GameSerialize.GetGameInfo(uiStartGame.Instance.m_ResumeFilename);
                         if (gameInfo != null)
                         {
-                            global::ResumeBrowser.RunInfo ri = new global::ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
+                            ResumeBrowser.RunInfo ri = new ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
                             uiStartGame.Instance.OnResumeGame(ri);
                         }
                     }
@@ -358,7 +358,7 @@ namespace StartGameFE
                         GameSerialize.GameInfo gameInfo = GameSerialize.GetGameInfo(uiStartGame.Instance.m_ResumeFilename);
                         if (gameInfo != null)
                         {
-                            global::ResumeBrowser.RunInfo ri = new global::ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
+                            ResumeBrowser.RunInfo ri = new ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
                             uiStartGame.Instance.OnResumeGame(ri);
                         }
                     }
@@ -382,7 +382,7 @@ namespace StartGameFE
                     GameSerialize.GameInfo gameInfo = GameSerialize.GetGameInfo(uiStartGame.Instance.m_ResumeFilename);
                     if (gameInfo != null)
                     {
-                        global::ResumeBrowser.RunInfo ri = new global::ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
+                        ResumeBrowser.RunInfo ri = new ResumeBrowser.RunInfo(uiStartGame.Instance.m_ResumeFilename, gameInfo, null);
                         uiStartGame.Instance.OnResumeGame(ri);
                     }
                 }

@@ -40,7 +40,7 @@ namespace StartGameFE
 			Callback_lobbyCreated = Callback<LobbyCreated_t>.Create(OnLobbyCreated);
 		}
 
-		public void Show()
+		public override void Show()
 		{
 			if (uiStartGame.Instance.IsMasterClient)
 			{

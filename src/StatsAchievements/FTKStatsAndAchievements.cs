@@ -66,7 +66,7 @@ namespace StatsAchievements
         /// <summary>
         /// pStoreStats is not passed on. SetAchieved always asks Steam to store right away.
         /// </summary>
-        public static void TryAchievementSetAchieved(FTK_achievement.ID pId, bool pAchieved, bool pStoreStats = true)
+        public static void TryAchievementSetAchieved(FTK_achievement.ID pId, bool pAchieved = true, bool pStoreStats = true, bool canOverwrite = false, bool thisClientOnly = false)
         {
             var achievement = GetAchievement(pId);
             if (achievement != null) {
@@ -145,14 +145,15 @@ namespace StatsAchievements
         /// </summary>
         public static void StoreAll()
 		{
-			// Only Steam batches its writes. The local platform also reaches the throw below, so
-			// StoreAll must not be called while PC_LOCAL is selected.
+			// Only Steam batches its writes; the local platform rewrites its stats file.
 			if (m_PlatformId == PlatformId.PC_STEAM) {
 				bool lMaybeSucceeded = SteamStatsAndAchievements.StoreStats();
 				if (!lMaybeSucceeded)
 					Debug.LogWarning ("[FTKStatsAndAchievements.StoreAll] Failed to store stats with Steam for reasons");
 			} else if (m_PlatformId == PlatformId.PC_GOG) {
 				// Nothing to store for GOG
+			} else if (m_PlatformId == PlatformId.PC_LOCAL) {
+				LocalStatsAndAchievements.StoreStats ();
 			} else {
 				throw new StatsAchievementsException (101, "The PlatformId: " + m_PlatformId.ToString () + " has not been configured");
 			}
@@ -185,6 +186,8 @@ namespace StatsAchievements
 				_allAchievements = null;
 				_allStatistics = null;
 				LocalStatsAndAchievements.Initialize ();
+				foreach (KeyValuePair<FTK_statistic.ID, int> saved in LocalStatsAndAchievements.Statistics)
+					m_AllStatistics[saved.Key].Value = saved.Value;
 			} else {
 				throw new StatsAchievementsException (101, "The PlatformId: " + m_PlatformId.ToString () + " has not been configured");
 			}

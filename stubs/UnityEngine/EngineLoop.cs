@@ -75,6 +75,7 @@ namespace UnityEngine
 				if (b.m_Started && b.isActiveAndEnabled && !b.m_Destroyed) Lifecycle.Call(b, "LateUpdate");
 			CoroutineRunner.Tick(true);
 			ProcessDestroys();
+			EngineModules.EndFrame();
 		}
 
 		public static void Reset()
@@ -89,6 +90,7 @@ namespace UnityEngine
 			Time.ResetClock();
 			Resources.ClearBuilt();
 			PlayerPrefs.ClearCache();
+			EngineModules.Reset();
 		}
 
 		internal static void QueueDestroy(Object obj, float when)

@@ -262,6 +262,7 @@ namespace UnityEngine
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
+		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Acos(float f) { return (float)Math.Acos(f); }
 
 		// Classic gradient noise (Perlin, 2D), result in about [0,1].
@@ -319,6 +320,7 @@ namespace UnityEngine
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
+		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
 
 		public static Color Lerp(Color x, Color y, float t)
 		{

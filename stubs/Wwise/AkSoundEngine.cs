@@ -1,4 +1,4 @@
-// Stand-in for the Audiokinetic Wwise Unity integration: AkSoundEngine, AkBankManager and AKRESULT.
+// Stand-in for the Audiokinetic Wwise Unity integration: AkSoundEngine, AkBankManager, AKRESULT and AkGameObj.
 // Plays nothing; it records what the game posts (events with their target, states, switches, RTPC values,
 // loaded banks) in public static lists so the host and tests can read a job's sound result.
 using System.Collections.Generic;
@@ -167,4 +167,9 @@ public static class AkBankManager
 		LoadedBanks.TryGetValue(name, out count);
 		LoadedBanks[name] = count + 1;
 	}
+}
+
+/// <summary>The Wwise emitter component a GameObject carries to post sounds from; holds no state of its own here.</summary>
+public class AkGameObj : MonoBehaviour
+{
 }

@@ -115,6 +115,7 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
+		public bool useLightProbes = true;
 		// Shared materials as assigned; reading material/materials swaps in per-renderer copies once, as Unity does.
 		[SerializeField] Material[] m_Materials = new Material[0];
 		[NonSerialized] List<Material> m_Owned;
@@ -172,6 +173,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
+		public bool updateWhenOffscreen;
 	}
 
 	public class Light : Behaviour

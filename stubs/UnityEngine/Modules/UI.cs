@@ -219,6 +219,12 @@ namespace UnityEngine.UI
 			RefreshShownValue();
 		}
 
+		public void AddOptions(List<string> options)
+		{
+			foreach (string o in options) m_Options.Add(new OptionData(o));
+			RefreshShownValue();
+		}
+
 		// Puts the chosen option's text in the caption.
 		public void RefreshShownValue()
 		{

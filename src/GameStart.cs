@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>Starts a game board: the game's random from GameFlow.m_RandomSeed, then the map; the user's name comes from Photon.</summary>
+public class GameStart : MonoBehaviour
+{
+	static GameStart gGameStart;
+
+	public GenerateHexGrid m_GenerateHexGrid;
+
+	public static GameStart Instance
+	{
+		get
+		{
+			if (gGameStart == null)
+			{
+				gGameStart = FindObjectOfType<GameStart>();
+			}
+			return gGameStart;
+		}
+	}
+
+	public string GetUserName()
+	{
+		return PhotonNetwork.player.name;
+	}
+
+	/// <summary>The game's random is created from the seed (new game or loaded), then the map is built.</summary>
+	public void CreateGameBoard()
+	{
+		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
+		if (!m_GenerateHexGrid) m_GenerateHexGrid = FindObjectOfType<GenerateHexGrid>();
+		m_GenerateHexGrid.GenerateMap();
+	}
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Google2u
+{
+	/// <summary>
+	/// Lore and point-of-interest texts. The sheet's sentences are not in the project: each row is built from its rowIds
+	/// member, with the key itself as the text in every language column (a visible placeholder).
+	/// </summary>
+	public sealed class TextLore : IGoogle2uDB
+	{
+		/// <summary>
+		/// Each member's value is its row index in Rows.
+		/// Keys: the ones the code names, "STR_<FTK_stoneHero.ID>Popup", "STR_<StoneHeroType>Display" and
+		/// "STR_<FTK_townStats.ID>Popup" (MiniHexStoneHero, MiniHexTown).
+		/// </summary>
+		public enum rowIds
+		{
+			STR_StoneHeroLore,
+			STR_TownLore,
+			STR_siegeLore,
+			STR_siegeTownPopup,
+			STR_HauntLore,
+			STR_DungeonLore,
+			STR_MiniDungeonLore,
+			STR_SanctumLore,
+			STR_StoneHero01Popup,
+			STR_StoneHero02Popup,
+			STR_StoneHero03Popup,
+			STR_StoneHero04Popup,
+			STR_StoneHero05Popup,
+			STR_StoneHero06Popup,
+			STR_StoneHero07Popup,
+			STR_StoneHero08Popup,
+			STR_StoneHeroRegularDisplay,
+			STR_StoneHeroGoldDisplay,
+			STR_StoneHeroBronzeDisplay,
+			STR_StoneHeroSilverDisplay,
+			STR_PlainsTown01Popup,
+			STR_PlainsTown02Popup,
+			STR_JungleTown01Popup,
+			STR_JungleTown02Popup,
+			STR_DesertTown01Popup,
+			STR_DesertTown02Popup,
+			STR_ForestVillage01Popup,
+			STR_ForestVillage02Popup,
+			STR_SwampTown01Popup,
+			STR_SwampTown02Popup,
+			STR_DropstoneTown01Popup,
+			STR_DropstoneTown02Popup,
+			STR_BurningTown01Popup,
+			STR_BurningTown02Popup,
+			STR_WaterTown01Popup,
+			STR_ArcticTown01Popup,
+			STR_ArcticTown02Popup,
+			STR_TundraTown01Popup,
+			STR_TundraTown02Popup,
+			STR_FrozenSeaTown01Popup,
+		}
+
+		public List<TextLoreRow> Rows = new List<TextLoreRow>();
+
+		TextLore()
+		{
+			foreach (string key in Enum.GetNames(typeof(rowIds)))
+			{
+				Rows.Add(new TextLoreRow(key, key, key, key, key, key, key, key, key, key));
+			}
+		}
+
+		private class NestedTextLore
+		{
+			static NestedTextLore()
+			{
+			}
+
+			internal static readonly TextLore instance = new TextLore();
+		}
+
+		public static TextLore Instance
+		{
+			get
+			{
+				return NestedTextLore.instance;
+			}
+		}
+
+		/// <summary>
+		/// Looks a row up by its exact rowIds name. An unknown name is logged and gives null.
+		/// </summary>
+		public IGoogle2uRow GetGenRow(string in_RowString)
+		{
+			return GetRow(in_RowString);
+		}
+
+		public IGoogle2uRow GetGenRow(rowIds in_RowID)
+		{
+			return GetRow(in_RowID);
+		}
+
+		public TextLoreRow GetRow(rowIds in_RowID)
+		{
+			TextLoreRow returnValue = null;
+			try
+			{
+				returnValue = Rows[(int)in_RowID];
+			}
+			catch (ArgumentOutOfRangeException ex)
+			{
+				Debug.LogError(in_RowID + " not found: " + ex.Message);
+			}
+			return returnValue;
+		}
+
+		public TextLoreRow GetRow(string in_RowString)
+		{
+			TextLoreRow returnValue = null;
+			try
+			{
+				returnValue = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
+			}
+			catch (ArgumentException)
+			{
+				Debug.Log(in_RowString + " is not a member of the rowIds enumeration.");
+			}
+			return returnValue;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>Something that can give a tooltip: a short line and a longer explanation.</summary>
+public interface IToolTipInfo
+{
+	string GetToolTip();
+	string GetMoreToolTip();
+}
