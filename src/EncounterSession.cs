@@ -324,7 +324,8 @@ public class EncounterSession : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// The music level: the Harazuel fight, a boss (featured enemy of the dungeon) or a normal fight.
+	/// The music level: a boss for the Vexor kill fight (the Music states have its Vexor-defeated end
+	/// only in the boss set, combat_3) and for the featured enemy of the dungeon, else a normal fight.
 	/// </summary>
 	public void InitializeCombatMusicInfo()
 	{
@@ -333,7 +334,7 @@ public class EncounterSession : FTKNetworkNonMC
 		m_CombatMusicLevel = AudioManager.CombatLevel.Normal;
 		if (IsKillVexorBattle())
 		{
-			m_CombatMusicLevel = AudioManager.CombatLevel.HarazuelArrival;
+			m_CombatMusicLevel = AudioManager.CombatLevel.Boss;
 		}
 		else if (m_CurrentDungeon != FTK_dungeonEncounter.ID.None)
 		{

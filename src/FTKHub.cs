@@ -68,6 +68,19 @@ public class FTKHub : MonoBehaviour
 		gFTKHub = this;
 		string language = PlayerPrefs.GetString("Language", m_Language.ToString());
 		m_Language = (LanguageCode)Enum.Parse(typeof(LanguageCode), language);
+		// The items of both tables by kind (shops and drops pick from these).
+		foreach (FTK_itembase.ObjectType type in Enum.GetValues(typeof(FTK_itembase.ObjectType)))
+		{
+			m_ItemsByCategory[type] = new List<FTK_itembase>();
+		}
+		foreach (FTK_itembase item in FTK_itemsDB.GetDB().GetArray())
+		{
+			m_ItemsByCategory[item.m_ObjectType].Add(item);
+		}
+		foreach (FTK_itembase item in FTK_weaponStats2DB.GetDB().GetArray())
+		{
+			m_ItemsByCategory[item.m_ObjectType].Add(item);
+		}
 	}
 
 	/// <summary>The text of the key in the current language, from table T (null when the key is unknown).</summary>
@@ -186,6 +199,15 @@ public class FTKHub : MonoBehaviour
 	public CharacterOverworld CreatePlayer(int _turnIndex, int _photonID, string _name, int _class, int _data5, int _data6, Color _colorMain, Color _colorSkin, Color _colorHair, bool _onlyLocal,
 		FTK_playerGameStart.SkinType _skin, FTK_customizeHelmet.ID _helmet, FTK_customizeBackpack.ID _backpack)
 	{
+		CharacterOverworld cow = SpawnCharacter(_turnIndex, _photonID, _name, _class, _data5, _data6, _colorMain, _colorSkin, _colorHair, _onlyLocal, _skin, _helmet, _backpack);
+		// A new hero: its state starts empty, which gives it the class's start kit and gold.
+		cow.m_CharacterStats.RPCAllSelf("StateDataDeserialize", string.Empty, true);
+		return cow;
+	}
+
+	CharacterOverworld SpawnCharacter(int _turnIndex, int _photonID, string _name, int _class, int _data5, int _data6, Color _colorMain, Color _colorSkin, Color _colorHair, bool _onlyLocal,
+		FTK_playerGameStart.SkinType _skin, FTK_customizeHelmet.ID _helmet, FTK_customizeBackpack.ID _backpack)
+	{
 		GameObject prefab = Resources.Load<GameObject>(m_PlayerPrefab);
 		bool active = prefab.activeSelf;
 		prefab.SetActive(false);
@@ -216,7 +238,7 @@ public class FTKHub : MonoBehaviour
 	public CharacterOverworld CreatePlayerDeserialize(int _turnIndex, int _photonID, string _name, int _class, int _data5, int _data6, Color _colorMain, Color _colorSkin, Color _colorHair, bool _onlyLocal,
 		FTK_playerGameStart.SkinType _skin, FTK_customizeHelmet.ID _helmet, FTK_customizeBackpack.ID _backpack)
 	{
-		return CreatePlayer(_turnIndex, _photonID, _name, _class, _data5, _data6, _colorMain, _colorSkin, _colorHair, _onlyLocal, _skin, _helmet, _backpack);
+		return SpawnCharacter(_turnIndex, _photonID, _name, _class, _data5, _data6, _colorMain, _colorSkin, _colorHair, _onlyLocal, _skin, _helmet, _backpack);
 	}
 
 	public string GetItemDisplayName(FTK_itembase.ID _id)

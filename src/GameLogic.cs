@@ -113,6 +113,9 @@ public class GameLogic : FTKNetworkNonMC
 	{
 		base.Awake();
 		gGameLogic = this;
+		// Each load of the game scene is one game played; its statistics start here.
+		FTKGameStats.Inst = new FTKGameStats();
+		FTKGameStats.Inst.Initialize();
 		foreach (FTK_realm.ID realm in Enum.GetValues(typeof(FTK_realm.ID)))
 		{
 			m_HexInRealm[realm] = new List<HexLand>();

@@ -321,6 +321,7 @@ public class OffscreenCamera : MonoBehaviour
 		{
 			UnityEngine.Debug.Log("No camera transform found for " + m_TargetObject.name);
 			// With no camera transform, the target is placed 3 units in front of the camera.
+			m_TargetObject.transform.parent = base.transform;
 			m_TargetObject.transform.localPosition = Vector3.forward * 3f;
 		}
 	}

@@ -57,6 +57,7 @@ public class SteamHelper
 
     private System.Action<SteamHelper.AuthSessionTicketStringResponse> m_callbackMethod;
     private string m_steamAuthSessionTicketString = string.Empty;
+    private Callback<GetAuthSessionTicketResponse_t> m_ticketResponse;
     /// <summary>
     /// Throws SteamHelperException code 100 when Steam is not initialized. A null callback clears
     /// the stored string and returns without requesting a ticket.
@@ -77,7 +78,8 @@ public class SteamHelper
             SteamHelper.Instance.m_callbackMethod = _callbackMethod;
             // The callback is registered before GetAuthSessionTicket is called so the response for
             // this ticket can reach GetSteamAuthSessionTicketString_callback.
-            Callback<GetAuthSessionTicketResponse_t> wut = Callback<GetAuthSessionTicketResponse_t>.Create(SteamHelper.Instance.GetSteamAuthSessionTicketString_callback);
+            if (SteamHelper.Instance.m_ticketResponse != null) { SteamHelper.Instance.m_ticketResponse.Dispose(); }
+            SteamHelper.Instance.m_ticketResponse = Callback<GetAuthSessionTicketResponse_t>.Create(SteamHelper.Instance.GetSteamAuthSessionTicketString_callback);
             byte[] ticket = new byte[1024];
             uint ticketSize = 0;
 

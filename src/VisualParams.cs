@@ -33,7 +33,14 @@ public class VisualParams : MonoBehaviour
 		public Color m_ColdColor = new Color(0f, 1f, 1f, 1f);
 		public Color m_ScourgeColor = Color.red;
 		public Color m_StoryQuestColor = new Color(1f, 0.92f, 0.016f, 1f);
-		public Dictionary<FTK_characterModifier.ModType, Color> m_CharacterModTypeColor = new Dictionary<FTK_characterModifier.ModType, Color>();
+		// One colour per modifier kind: FTK_characterModifier.GetModDisplay reads the kind of every line it shows.
+		public Dictionary<FTK_characterModifier.ModType, Color> m_CharacterModTypeColor = new Dictionary<FTK_characterModifier.ModType, Color>
+		{
+			{ FTK_characterModifier.ModType.SkillOrImmunity, new Color(1f, 0.84f, 0f, 1f) },
+			{ FTK_characterModifier.ModType.DefendAttackOther, Color.white },
+			{ FTK_characterModifier.ModType.StatMod, new Color(0f, 1f, 0f, 1f) },
+			{ FTK_characterModifier.ModType.Proficiency, new Color(0f, 1f, 1f, 1f) },
+		};
 		public List<NamedColor> m_Tints = new List<NamedColor>();
 		public float m_Gamma = 2.2f;
 

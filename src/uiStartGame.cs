@@ -65,6 +65,20 @@ public class uiStartGame : FTKNetworkNonMC
 		get { return PhotonNetwork.connected && !PhotonNetwork.offlineMode; }
 	}
 
+	/// <summary>
+	/// The title screen (or a lost game) asks for a restart: the scene starts over past the title,
+	/// at the game configuration.
+	/// </summary>
+	void Update()
+	{
+		if (GameLogic.gAction == "restart")
+		{
+			GameLogic.gAction = string.Empty;
+			gIsFirstTime = false;
+			m_GameConfig.Show();
+		}
+	}
+
 	public static string GetSavePathSlash()
 	{
 		return Path.Combine(Application.persistentDataPath, "save") + Path.DirectorySeparatorChar;
@@ -124,6 +138,22 @@ public class uiStartGame : FTKNetworkNonMC
 	{
 		PhotonNetwork.LeaveRoom();
 		m_FSM.SendEvent("Back");
+	}
+
+	/// <summary>A client that joins a room asks the master to put it on the waiting-room list.</summary>
+	void OnJoinedRoom()
+	{
+		RPC("AddPotentialPlayer", PhotonNetwork.player.ID, PhotonNetwork.playerName);
+	}
+
+	/// <summary>Master: a joined client goes on the waiting-room list (included), once.</summary>
+	[PunRPC]
+	public void AddPotentialPlayer(int _photonID, string _name)
+	{
+		if (!m_PotentialPlayers.Exists(p => p.m_PhotonPlayerID == _photonID))
+		{
+			m_PotentialPlayers.Add(new PotentialPlayers { m_PhotonPlayerID = _photonID, m_PlayerName = _name });
+		}
 	}
 
 	/// <summary>Master: sends the waiting-room list to every client.</summary>

@@ -707,7 +707,7 @@ STR_helmetKS};
 "Kickstarter Helmet", //TermText
 "Casque Kickstarter", //TermFr
 "Elmo Kickstarter", //TermIt
-"Elchhelm", //TermDe
+"Kickstarter-Helm", //TermDe
 "Casco de Kickstarter", //TermEs
 "Capacete de Kickstarter", //TermPt
 "Шлем новичка", //TermRu

@@ -1055,8 +1055,8 @@ namespace Google2u
 			Rows.Add(new TextMenuRow("STR_rewardStrength", "+{0} Strength", "+{0} Force", "+{0} Forza", "+{0} Stärke", "+{0} de fuerza", "+{0} de força", "+{0} силы", "+{0} 力量", "+{0} 力量"));
 			Rows.Add(new TextMenuRow("STR_rewardIntelligence", "+{0} Intelligence", "+{0} Intelligence", "+{0} Intelligenza", "+{0} Intelligenz", "+{0} de inteligencia", "+{0} de inteligência", "+{0} интеллекта", "+{0} 智力", "+{0} 智力"));
 			Rows.Add(new TextMenuRow("STR_rewardAwareness", "+{0} Awareness", "+{0} Vigilance", "+{0} Consapevolezza", "+{0} Wahrnehmung", "+{0} de percepción", "+{0} de atenção", "+{0} боеготовности", "+{0} 意识", "+{0} 意識"));
-			Rows.Add(new TextMenuRow("STR_rewardTalent", "+{0} Talent", "+{0} Talent", "+{0} Talento", "+{0} Talent", "+{0} de talento", "+{0} 護甲", "+{0} таланта", "+{0} 才能", "+{0} 才能"));
-			Rows.Add(new TextMenuRow("STR_rewardSpeed", "+{0} Speed", "+{0} 才能", "+{0} Velocità", "+{0} Geschwindigkeit", "+{0} de velocidad", "+{0} de velocidade", "+{0} скорости", "+{0} 敏捷", "+{0} 敏捷"));
+			Rows.Add(new TextMenuRow("STR_rewardTalent", "+{0} Talent", "+{0} Talent", "+{0} Talento", "+{0} Talent", "+{0} de talento", "+{0} de talento", "+{0} таланта", "+{0} 才能", "+{0} 才能"));
+			Rows.Add(new TextMenuRow("STR_rewardSpeed", "+{0} Speed", "+{0} Vitesse", "+{0} Velocità", "+{0} Geschwindigkeit", "+{0} de velocidad", "+{0} de velocidade", "+{0} скорости", "+{0} 敏捷", "+{0} 敏捷"));
 			Rows.Add(new TextMenuRow("STR_rewardVitality", "+{0} Vitality", "+{0} Vitalité", "+{0} Vitalità", "+{0} Vitalität", "+{0} de vitalidad", "+{0} de vitalidade", "+{0} живучести", "+{0} 韧性", "+{0} 韌性"));
 			Rows.Add(new TextMenuRow("STR_rewardLuck", "+{0} Luck", "+{0} Chance", "+{0} Fortuna", "+{0} Glück", "+{0} de suerte", "+{0} de sorte", "+{0} удачи", "+{0} 运气", "+{0} 運氣"));
 			Rows.Add(new TextMenuRow("STR_oldAdventureButton", "Adventure", "Aventure", "Avventura", "Abenteuer", "Aventura", "Aventura", "Приключение", "冒险", "冒險"));

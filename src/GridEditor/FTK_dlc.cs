@@ -10,9 +10,14 @@ namespace GridEditor
 	[Serializable]
 	public partial class FTK_dlc : GEDataBase
 	{
+		/// <summary>
+		/// The Kickstarter backer DLCs SteamHelper asks for (HasBackerDLC, HasBackerPlusDLC).
+		/// </summary>
 		public enum ID
 		{
 			None = -1,
+			Backer,
+			BackerPlus,
 		}
 
 		/// <summary>

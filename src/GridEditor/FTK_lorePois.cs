@@ -175,8 +175,7 @@ namespace GridEditor
         }
 
         /// <summary>
-        /// Same rule as IsPOIUnlocked, except the utility ID is read directly from this row's
-        /// m_UnlockID.
+        /// Same rule as IsPOIUnlocked, for the Utility rows: this row's m_UnlockID is the utility ID.
         /// </summary>
         public bool IsUtilityUnlocked(FTK_utility.ID _utilityID)
         {

@@ -12,6 +12,7 @@ namespace GridEditor
 		public enum ID
 		{
 			None = -1,
+			blacksmith,
 		}
 
 		/// <summary>

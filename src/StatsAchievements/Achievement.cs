@@ -18,6 +18,10 @@ namespace StatsAchievements
         public Achievement(FTK_achievement pAchievement)
         {
             FTK_achievement = pAchievement;
+            Statistic trigger = TriggerStatistic == FTK_statistic.ID.None ? null : FTKStatsAndAchievements.GetStatistic(TriggerStatistic);
+            if (trigger != null) {
+                trigger.AddOnValueChangeAction(OnTriggerStatisticValueChange);
+            }
         }
         public FTK_achievement FTK_achievement {
             get; private set;
@@ -64,6 +68,7 @@ namespace StatsAchievements
             if (Id != "None") {
 				// Proceed knowing that we have an id to associate
 				// with the achievement
+				bool wasAchieved = IsAchieved;
 				IsAchieved = pAchieved;
 
 				if (FTKStatsAndAchievements.m_PlatformId == FTKStatsAndAchievements.PlatformId.PC_STEAM) {
@@ -85,7 +90,7 @@ namespace StatsAchievements
 				}
 
 				// Handle the achievement stat specific to the Achievements
-				if (pAchieved && OnAchievementStatistic != null && OnAchievementStatistic != string.Empty && OnAchievementStatistic != "None") {
+				if (pAchieved && !wasAchieved && OnAchievementStatistic != null && OnAchievementStatistic != string.Empty && OnAchievementStatistic != "None") {
 					var statistic = FTKStatsAndAchievements.GetStatistic (FTK_statistic.GetEnum (OnAchievementStatistic));
 					statistic.AddValue (1);
 				}

@@ -202,12 +202,12 @@ namespace StatsAchievements
         {
 			FTK_achievement.ID achievementID = FTK_achievement.GetEnum (pAchievementId);
 			Achievement subjectAchievement = m_AllAchievements[achievementID];
-			
+			bool wasAchieved = subjectAchievement.IsAchieved;
             subjectAchievement.IsAchieved = pAchieved;
 
-            // Only an unlock bumps the linked statistic by 1. A progress report arrives with
-            // pAchieved false and changes nothing.
-            if (subjectAchievement.IsAchieved && subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
+            // Only an unlock not yet counted (by SetAchieved) bumps the linked statistic by 1. A
+            // progress report arrives with pAchieved false and changes nothing.
+            if (subjectAchievement.IsAchieved && !wasAchieved && subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
                 FTK_statistic.ID statID = FTK_statistic.GetEnum(subjectAchievement.OnAchievementStatistic);
                 Statistic statistic = m_AllStatistics[statID];
                 statistic.AddValue(1);
@@ -215,13 +215,13 @@ namespace StatsAchievements
             
         }
         /// <summary>
-        /// Runs after Steam stats are received. It gives every linked statistic that is still 0 a
-        /// value of 1, so an unlocked achievement's counter is never left at zero.
+        /// Runs after Steam stats are received. It gives the linked statistic of every unlocked
+        /// achievement that is still 0 a value of 1, so its counter is never left at zero.
         /// </summary>
         static void AfterPlatformInit() {
             // Ensure statistics associated with achievements have value
             foreach (Achievement subjectAchievement in m_AllAchievements.Values) {
-                if (subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
+                if (subjectAchievement.IsAchieved && subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
                     FTK_statistic.ID statID = FTK_statistic.GetEnum(subjectAchievement.OnAchievementStatistic);
                     Statistic statistic = m_AllStatistics[statID];
                     if (statistic.Value == 0) {

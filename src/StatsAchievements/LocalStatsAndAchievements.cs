@@ -11,8 +11,7 @@ namespace StatsAchievements
     public class LocalStatsAndAchievements
     {
         /// <summary>
-        /// The file is stored at persistentDataPath/save/stats.json. The save directory must
-        /// already exist for the writes to succeed.
+        /// The file is stored at persistentDataPath/save/stats.json.
         /// </summary>
         private static string FilePath = String.Concat(Application.persistentDataPath, FileSystemHelper.DirectorySeparator, "save", FileSystemHelper.DirectorySeparator, "stats.json");
         private static Dictionary<FTK_statistic.ID, int> _statistics = null;
@@ -80,6 +79,7 @@ namespace StatsAchievements
                 foreach (FTK_statistic.ID statId in FTKStatsAndAchievements.m_AllStatistics.Keys) {
                     defaultStats[statId] = 0;
                 }
+                Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                 File.WriteAllText(FilePath, JsonConvert.SerializeObject(defaultStats));
             }
         }

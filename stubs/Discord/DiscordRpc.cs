@@ -1,5 +1,6 @@
-// Stand-in for the discord-rpc C# wrapper (class DiscordRpc). No network: Initialize "connects" locally,
-// UpdatePresence records the presence in DiscordRpc.CurrentPresence, RunCallbacks delivers the ready callback.
+// Stand-in for the discord-rpc C# wrapper (class DiscordRpc) and, in DiscordStandIn, the Discord client on the other
+// end. No network: Initialize "connects" locally, UpdatePresence records the presence in DiscordRpc.CurrentPresence,
+// RunCallbacks delivers what is queued (ready after Initialize; a join, spectate or join request the client sent).
 using System;
 using System.Collections.Generic;
 
@@ -25,26 +26,16 @@ public class DiscordRpc
 	{
 		public string userId;
 		public string username;
-		public string discriminator;
-		public string avatar;
 	}
 
 	[Serializable]
 	public class RichPresence
 	{
 		public string state;
-		public string details;
-		public long startTimestamp;
-		public long endTimestamp;
-		public string largeImageKey;
-		public string largeImageText;
-		public string smallImageKey;
-		public string smallImageText;
 		public string partyId;
 		public int partySize;
 		public int partyMax;
 		public string joinSecret;
-		public string spectateSecret;
 
 		internal RichPresence Copy()
 		{
@@ -53,17 +44,15 @@ public class DiscordRpc
 	}
 
 	public static bool Initialized { get; private set; }
-	public static string ApplicationId { get; private set; }
 	/// <summary>A copy of the presence last sent (null before any).</summary>
 	public static RichPresence CurrentPresence { get; private set; }
 
-	private static EventHandlers s_Handlers;
-	private static readonly Queue<Action> s_Pending = new Queue<Action>();
+	internal static EventHandlers s_Handlers;
+	internal static readonly Queue<Action> s_Pending = new Queue<Action>();
 
 	public static void Initialize(string applicationId, ref EventHandlers handlers, bool autoRegister, string optionalSteamId)
 	{
 		Initialized = true;
-		ApplicationId = applicationId;
 		s_Handlers = handlers;
 		s_Pending.Enqueue(() => { if (s_Handlers.readyCallback != null) s_Handlers.readyCallback(); });
 	}
@@ -91,17 +80,28 @@ public class DiscordRpc
 			s_Handlers.disconnectedCallback(0, "shutdown");
 		}
 		Initialized = false;
-		s_Handlers = new EventHandlers();
-		s_Pending.Clear();
-	}
-
-	/// <summary>Back to not initialised, no presence, nothing queued.</summary>
-	public static void Reset()
-	{
-		Initialized = false;
-		ApplicationId = null;
 		CurrentPresence = null;
 		s_Handlers = new EventHandlers();
 		s_Pending.Clear();
+	}
+}
+
+/// <summary>The Discord client: what a friend does there (join, spectate, ask to join) reaches the game at the next
+/// DiscordRpc.RunCallbacks, through the handlers given to Initialize.</summary>
+public static class DiscordStandIn
+{
+	public static void Join(string secret)
+	{
+		DiscordRpc.s_Pending.Enqueue(() => { if (DiscordRpc.s_Handlers.joinCallback != null) DiscordRpc.s_Handlers.joinCallback(secret); });
+	}
+
+	public static void Spectate(string secret)
+	{
+		DiscordRpc.s_Pending.Enqueue(() => { if (DiscordRpc.s_Handlers.spectateCallback != null) DiscordRpc.s_Handlers.spectateCallback(secret); });
+	}
+
+	public static void AskToJoin(DiscordRpc.JoinRequest request)
+	{
+		DiscordRpc.s_Pending.Enqueue(() => { if (DiscordRpc.s_Handlers.requestCallback != null) DiscordRpc.s_Handlers.requestCallback(ref request); });
 	}
 }

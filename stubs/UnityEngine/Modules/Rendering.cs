@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine's rendering surface (Material, Shader, MaterialPropertyBlock, Mesh, Graphics, Renderer and
 // its kinds, Light, RenderSettings, DynamicGI, Camera): values are kept so the code and the host can read them back;
 // nothing is drawn. Camera keeps a simple perspective model (its transform, fieldOfView and the Screen or target size)
-// for the point conversions, and Render() only counts.
+// for the point conversions; Render() counts and sends OnWillRenderObject to the scripts of renderers in view.
 using System;
 using System.Collections.Generic;
 
@@ -255,7 +255,21 @@ namespace UnityEngine
 		public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 		public float aspect { get { return pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f; } }
 
-		public void Render() { RenderCount++; }
+		// Draws nothing: the objects whose renderer lies in the view (its position inside the frustum) get
+		// OnWillRenderObject on their enabled scripts first, once per object, as Unity sends it before drawing.
+		public void Render()
+		{
+			RenderCount++;
+			HashSet<GameObject> seen = new HashSet<GameObject>();
+			foreach (Renderer r in FindObjectsOfType<Renderer>())
+			{
+				Vector3 v = WorldToViewportPoint(r.transform.position);
+				if (v.z < nearClipPlane || v.z > farClipPlane || v.x < 0f || v.x > 1f || v.y < 0f || v.y > 1f) continue;
+				if (!seen.Add(r.gameObject)) continue;
+				foreach (Behaviour b in r.GetComponents<Behaviour>())
+					if (b.isActiveAndEnabled) Lifecycle.Call(b, "OnWillRenderObject");
+			}
+		}
 
 		float TanHalfFov { get { return (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
 

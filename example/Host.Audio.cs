@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using GridEditor;
+using UnityEngine;
+
+/// <summary>
+/// The sound scene: the sound manager with its inspector data (the combat music FSM, the start music, the weapon
+/// impact and loot stinger tables, each event the Wwise id of a name), and what its music and ambience queries read
+/// (hub with the time of day, game logic with the weather, start screen, game flow, cheats, encounter session, the
+/// overworld camera); builders for the bank loader, big hexes in view, particle, diorama and follower emitters.
+/// Each scene object is only built when the scene has none.
+/// </summary>
+public partial class Host
+{
+	public AudioManager m_AudioManager;
+
+	public static Host StartAudio()
+	{
+		Host host = Start();
+		host.BuildAudio();
+		host.Run(1);
+		return host;
+	}
+
+	/// <summary>An inspector-set Wwise event: the id of the event's name.</summary>
+	public static AkEventID AkEvent(string _name)
+	{
+		AkEventID id = new AkEventID();
+		id.m_EventID = unchecked((int)AkSoundEngine.GetIDFromString(_name));
+		return id;
+	}
+
+	/// <summary>The sound manager (filled before it wakes), then the volumes read from the prefs as the settings do at start.</summary>
+	public AudioManager BuildAudio()
+	{
+		BuildAudioWorld();
+		GameObject go = new GameObject("AudioManager");
+		go.SetActive(false);
+		AudioManager audio = go.AddComponent<AudioManager>();
+		audio.m_CombatFSM = go.AddComponent<PlayMakerFSM>();
+		audio.m_GameStartMusic = AkEvent("Play_Music_Game_Start");
+		audio.m_ArrowMiss = AkEvent("Play_sfx_arrow_miss");
+		audio.m_TextChangeSound = AkEvent("Play_gui_text_change");
+		audio.m_FocusSound = AkEvent("Play_gui_focus");
+		foreach (Weapon.WeaponType type in Enum.GetValues(typeof(Weapon.WeaponType)))
+		{
+			audio.m_WeaponImpactOneHand[type] = AkEvent("Play_sfx_impact_" + type + "_1h");
+			audio.m_WeaponImpactTwoHands[type] = AkEvent("Play_sfx_impact_" + type + "_2h");
+		}
+		foreach (AudioManager.LootLevel level in Enum.GetValues(typeof(AudioManager.LootLevel)))
+		{
+			audio.m_LootStingerLevels[level] = AkEvent("Play_stinger_loot_" + level);
+		}
+		go.SetActive(true);
+		audio.LoadPreferences();
+		m_AudioManager = audio;
+		return audio;
+	}
+
+	private void BuildAudioWorld()
+	{
+		Ensure<FTKHub>("FTKHub");
+		Ensure<WeatherManager>("WeatherManager");
+		Ensure<GameLogic>("GameLogic");
+		Ensure<GameCheat>("GameCheat");
+		Ensure<uiStartGame>("uiStartGame");
+		if (GameFlow.Instance == null)
+		{
+			GameObject flow = new GameObject("GameFlow");
+			flow.AddComponent<PhotonView>();
+			flow.AddComponent<GameFlow>();
+		}
+		if (EncounterSession.Instance == null)
+		{
+			GameObject session = new GameObject("EncounterSession");
+			session.AddComponent<PhotonView>();
+			session.AddComponent<EncounterSession>();
+		}
+		if (FTKHub.Instance.m_TimeOfDayProperties == null)
+		{
+			// The day cycle's lighting set-up is not built here: the holder of the current time of day only.
+			GameObject tod = new GameObject("TimeOfDay");
+			tod.SetActive(false);
+			FTKHub.Instance.m_TimeOfDayProperties = tod.AddComponent<TimeOfDayProperties>();
+		}
+		BuildOverworldCamera();
+	}
+
+	/// <summary>The bank loader with its work units: two to load (sharing the "Common" bank) and a development one not to.</summary>
+	public SoundBankBatch BuildSoundBanks()
+	{
+		SoundBankBatch batch = new GameObject("SoundBankBatch").AddComponent<SoundBankBatch>();
+		batch.m_BankWorkUnits = new List<SoundBankBatch.WorkUnit>
+		{
+			BankUnit("Default Work Unit", true, "Init", "Common"),
+			BankUnit("Music", true, "Music", "Common"),
+			BankUnit("Dev", false, "Dev_Test"),
+		};
+		return batch;
+	}
+
+	private static SoundBankBatch.WorkUnit BankUnit(string _path, bool _load, params string[] _banks)
+	{
+		SoundBankBatch.WorkUnit wu = new SoundBankBatch.WorkUnit();
+		wu.m_WUPathname = _path;
+		wu.m_WULoad = _load;
+		wu.m_Banks = new List<string>(_banks);
+		wu.m_Loads = new List<bool>();
+		foreach (string bank in _banks)
+		{
+			wu.m_Loads.Add(_load);
+		}
+		return wu;
+	}
+
+	/// <summary>A big hex of the realm at the position, woken with its realm in the instantiation data as the map generator sends it, drawn by a renderer.</summary>
+	public HexInfo BuildHex(FTK_realm.ID _realm, Vector3 _pos)
+	{
+		Ensure<FTKHex>("FTKHex");
+		if (GameFlowMC.Instance == null)
+		{
+			GameObject flowMC = new GameObject("GameFlowMC");
+			flowMC.AddComponent<PhotonView>();
+			flowMC.AddComponent<PlayMakerFSM>();
+			flowMC.AddComponent<GameFlowMC>();
+		}
+		GameObject go = new GameObject("Hex" + _realm);
+		go.SetActive(false);
+		go.transform.position = _pos;
+		PhotonView view = go.AddComponent<PhotonView>();
+		view.instantiationData = new object[(int)HexInfo.InstantiationDataHexInfo.COUNT];
+		view.instantiationData[(int)HexInfo.InstantiationDataHexInfo.IsOcean] = _realm;
+		go.AddComponent<MeshRenderer>();
+		HexInfo hex = go.AddComponent<HexInfo>();
+		go.SetActive(true);
+		return hex;
+	}
+
+	/// <summary>
+	/// One overworld frame's ambience pass, the part the engine's render loop plays: the realm distances cleared, the
+	/// overworld camera rendered (each hex in view reports its distance in OnWillRenderObject), the mix sent.
+	/// </summary>
+	public void RenderOverworldSound()
+	{
+		AudioManager.Instance.PreUpdateOverworldSound();
+		OverworldCamera.Instance.m_Camera.Render();
+		AudioManager.Instance.UpdateOverworldSound();
+	}
+
+	/// <summary>A particle system whose particles spawn an emitter (the prefab: an AkGameObj) posting the event.</summary>
+	public ParticleSound BuildParticleSound(string _event, Vector3 _pos)
+	{
+		GameObject prefab = new GameObject("ParticleSoundEmitter");
+		prefab.AddComponent<AkGameObj>();
+		GameObject go = new GameObject("ParticleSound");
+		go.transform.position = _pos;
+		go.AddComponent<ParticleSystem>().Play();
+		ParticleSound sound = go.AddComponent<ParticleSound>();
+		sound.m_SoundObjPrefab = prefab;
+		sound.m_SoundEvent = AkEvent(_event);
+		return sound;
+	}
+
+	/// <summary>A diorama's ambience emitter with its start and stop events.</summary>
+	public DioramaSound BuildDioramaSound(string _start, string _stop)
+	{
+		DioramaSound sound = new GameObject("DioramaSound").AddComponent<DioramaSound>();
+		sound.m_StartEvent = AkEvent(_start);
+		sound.m_StopEvent = AkEvent(_stop);
+		return sound;
+	}
+
+	/// <summary>A Wwise emitter following the transform.</summary>
+	public FTKWwiseObject BuildWwiseFollower(Transform _follow)
+	{
+		GameObject go = new GameObject("WwiseObject");
+		go.AddComponent<AkGameObj>();
+		FTKWwiseObject follower = go.AddComponent<FTKWwiseObject>();
+		follower.m_FollowObject = _follow;
+		return follower;
+	}
+}

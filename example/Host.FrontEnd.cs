@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using HutongGames.PlayMaker;
+using StartGameFE;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The front end's and the HUD's scene objects (what the Unity scene held under the canvases): the system dialog, the
+/// language screen, the waiting room, the HUD widgets, the message presenter and the mouse-cursor hider. Each builder
+/// reuses a scene object the core host already made (FindObjectOfType) and makes the missing ones.
+/// </summary>
+public partial class Host
+{
+	/// <summary>The scene's component of that type, or a new object holding one.</summary>
+	public static T Ensure<T>(string _name) where T : Component
+	{
+		T found = UnityEngine.Object.FindObjectOfType<T>();
+		return found != null ? found : new GameObject(_name).AddComponent<T>();
+	}
+
+	/// <summary>A private [SerializeField] the inspector would fill.</summary>
+	static void SetInspectorField(object _target, string _field, object _value)
+	{
+		_target.GetType().GetField(_field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(_target, _value);
+	}
+
+	static GameObject UIObject(string _name, Transform _parent)
+	{
+		GameObject go = new GameObject(_name, typeof(RectTransform));
+		if (_parent != null)
+		{
+			go.transform.SetParent(_parent, false);
+		}
+		return go;
+	}
+
+	static Text UIText(string _name, Transform _parent)
+	{
+		return UIObject(_name, _parent).AddComponent<Text>();
+	}
+
+	static uiFTKButton UIButton(string _name, Transform _parent, Action _onClick)
+	{
+		GameObject go = UIObject(_name, _parent);
+		Button button = go.AddComponent<Button>();
+		uiFTKButton ftkButton = go.AddComponent<uiFTKButton>();
+		ftkButton.m_UnitySelectable = button;
+		if (_onClick != null)
+		{
+			button.onClick.AddListener(() => _onClick());
+		}
+		return ftkButton;
+	}
+
+	static FTKInputFieldSelectable UIInputField(string _name, Transform _parent)
+	{
+		GameObject go = UIObject(_name, _parent);
+		FTKInputFieldSelectable field = go.AddComponent<FTKInputFieldSelectable>();
+		field.m_UnitySelectable = go.AddComponent<Selectable>();
+		field.m_Text = UIText("Text", go.transform);
+		return field;
+	}
+
+	/// <summary>
+	/// What every front-end and HUD piece leans on: the input focus (with the UI input module), the UI root with its
+	/// main and system canvases, the hub, game logic, the front end's network object (PhotonView and FSM), the
+	/// version, the game definitions (one: "FTK") and the visual parameters.
+	/// </summary>
+	public void BuildFrontEndBase()
+	{
+		FTKInput input = Ensure<FTKInput>("FTKInput");
+		if (input.m_StandaloneInputModule == null)
+		{
+			input.m_StandaloneInputModule = input.gameObject.AddComponent<Rewired.Integration.UnityUI.RewiredStandaloneInputModule>();
+		}
+		FTKUI ui = Ensure<FTKUI>("FTKUI");
+		if (ui.m_MainCanvas == null)
+		{
+			ui.m_MainCanvas = UIObject("MainCanvas", ui.transform).GetComponent<RectTransform>();
+		}
+		// A screen-space canvas is as large as the screen.
+		ui.m_MainCanvas.sizeDelta = new Vector2(Screen.width, Screen.height);
+		if (ui.m_SystemCanvas == null)
+		{
+			ui.m_SystemCanvas = UIObject("SystemCanvas", ui.transform);
+			ui.m_SystemCanvas.SetActive(false);
+		}
+		Ensure<FTKVersion>("FTKVersion");
+		Ensure<VisualParams>("VisualParams");
+		Ensure<FTKHub>("FTKHub");
+		Ensure<WeatherManager>("WeatherManager");
+		Ensure<GameLogic>("GameLogic");
+		if (UnityEngine.Object.FindObjectOfType<uiStartGame>() == null)
+		{
+			GameObject go = new GameObject("uiStartGame");
+			go.AddComponent<PhotonView>();
+			uiStartGame startGame = go.AddComponent<uiStartGame>();
+			startGame.m_FSM = go.AddComponent<PlayMakerFSM>();
+		}
+		if (UnityEngine.Object.FindObjectOfType<GameDefManager>() == null)
+		{
+			GameObject go = new GameObject("GameDefManager");
+			go.SetActive(false);
+			GameDefManager manager = go.AddComponent<GameDefManager>();
+			manager.m_GameDefPrefabs = new List<GameDefinition>();
+			GameDefinition def = new GameObject("FTK").AddComponent<GameDefinition>();
+			def.transform.SetParent(go.transform, false);
+			def.m_DisplayName = "STR_gameDefNameFTK";
+			def.m_GameInfoText = "STR_gameDefInfoFTK";
+			go.SetActive(true);
+		}
+	}
+
+	/// <summary>
+	/// The system dialog under the system canvas (dialog root: title, message, warning, yes/no, input; bug-form root:
+	/// email, description, game mode and definition dropdowns, submit/close and the notice), the buttons wired to its
+	/// handlers as the scene did, registered by an OnOffManager; and SerializeGO, which opens the bug form.
+	/// </summary>
+	public uiSystemDialog BuildSystemDialog()
+	{
+		BuildFrontEndBase();
+		Ensure<SerializeGO>("SerializeGO");
+		GameObject go = UIObject("SystemDialog", FTKUI.Instance.m_SystemCanvas.transform);
+		uiSystemDialog dlg = go.AddComponent<uiSystemDialog>();
+		dlg.m_DialogRoot = UIObject("DialogRoot", go.transform).transform;
+		dlg.m_Title = UIText("Title", dlg.m_DialogRoot);
+		dlg.m_Msg = UIText("Msg", dlg.m_DialogRoot);
+		dlg.m_Warning = UIText("Warning", dlg.m_DialogRoot);
+		dlg.m_ButtonYes = UIButton("Yes", dlg.m_DialogRoot, dlg.OnYes);
+		dlg.m_TextYes = UIText("Text", dlg.m_ButtonYes.transform);
+		dlg.m_ButtonNo = UIButton("No", dlg.m_DialogRoot, dlg.OnNo);
+		dlg.m_TextNo = UIText("Text", dlg.m_ButtonNo.transform);
+		dlg.m_InputRoot = UIObject("InputRoot", dlg.m_DialogRoot).transform;
+		dlg.m_InputLabel = UIText("Label", dlg.m_InputRoot);
+		dlg.m_InputField = UIInputField("Input", dlg.m_InputRoot);
+
+		dlg.m_BugFormRoot = UIObject("BugFormRoot", go.transform).transform;
+		dlg.m_Email = UIInputField("Email", dlg.m_BugFormRoot);
+		dlg.m_Description = UIInputField("Description", dlg.m_BugFormRoot);
+		dlg.m_GameMode = UIObject("GameMode", dlg.m_BugFormRoot).AddComponent<Dropdown>();
+		dlg.m_GameDefinition = UIObject("GameDefinition", dlg.m_BugFormRoot).AddComponent<Dropdown>();
+		dlg.m_ButtonSubmit = UIButton("Submit", dlg.m_BugFormRoot, dlg.OnSubmit);
+		dlg.m_ButtonCloseBug = UIButton("Close", dlg.m_BugFormRoot, dlg.CancelBugForm);
+		SetInspectorField(dlg, "m_BugFormNoticeText", UIText("Notice", dlg.m_BugFormRoot));
+
+		GameObject onOff = new GameObject("OnOffManager");
+		onOff.SetActive(false);
+		onOff.AddComponent<OnOffManager>().m_Objects.Add(FTKUI.Instance.m_SystemCanvas);
+		onOff.SetActive(true);
+		return dlg;
+	}
+
+	/// <summary>The language screen (an option sub-menu, hidden) with one button per language; the sound manager.</summary>
+	public LanguageScreen BuildLanguageScreen(out Dictionary<FTKHub.LanguageCode, LanguageButton> _buttons)
+	{
+		BuildFrontEndBase();
+		Ensure<AudioManager>("AudioManager");
+		BuildOverworldCamera();
+		GameObject go = UIObject("LanguageScreen", FTKUI.Instance.m_MainCanvas);
+		LanguageScreen screen = go.AddComponent<LanguageScreen>();
+		_buttons = new Dictionary<FTKHub.LanguageCode, LanguageButton>();
+		foreach (FTKHub.LanguageCode code in Enum.GetValues(typeof(FTKHub.LanguageCode)))
+		{
+			GameObject b = UIObject(code.ToString(), go.transform);
+			LanguageButton lb = b.AddComponent<LanguageButton>();
+			lb.m_LanguageCode = code;
+			b.AddComponent<Button>().onClick.AddListener(() => screen.OnButton(lb));
+			_buttons[code] = lb;
+		}
+		go.SetActive(false);
+		return screen;
+	}
+
+	/// <summary>A transition bar: the main slider and the change slider (with its fill) on an active HUD object.</summary>
+	public uiTransitionBar BuildTransitionBar(Transform _parent = null)
+	{
+		BuildFrontEndBase();
+		GameObject go = UIObject("TransitionBar", _parent != null ? _parent : FTKUI.Instance.m_MainCanvas);
+		uiTransitionBar bar = go.AddComponent<uiTransitionBar>();
+		bar.m_MainSlider = UIObject("Main", go.transform).AddComponent<Slider>();
+		bar.m_ChangeSlider = UIObject("Change", go.transform).AddComponent<Slider>();
+		bar.m_ChangeSlider.fillRect = UIObject("Fill", bar.m_ChangeSlider.transform).GetComponent<RectTransform>();
+		return bar;
+	}
+
+	/// <summary>The boat's health bar on the main canvas (its m_Boat is set by whoever attaches it to a boat).</summary>
+	public uiBoatHealthOW BuildBoatHealthOW()
+	{
+		BuildFrontEndBase();
+		BuildOverworldCamera();
+		GameObject go = UIObject("BoatHealthOW", FTKUI.Instance.m_MainCanvas);
+		uiBoatHealthOW hud = go.AddComponent<uiBoatHealthOW>();
+		hud.m_HealthBar = BuildTransitionBar(go.transform);
+		hud.m_HeightOffset = 2f;
+		hud.m_Size = 20f;
+		return hud;
+	}
+
+	/// <summary>The overworld camera (Camera + OverworldCamera + RtsCamera), known to the hub.</summary>
+	public OverworldCamera BuildOverworldCamera()
+	{
+		OverworldCamera oc = UnityEngine.Object.FindObjectOfType<OverworldCamera>();
+		if (oc == null)
+		{
+			GameObject go = new GameObject("OverworldCamera");
+			go.AddComponent<Camera>();
+			go.AddComponent<RtsCamera>();
+			oc = go.AddComponent<OverworldCamera>();
+		}
+		if (FTKHub.Instance.m_OverworldCamera == null)
+		{
+			FTKHub.Instance.m_OverworldCamera = oc.GetComponent<Camera>();
+		}
+		return oc;
+	}
+
+	/// <summary>The cursor hider.</summary>
+	public MouseVisibility BuildMouseVisibility()
+	{
+		BuildFrontEndBase();
+		return Ensure<MouseVisibility>("MouseVisibility");
+	}
+
+	/// <summary>
+	/// The front end up to a Multiplayer room the local player made and joined (the game configuration's online room),
+	/// with Steam's client pump (SteamManager) running; the waiting room itself is the core host's.
+	/// </summary>
+	public WaitingRoom OpenMultiplayerRoom()
+	{
+		Ensure<SteamManager>("SteamManager");
+		SinglePlayer();
+		GameConfig config = uiStartGame.Instance.m_GameConfig;
+		config.OnChangeValueGameType((int)GameLogic.GameMode.Multiplayer);
+		// The Photon client outlives a scene: a room from an earlier game is left first.
+		PhotonNetwork.LeaveRoom();
+		config.CreateOnlineRoom();
+		return uiStartGame.Instance.m_WaitingRoom;
+	}
+
+	/// <summary>
+	/// The overworld HUD's move-point pieces for the hero: the movement slot panel (hidden until a roll), the floating
+	/// move-point label, the hero's off-screen portrait (gravestone, move badge) and the name badge; the hero's
+	/// navigator and HUD portrait where its prefab lacks them.
+	/// </summary>
+	public uiActionPointLabel BuildActionPointHud(CharacterOverworld _cow, out uiPortraitActionPoint _portrait, out uiPortraitAndName _nameBadge)
+	{
+		BuildFrontEndBase();
+		BuildOverworldCamera();
+		Transform canvas = FTKUI.Instance.m_MainCanvas;
+		if (FTKUI.Instance.m_MovementSlots == null)
+		{
+			GameObject slots = UIObject("MovementSlots", canvas);
+			slots.SetActive(false);
+			FTKUI.Instance.m_MovementSlots = slots.AddComponent<SlotControl>();
+		}
+		if (_cow.m_Navigator == null)
+		{
+			_cow.m_Navigator = new GameObject("Navigator").transform;
+			_cow.m_Navigator.SetParent(_cow.transform, false);
+		}
+		if (_cow.m_UIPlayMainHud.m_Portrait == null)
+		{
+			_cow.m_UIPlayMainHud.m_Portrait = UIObject("Portrait", _cow.m_UIPlayMainHud.transform).AddComponent<RawImage>();
+			_cow.m_UIPlayMainHud.m_Portrait.texture = new Texture2D(64, 64, TextureFormat.ARGB32, false);
+		}
+
+		GameObject go = UIObject("ActionPointLabel", canvas);
+		go.AddComponent<CanvasGroup>();
+		uiActionPointLabel label = go.AddComponent<uiActionPointLabel>();
+		label.m_ActionPointText = UIText("Points", go.transform);
+		label.m_DisplayRoot = UIObject("DisplayRoot", go.transform).GetComponent<RectTransform>();
+		label.m_DisplayRoot.gameObject.AddComponent<Image>();
+		label.m_HeightOffset = 3f;
+
+		_portrait = UIObject("PortraitActionPoint", canvas).AddComponent<uiPortraitActionPoint>();
+		_portrait.m_Portrait = UIObject("Portrait", _portrait.transform).AddComponent<RawImage>();
+		_portrait.m_GraveStone = UIObject("GraveStone", _portrait.transform).AddComponent<Image>();
+		_portrait.m_ActionPoint = BuildActionPointBadge(_portrait.transform);
+
+		_nameBadge = UIObject("PortraitAndName", canvas).AddComponent<uiPortraitAndName>();
+		_nameBadge.m_RawImage = UIObject("Portrait", _nameBadge.transform).AddComponent<RawImage>();
+		_nameBadge.m_PlayerName = UIText("Name", _nameBadge.transform);
+		_nameBadge.m_ActionPoint = BuildActionPointBadge(_nameBadge.transform);
+		return label;
+	}
+
+	static uiActionPoint BuildActionPointBadge(Transform _parent)
+	{
+		GameObject go = UIObject("ActionPoint", _parent);
+		go.transform.localPosition = new Vector3(30f, -20f, 0f);
+		go.AddComponent<Image>();
+		uiActionPoint badge = go.AddComponent<uiActionPoint>();
+		badge.m_ActionPointText = UIText("Text", go.transform);
+		return badge;
+	}
+
+	static FTKUI.ButtonIconMap IconMap(string _controller)
+	{
+		FTKUI.ButtonIconMap map = new FTKUI.ButtonIconMap();
+		map.m_Continue = Icon(_controller + " Continue");
+		map.m_Focus = Icon(_controller + " Focus");
+		map.m_MoreInfo = Icon(_controller + " MoreInfo");
+		map.m_StartGame = Icon(_controller + " StartGame");
+		map.m_WeaponInfo = Icon(_controller + " WeaponInfo");
+		return map;
+	}
+
+	static Sprite Icon(string _name)
+	{
+		Sprite sprite = Sprite.Create(new Texture2D(32, 32, TextureFormat.ARGB32, false), new Rect(0f, 0f, 32f, 32f), new Vector2(0.5f, 0.5f));
+		sprite.name = _name;
+		return sprite;
+	}
+
+	/// <summary>
+	/// A button-prompt tag of that kind on the main canvas; the UI's prompt prefab (key text and button picture), the
+	/// pad pictures of the mouse/keyboard and of each controller model, and the keys of the remappable info actions.
+	/// </summary>
+	public uiButtonPromptTag BuildButtonPrompt(uiButtonPromptTag.PromptType _type)
+	{
+		BuildFrontEndBase();
+		FTKUI ui = FTKUI.Instance;
+		if (ui.m_ButtonPromptPrefab == null)
+		{
+			Resources.RegisterPrefab("ButtonPrompt", () =>
+			{
+				GameObject go = new GameObject("ButtonPrompt", typeof(RectTransform));
+				uiButtonPromptPrefab prompt = go.AddComponent<uiButtonPromptPrefab>();
+				prompt.m_Text = UIText("Text", go.transform);
+				prompt.m_Button = UIObject("Button", go.transform).AddComponent<Image>();
+				return go;
+			});
+			ui.m_ButtonPromptPrefab = Resources.Load<uiButtonPromptPrefab>("ButtonPrompt");
+			ui.m_MouseIconMap = IconMap("Keyboard");
+			foreach (uiButtonPromptTag.ControllerModel model in Enum.GetValues(typeof(uiButtonPromptTag.ControllerModel)))
+			{
+				ui.m_ControllerIconMaps[model] = IconMap(model.ToString());
+			}
+			FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "KeyMoreInfo", m_Key = "I" });
+			FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "WeaponInfo", m_Key = "W", m_Modifier = "Shift" });
+		}
+		uiButtonPromptTag tag = UIObject("ButtonPrompt" + _type, ui.m_MainCanvas).AddComponent<uiButtonPromptTag>();
+		tag.m_PromptType = _type;
+		return tag;
+	}
+
+	/// <summary>A button with its "(x)" suffix text.</summary>
+	public uiButtonExtraInfo BuildButtonExtraInfo()
+	{
+		BuildFrontEndBase();
+		GameObject go = UIObject("ButtonWithInfo", FTKUI.Instance.m_MainCanvas);
+		go.SetActive(false);
+		go.AddComponent<Button>();
+		uiButtonExtraInfo info = go.AddComponent<uiButtonExtraInfo>();
+		info.m_ExtraInfo = UIText("ExtraInfo", go.transform);
+		go.SetActive(true);
+		return info;
+	}
+
+	/// <summary>The HUD's end-turn button (with its tooltip) and the chaos-level readout's tooltip.</summary>
+	public uiToolTipEndTurn BuildHudToolTips(out uiToolTipChaosLevel _chaos)
+	{
+		BuildFrontEndBase();
+		GameObject go = UIObject("EndTurnButton", FTKUI.Instance.m_MainCanvas);
+		uiEndTurnButton endTurn = go.AddComponent<uiEndTurnButton>();
+		endTurn.m_Button = go.AddComponent<Button>();
+		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);
+		uiToolTipEndTurn tip = go.AddComponent<uiToolTipEndTurn>();
+		tip.m_EndTurnButton = endTurn;
+		_chaos = UIObject("ChaosLevel", FTKUI.Instance.m_MainCanvas).AddComponent<uiToolTipChaosLevel>();
+		_chaos.m_MoreToolTip = "STR_chaosMeterInfo";
+		return tip;
+	}
+}

@@ -1,0 +1,357 @@
+using System.Collections.Generic;
+using System.Linq;
+using GridEditor;
+using UnityEngine;
+using Xunit;
+
+public class AudioTests
+{
+	static uint Id(string _name)
+	{
+		return AkSoundEngine.GetIDFromString(_name);
+	}
+
+	static List<string> PostedNames(GameObject _on)
+	{
+		return AkSoundEngine.PostedEvents.Where(e => e.Target == _on).Select(e => e.Name).ToList();
+	}
+
+	/// <summary>The Music states the Wwise project has (AK.STATES, generated).</summary>
+	static HashSet<uint> MusicStates()
+	{
+		return new HashSet<uint>(typeof(AK.STATES.MUSIC.STATE).GetFields().Select(f => (uint)f.GetValue(null)));
+	}
+
+	static string Music()
+	{
+		return AkSoundEngine.States["Music"];
+	}
+
+	// J62: the volumes come from the prefs (default 100), reach Wwise as RTPCs and are saved, then only a change is sent
+	// and saved again; every realm has its tables; the start music plays.
+	[Fact]
+	public void VolumesComeFromPrefsAndAreSentOnlyOnChange()
+	{
+		Host host = Host.Start();
+		PlayerPrefs.DeleteKey("Music_Volume");
+		PlayerPrefs.SetFloat("FX_Volume", 40f);
+		AudioManager audio = host.BuildAudio();
+		host.Run(1);
+		Assert.Equal(System.Enum.GetValues(typeof(FTK_realm.ID)).Length, audio.m_RealmHexDist.Count);
+		Assert.Equal(0f, audio.m_RealmRTPC[FTK_realm.ID.Tundra]);
+		Assert.Equal(100f, AkSoundEngine.RTPCValues["MUSIC_MASTER_VOLUME"]);
+		Assert.Equal(40f, AkSoundEngine.RTPCValues["SFX_MASTER_VOLUME"]);
+		Assert.Equal(100f, PlayerPrefs.GetFloat("Music_Volume", -1f));
+		Assert.Contains(AkSoundEngine.PostedEvents, e => e.EventId == Id("Play_Music_Game_Start") && e.Target == audio.gameObject);
+		int calls = AkSoundEngine.RTPCCalls.Count;
+		host.Run(3);
+		Assert.Equal(calls, AkSoundEngine.RTPCCalls.Count);
+		audio.m_MusicVolume = 30f;
+		host.Run(2);
+		Assert.Equal(calls + 1, AkSoundEngine.RTPCCalls.Count);
+		Assert.Equal(30f, AkSoundEngine.RTPCValues["MUSIC_MASTER_VOLUME"]);
+		Assert.Equal(30f, PlayerPrefs.GetFloat("Music_Volume", -1f));
+	}
+
+	// J63: in-game music on, the realm's exploration state, night and full chaos over it, a dungeon's and the credits'
+	// states; every state set is one of the Wwise project's Music states.
+	[Fact]
+	public void MusicStateFollowsRealmNightChaosAndDungeon()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		audio.SetInGameMusic(true);
+		Assert.Equal("Play_Music", PostedNames(audio.gameObject).Last());
+		Assert.Equal("new_game_start", Music());
+		audio.ChangeRealm(FTK_realm.ID.PoisonBog);
+		Assert.Equal("explore_poisonbog", Music());
+		FTKHub.Instance.m_TimeOfDayProperties.m_CurrentTOD = TimeOfDayProperties.TimeOfDay.Night;
+		audio.ChangeRealm(FTK_realm.ID.GuardianForest);
+		Assert.Equal("explore_nightfall", Music());
+		FTK_gameDifficulty difficulty = GameFlow.Instance.GetGameDifficulty();
+		int maxChaos = difficulty.m_MaxChaos;
+		try
+		{
+			difficulty.m_MaxChaos = 3;
+			uiStartGame.Instance.m_GameStarted = true;
+			GameFlow.Instance.m_Chaos = 3;
+			audio.PlayExplorationMusic();
+			Assert.Equal("explore_high_chaos", Music());
+		}
+		finally
+		{
+			difficulty.m_MaxChaos = maxChaos;
+		}
+		EncounterSession.Instance.m_CurrentDungeon = FTK_dungeonEncounter.ID.SnowMountain;
+		audio.PlayDungeonMusic();
+		Assert.Equal("dungeon_snow_cave", Music());
+		audio.PlayCreditMusic();
+		Assert.Equal("endgame_credits", Music());
+		HashSet<uint> known = MusicStates();
+		Assert.All(AkSoundEngine.StateCalls, s => Assert.Contains(Id(s.Value), known));
+	}
+
+	// J63: stopping all sound stops the menu and game music, a playing boat loop, the rain (once) and the dioramas,
+	// and silences the realm ambience.
+	[Fact]
+	public void StopAllSoundStopsEveryLoop()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		audio.PlayBoatMoveSound(true);
+		GameLogic.Instance.m_WeatherManager.m_IsRainSoundOn = true;
+		audio.m_RealmRTPC[FTK_realm.ID.PoisonBog] = 60f;
+		AkSoundEngine.PostedEvents.Clear();
+		audio.StopAllSound();
+		Assert.Equal(new[] { "Stop_menu_amb_plains_lp", "Stop_Music", "Stop_sfx_ship_travel", null, "Stop_all_diorama_sound" }, PostedNames(audio.gameObject));
+		Assert.Equal(AK.EVENTS.STOP_AMB_EX_SPC_RAIN, AkSoundEngine.PostedEvents[3].EventId);
+		Assert.False(GameLogic.Instance.m_WeatherManager.m_IsRainSoundOn);
+		Assert.Equal(0f, audio.m_RealmRTPC[FTK_realm.ID.PoisonBog]);
+		audio.StopAllSound();
+		Assert.Equal(8, AkSoundEngine.PostedEvents.Count);
+	}
+
+	// J64: a dungeon fight's music steps up low → med → high as the FSM updates it (enemy attacked, two rounds), ends
+	// on the player's victory and goes back to the dungeon's music 5 s later.
+	[Fact]
+	public void CombatMusicStepsUpThenBackToDungeonMusic()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		EncounterSession session = EncounterSession.Instance;
+		session.BeginSession(EncounterSessionMC.EncounterLocation.Dungeon, null, 1);
+		session.m_CurrentDungeon = FTK_dungeonEncounter.ID.Crypt;
+		audio.PlayEnemyEncounter();
+		Assert.Equal("combat_2_encounter", Music());
+		audio.StartCombatMusic();
+		Assert.Equal("combat_2_low", Music());
+		Assert.True(audio.m_CombatFSM.enabled);
+		audio.CombatLowUpdate();
+		Assert.Equal("combat_2_low", Music());
+		session.m_HasEnemyAttacked = true;
+		audio.CombatLowUpdate();
+		Assert.Equal("combat_2_med", Music());
+		session.m_CombatRoundCount = 2;
+		audio.CombatMidUpdate();
+		Assert.Equal("combat_2_high", Music());
+		audio.SetCombatPlayerVictory();
+		audio.CombatHiUpdate();
+		Assert.Equal(new[] { "StepUp", "StepUp", "PlayerVictory" }, audio.m_CombatFSM.SentEvents);
+		audio.CombatPlayerVictory();
+		Assert.Equal("combat_2_end", Music());
+		host.RunSeconds(4.8f);
+		Assert.Equal("combat_2_end", Music());
+		host.RunSeconds(0.3f);
+		Assert.Equal("dungeon_flooded_crypt", Music());
+	}
+
+	// J64: an enemy victory while a hero still stands is EnemyVictory (with dungeon music later); with every hero
+	// waiting to respawn it is TotalDefeat; outside a dungeon the defeat music stays.
+	[Fact]
+	public void CombatDefeatTellsEnemyVictoryFromTotalDefeat()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		CharacterOverworld hero = new GameObject("Hero").AddComponent<CharacterOverworld>();
+		FTKHub.Instance.m_CharacterOverworlds.Add(hero);
+		EncounterSession.Instance.BeginSession(EncounterSessionMC.EncounterLocation.Overworld, null, 1);
+		audio.StartCombatMusic();
+		audio.SetCombatEnemyVictory();
+		audio.CombatLowUpdate();
+		hero.m_WaitForRespawn = true;
+		audio.CombatMidUpdate();
+		Assert.Equal(new[] { "EnemyVictory", "TotalDefeat" }, audio.m_CombatFSM.SentEvents);
+		audio.CombatTotalDefeat();
+		Assert.Equal("combat_2_end_total_defeat", Music());
+		audio.CombatEnemyVictory();
+		host.RunSeconds(6f);
+		Assert.Equal("combat_2_end_defeat", Music());
+	}
+
+	// J64 (fault): the Vexor kill battle (in Harazuel) ends on the one Vexor-defeated state the Wwise project has.
+	[Fact]
+	public void VexorKillBattleEndsOnAKnownState()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		EncounterSession.Instance.BeginSession(EncounterSessionMC.EncounterLocation.Dungeon, null, 1);
+		EncounterSession.Instance.m_CurrentDungeon = FTK_dungeonEncounter.ID.Harazuel;
+		audio.StartCombatMusic();
+		audio.CombatPlayerVictory();
+		Assert.Equal("combat_3_end_vexor_defeated", Music());
+		host.RunSeconds(6f);
+		Assert.Equal("combat_3_end_vexor_defeated", Music());
+		HashSet<uint> known = MusicStates();
+		Assert.All(AkSoundEngine.StateCalls, s => Assert.Contains(Id(s.Value), known));
+	}
+
+	// J65: the hexes in view share the ambience by nearness (water realms count as the sea), smoothed frame by frame
+	// into the AMB_*_VOLUME RTPCs; the clouds RTPC follows the zoom.
+	[Fact]
+	public void AmbienceMixFollowsTheHexesInView()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		RtsCamera rts = OverworldCamera.Instance.m_RtsCamera;
+		rts.LookAt = Vector3.zero;
+		rts.Distance = rts.MaxDistance;
+		host.BuildHex(FTK_realm.ID.PoisonBog, new Vector3(2f, 0f, 0f));
+		host.BuildHex(FTK_realm.ID.Ocean, new Vector3(-6f, 0f, 0f));
+		host.BuildHex(FTK_realm.ID.GuardianForest, new Vector3(0f, 0f, -500f));
+		host.Run(1);
+		host.RenderOverworldSound();
+		Assert.Equal(2, audio.m_RealmHexDist.Values.Sum(l => l.Count));
+		// shares 6.06-2 : 6.06-6 of 100, smoothed by 0.8 from 0
+		Assert.Equal(0.8f * 100f * 4.06f / 4.12f, AkSoundEngine.RTPCValues["AMB_SWAMP_VOLUME"], 2);
+		Assert.Equal(0.8f * 100f * 0.06f / 4.12f, AkSoundEngine.RTPCValues["AMB_SEA_VOLUME"], 2);
+		Assert.Equal(0f, AkSoundEngine.RTPCValues["AMB_GUARDIAN_FOREST_VOLUME"]);
+		Assert.Equal(9, AkSoundEngine.RTPCValues.Keys.Count(k => k.StartsWith("AMB_") && k != "AMB_HIGH_CLOUDS_VOLUME"));
+		Assert.Equal(80f, AkSoundEngine.RTPCValues["AMB_HIGH_CLOUDS_VOLUME"], 3);
+		host.RenderOverworldSound();
+		Assert.Equal(96f * 4.06f / 4.12f, AkSoundEngine.RTPCValues["AMB_SWAMP_VOLUME"], 2);
+		Assert.Equal(96f, AkSoundEngine.RTPCValues["AMB_HIGH_CLOUDS_VOLUME"], 3);
+	}
+
+	// J65 (fault): with no hex in view the mix fades to 0 instead of turning NaN for good.
+	[Fact]
+	public void AmbienceWithNoHexInViewFadesAndRecovers()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		audio.m_RealmRTPC[FTK_realm.ID.PoisonBog] = 50f;
+		host.RenderOverworldSound();
+		Assert.Equal(10f, AkSoundEngine.RTPCValues["AMB_SWAMP_VOLUME"], 3);
+		Assert.Equal(0f, AkSoundEngine.RTPCValues["AMB_SEA_VOLUME"]);
+		OverworldCamera.Instance.m_RtsCamera.LookAt = Vector3.zero;
+		host.BuildHex(FTK_realm.ID.PoisonBog, new Vector3(1f, 0f, 0f));
+		host.Run(1);
+		host.RenderOverworldSound();
+		Assert.Equal(82f, AkSoundEngine.RTPCValues["AMB_SWAMP_VOLUME"], 3);
+	}
+
+	// J66: one-off events go to the given object or the manager, by name, id or inspector event; the menu click, a loot
+	// stinger, a switch; the boat loop is posted once per change.
+	[Fact]
+	public void OneOffSoundsArePostedOnTheirObject()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		GameObject chest = new GameObject("Chest");
+		AkSoundEngine.PostedEvents.Clear();
+		audio.AudioEvent("Play_sfx_chest_open", chest);
+		audio.AudioEvent((int)Id("Play_sfx_coin"));
+		audio.AudioEvent(Host.AkEvent("Play_sfx_gold"), chest);
+		audio.MainMenuButtonClick();
+		audio.PlayLootStinger(AudioManager.LootLevel.Big);
+		Assert.Equal(new[] { chest, audio.gameObject, chest, audio.gameObject, audio.gameObject }, AkSoundEngine.PostedEvents.Select(e => e.Target));
+		Assert.Equal(new[] { Id("Play_sfx_chest_open"), Id("Play_sfx_coin"), Id("Play_sfx_gold"), Id("Play_gui_main_menu_click"), Id("Play_stinger_loot_Big") },
+			AkSoundEngine.PostedEvents.Select(e => e.EventId));
+		audio.SetSwitch("Material", "Wood", chest);
+		AKRESULT res;
+		uint sw;
+		audio.GetSwitch(Id("Material"), chest, out res, out sw);
+		Assert.Equal(AKRESULT.AK_Success, res);
+		Assert.Equal(Id("Wood"), sw);
+		AkSoundEngine.PostedEvents.Clear();
+		audio.PlayBoatMoveSound(true);
+		audio.PlayBoatMoveSound(true);
+		audio.PlayBoatMoveSound(false);
+		audio.PlayBoatMoveSound(false);
+		Assert.Equal(new[] { "Play_sfx_ship_travel", "Stop_sfx_ship_travel" }, PostedNames(audio.gameObject));
+	}
+
+	// J66 (fault): a two-handed weapon gets the two-handed impact sound (its stats row found by prefab), a one-handed
+	// one the one-handed sound, and a weapon's own override wins.
+	[Fact]
+	public void WeaponImpactSoundFollowsHandsAndOverride()
+	{
+		Host host = Host.StartAudio();
+		AudioManager audio = host.m_AudioManager;
+		Weapon staff = new GameObject("ancientStaff").AddComponent<Weapon>();
+		staff.m_WeaponType = Weapon.WeaponType.magic;
+		Weapon blade = new GameObject("bladeCursed").AddComponent<Weapon>();
+		blade.m_WeaponType = Weapon.WeaponType.bladed;
+		FTK_weaponStats2 staffRow = FTK_weaponStats2DB.GetDB().GetEntryByStringID("ancientStaff");
+		FTK_weaponStats2 bladeRow = FTK_weaponStats2DB.GetDB().GetEntryByStringID("bladeCursed");
+		GameObject staffPrefab = staffRow.m_Prefab;
+		GameObject bladePrefab = bladeRow.m_Prefab;
+		try
+		{
+			staffRow.m_Prefab = staff.gameObject;
+			bladeRow.m_Prefab = blade.gameObject;
+			audio.AssignWeaponImpactSound(staff);
+			audio.AssignWeaponImpactSound(blade);
+		}
+		finally
+		{
+			staffRow.m_Prefab = staffPrefab;
+			bladeRow.m_Prefab = bladePrefab;
+		}
+		Assert.Same(audio.m_WeaponImpactTwoHands[Weapon.WeaponType.magic], staff.m_ImpactSound);
+		Assert.Same(audio.m_WeaponImpactOneHand[Weapon.WeaponType.bladed], blade.m_ImpactSound);
+		staff.m_ImpactSoundOverride = Host.AkEvent("Play_sfx_staff_special");
+		audio.AssignWeaponImpactSound(staff);
+		Assert.Same(staff.m_ImpactSoundOverride, staff.m_ImpactSound);
+	}
+
+	// J67: work units with loading on are loaded last first, each bank once (a shared bank is not loaded again).
+	[Fact]
+	public void SoundBanksLoadEachBankOnce()
+	{
+		Host host = Host.StartAudio();
+		SoundBankBatch batch = host.BuildSoundBanks();
+		Assert.Same(batch, SoundBankBatch.Instance);
+		batch.LoadBanks();
+		Assert.Equal(new[] { "Common", "Music", "Init" }, AkBankManager.LoadCalls);
+		batch.LoadBanks();
+		Assert.Equal(3, AkBankManager.LoadCalls.Count);
+		Assert.False(AkBankManager.LoadedBanks.ContainsKey("Dev_Test"));
+	}
+
+	// J68: each new particle position gets an emitter there posting the event once; a destroyed emitter's place is
+	// taken again by the next particle there.
+	[Fact]
+	public void ParticlesSpawnOneEmitterPerPosition()
+	{
+		Host host = Host.StartAudio();
+		ParticleSound sound = host.BuildParticleSound("Play_sfx_lava_bubble", new Vector3(10f, 0f, 0f));
+		ParticleSystem ps = sound.GetComponent<ParticleSystem>();
+		ParticleSystem.Particle[] particles = new ParticleSystem.Particle[2];
+		particles[0].position = new Vector3(1f, 0f, 0f);
+		particles[1].position = new Vector3(0f, 0f, 2f);
+		ps.SetParticles(particles, 2);
+		AkSoundEngine.PostedEvents.Clear();
+		host.Run(3);
+		Assert.Equal(2, AkSoundEngine.PostedEvents.Count);
+		Assert.All(AkSoundEngine.PostedEvents, e => Assert.Equal(Id("Play_sfx_lava_bubble"), e.EventId));
+		GameObject first = AkSoundEngine.PostedEvents[0].Target;
+		Assert.Equal(new Vector3(11f, 0f, 0f), first.transform.position);
+		Assert.Equal(new Vector3(10f, 0f, 2f), AkSoundEngine.PostedEvents[1].Target.transform.position);
+		Object.Destroy(first);
+		host.Run(3);
+		Assert.Equal(3, AkSoundEngine.PostedEvents.Count);
+		Assert.Equal(new Vector3(11f, 0f, 0f), AkSoundEngine.PostedEvents[2].Target.transform.position);
+	}
+
+	// J68: a diorama's ambience starts and stops on the diorama; a follower emitter keeps to its followed object.
+	[Fact]
+	public void DioramaAmbienceAndFollowerEmitter()
+	{
+		Host host = Host.StartAudio();
+		DioramaSound diorama = host.BuildDioramaSound("Play_amb_diorama_forest", "Stop_amb_diorama_forest");
+		AkSoundEngine.PostedEvents.Clear();
+		diorama.StartAmbient();
+		diorama.StopAmbient();
+		Assert.Equal(new[] { Id("Play_amb_diorama_forest"), Id("Stop_amb_diorama_forest") }, AkSoundEngine.PostedEvents.Select(e => e.EventId));
+		Assert.All(AkSoundEngine.PostedEvents, e => Assert.Same(diorama.gameObject, e.Target));
+		GameObject boat = new GameObject("Boat");
+		FTKWwiseObject follower = host.BuildWwiseFollower(boat.transform);
+		boat.transform.position = new Vector3(3f, 1f, 7f);
+		host.Run(1);
+		Assert.Equal(boat.transform.position, follower.transform.position);
+		follower.m_FollowObject = null;
+		boat.transform.position = Vector3.zero;
+		host.Run(1);
+		Assert.Equal(new Vector3(3f, 1f, 7f), follower.transform.position);
+	}
+}
