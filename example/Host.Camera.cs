@@ -175,11 +175,11 @@ public partial class Host
 		rig.SetActive(false);
 		DioramaTesting testing = rig.AddComponent<DioramaTesting>();
 		testing.m_Camera = Camera.main;
-		testing.m_Player1 = TestCharacter(avatars, "Player1");
-		testing.m_Player2 = TestCharacter(avatars, "Player2");
-		testing.m_Player3 = TestCharacter(avatars, "Player3");
-		testing.m_Enemy = TestCharacter(avatars, "Enemy");
-		_otherAvatar = TestCharacter(avatars, "OtherHero");
+		testing.m_Player1 = DioramaTestCharacter(avatars, "Player1");
+		testing.m_Player2 = DioramaTestCharacter(avatars, "Player2");
+		testing.m_Player3 = DioramaTestCharacter(avatars, "Player3");
+		testing.m_Enemy = DioramaTestCharacter(avatars, "Enemy");
+		_otherAvatar = DioramaTestCharacter(avatars, "OtherHero");
 		testing.m_Player1Weapon = new GameObject("Sword").AddComponent<Weapon>().transform;
 		testing.m_Player2Weapon = new GameObject("Bow").AddComponent<Weapon>().transform;
 		testing.m_Player3Weapon = new GameObject("Staff").AddComponent<Weapon>().transform;
@@ -200,7 +200,7 @@ public partial class Host
 		return testing;
 	}
 
-	static Transform TestCharacter(Transform _avatars, string _name)
+	static Transform DioramaTestCharacter(Transform _avatars, string _name)
 	{
 		GameObject go = CamChild(_avatars, _name, Vector3.zero);
 		go.AddComponent<PhotonView>();

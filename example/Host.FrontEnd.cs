@@ -373,4 +373,109 @@ public partial class Host
 		_chaos.m_MoreToolTip = "STR_chaosMeterInfo";
 		return tip;
 	}
+
+	/// <summary>
+	/// The message presenter with its three page-loop graphs, the talking-head panel (root, text, OK button), the quest
+	/// confirm box and the boss-name label on the main canvas.
+	/// </summary>
+	public MessagePresenter BuildMessagePresenter()
+	{
+		BuildFrontEndBase();
+		FTKUI ui = FTKUI.Instance;
+		GameObject panel = UIObject("PortraitMessage", ui.m_MainCanvas);
+		ui.m_PortraitMessage = panel.AddComponent<uiPortraitMessage>();
+		ui.m_PortraitMessage.m_Root = UIObject("Root", panel.transform);
+		ui.m_PortraitMessage.m_Root.SetActive(false);
+		ui.m_PortraitMessage.m_Message = UIText("Message", ui.m_PortraitMessage.m_Root.transform);
+		ui.m_PortraitMessage.m_OkButton = UIButton("Ok", ui.m_PortraitMessage.m_Root.transform, ui.m_PortraitMessage.OnOk).gameObject;
+		GameObject confirm = UIObject("QuestConfirm", ui.m_MainCanvas);
+		ui.m_QuestConfirm = confirm.AddComponent<uiQuestConfirm>();
+		ui.m_QuestConfirm.m_Root = UIObject("Root", confirm.transform);
+		ui.m_QuestConfirm.m_Root.SetActive(false);
+		ui.m_QuestConfirm.m_Title = UIText("Title", ui.m_QuestConfirm.m_Root.transform);
+		ui.m_QuestConfirm.m_Description = UIText("Description", ui.m_QuestConfirm.m_Root.transform);
+		ui.m_QuestConfirm.m_OkButton = UIButton("Ok", ui.m_QuestConfirm.m_Root.transform, ui.m_QuestConfirm.OnOk);
+		ui.m_BossEnemyNameGO = UIObject("BossEnemyName", ui.m_MainCanvas);
+		ui.m_BossEnemyName = UIText("Text", ui.m_BossEnemyNameGO.transform);
+		ui.m_BossEnemyNameGO.SetActive(false);
+
+		GameObject go = new GameObject("MessagePresenter");
+		go.SetActive(false);
+		MessagePresenter mp = go.AddComponent<MessagePresenter>();
+		mp.m_MessageLoopFSM = Child<PlayMakerFSM>(go, "MessageLoop");
+		mp.m_StartQuestMsgLoopFSM = Child<PlayMakerFSM>(go, "StartQuestMsgLoop");
+		mp.m_StartMultiQuestMsgLoopFSM = Child<PlayMakerFSM>(go, "StartMultiQuestMsgLoop");
+		// The start loops are off in the scene until a message turns one on (Awake turns off the message loop).
+		mp.m_StartQuestMsgLoopFSM.enabled = false;
+		mp.m_StartMultiQuestMsgLoopFSM.enabled = false;
+		go.SetActive(true);
+		return mp;
+	}
+
+	/// <summary>
+	/// The presenter's page-loop graphs while the message coordinator has a message up: a graph that turns on delivers
+	/// its first page (the message loop through CheckEngage); "More Message" the next page, "Last Message" the tour of
+	/// the destinations, "Sub Quests" the tour of the sub quests. The player clicks OK on the panel and the confirm box
+	/// whenever it is shown. The pages shown, in order, go to _pages.
+	/// </summary>
+	public void PlayMessages(List<string> _pages, int _maxFrames = 3000)
+	{
+		MessagePresenter mp = MessagePresenter.Instance;
+		PlayMakerFSM[] loops = { mp.m_MessageLoopFSM, mp.m_StartQuestMsgLoopFSM, mp.m_StartMultiQuestMsgLoopFSM };
+		bool[] on = new bool[loops.Length];
+		int[] seen = Array.ConvertAll(loops, l => l.SentEvents.Count);
+		uiPortraitMessage panel = FTKUI.Instance.m_PortraitMessage;
+		uiQuestConfirm confirm = FTKUI.Instance.m_QuestConfirm;
+		for (int frame = 0; frame < _maxFrames && MessageCoordinator.Instance.m_Current != null; frame++)
+		{
+			for (int k = 0; k < loops.Length; k++)
+			{
+				if (loops[k].enabled && !on[k])
+				{
+					seen[k] = loops[k].SentEvents.Count;
+					if (k == 0)
+					{
+						mp.CheckEngage(new ContinueFSM(mp.DeliverQuestMessagePart, ContinueFSM.WaitClients.Self));
+					}
+					else if (k == 1)
+					{
+						mp.DeliverStartQuestMsgPart();
+					}
+					else
+					{
+						mp.DeliverMultiQuestMsgPart();
+					}
+				}
+				on[k] = loops[k].enabled;
+				while (seen[k] < loops[k].SentEvents.Count)
+				{
+					string e = loops[k].SentEvents[seen[k]++];
+					if (e == "More Message")
+					{
+						if (k == 0) mp.DeliverQuestMessagePart();
+						else if (k == 1) mp.DeliverStartQuestMsgPart();
+						else mp.DeliverMultiQuestMsgPart();
+					}
+					else if (e == "Last Message")
+					{
+						mp.CycleDestinationStartQuestMsg();
+					}
+					else if (e == "Sub Quests")
+					{
+						mp.CycleDestinationSubQuestMsg();
+					}
+				}
+			}
+			if (panel.m_Root.activeSelf && panel.m_OkButton.activeSelf)
+			{
+				_pages.Add(panel.m_Message.text);
+				panel.m_OkButton.GetComponent<Button>().onClick.Invoke();
+			}
+			else if (confirm.m_Root.activeSelf)
+			{
+				confirm.m_OkButton.GetComponent<Button>().onClick.Invoke();
+			}
+			Run(1);
+		}
+	}
 }

@@ -28,6 +28,7 @@ public partial class Host
 	public static Host Start()
 	{
 		EngineLoop.Reset();
+		PhotonNetwork.LeaveRoom();
 		SteamStandIn.Reset();
 		AkSoundEngine.Reset();
 		ReInput.Reset();
@@ -118,7 +119,8 @@ public partial class Host
 		m_CameraShakeManager.m_CameraShakeLevels = new CameraShakeManager.CameraShakeInfo[]
 		{
 			new CameraShakeManager.CameraShakeInfo { m_Duration = 0.5f, m_Magnitude = 0.2f, m_Smooth = 0.1f },
-			new CameraShakeManager.CameraShakeInfo { m_Duration = 1f, m_Magnitude = 0.5f, m_Smooth = 0.2f }
+			new CameraShakeManager.CameraShakeInfo { m_Duration = 1f, m_Magnitude = 0.5f, m_Smooth = 0.2f },
+			new CameraShakeManager.CameraShakeInfo { m_Duration = 1.5f, m_Magnitude = 1f, m_Smooth = 0.3f }
 		};
 		hub.m_CameraShakeManager = m_CameraShakeManager;
 		hub.m_TimeOfDayProperties = BuildTimeOfDay();
@@ -134,6 +136,8 @@ public partial class Host
 		hub.m_UIFXCamera = new GameObject("UIFXCamera").AddComponent<Camera>();
 		new GameObject("HudTextManager").AddComponent<HudTextManager>();
 		Net<EncounterSession>("EncounterSession");
+		NetFsm<EncounterSessionMC>("EncounterSessionMC");
+		new GameObject("LorePersistence").AddComponent<LorePersistence>();
 
 		BuildMapScene();
 		new GameObject("FTKVersion").AddComponent<FTKVersion>();
@@ -154,9 +158,21 @@ public partial class Host
 		GameFlow flow = Net<GameFlow>("GameFlow");
 		flow.gameObject.AddComponent<PlayMakerArrayListProxy>();
 		flow.m_MaxCharacterLevels = 10;
-		flow.m_LevelXpValues = new int[] { 0, 15, 40, 80, 135, 205, 290, 390, 505, 635 };
+		flow.m_LevelXpValues = new int[] { 15, 40, 80, 135, 205, 290, 390, 505, 635, 780, 940 };
+		flow.m_MaxGameLevels = 10;
+		flow.m_MaxEnemyLevel = 10;
+		flow.m_CharacterXpBaseValue = 10;
 		flow.m_CharacterHpBaseValue = 3;
-		flow.m_MaxQuicknessOverdrive = 0.95f;
+		flow.m_MinCharacterStat = 0.05f;
+		flow.m_MaxCharacterStat = 0.95f;
+		flow.m_MaxQuickItems = 3;
+		flow.m_CritDmgPercent = 1.5f;
+		flow.m_FrozenDmgPercent = 0.5f;
+		flow.m_LuckPercentValue = 0.1f;
+		flow.m_DefaultSlots = 3;
+		flow.m_MaxSlots = 6;
+		flow.m_MaxCharacterViewRadius = 30f;
+		flow.m_MaxFortitudeDistance = 20f;
 	}
 
 	TimeOfDayProperties BuildTimeOfDay()

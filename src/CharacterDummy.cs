@@ -289,7 +289,7 @@ public class CharacterDummy : FTKNetworkNonMC
 	{
 		m_CurrentVictimID = _victim;
 		m_CurrentTargetType = _target;
-		EncounterSession.Instance.SetAllDefendMarkers(_victim, _target, _friendly);
+		EncounterSession.Instance.SetAllDefendMarkers(_victim, _target, true);
 	}
 
 	public void SetMarkersOff()
@@ -298,13 +298,17 @@ public class CharacterDummy : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// Leaves the fight after a successful flee roll; a perfect roll also takes no parting hit.
+	/// The flee roll played out: only a perfect roll (every slot a success) gets away; otherwise the
+	/// dummy stays in the fight.
 	/// </summary>
 	public void Flee(bool _perfect)
 	{
 		m_AttemptToFlee = true;
-		m_HasFled = true;
-		EncounterSession.Instance.AddCombatEventToActiveLogEntry(GameLogID + (_perfect ? " flees perfectly" : " flees"), true);
+		if (!_perfect)
+		{
+			EncounterSession.Instance.AddCombatEventToActiveLogEntry(GameLogID + " fails to flee", true);
+			return;
+		}
 		EncounterSession.Instance.DummyFled(this, _perfect);
 	}
 

@@ -495,13 +495,17 @@ public class CharacterOverworld : FTKNetworkNonMC
 	// Death and respawn
 
 	/// <summary>
-	/// The hero falls: it waits for a respawn and its scavenge counter restarts.
+	/// The hero falls: it waits for a respawn, its scavenge counter restarts and its model plays "Death".
 	/// </summary>
 	public void DieRPC()
 	{
 		m_WaitForRespawn = true;
 		m_CharacterStats.m_RoundsAbandoned = 0;
 		m_CharacterStats.m_HealthCurrent = 0;
+		if (m_Avatar != null && m_Avatar.m_Animator != null)
+		{
+			m_Avatar.m_Animator.Play("Death");
+		}
 		m_UIPlayMainHud.UpdateHud();
 	}
 

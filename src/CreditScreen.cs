@@ -36,6 +36,12 @@ namespace FTKHelp
 			}
 		}
 
+		/// <summary>The screen wakes with the scene and is then hidden; the instance stays known while hidden.</summary>
+		void Awake()
+		{
+			gCreditScreen = this;
+		}
+
 		public void ShowEndGame()
 		{
 			m_EndReached = false;

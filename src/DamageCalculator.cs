@@ -51,12 +51,12 @@ public class DamageCalculator : MonoBehaviour
 			}
 			if (_hitRate <= 0f)
 			{
-				victim.SpawnHudTextRPC(FTKHub.Localized<Google2u.TextMisc>("STR_HudMiss"), string.Empty, HudTextManager.HudTextID.CombatCommentary, _prof);
+				victim.SpawnHudTextRPC(FTKHub.Localized<Google2u.TextMisc>("STR_HudMissed"), string.Empty, HudTextManager.HudTextID.CombatCommentary, _prof);
 				continue;
 			}
 			if (!_direct && Random.value < GetEvade(victim))
 			{
-				victim.SpawnHudTextRPC(FTKHub.Localized<Google2u.TextMisc>("STR_HudEvade"), string.Empty, HudTextManager.HudTextID.CombatCommentary, _prof);
+				victim.SpawnHudTextRPC(FTKHub.Localized<Google2u.TextMisc>("STR_HudDodged"), string.Empty, HudTextManager.HudTextID.CombatCommentary, _prof);
 				continue;
 			}
 			bool harmless = prof != null && prof.m_Harmless;

@@ -26,6 +26,9 @@ public class EncounterSession : FTKNetworkNonMC
 		}
 	}
 
+	/// <summary>The enemies' turn indices start here (the heroes' are their player indices).</summary>
+	public const int EnemyTurnIndexBase = 100;
+
 	public Dictionary<FTKPlayerID, CharacterDummy> m_Dummies = new Dictionary<FTKPlayerID, CharacterDummy>();
 	public Dictionary<FTKPlayerID, EnemyDummy> m_EnemyDummies = new Dictionary<FTKPlayerID, EnemyDummy>();
 	public List<string> m_EncounterObjects = new List<string>();
@@ -111,7 +114,7 @@ public class EncounterSession : FTKNetworkNonMC
 			EnemyDummy enemy = go.AddComponent<EnemyDummy>();
 			enemy.m_CharacterDummyFSM = go.AddComponent<PlayMakerFSM>();
 			enemy.m_EngageBattleFSM = go.AddComponent<PlayMakerFSM>();
-			enemy.PreInit(new FTKPlayerID(100 + i, PhotonNetwork.player.ID), _enemies[i]);
+			enemy.PreInit(new FTKPlayerID(EnemyTurnIndexBase + i, PhotonNetwork.player.ID), _enemies[i]);
 			enemy.InitEnemyDummyForCombat(false);
 			AddEnemyDummy(enemy);
 		}
@@ -152,6 +155,19 @@ public class EncounterSession : FTKNetworkNonMC
 		m_CombatLog.AddRange(m_ActiveLogEntry);
 		m_ActiveLogEntry = new List<string>();
 		TallyPartyBuffs();
+		// Outside a dungeon (whose scroller keeps its rooms) the enemies of this fight leave with it
+		// and the diorama is put away.
+		if (m_EncounterLocation != EncounterSessionMC.EncounterLocation.Dungeon)
+		{
+			foreach (EnemyDummy enemy in m_EnemyDummies.Values)
+			{
+				Destroy(enemy.gameObject);
+			}
+			if (FTKHub.Instance.m_ActiveDiorama)
+			{
+				FTKHub.Instance.m_ActiveDiorama.gameObject.SetActive(false);
+			}
+		}
 	}
 
 	// Queries

@@ -184,7 +184,7 @@ public class EncounterSessionMC : FTKNetworkMC
 			// A dungeon room: the players take part in its vote; the room's own flow ends the
 			// session (EncounterFinished, CombatPlayerVictory, CommenceMiniEncounterFinished) or
 			// turns it into a fight (CommenceRevealBattle, CommenceMiniEncounterBattle).
-			RPCAllSelf("BeginSessionLocal", _players, m_EnemyCodes, _location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue));
+			RPCAllSelf("BeginSessionLocal", _players, m_EnemyCodes, _location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue), m_Diorama);
 		}
 	}
 
@@ -203,10 +203,17 @@ public class EncounterSessionMC : FTKNetworkMC
 
 	/// <summary>
 	/// Every client: the local session starts with the heroes' dummies (and the room's objects).
+	/// Outside a dungeon (whose scroller sets its rooms) the diorama of the code is shown.
 	/// </summary>
 	[PunRPC]
-	public void BeginSessionLocal(FTKPlayerID[] _players, string[] _encounterObjects, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed)
+	public void BeginSessionLocal(FTKPlayerID[] _players, string[] _encounterObjects, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed, string _diorama)
 	{
+		Diorama diorama;
+		if (_location != EncounterLocation.Dungeon && DioramaManager.Instance != null && DioramaManager.Instance.m_DioramaTable.TryGetValue(_diorama ?? string.Empty, out diorama))
+		{
+			FTKHub.Instance.OnSetDiorama(diorama, true);
+			diorama.gameObject.SetActive(true);
+		}
 		EncounterSession session = EncounterSession.Instance;
 		session.BeginSession(_location, _encounterObjects, _seed);
 		session.m_CurrentDungeon = _dungeon;
@@ -226,6 +233,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		if (_cow.m_CurrentDummy != null)
 		{
 			_cow.m_CurrentDummy.gameObject.SetActive(true);
+			EquipDummyWeapon(_cow, _cow.m_CurrentDummy);
 			return _cow.m_CurrentDummy;
 		}
 		GameObject go = new GameObject("PlayerDummy" + _cow.m_FTKPlayerID.TurnIndex);
@@ -239,7 +247,26 @@ public class EncounterSessionMC : FTKNetworkMC
 		dummy.m_EventListener.m_Dummy = dummy;
 		dummy.InitDummyIconsAndFx();
 		FTKHub.Instance.m_Dummies.Add(go);
+		EquipDummyWeapon(_cow, dummy);
 		return dummy;
+	}
+
+	/// <summary>
+	/// The dummy holds the model of the hero's equipped weapon (the battle stance buttons read its
+	/// proficiencies).
+	/// </summary>
+	static void EquipDummyWeapon(CharacterOverworld _cow, CharacterDummy _dummy)
+	{
+		FTK_itembase item = FTK_itembase.GetItemBase(_cow.m_WeaponID);
+		if (item == null || item.m_Prefab == null)
+		{
+			return;
+		}
+		if (_dummy.m_EventListener.m_Weapon != null)
+		{
+			Destroy(_dummy.m_EventListener.m_Weapon.gameObject);
+		}
+		_dummy.m_EventListener.AssignWeapon(Instantiate(item.m_Prefab), true);
 	}
 
 	// The fight
@@ -252,7 +279,7 @@ public class EncounterSessionMC : FTKNetworkMC
 	{
 		m_IsInCombat = true;
 		m_FightOrderIndex = -1;
-		RPCAllSelf("InitCombatLocal", m_Players.ToArray(), _enemies, m_Location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue));
+		RPCAllSelf("InitCombatLocal", m_Players.ToArray(), _enemies, m_Location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue), m_Diorama);
 
 		// Fastest first; on equal quickness the heroes (added first) go before the enemies.
 		List<FightOrderEntry> order = new List<FightOrderEntry>();
@@ -268,9 +295,9 @@ public class EncounterSessionMC : FTKNetworkMC
 	/// Every client: the heroes' and the enemies' dummies are set up for the fight.
 	/// </summary>
 	[PunRPC]
-	public void InitCombatLocal(FTKPlayerID[] _players, string[] _enemies, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed)
+	public void InitCombatLocal(FTKPlayerID[] _players, string[] _enemies, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed, string _diorama)
 	{
-		BeginSessionLocal(_players, _enemies, _location, _dungeon, _seed);
+		BeginSessionLocal(_players, _enemies, _location, _dungeon, _seed, _diorama);
 		EncounterSession session = EncounterSession.Instance;
 		session.InitEnemyDummyForCombat(_enemies);
 		session.InitPlayerDummyForCombat();

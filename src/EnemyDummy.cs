@@ -125,8 +125,8 @@ public class EnemyDummy : EnemyInfo
 	}
 
 	/// <summary>
-	/// Copies the weapon's schedule into m_AttackScheduleList, discarding any earlier shuffle, and
-	/// sends the copy to every other client.
+	/// Copies the weapon's schedule (in its current, possibly shuffled, order) into
+	/// m_AttackScheduleList and sends the copy to every other client.
 	/// </summary>
 	private void SyncAttackSchedule()
 	{
@@ -381,7 +381,7 @@ public class EnemyDummy : EnemyInfo
 			m_AttackScheduleIndex = 0;
 			if (m_AttackSchedule.m_Shuffle)
 			{
-				FTKUtil.Shuffle(m_AttackScheduleList);
+				FTKUtil.Shuffle(m_AttackSchedule.m_Schedule);
 				SyncAttackSchedule();
 			}
 		}

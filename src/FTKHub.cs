@@ -169,6 +169,8 @@ public class FTKHub : MonoBehaviour
 	{
 		m_MarkerRoot = new GameObject("QuestMarkers").transform;
 		m_MarkerRoot.SetParent(transform);
+		// The marker arrives after every big hex: its HexGenMark links the hexes' neighbours.
+		m_MarkerRoot.gameObject.AddComponent<HexGenMark>();
 	}
 
 	/// <summary>Spawns a POI on the target tile for every client; its instantiation data is {false, big, small, extra...}.</summary>

@@ -375,9 +375,7 @@ public class GameFlow : FTKNetworkNonMC
 		{			
 			MiniHexHaunt tHaunt = (MiniHexHaunt)tCurrCOW.m_HexLand.m_POI;
 
-			// The haunt tile is added once before the loop, so the tile list holds one more entry
-			// than the code list.
-			InEnemyHexLandIDs.Add(tHaunt.m_HexLand.GetHexLandID());
+			// One haunt tile per enemy code: the two lists are parallel.
 			tEnemySet = tHaunt.GetHauntDBEntry().m_EnemySet;
 			var tEnemyList = GridEditor.FTK_enemySetDB.GetDB().GetEntry(tEnemySet).GetEnemySet();
 			for(int e = 0; e < tEnemyList.Length; e++)

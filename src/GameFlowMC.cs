@@ -490,7 +490,7 @@ public class GameFlowMC : FTKNetworkMC {
 		} else if (fireNextTurn) {	
 				// Ending the turn hands play to the next connected player when the leaving player
 				// held the turn.
-				Instance.RPC("EndTurn", null);
+				Instance.RPC("EndTurn", false);
 		}
 		
 		

@@ -42,7 +42,6 @@ public class GameLogic : FTKNetworkNonMC
 	public GameMode m_GameMode = GameMode.SinglePlayer;
 	[NonSerialized]
 	public FTKPlayerID m_CurrentPlayer;
-	[FTKSerialize]
 	public float m_Duration;
 	[NonSerialized]
 	public object m_PhotonDisconnectCause;
@@ -515,6 +514,42 @@ public class GameLogic : FTKNetworkNonMC
 		{
 			Instance.m_AllLandHexes.RemoveAll(h => h == null);
 			Instance.m_AllWaterHexes.RemoveAll(h => h == null);
+			// Tiles next to each other are linked across big hexes, tiles to their clouds (with the saved reveal
+			// state), each big hex to the big hexes around it.
+			List<HexInfo> hexes = GameFlowMC.Instance.m_HexInfos.FindAll(h => h != null);
+			List<HexLand> tiles = new List<HexLand>();
+			foreach (HexInfo hex in hexes)
+			{
+				tiles.AddRange(Array.FindAll(hex.m_HexLands, t => t != null));
+			}
+			HexLand.ConnectAll(tiles);
+			foreach (HexInfo hex in hexes)
+			{
+				hex.CollectClouds();
+			}
+			float minDist = float.MaxValue;
+			foreach (HexInfo a in hexes)
+			{
+				foreach (HexInfo b in hexes)
+				{
+					float d = Vector3.Distance(a.transform.position, b.transform.position);
+					if (a != b && d < minDist)
+					{
+						minDist = d;
+					}
+				}
+			}
+			foreach (HexInfo a in hexes)
+			{
+				a.m_NeighborCount = 0;
+				foreach (HexInfo b in hexes)
+				{
+					if (a != b && a.m_NeighborCount < 6 && Vector3.Distance(a.transform.position, b.transform.position) <= minDist * 1.2f)
+					{
+						a.m_Neighbors[a.m_NeighborCount++] = b;
+					}
+				}
+			}
 		}
 	}
 

@@ -221,8 +221,8 @@ public class GameSerialize
         gameInfo.m_GameType = GameLogic.Instance.m_GameMode;
         gameInfo.m_Diff = GameFlow.Instance.m_GameDifficulty;
         gameInfo.m_TOD = FTKHub.Instance.m_TimeOfDayProperties.m_CurrentTOD;
-        // The saved duration adds this session's logic duration to the game stats duration.
-        gameInfo.m_Duration = GameLogic.Instance.m_Duration + FTKGameStats.Inst.m_GameDuration;
+        // The saved duration adds the loaded game's duration to this session's play time so far.
+        gameInfo.m_Duration = GameLogic.Instance.m_Duration + FTKGameStats.Inst.GetGameDuration();
         // UTC is used, so save times compare the same across time zones.
         gameInfo.m_SaveTime = DateTime.UtcNow;
         gameInfo.m_GameDay = GameFlow.Instance.CurrentGameDay;

@@ -66,7 +66,7 @@ public class HexLand : MonoBehaviour
 
 	public string GetRealmDisplayValue()
 	{
-		return FTKHub.Localized<Google2u.TextMenu>("STR_" + GetRealm().ToString());
+		return FTKHub.Localized<Google2u.TextLore>("STR_" + GetRealm().ToString());
 	}
 
 	public MiniHexInfo GetPOI()
@@ -287,28 +287,30 @@ public class HexLand : MonoBehaviour
 	/// </summary>
 	public static void ConnectAll(List<HexLand> _all)
 	{
+		Vector3[] flat = new Vector3[_all.Count];
+		for (int i = 0; i < _all.Count; i++)
+		{
+			flat[i] = Flat(_all[i]);
+		}
 		float minDist = float.MaxValue;
 		for (int i = 0; i < _all.Count; i++)
 		{
 			for (int j = i + 1; j < _all.Count; j++)
 			{
-				float d = Vector3.Distance(Flat(_all[i]), Flat(_all[j]));
+				float d = Vector3.Distance(flat[i], flat[j]);
 				if (d > 0.001f && d < minDist)
 				{
 					minDist = d;
 				}
 			}
 		}
-		foreach (HexLand hl in _all)
-		{
-			hl.m_Neighbors = new HexLand[6];
-		}
 		for (int i = 0; i < _all.Count; i++)
 		{
 			int count = 0;
+			_all[i].m_Neighbors = new HexLand[6];
 			for (int j = 0; j < _all.Count && count < 6; j++)
 			{
-				if (i != j && Vector3.Distance(Flat(_all[i]), Flat(_all[j])) <= minDist * 1.2f)
+				if (i != j && Vector3.Distance(flat[i], flat[j]) <= minDist * 1.2f)
 				{
 					_all[i].m_Neighbors[count++] = _all[j];
 				}

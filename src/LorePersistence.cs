@@ -36,8 +36,8 @@ public class LorePersistence : MonoBehaviour
 
     public void MigrateOldLore()
     {
-        string oldFile = "save\\" + LORE_FILENAME;
-        string newFile = "save\\lore_old.bin";
+        string oldFile = uiStartGame.GetSavePathSlash() + LORE_FILENAME;
+        string newFile = uiStartGame.GetSavePathSlash() + "lore_old.bin";
         // Migration runs only while the old file exists and the renamed copy does not, so a
         // successful rename stops it from running again. Every merge below keeps the larger of the
         // file value and the current statistic, so running it twice never lowers progress.
@@ -71,7 +71,7 @@ public class LorePersistence : MonoBehaviour
                 SaveCounter(GridEditor.FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES, Mathf.Max( m_LoreDataOld.m_Counters[STONE_HERO_TRIBUTES] , GetCounterValue(GridEditor.FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES) ) );
             }
 
-            string renamedFile = uiStartGame.SAVE_PATH_SLASH + "lore_old.bin";
+            string renamedFile = newFile;
             // The entry count comes from the file's list length, e.g. 12 unlocked items against a
             // stored 9 gives 12.
             SaveCounter(GridEditor.FTK_statistic.ID.STAT_LORE_ENTRIES_UNLOCKED, Mathf.Max( m_LoreDataOld.m_UnlockedItems.Count , GetCounterValue(GridEditor.FTK_statistic.ID.STAT_LORE_ENTRIES_UNLOCKED) ) );
@@ -91,7 +91,7 @@ public class LorePersistence : MonoBehaviour
 
     public void LoadLoreData()
     {
-        string fileName = "save\\" + LORE_FILENAME;
+        string fileName = uiStartGame.GetSavePathSlash() + LORE_FILENAME;
 
         if (System.IO.File.Exists(fileName))
         {

@@ -87,6 +87,12 @@ public class MessageCoordinator : MonoBehaviour
 		{
 			m_Shown.Add(m_Current);
 			Debug.Log("Message " + m_Current.m_Type + ": " + string.Join(", ", System.Array.ConvertAll(m_Current.m_Params, p => p == null ? "null" : p.ToString())));
+			// A story-quest message {quest id, QuestMessageType} is presented page by page; its end closes the message.
+			if (m_Current.m_Type == MessageType.StoryQuestMessage && MessagePresenter.Instance != null)
+			{
+				Quest quest = GameLogic.Instance.m_QuestTable[(int)m_Current.m_Params[0]];
+				MessagePresenter.Instance.PresentMessage(m_Shown.Count, () => CloseMessage(null), null, quest, (GameEventManager.QuestMessageType)m_Current.m_Params[1], GameLogic.Instance.GetCurrentCOW().IsOwner);
+			}
 		}
 	}
 

@@ -172,7 +172,7 @@ public class MiniHexDungeon : MiniHexInfo
         // entries.
         for(int i =0; i < GetDBEntry().m_Shops.Length; ++i)
         {
-            GameLogic.Instance.m_TownManager.CreateShopInventory(GetDBEntry().m_ItemsPerShop[i], GetDBEntry().m_Shops[i], this, true, false);
+            GameLogic.Instance.m_TownManager.CreateShopInventory(GetDBEntry().m_ItemsPerShop[i], GetDBEntry().m_Shops[i], this, false, false, true);
         }
 
         SyncShopStock();
@@ -361,7 +361,7 @@ public class MiniHexDungeon : MiniHexInfo
                         }
                     }
 
-                    FTKUtil.Shuffle(allRooms);
+                    FTKUtil.Shuffle(allRooms, encounterRand);
 
                     // Runs numNormalRooms + 1 times, giving RoomsPerLevel rooms per floor. Example
                     // with 5 rooms: j = 4 is the stairs or special room, j = 3 is the boss (4 -
@@ -1248,6 +1248,8 @@ public class MiniHexDungeon : MiniHexInfo
         
         m_EncounterType = room.m_Type;
         m_EncounterContext = room.m_Context;
+        if (room.m_Type == EncounterType.DungeonMiniEncounter)
+            m_CurrentDungeonMiniEncounter = FTK_dungeonMiniEncounter.GetEnum(room.m_EncounterObjects[0]);
     }
 
     public void EncounterCommon(FTKPlayerID _currentPlayer, ContinueFSM _cfsm)

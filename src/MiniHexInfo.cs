@@ -89,7 +89,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		public MenuPOIDisplayValues(MiniHexInfo _poi)
 		{
 			m_Top = _poi.GetPOIDisplayValue();
-			m_Bottom = FTKHub.Localized<TextLore>("STR_" + _poi.GetIDString() + "Lore");
+			m_Bottom = FTKHub.Localized<TextInfo>("STR_" + _poi.m_MiniHexType + "Info");
 		}
 	}
 
@@ -526,6 +526,13 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	[PunRPC]
 	public void PartyEnterHex(FTKPlayerID[] _fids)
 	{
+		if (m_MiniHexType == MiniHexType.Dungeon)
+		{
+			// The dungeon turns start with the hero who led the party in (GameFlowMC.EndTurn).
+			GameFlow.Instance.m_DungeonEntered = (MiniHexDungeon)this;
+			GameFlow.Instance.m_DungeonEnterCow = FTKHub.Instance.GetCharacterOverworldByFID(_fids[0]);
+			GameFlowMC.Instance.m_JustEnderDungeon = true;
+		}
 		foreach (FTKPlayerID fid in _fids)
 		{
 			CharacterOverworld cow = FTKHub.Instance.GetCharacterOverworldByFID(fid);
@@ -800,8 +807,8 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	}
 
 	/// <summary>
-	/// Every client takes one from the stock; the buyer's client pays and gets the item (a boat is
-	/// launched on a free water tile next to the shop instead).
+	/// Every client takes one from the stock; the buyer's client pays and gets the item, equipped when
+	/// asked (a boat is launched on a free water tile next to the shop instead).
 	/// </summary>
 	[PunRPC]
 	public void BuyDoneRPC(FTKPlayerID _fid, FTK_itembase.ID _item, int _cost, bool _equip)
@@ -829,7 +836,11 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		}
 		else
 		{
-			cow.AddItemToBackpack(_item, _equip);
+			cow.AddItemToBackpack(_item, true);
+			if (_equip)
+			{
+				cow.EquipItem(_item);
+			}
 		}
 	}
 

@@ -10,9 +10,10 @@ public class MonkRescueDungeonEncounter : DungeonEncounterBase
 
 	public override void Attempt(MiniHexDungeon _mhd, DungeonEncounterReceiver _de, bool _passed)
 	{
-		// EncounterFinished runs right after the base dispatch, whatever _passed was.
+		// A success is finished by AttemptSuccess; a failure finishes here.
 		base.Attempt(_mhd, _de, _passed);
-		base.EncounterFinished();
+		if (!_passed)
+			base.EncounterFinished();
 	}
 
 	private IEnumerator MonkRescueSequence()

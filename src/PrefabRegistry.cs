@@ -34,6 +34,23 @@ public static class PrefabRegistry
 		// Not loaded by name in the code: HexGenerator.m_AlluringPoolPrefab and the portal pair the host places.
 		Resources.RegisterPrefab("MMalluringpool", BuildAlluringPool);
 		Resources.RegisterPrefab("MMportal", BuildPortal);
+		// The effect played at both ends of a portal jump (MiniHexPortal via GameLogic.InstantiateGameObjectOnHexland).
+		Resources.RegisterPrefab("fxUsePortal", () => { GameObject fx = new GameObject("fxUsePortal"); fx.AddComponent<ParticleSystem>(); return fx; });
+		// The enemies' models, loaded by the enemy id (FTKHub.GetEnemyPrefab).
+		foreach (FTK_enemyCombat.ID id in Enum.GetValues(typeof(FTK_enemyCombat.ID)))
+		{
+			string name = id.ToString();
+			Resources.RegisterPrefab(name, () => BuildEnemyModel(name));
+		}
+	}
+
+	/// <summary>An enemy model: an Animator and the CharacterEventListener that sets it up.</summary>
+	static GameObject BuildEnemyModel(string _name)
+	{
+		GameObject go = new GameObject(_name);
+		go.AddComponent<Animator>();
+		go.AddComponent<CharacterEventListener>();
+		return go;
 	}
 
 	/// <summary>A tile: HexLand on the "MMland" layer.</summary>
@@ -104,7 +121,11 @@ public static class PrefabRegistry
 		bar.AddComponent<RectTransform>();
 		boat.m_BoathHealthBar = bar.AddComponent<uiBoatHealthOW>();
 		boat.m_BoathHealthBar.m_Boat = boat;
-		boat.m_BoathHealthBar.m_HealthBar = Child(bar, "Bar").AddComponent<uiTransitionBar>();
+		uiTransitionBar healthBar = Child(bar, "Bar").AddComponent<uiTransitionBar>();
+		healthBar.m_MainSlider = Child(healthBar.gameObject, "Main").AddComponent<UnityEngine.UI.Slider>();
+		healthBar.m_ChangeSlider = Child(healthBar.gameObject, "Change").AddComponent<UnityEngine.UI.Slider>();
+		healthBar.m_ChangeSlider.fillRect = Child(healthBar.m_ChangeSlider.gameObject, "Fill").AddComponent<RectTransform>();
+		boat.m_BoathHealthBar.m_HealthBar = healthBar;
 		return boat.gameObject;
 	}
 

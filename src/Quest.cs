@@ -788,11 +788,11 @@ public class Quest
 		SetPlaceParams(m_Destination2, PARAM_DEST2, -1);
 		if (m_DeliveryItem != FTK_itembase.ID.None)
 		{
-			m_MessageParams[PARAM_ITEM] = Localize("STR_" + m_DeliveryItem);
+			m_MessageParams[PARAM_ITEM] = FTKHub.Localized<Google2u.TextItems>("STR_" + m_DeliveryItem);
 		}
 		if (m_Enemies != null && m_Enemies.Length > 0)
 		{
-			m_MessageParams[PARAM_ENEMY] = Localize("STR_" + m_Enemies[0]);
+			m_MessageParams[PARAM_ENEMY] = FTKHub.Localized<Google2u.TextEnemy>("STR_" + m_Enemies[0]);
 		}
 		m_MessageParams[PARAM_REWARD] = m_RewardAmount.ToString();
 		int dungeonsLeft = 0;

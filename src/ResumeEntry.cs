@@ -36,7 +36,8 @@ public class ResumeEntry : MonoBehaviour
 			autoSaveText = string.Format(" ({0})", FTKHub.Localized<Google2u.TextMenu>("STR_gameAutoSave"));
 		}
 		m_MainText.text = string.Format("{0} - {1}\n{2}{3}", gameDefinition.GetDisplayName(), FTK_gameDifficultyDB.GetDB().GetEntry(m_GameInfo.m_Diff).GetDisplayName(), uiStartGame.Instance.m_GameTypeNames[(int)m_GameInfo.m_GameType], autoSaveText);
-		m_DateTime.text = m_GameInfo.m_SaveTime.ToShortDateString() + " " + m_GameInfo.m_SaveTime.ToShortTimeString();
+		DateTime saveTime = m_GameInfo.m_SaveTime.ToLocalTime();
+		m_DateTime.text = saveTime.ToShortDateString() + " " + saveTime.ToShortTimeString();
 		SetSelected(_b: false);
 	}
 	public void SetSelected(bool _b)

@@ -206,7 +206,7 @@ public class SlotControl : SlotSystemBase
         // slots as successes.
         if ( _spentFocus >= _slotResults.Length )
         {
-            ApplySlotCombatAction( _cow, _slotType, _spentFocus, _slotResults.Length, _prof );            
+            ApplySlotCombatAction( _cow, _slotType, _slotSuccess, _slotResults.Length, _prof );            
         }
         else 
         {

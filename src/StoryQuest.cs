@@ -38,7 +38,7 @@ public class StoryQuest : MonoBehaviour
 	{
 		m_Stage = _stage;
 		m_IsLastQuestOfStage = _isLast;
-		m_Hash = base.name.GetHashCode();
+		m_Hash = System.BitConverter.ToInt32(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(base.name)), 0);
 		m_SubQuests = new Dictionary<string, StoryQuest>();
 		m_PreQuestEvents = _preQuestEvents;
 		m_PostQuestEvents = _postQuestEvents;

@@ -25,8 +25,15 @@ public class uiEnemyHud : MonoBehaviour
 
 	public List<EnemyEntry> m_Entries = new List<EnemyEntry>();
 
+	/// <summary>
+	/// _index is the enemy's turn index (EncounterSession.EnemyTurnIndexBase + its place in the fight).
+	/// </summary>
 	public void InitializeEnemyHud(EnemyDummy _enemy, int _index)
 	{
+		if (_index >= EncounterSession.EnemyTurnIndexBase)
+		{
+			_index -= EncounterSession.EnemyTurnIndexBase;
+		}
 		while (m_Entries.Count <= _index)
 		{
 			m_Entries.Add(new EnemyEntry());

@@ -79,9 +79,12 @@ public class uiStartGame : FTKNetworkNonMC
 		}
 	}
 
+	/// <summary>The save folder under the persistent data path (made on first use).</summary>
 	public static string GetSavePathSlash()
 	{
-		return Path.Combine(Application.persistentDataPath, "save") + Path.DirectorySeparatorChar;
+		string path = Path.Combine(Application.persistentDataPath, "save");
+		Directory.CreateDirectory(path);
+		return path + Path.DirectorySeparatorChar;
 	}
 
 	public string GetResumeFilename()

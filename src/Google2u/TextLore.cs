@@ -13,7 +13,8 @@ namespace Google2u
 		/// <summary>
 		/// Each member's value is its row index in Rows.
 		/// Keys: the ones the code names, "STR_<FTK_stoneHero.ID>Popup", "STR_<StoneHeroType>Display" and
-		/// "STR_<FTK_townStats.ID>Popup" (MiniHexStoneHero, MiniHexTown).
+		/// "STR_<FTK_townStats.ID>Popup" (MiniHexStoneHero, MiniHexTown), the town names "STR_<FTK_townStats.ID>"
+		/// (MiniHexInfo.GetPOIDisplayValue) and the realm names "STR_<FTK_realm.ID>" (HexLand.GetRealmDisplayValue).
 		/// </summary>
 		public enum rowIds
 		{
@@ -57,6 +58,38 @@ namespace Google2u
 			STR_TundraTown01Popup,
 			STR_TundraTown02Popup,
 			STR_FrozenSeaTown01Popup,
+			STR_PlainsTown01,
+			STR_PlainsTown02,
+			STR_JungleTown01,
+			STR_JungleTown02,
+			STR_DesertTown01,
+			STR_DesertTown02,
+			STR_ForestVillage01,
+			STR_ForestVillage02,
+			STR_SwampTown01,
+			STR_SwampTown02,
+			STR_DropstoneTown01,
+			STR_DropstoneTown02,
+			STR_BurningTown01,
+			STR_BurningTown02,
+			STR_WaterTown01,
+			STR_ArcticTown01,
+			STR_ArcticTown02,
+			STR_TundraTown01,
+			STR_TundraTown02,
+			STR_FrozenSeaTown01,
+			STR_GuardianForest,
+			STR_Harazuel,
+			STR_Ocean,
+			STR_PoisonBog,
+			STR_WaterRealm,
+			STR_BurningForest,
+			STR_DropstoneBadlands,
+			STR_GoldenPlains,
+			STR_JungleFalls,
+			STR_ParchedWaste,
+			STR_Arctic,
+			STR_Tundra,
 		}
 
 		public List<TextLoreRow> Rows = new List<TextLoreRow>();

@@ -13,6 +13,7 @@ namespace GridEditor
 		{
 			None = -1,
 			blacksmith,
+			minstrel,
 		}
 
 		/// <summary>

@@ -14,6 +14,7 @@ namespace GridEditor
 		{
 			None = -1,
 			taunt = 0,
+			powerStrike = 1,
 		}
 
 		public CharacterDummy.TargetType m_Target;
@@ -32,11 +33,11 @@ namespace GridEditor
 		}
 
 		/// <summary>
-		/// Localized name, from the key "STR_" + id.
+		/// Localized name, from the key "STR_prof" + id with its first letter raised (taunt: STR_profTaunt).
 		/// </summary>
 		public string GetDisplayTitle()
 		{
-			return FTKHub.Localized<Google2u.TextMisc>("STR_" + m_ID);
+			return FTKHub.Localized<Google2u.TextMisc>("STR_prof" + char.ToUpper(m_ID[0]) + m_ID.Substring(1));
 		}
 
 		/// <summary>

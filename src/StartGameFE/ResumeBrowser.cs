@@ -78,7 +78,7 @@ namespace StartGameFE
 			RefreshGameDetail();
 			// Focus goes to the start button only when a save exists; with no saves the buttons
 			// are just disabled.
-			RefreshButton(m_RunInfo == null);
+			RefreshButton(m_RunInfo != null);
 		}
 
 		private static bool IsOldVersion(string _s)
@@ -164,11 +164,10 @@ namespace StartGameFE
 				string displayName = gameDefinition.GetDisplayName();
 				FTK_gameDifficulty.ID diff = m_RunInfo.m_GameInfo.m_Diff;
 				string info = string.Format("{0} - {1}\n", displayName, FTK_gameDifficultyDB.GetDB().GetEntry(diff).GetDisplayName());
-				// Only hours, minutes and seconds are shown, so whole days are dropped: 90000
-				// seconds (25 h) shows as 01:00:00.
+				// Whole hours, minutes and seconds: 90000 seconds (25 h) shows as 25:00:00.
 				TimeSpan timeSpan = TimeSpan.FromSeconds(m_RunInfo.m_GameInfo.m_Duration);
 				string playtimeFormat = FTKHub.Localized<TextMenu>("STR_loadgamePlaytime");
-				string playtime = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+				string playtime = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
 				// Game day is stored from zero, so day 0 is shown as day 1.
 				info += string.Format(playtimeFormat, m_RunInfo.m_GameInfo.m_GameDay + 1, playtime);
 				if (m_RunInfo.m_GameInfo.m_PlayedWith != null)

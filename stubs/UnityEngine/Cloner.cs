@@ -147,12 +147,16 @@ namespace UnityEngine
 			if (t.IsArray)
 			{
 				Array a = (Array)v;
-				Array r = Array.CreateInstance(t.GetElementType(), a.Length);
+				Type et = t.GetElementType();
+				if (et.IsValueType || et == typeof(string)) return a.Clone();
+				Array r = Array.CreateInstance(et, a.Length);
 				for (int i = 0; i < a.Length; i++) r.SetValue(CopyValue(a.GetValue(i), map, depth + 1), i);
 				return r;
 			}
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 			{
+				Type et = t.GetGenericArguments()[0];
+				if (et.IsValueType || et == typeof(string)) return Activator.CreateInstance(t, v);
 				IList l = (IList)v, r = (IList)Activator.CreateInstance(t);
 				foreach (object e in l) r.Add(CopyValue(e, map, depth + 1));
 				return r;

@@ -11,7 +11,7 @@ namespace UnityEngine
 		static readonly string[] s_Names =
 		{
 			"Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
-			"Hex Target", "Clouds", "MMland", "DummyCapsule", "Overlay"
+			"Hex Target", "Clouds", "MMland", "DummyCapsule", "Overlay", "Encounter"
 		};
 
 		public int value;
@@ -53,6 +53,11 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
 
+		// every sphere made, so a query need not walk the whole scene
+		internal static readonly List<SphereCollider> s_All = new List<SphereCollider>();
+
+		public SphereCollider() { s_All.Add(this); }
+
 		internal Vector3 WorldCenter { get { return transform.TransformPoint(center); } }
 
 		internal float WorldRadius
@@ -69,9 +74,10 @@ namespace UnityEngine
 	{
 		static IEnumerable<SphereCollider> Colliders(int layerMask)
 		{
-			foreach (Object o in EngineLoop.SceneObjects(typeof(SphereCollider)))
+			SphereCollider.s_All.RemoveAll(c => c.m_Destroyed);
+			foreach (SphereCollider c in SphereCollider.s_All.ToArray())
 			{
-				SphereCollider c = (SphereCollider)o;
+				if (c.m_Destroyed || c.gameObject.m_IsAsset || !c.gameObject.activeInHierarchy) continue;
 				if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0) yield return c;
 			}
 		}

@@ -487,11 +487,12 @@ public class FrontEndTests
 		Assert.Equal(FTKHub.Localized<Google2u.TextMisc>("STR_ButtonPromptClick") + " " + FTKHub.Localized<Google2u.TextMisc>("STR_ButtonPromptContinue"), cont.m_Prefab.m_Text.text);
 	}
 
-	// J80: the "(x)" suffix, cleared whenever the button shows again; the end-turn and chaos tooltips.
+	// J80: the "(x)" suffix, cleared whenever the button shows again; the end-turn tooltip (usable: the overworld text
+	// by whether the difficulty heals at the end of a turn; not usable: the disabled text) and the chaos tooltip.
 	[Fact]
 	public void ExtraInfoAndHudToolTips()
 	{
-		Host host = Host.Start();
+		Host host = Host.StartNewGame();
 		uiButtonExtraInfo info = host.BuildButtonExtraInfo();
 		info.SetExtraInfo("3");
 		Assert.Equal("(3)", info.m_ExtraInfo.text);
@@ -500,6 +501,9 @@ public class FrontEndTests
 		Assert.Equal("", info.m_ExtraInfo.text);
 		uiToolTipChaosLevel chaos;
 		uiToolTipEndTurn endTurn = host.BuildHudToolTips(out chaos);
+		endTurn.m_EndTurnButton.interactable = true;
+		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_endTurn"), endTurn.GetToolTip());
+		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>(GameFlow.Instance.GetGameDifficulty().m_EndTurnHealthGain ? "STR_endTurnInfo" : "STR_endTurnInfoNoHealth"), endTurn.GetMoreToolTip());
 		endTurn.m_EndTurnButton.interactable = false;
 		endTurn.OnPointerEnter(null);
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_endTurnDisabled"), uiToolTipGeneral.gToolTipText);
@@ -507,5 +511,48 @@ public class FrontEndTests
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_chaosMeterInfo"), chaos.GetMoreToolTip());
 		GameFlow.Instance.m_Chaos = 2;
 		Assert.Equal(FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, true, FTKHub.Localized<Google2u.TextMisc>("STR_ChaosWarning02")), chaos.GetMoreToolTip());
+	}
+
+	// J81: a story quest's start message through the coordinator: the presenter shows its TextStory pages filled with the
+	// quest's values (the last with the objective), pans to the destination, reveals it and commences the quest, then the
+	// confirm box ends it and the quest check goes on; the complete message hands its GameCode page to GameEventManager.
+	[Fact]
+	public void PresenterShowsStoryPagesAndHandsOnGameCode()
+	{
+		Host host = Host.StartFlowGame();
+		host.BuildMessagePresenter();
+		GridEditor.FTK_storyQuest act1 = GameDefinition.Instance.m_Stages["ActI"].GetComponentInChildren<StoryQuest>().m_Data;
+		StoryEvent.Event start = new StoryEvent.Event();
+		start.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart1"));
+		start.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart2"));
+		StoryEvent.Event code = new StoryEvent.Event { m_Talker = GridEditor.FTK_talkingHead.ID.GameCode };
+		code.m_Dialogues.Add(new StoryEvent.Dialogue("CompletedActI"));
+		act1.m_StartEvents = new List<StoryEvent.Event> { start };
+		act1.m_CompleteEvents = new List<StoryEvent.Event> { code, start };
+		GameEventManager gem = GameEventManager.Instance;
+		gem.GetNextStoryQuest();
+		Quest quest = gem.m_CurrentQuest;
+		HexLand dest = quest.m_Destination.GetHexLand();
+		Assert.Equal(-1, quest.m_CommenceAtRound);
+		Assert.False(dest.m_IsRevealed);
+		gem.CheckStoryQuestStartMessage();
+		List<string> pages = new List<string>();
+		host.PlayMessages(pages);
+		Assert.Null(MessageCoordinator.Instance.m_Current);
+		string page1 = string.Format(FTKHub.Localized<Google2u.TextStory>("STR_KV_Act1QueenStart1"), quest.m_MessageParams);
+		string page2 = string.Format(FTKHub.Localized<Google2u.TextStory>("STR_KV_Act1QueenStart2"), quest.m_MessageParams);
+		Assert.Equal(new[] { page1, FTKUI.GetPortraitMessageObjectiveString(page2, FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives"), quest.GetLocalizedOneLineDesc()) }, pages);
+		Assert.Contains(dest.m_POI.GetPOIDisplayValue(), page2);
+		Assert.True(dest.m_IsRevealed);
+		Assert.Equal(GameFlow.Instance.m_RoundCount, quest.m_CommenceAtRound);
+		Assert.Equal("Continue", gem.m_CheckQuestStatusFSM.SentEvents[gem.m_CheckQuestStatusFSM.SentEvents.Count - 1]);
+		Assert.False(FTKUI.Instance.IsModal);
+
+		pages.Clear();
+		gem.ShowQuestCompleteMessage(quest);
+		host.PlayMessages(pages);
+		Assert.Equal(new[] { page1, page2 }, pages);
+		host.RunSeconds(2f);
+		Assert.Same(GameLogic.Instance.GetSpecificDungeon(GridEditor.FTK_dungeonEncounter.ID.Harazuel).m_FollowHelper, PoiFollowHelper.s_CameraTarget);
 	}
 }

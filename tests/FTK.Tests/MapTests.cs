@@ -1,14 +1,324 @@
+using GridEditor;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MapTests
 {
-	[Fact]
-	public void Probe()
+	static WeatherManager Weather { get { return GameLogic.Instance.m_WeatherManager; } }
+
+	static TimeOfDayProperties Tod { get { return FTKHub.Instance.m_TimeOfDayProperties; } }
+
+	static List<GameObject> Children(HexInfo _hex, string _prefix)
 	{
-		Host host = Host.StartNewGame();
-		Assert.True(GameFlowMC.Instance.m_IsMapReady);
-		Assert.NotEmpty(GameFlowMC.Instance.m_HexInfos);
+		List<GameObject> list = new List<GameObject>();
+		foreach (Transform t in _hex.transform)
+		{
+			if (t.name.StartsWith(_prefix))
+			{
+				list.Add(t.gameObject);
+			}
+		}
+		return list;
+	}
+
+	/// <summary>A land tile with no POI whose neighbours are all land with no POI.</summary>
+	static HexLand FreeLandTile()
+	{
+		return GameLogic.Instance.m_AllLandHexes.First(h => h.m_Type == HexLand.Type.Land && h.m_POI == null && h.m_PlayersInHex.Count == 0
+			&& h.m_Neighbors.All(n => n && n.m_Type == HexLand.Type.Land && n.m_POI == null && n.m_PlayersInHex.Count == 0));
+	}
+
+	// J08: the generated big hexes carry typed tiles, clouds linked to tiles, weather children and neighbours;
+	// the reveal arrays a save writes are put back by CollectClouds; border hexes spawn; visible hexes draw their tiles.
+	[Fact]
+	public void BigHexesBuildTilesCloudsAndNeighbours()
+	{
+		Host host = Host.StartMap();
+		List<HexInfo> hexes = GameFlowMC.Instance.m_HexInfos;
+		foreach (HexInfo hex in hexes)
+		{
+			foreach (HexLand hl in hex.m_HexLands)
+			{
+				Assert.Same(hex, hl.m_HexInfo);
+				Assert.True(hl == hex.m_TownHexLand || GameLogic.Instance.m_HexInRealm[hex.m_Realm].Contains(hl));
+				Assert.Contains(hl, hl.m_Type == HexLand.Type.Sea ? GameLogic.Instance.m_AllWaterHexes : GameLogic.Instance.m_AllLandHexes);
+				Assert.Contains(hl.m_Neighbors, n => n != null);
+			}
+			Assert.True(hex.m_NeighborCount > 0);
+			Assert.Single(Children(hex, "RainFX"));
+			Assert.False(Children(hex, "RainFX")[0].activeSelf);
+			Assert.Single(Children(hex, "StormFX"));
+			Assert.Same(GenerateHexGrid.Instance.transform, hex.transform.parent);
+		}
+		Assert.Contains(hexes, h => h.m_Realm == FTK_realm.ID.Ocean && h.m_HexLands.All(t => t.m_Type == HexLand.Type.Sea));
+		// The start town's surroundings are revealed: their clouds are down and listed.
+		HexInfo a = hexes.First(h => h.m_TownID == FTK_townStats.ID.None && h.m_Realm != FTK_realm.ID.Ocean && h.m_HexLands.All(t => !t.m_IsRevealed));
+		HexInfo b = hexes.Last(h => h != a && h.m_TownID == FTK_townStats.ID.None && h.m_HexLands.All(t => !t.m_IsRevealed));
+		Assert.Null(a.GetCloudRevealArray());
+		a.m_HexLands[0].Reveal();
+		Assert.NotEmpty(a.m_HexLands[0].m_Clouds);
+		int[] clouds = a.GetCloudRevealArray();
+		int[] tiles = a.GetHexLandRevealArray();
+		Assert.Equal(2, tiles[0]);
+		Assert.Contains(1, tiles);
+		b.m_StartRevealClouds = clouds;
+		b.m_StartRevealHL = tiles;
+		b.m_StartDarkClouds = new int[] { 0 };
+		b.CollectClouds();
+		Assert.Equal(clouds.Where(i => i != 0), b.GetCloudRevealArray());
+		Assert.Equal(new int[] { 0 }, b.GetDarkCloudArray());
+		Assert.Equal(tiles, b.GetHexLandRevealArray());
+
+		int borders = GameFlowMC.Instance.m_BorderHexInfos.Count;
+		HexGenerator.Instance.SpawnAllBorderHex(new[] { new Vector3(500f, 0f, 0f), new Vector3(520f, 0f, 0f) }, new[] { 0f, 60f });
+		Assert.Equal(borders + 2, GameFlowMC.Instance.m_BorderHexInfos.Count);
+
+		// Drawn while a camera has seen the hex in the last second.
+		host.BuildAudio();
+		a.gameObject.AddComponent<MeshRenderer>();
+		Camera cam = OverworldCamera.Instance.m_Camera;
+		cam.transform.position = a.transform.position + new Vector3(0f, 30f, -20f);
+		cam.transform.rotation = Quaternion.LookRotation(a.transform.position - cam.transform.position);
+		host.RenderOverworldSound();
+		int before = Graphics.DrawMeshCount;
+		host.Run(1);
+		Assert.True(Graphics.DrawMeshCount - before >= a.m_HexLands.Count(t => t.CanTravel() && !t.IsWater()));
+	}
+
+	// J09: rain is switched on over every hex, the light fades to the rain lighting over 5 s with the rain sound;
+	// back to sun it fades out, the rain is put away and the sound stopped; a storm is toggled on every hex.
+	[Fact]
+	public void WeatherRainFadesInAndOutOnEveryHex()
+	{
+		Host host = Host.StartMap();
+		uint play = AK.EVENTS.PLAY_AMB_EX_SPC_RAIN;
+		uint stop = AK.EVENTS.STOP_AMB_EX_SPC_RAIN;
+		Weather.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
+		Assert.True(Weather.IsItRaining());
+		Assert.All(GameFlowMC.Instance.m_HexInfos, h => Assert.True(Children(h, "RainFX")[0].activeSelf));
+		Assert.Contains(AkSoundEngine.PostedEvents, e => e.EventId == play);
+		host.RunSeconds(2.5f);
+		Assert.InRange(Weather.m_TransitionAlpha, 0.3f, 0.7f);
+		host.RunSeconds(3f);
+		Assert.Equal(1f, Weather.m_TransitionAlpha);
+		Assert.False(Weather.IsInTransition());
+		Assert.Equal(Weather.m_DaytimeRainLighting.Intensity, Tod.m_Sun.intensity, 3);
+
+		Weather.RPCAllSelf("StormToggle", true);
+		Assert.True(Weather.m_SandStormActive);
+		Assert.All(GameFlowMC.Instance.m_HexInfos, h => Assert.True(Children(h, "StormFX")[0].activeSelf));
+
+		Weather.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Sun, false);
+		Assert.False(Weather.m_SandStormActive);
+		host.RunSeconds(5.5f);
+		Assert.Equal(0f, Weather.m_TransitionAlpha);
+		Assert.All(GameFlowMC.Instance.m_HexInfos, h => Assert.False(Children(h, "RainFX")[0].activeSelf));
+		Assert.All(GameFlowMC.Instance.m_HexInfos, h => Assert.False(Children(h, "StormFX")[0].activeSelf));
+		Assert.Contains(AkSoundEngine.PostedEvents, e => e.EventId == stop);
+		Assert.False(Weather.m_IsRainSoundOn);
+	}
+
+	// J09: while it rains, lightning holds the round and strikes 1-3 times near the heroes, then lets the round go on.
+	[Fact]
+	public void LightningStrikesNearThePlayersWhileItRains()
+	{
+		Host host = Host.StartMap();
+		Weather.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
+		Weather.m_ChanceOfLightning = 1f;
+		Weather.m_GlobalWeatherClock = 3;
+		Weather.UpdateTurn(true);
+		Assert.True(GameLogic.Instance.IsWaiting());
+		int strikes = 0;
+		LightningEffect last = null;
+		Assert.True(host.RunUntil(() =>
+		{
+			LightningEffect bolt = Object.FindObjectOfType<LightningEffect>();
+			if (bolt && bolt != last)
+			{
+				strikes++;
+				last = bolt;
+				Assert.True(Vector3.Distance(bolt.transform.position, host.m_Hero.transform.position) <= Weather.m_LightningDistanceToPlayer + 0.01f);
+			}
+			return !GameLogic.Instance.IsWaiting();
+		}));
+		Assert.InRange(strikes, 1, 3);
+		Assert.Equal(2, Weather.m_GlobalWeatherClock);
+	}
+
+	// J09: the clock counts down; at 0 the rain roll decides rain (held m_HoldRainForTurns) or sun (held
+	// m_HoldNoRainForTurns); full chaos forces the chaos weather and leaving it goes back to sun.
+	[Fact]
+	public void WeatherClockRollsAndHoldsTheWeather()
+	{
+		Host host = Host.StartMap();
+		GameDefinition.Instance.m_ChanceOfStorm = 0f;
+		GameDefinition.Instance.m_ChanceOfRain = 1f;
+		Weather.m_GlobalWeatherClock = 2;
+		Weather.UpdateTurn(true);
+		Assert.False(Weather.IsItRaining());
+		Weather.UpdateTurn(true);
+		Assert.True(Weather.IsItRaining());
+		Assert.Equal(GameDefinition.Instance.m_HoldRainForTurns, Weather.m_GlobalWeatherClock);
+		GameDefinition.Instance.m_ChanceOfRain = 0f;
+		Weather.m_GlobalWeatherClock = 1;
+		Weather.UpdateTurn(true);
+		Assert.Equal(WeatherManager.GlobalWeatherType.Sun, Weather.m_CurrentGlobalWeather);
+		Assert.Equal(GameDefinition.Instance.m_HoldNoRainForTurns, Weather.m_GlobalWeatherClock);
+
+		GameFlow.Instance.GetGameDifficulty().m_MaxChaos = 3;
+		GameFlow.Instance.m_Chaos = 3;
+		Weather.UpdateTurn(true);
+		Assert.Equal(WeatherManager.GlobalWeatherType.Chaos, Weather.m_CurrentGlobalWeather);
+		Assert.Equal(0, Weather.m_GlobalWeatherClock);
+		GameFlow.Instance.m_Chaos = 0;
+		Weather.UpdateTurn(true);
+		Assert.Equal(WeatherManager.GlobalWeatherType.Sun, Weather.m_CurrentGlobalWeather);
+	}
+
+	// J09: a sandstorm starts only when it is dry and day, lasts its clock, and is switched off when the clock runs out.
+	[Fact]
+	public void SandstormOnlyInDryDaylight()
+	{
+		Host host = Host.StartMap();
+		GameDefinition.Instance.m_ChanceOfStorm = 1f;
+		GameDefinition.Instance.m_ChanceOfRain = 0f;
+		Weather.m_GlobalWeatherClock = 10;
+		Weather.RPCAllSelf("StormToggle", false);
+		GameCheat.Instance.m_IsNight = true;
+		Weather.UpdateTurn(true);
+		Assert.False(Weather.m_SandStormActive);
+		GameCheat.Instance.m_IsNight = false;
+		Weather.UpdateTurn(true);
+		Assert.True(Weather.m_SandStormActive);
+		int turns = Weather.m_SandStormClock;
+		Assert.InRange(turns, 1, 3);
+		for (int i = 0; i < turns; i++)
+		{
+			Assert.True(Weather.IsItStormy());
+			Weather.UpdateTurn(true);
+		}
+		Assert.False(Weather.m_SandStormActive);
+		Assert.False(Weather.IsItStormy());
+	}
+
+	// J10: a night round is set at once (moon on, night sound); the next day's first round shows the new-day
+	// alert and blends the lights, ambient and sound to that round's values.
+	[Fact]
+	public void TimeOfDayGoesFromNightToANewDay()
+	{
+		Host host = Host.StartMap();
+		int night = Tod.GetFirstNightIndex();
+		Assert.True(night > 0);
+		GameFlow.Instance.m_RoundCount = night;
+		Tod.HardSetTimeOfDay(night);
+		Assert.True(Tod.IsItNight());
+		Assert.True(Tod.m_MoonLight.enabled);
+		Assert.Equal(Tod.m_LightingValuesEachRound[night].Intensity, Tod.m_Sun.intensity, 3);
+		Assert.Equal(Tod.m_LightingValuesEachRound[night].DaySoundAmount, AkSoundEngine.RTPCValues["AMB_DAY_VOLUME"], 3);
+
+		GameFlow.Instance.m_RoundCount = GameFlow.Instance.RoundsPerDay;
+		FTKUI.Instance.m_MessageAlertTime = 10f;
+		Tod.SetTimeOfDay();
+		Assert.Equal(FTKHub.Localized<Google2u.TextMisc>("STR_newDayBegun"), FTKUI.Instance.m_MessageAlertQueue[0][0]);
+		host.Run(2);
+		float mid = Tod.m_Sun.intensity;
+		host.RunSeconds(Tod.m_Transition + 0.5f);
+		TimeOfDayProperties.LightingValues dawn = Tod.m_LightingValuesEachRound[0];
+		Assert.Equal(TimeOfDayProperties.TimeOfDay.Dawn, Tod.m_CurrentTOD);
+		Assert.False(Tod.IsItNight());
+		Assert.Equal(dawn.Intensity, Tod.m_Sun.intensity, 3);
+		Assert.InRange(mid, Tod.m_LightingValuesEachRound[night].Intensity, dawn.Intensity);
+		Assert.Equal(dawn.AmbientIntensity, RenderSettings.ambientIntensity, 3);
+		Assert.Equal(dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_DAY_VOLUME"], 3);
+		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
+	}
+
+	// J10: the day splits into the table's spans, night comes last; night is the Night rounds (or the cheat) only.
+	[Fact]
+	public void NightStartsAtTheFirstNightRound()
+	{
+		Host host = Host.StartMap();
+		int night = Tod.GetFirstNightIndex();
+		Assert.Equal(GameFlow.Instance.RoundsPerDay, Tod.m_TimeOfDayForRound.Length);
+		Assert.Equal(TimeOfDayProperties.TimeOfDay.Dawn, Tod.m_TimeOfDayForRound[0]);
+		Assert.Equal(TimeOfDayProperties.TimeOfDay.Dusk, Tod.m_TimeOfDayForRound[night - 1]);
+		Assert.All(Tod.m_TimeOfDayForRound.Skip(night), t => Assert.Equal(TimeOfDayProperties.TimeOfDay.Night, t));
+		Tod.HardSetTimeOfDay(night - 1);
+		Assert.False(Tod.IsItNight());
+		Assert.False(Tod.m_MoonLight.enabled);
+		Assert.Equal(GameFlow.Instance.RoundsPerDay - night, 0 + Tod.m_TimeOfDayForRound.Count(t => t == TimeOfDayProperties.TimeOfDay.Night));
+		Tod.HardSetTimeOfDay(GameFlow.Instance.RoundsPerDay + night);
+		Assert.True(Tod.IsItNight());
+		Tod.HardSetTimeOfDay(0);
+		GameCheat.Instance.m_IsNight = true;
+		Assert.True(Tod.IsItNight());
+	}
+
+	// J11: a volcano shakes the camera and blocks its tile; every m_Eruption new rounds it sets fire to free dry
+	// neighbours (about 60%); destroying all volcanoes decays them and frees the tile.
+	[Fact]
+	public void VolcanoEruptsFireAndDecays()
+	{
+		Host host = Host.StartMap();
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 2;
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 3;
+		HexLand tile = FreeLandTile();
+		Camera cam = FTKHub.Instance.m_OverworldCamera;
+		// The camera rig stands still (it would place the camera again each frame).
+		cam.GetComponent<RtsCamera>().enabled = false;
+		Vector3 camPos = cam.transform.position;
+		GameObject go = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index });
+		MiniHexVolcano volcano = go.GetComponent<MiniHexVolcano>();
+		host.Run(2);
+		Assert.NotEqual(camPos, cam.transform.position);
+		Assert.Same(volcano, tile.GetPOI());
+		Assert.False(tile.CanTravel());
+
+		GameLogic.Instance.m_VolcanoManager.UpdateTurn(false);
+		GameLogic.Instance.m_VolcanoManager.UpdateTurn(true);
+		Assert.Empty(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire));
+		GameLogic.Instance.m_VolcanoManager.UpdateTurn(true);
+		List<MiniHexInfo> fires = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire);
+		Assert.InRange(fires.Count, 1, 6);
+		Assert.All(fires, f => Assert.Contains(f.m_HexLand, tile.m_Neighbors));
+
+		GameLogic.Instance.m_VolcanoManager.DestroyAllVolcanoes();
+		Assert.True(volcano.m_Decaying);
+		host.RunSeconds(30f);
+		Assert.True(volcano == null);
+		Assert.True(tile.CanTravel());
+	}
+
+	// J11: fire never goes to water, a tile with a POI or a tile with a hero, nor past the edge; a volcano with a night-time rule
+	// decays on a new round at night only.
+	[Fact]
+	public void EruptionSkipsTakenAndWetTilesAndNightRuleDecays()
+	{
+		Host host = Host.StartMap();
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 1;
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 2;
+		HexLand tile = FreeLandTile();
+		tile.m_Neighbors[0].m_Type = HexLand.Type.Sea;
+		tile.m_Neighbors[1].m_PlayersInHex.Add(host.m_Hero);
+		// A tile at the edge has fewer than 6 neighbours.
+		tile.m_Neighbors[5] = null;
+		GameObject go = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index });
+		MiniHexVolcano volcano = go.GetComponent<MiniHexVolcano>();
+		volcano.m_Destroy = FTK_enemyCombat.DestroyHex.NightTime;
+		for (int i = 0; i < 6; i++)
+		{
+			GameLogic.Instance.m_VolcanoManager.UpdateTurn(true);
+		}
+		List<MiniHexInfo> fires = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire);
+		Assert.Equal(3, fires.Count);
+		Assert.DoesNotContain(fires, f => f.m_HexLand == tile.m_Neighbors[0] || f.m_HexLand == tile.m_Neighbors[1]);
+		Assert.False(volcano.m_Decaying);
+		GameCheat.Instance.m_IsNight = true;
+		GameLogic.Instance.m_VolcanoManager.UpdateTurn(false);
+		Assert.False(volcano.m_Decaying);
+		GameLogic.Instance.m_VolcanoManager.UpdateTurn(true);
+		Assert.True(volcano.m_Decaying);
 	}
 }

@@ -1,0 +1,530 @@
+using System.Collections.Generic;
+using System.Linq;
+using GridEditor;
+using UnityEngine;
+using StatsAchievements;
+using Xunit;
+
+public class PoiTests
+{
+	// J36: the start town woke from its instantiation data (name tag, lock FX, start town); its location menu lists
+	// shop, quests and services (fast travel is gated off) and each entry opens its menu for this town.
+	[Fact]
+	public void TownMenuOpensShopQuestsAndServices()
+	{
+		Host host = Host.StartPoiGame();
+		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		Assert.Same(town, host.m_Hero.m_HexLand.m_POI);
+		Assert.Equal(town.m_ID.ToString(), town.m_HexLand.name);
+		Assert.Same(town, town.m_NameTag.m_Town);
+		Assert.False(town.m_LockFx.activeSelf);
+		host.OpenLocationMenu(host.m_Hero, town, true);
+		Assert.True(uiLocationMenuDisplay.Instance.IsShowing());
+		Assert.Equal(new[] { "OnGetQuest", "OnTownService", "OnVisitShop" }, host.MenuEntries().OrderBy(n => n));
+		host.ClickEntry("OnVisitShop");
+		Assert.True(uiBuyMenuHud.Instance.m_IsShowing);
+		Assert.Same(town, uiBuyMenuHud.Instance.m_ThisHex);
+		host.ClickEntry("OnTownService");
+		Assert.Same(town, uiTownServiceMenu.Instance.m_Town);
+		host.ClickEntry("OnGetQuest");
+		Assert.Same(town, uiGetQuestMenu.Instance.m_Town);
+		Assert.True(host.MenuEntry("OnGetQuest").IsEnabled());
+	}
+
+	// The hero's modifier list (protected in CharacterStats).
+	static List<FTK_characterModifier.ID> Mods(CharacterStats _stats)
+	{
+		return (List<FTK_characterModifier.ID>)typeof(CharacterStats).GetField("m_CharacterMods", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_stats);
+	}
+
+	static int Stat(FTK_statistic.ID _id)
+	{
+		return FTKStatsAndAchievements.GetStatistic(_id).Value;
+	}
+
+	// J38: an enemy spawned by the game flow wakes with its row and model; its tooltip shows name, level and
+	// effect; a non-quest bat decays at the first new round of the night.
+	[Fact]
+	public void EnemySpawnsShowsProfileAndDecaysAtNight()
+	{
+		Host host = Host.StartPoiGame();
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		GameFlowMC.Instance.SpawnEnemyHex(hex.m_ParentIndex, hex.m_Index, "batA");
+		MiniHexEnemy enemy = Assert.IsType<MiniHexEnemy>(hex.m_POI);
+		Assert.Equal("batA", enemy.m_EnemyCombat.m_ID);
+		Assert.Equal("batA", enemy.m_AttachedObject.name.Replace("(Clone)", ""));
+		MiniHexInfo.PoiProfile profile = enemy.GetPOIProfile();
+		Assert.Equal(FTKHub.Localized<Google2u.TextEnemy>("STR_batA"), profile.m_Title);
+		Assert.Equal("STR_EnemyEffect", profile.m_Effect);
+		Assert.Equal(enemy.m_EnemyCombat.GetEnemyLevel(), profile.m_StateDifficultyValue);
+		Assert.False(profile.m_StateMultiEnemy);
+		enemy.UpdateTurn(true);
+		host.RunSeconds(2f);
+		Assert.True(enemy);
+		GameCheat.Instance.m_IsNight = true;
+		enemy.UpdateTurn(true);
+		Assert.True(enemy.m_Decaying);
+		host.RunSeconds(3f);
+		Assert.False(enemy);
+		Assert.Null(hex.m_POI);
+	}
+
+	// J39: devoting at a sanctum gives its modifier, a full heal and the devote statistic; the sanctum is taken.
+	// Breaking it later shows the ruin and the crumble alert and takes the modifier away.
+	[Fact]
+	public void SanctumDevoteThenBreak()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		MiniHexSanctum sanctum = Host.Poi<MiniHexSanctum>(MiniHexInfo.MiniHexType.Sanctum);
+		FTK_characterModifier.ID mod = sanctum.GetSanctumModifierID();
+		int devoted = Stat(FTK_statistic.ID.STAT_SANCTUMS_DEVOTED);
+		hero.m_CharacterStats.m_HealthCurrent = 1;
+		host.EnterHex(hero, sanctum.m_HexLand);
+		host.OpenLocationMenu(hero, sanctum);
+		Assert.Equal(new[] { "OnDevote" }, host.MenuEntries());
+		host.ClickEntry("OnDevote");
+		host.RunSeconds(1.5f);
+		host.CloseMessages();
+		Assert.True(sanctum.m_SanctumClaimed);
+		Assert.Same(sanctum, hero.m_CharacterStats.m_DevotedSanctum);
+		Assert.Contains(mod, Mods(hero.m_CharacterStats));
+		Assert.Equal(hero.m_CharacterStats.MaxHealth, hero.m_CharacterStats.m_HealthCurrent);
+		Assert.Equal(devoted + 1, Stat(FTK_statistic.ID.STAT_SANCTUMS_DEVOTED));
+		Assert.False(sanctum.ShowLocationMenu());
+
+		sanctum.RPCAllSelf("BreakSanctum", true, false);
+		host.RunSeconds(5f);
+		Assert.True(sanctum.m_SanctumBroken);
+		Assert.StartsWith("BrokenSanctum", sanctum.m_AttachedObject.name);
+		Assert.Equal("STR_sanctumCrumbles", FTKUI.Instance.m_MessageAlertTitle.text);
+		Assert.DoesNotContain(mod, Mods(hero.m_CharacterStats));
+		Assert.Null(hero.m_CharacterStats.m_DevotedSanctum);
+	}
+
+	// J40: paying tribute to a stone hero fills focus, gives XP, counts the tribute and the statistic; the statue
+	// goes inactive and then only shows "already tributed".
+	[Fact]
+	public void StoneHeroTribute()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		MiniHexStoneHero statue = Host.Poi<MiniHexStoneHero>(MiniHexInfo.MiniHexType.StoneHero);
+		int tributes = MiniHexStoneHero.GetStoneHeroTributeCount();
+		int stat = Stat(FTK_statistic.ID.STAT_HERO_STATUES_TRIBUTED);
+		int xp = hero.m_CharacterStats.m_PlayerXP;
+		hero.m_CharacterStats.UpdateFocusPoints(0, false, true);
+		host.EnterHex(hero, statue.m_HexLand);
+		host.OpenLocationMenu(hero, statue);
+		Assert.Contains("OnPayTribute", host.MenuEntries());
+		host.ClickEntry("OnPayTribute");
+		host.CloseMessages();
+		Assert.True(statue.m_Deactivated);
+		Assert.Equal(hero.m_CharacterStats.MaxFocus, hero.m_CharacterStats.m_FocusPoints);
+		Assert.True(hero.m_CharacterStats.m_PlayerXP > xp);
+		Assert.Equal(tributes + 1, MiniHexStoneHero.GetStoneHeroTributeCount());
+		Assert.Equal(stat + 1, Stat(FTK_statistic.ID.STAT_HERO_STATUES_TRIBUTED));
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+
+		host.OpenLocationMenu(hero, statue);
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+		Assert.Contains("STR_HeroIsTributed", MessageCoordinator.Instance.m_Current.m_Params);
+	}
+
+	// J42: a dead adventurer spawned by the game flow shows its corpse art; looting marks it and counts the statistic.
+	[Fact]
+	public void DeadAdventurerLoot()
+	{
+		Host host = Host.StartPoiGame();
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		GameFlowMC.Instance.SpawnDeadAdventurerHex(hex.m_ParentIndex, hex.m_Index);
+		MiniHexDeadAdventurer corpse = Assert.IsType<MiniHexDeadAdventurer>(hex.m_POI);
+		Assert.NotNull(corpse.GetDBEntry());
+		Assert.NotNull(corpse.m_AttachedObject);
+		Assert.Equal("STR_DeadAdventurerEffect", corpse.GetPOIProfile().m_Effect);
+		int stat = Stat(FTK_statistic.ID.STAT_DEAD_ADVENTURER);
+		host.EnterHex(host.m_Hero, hex);
+		corpse.RPCAllSelf("LootCorpse");
+		Assert.True(corpse.m_Looted);
+		Assert.True(corpse.GetPOIProfile().m_StateCleared);
+		Assert.Equal(stat + 1, Stat(FTK_statistic.ID.STAT_DEAD_ADVENTURER));
+	}
+
+	// J43: a safe camp is tinted with its owner's colour and decays on a timer; resting queues an inn heal and
+	// meditating fills focus, each ending the turn.
+	[Fact]
+	public void SafeCampRestAndMeditate()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		hero.m_CharacterStats.m_ColorMain = Color.red;
+		HexLand hex = host.FreeLandNear(hero.m_HexLand);
+		host.EnterHex(hero, hex);
+		GameFlowMC.Instance.SpawnSafeCampHex(hex.m_ParentIndex, hex.m_Index, hero.m_FTKPlayerID);
+		MiniHexSafeCamp camp = Assert.IsType<MiniHexSafeCamp>(hex.m_POI);
+		Assert.Same(hero, camp.m_Owner);
+		Assert.Equal(Color.red, camp.m_Tent.materials[1].color);
+		Assert.Equal(GameLogic.Instance.m_MiscManager.m_SafeCampDecay, camp.GetTimerRemaining());
+
+		int inn = hero.m_CharacterStats.m_InnQue;
+		List<string> done = host.OpenLocationMenu(hero, camp);
+		Assert.Equal(new[] { "OnMeditate", "OnRest" }, host.MenuEntries().OrderBy(n => n));
+		host.ClickEntry("OnRest");
+		host.Run(3);
+		host.CloseMessages();
+		Assert.Equal(inn + 1, hero.m_CharacterStats.m_InnQue);
+		Assert.Single(done);
+		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
+
+		hero.m_CharacterStats.UpdateFocusPoints(0, false, true);
+		host.OpenLocationMenu(hero, camp);
+		host.ClickEntry("OnMeditate");
+		host.Run(3);
+		host.CloseMessages();
+		Assert.Equal(hero.m_CharacterStats.MaxFocus, hero.m_CharacterStats.m_FocusPoints);
+		Assert.Equal(2, GameFlow.Instance.m_RoundCount);
+	}
+
+	// J48: a fire tile burns the hero who enters (low-tier damage) and fades; a poison tile poisons (level 1) and
+	// fades; a curse tile curses; a chaos tile does one bad thing.
+	[Fact]
+	public void HazardsHurtTheHeroAndDecay()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		CharacterStats stats = hero.m_CharacterStats;
+		HexLand fireHex = host.FreeLandNear(hero.m_HexLand, 0);
+		MiniHexFire fire = FTKHub.Instance.NetworkInstantisateMiniHex("MMfire", fireHex.gameObject, new object[] { 3 }).GetComponent<MiniHexFire>();
+		int hp = stats.m_HealthCurrent;
+		host.EnterHex(hero, fireHex);
+		Assert.True(fire.m_Decaying);
+		Assert.Equal(hp - GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_LowHealth, stats.m_HealthCurrent);
+		host.RunSeconds(1f);
+		Assert.False(fire);
+
+		HexLand poisonHex = host.FreeLandNear(hero.m_HexLand, 1);
+		MiniHexPoison poison = FTKHub.Instance.NetworkInstantisateMiniHex("MMpoison", poisonHex.gameObject, new object[] { 4 }).GetComponent<MiniHexPoison>();
+		Assert.Equal(4, poison.m_LifeTime);
+		host.EnterHex(hero, poisonHex);
+		Assert.Equal(1, stats.m_PoisonLvl);
+		Assert.True(poison.m_Decaying);
+
+		HexLand curseHex = host.FreeLandNear(hero.m_HexLand, 2);
+		FTKHub.Instance.NetworkInstantisateMiniHex("MMcurse", curseHex.gameObject);
+		host.EnterHex(hero, curseHex);
+		Assert.NotEmpty(stats.m_ActiveCurses);
+
+		HexLand chaosHex = host.FreeLandNear(hero.m_HexLand, 3);
+		MiniHexChaos chaos = FTKHub.Instance.NetworkInstantisateMiniHex("MMchaos", chaosHex.gameObject).GetComponent<MiniHexChaos>();
+		host.EnterHex(hero, chaosHex);
+		Assert.True(chaos.m_Decaying);
+	}
+
+	// J48: a poison tile ages one a round, two in the rain; it moves with MoveTo and takes the new life.
+	[Fact]
+	public void PoisonAgesFasterInRainAndMoves()
+	{
+		Host host = Host.StartPoiGame();
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		MiniHexPoison poison = FTKHub.Instance.NetworkInstantisateMiniHex("MMpoison", hex.gameObject, new object[] { 5 }).GetComponent<MiniHexPoison>();
+		poison.UpdateRound();
+		Assert.Equal(4, poison.m_LifeTime);
+		GameLogic.Instance.m_WeatherManager.m_CurrentGlobalWeather = WeatherManager.GlobalWeatherType.Rain;
+		poison.UpdateRound();
+		Assert.Equal(2, poison.m_LifeTime);
+		HexLand to = host.FreeLandNear(host.m_Hero.m_HexLand, 1);
+		poison.RPCAllSelf("MoveTo", to.m_ParentIndex, to.m_Index, 6);
+		Assert.Same(poison, to.m_POI);
+		Assert.Null(hex.m_POI);
+		Assert.Equal(6, poison.m_LifeTime);
+		Assert.Equal(new object[] { to.m_ParentIndex, to.m_Index }, poison.GetInstantiationData().Skip(1).Take(2));
+	}
+
+	// J37: the main dungeon woke with its art and lock; once unlocked its menu offers entry: the party goes in, the
+	// turn ends and the floors are laid out from level 0, room 0. A cleared dungeon only says so.
+	[Fact]
+	public void DungeonEntryLoadsThePartyAndLaysOutFloors()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		MiniHexDungeon dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
+		Assert.Equal(FTK_dungeonEncounter.ID.Crypt, dungeon.m_ID);
+		Assert.StartsWith("ArtCrypt", dungeon.m_AttachedObject.name);
+		Assert.Equal(dungeon.m_Locked, dungeon.m_LockFx.activeSelf);
+		dungeon.UnlockMiniHex();
+		host.EnterHex(hero, dungeon.m_HexLand);
+		host.OpenLocationMenu(hero, dungeon);
+		Assert.Contains("OnLoadParty", host.MenuEntries());
+		host.ClickEntry("OnLoadParty");
+		host.Run(3);
+		Assert.True(hero.m_EnteredDungeon);
+		Assert.Equal(1, GameFlowMC.Instance.m_EndTurnCount);
+		Assert.Equal(0, GameFlow.Instance.m_RoundCount);
+		Assert.Equal(hero.m_FTKPlayerID, GameFlowMC.Instance.m_PlayerCurrentTurn);
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+		Assert.Equal(dungeon.MaxLevel + 1, dungeon.m_DungeonEncounters.Count);
+		Assert.All(dungeon.m_DungeonEncounters.Values, rooms => Assert.NotEmpty(rooms));
+		Assert.Equal(0, dungeon.m_Level);
+		Assert.Equal(0, dungeon.m_RoomIndex);
+
+		host.CloseMessages();
+		dungeon.m_Deactivated = true;
+		host.OpenLocationMenu(hero, dungeon);
+		Assert.Contains("STR_DungeonClear", MessageCoordinator.Instance.m_Current.m_Params);
+	}
+
+	// J36: a town's prices double while the Bandit King's haunt is active; demo mode greys out the quest entry.
+	[Fact]
+	public void TownPricesUnderBanditKingAndDemoQuests()
+	{
+		Host host = Host.StartPoiGame();
+		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		float normal = town.GetCostMultiplier(host.m_Hero);
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		MiniHexHaunt haunt = FTKHub.Instance.NetworkInstantisateMiniHex("MMhaunt", hex.gameObject, new object[] { FTK_hauntStats.ID.Haunt06 }).GetComponent<MiniHexHaunt>();
+		GameLogic.Instance.m_HauntManager.m_BanditKing = FTK_hauntStatsDB.GetDB().GetEntry(FTK_hauntStats.ID.Haunt06).m_Scourge;
+		Assert.Equal(normal, town.GetCostMultiplier(host.m_Hero));
+		haunt.ActivateHaunt();
+		Assert.Equal(2 * normal, town.GetCostMultiplier(host.m_Hero));
+
+		GameCheat.Instance.m_DemoMode = true;
+		host.OpenLocationMenu(host.m_Hero, town);
+		Assert.False(host.MenuEntry("OnGetQuest").IsEnabled());
+		Assert.True(host.MenuEntry("OnVisitShop").IsEnabled());
+	}
+
+	// J45: a bought boat is spawned on the sea with its sail colour and full HP; its menu loads the
+	// party aboard; kraken immunity counts down by turns; a repair restores full HP.
+	[Fact]
+	public void BoatBoardsKrakenTimerAndRepair()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand water = GameFlowMC.Instance.m_HexInfoWater[0].m_HexLands[0];
+		GameFlowMC.Instance.SpawnBoatHex(water.m_ParentIndex, water.m_Index, (int)FTK_itembase.ID.boat, Color.blue);
+		MiniHexBoat boat = Assert.IsType<MiniHexBoat>(water.m_POI);
+		Assert.Equal(Color.blue, boat.m_Sail.materials[1].color);
+		Assert.Equal(GameLogic.Instance.m_BoatHealth, boat.m_Health);
+		host.OpenLocationMenu(hero, boat);
+		host.ClickEntry("OnLoadParty");
+		Assert.Same(water, hero.m_HexLand);
+		Assert.Contains(hero, boat.m_CarryingPlayers);
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+
+		boat.SetKrakenImmunity(2);
+		Assert.Equal(2, boat.m_KrakenImmunity);
+		boat.UpdateTurn(false);
+		Assert.Equal(1, boat.m_KrakenImmunity);
+		boat.m_Health = 10f;
+		boat.RPCAllSelf("RepairBoat");
+		Assert.Equal(boat.m_FullHealth, boat.m_Health);
+	}
+
+	// J41: a haunt from "MMhaunt" shows its art with its FX off; activating it shows the FX, reveals the tiles
+	// round it and locks its scourge at the tier's level; engaging starts the ability cooldown, which counts down
+	// by turns; demo mode hides Haunt06's menu; sealing unlocks the level and closes the menu.
+	[Fact]
+	public void HauntActivateEngageSeal()
+	{
+		Host host = Host.StartPoiGame();
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		MiniHexHaunt haunt = FTKHub.Instance.NetworkInstantisateMiniHex("MMhaunt", hex.gameObject, new object[] { FTK_hauntStats.ID.Haunt06 }).GetComponent<MiniHexHaunt>();
+		FTK_hauntStats row = haunt.GetHauntDBEntry();
+		FTK_enemyCombat scourge = FTK_enemyCombatDB.Get(row.m_Scourge);
+		int level = scourge.GetEnemyLevel();
+		Assert.StartsWith("ArtHaunt06", haunt.m_AttachedObject.name);
+		Assert.False(haunt.m_HauntFX.activeSelf);
+		Assert.Same(haunt, HauntManager.GetHaunt(row.m_Scourge));
+
+		haunt.ActivateHaunt();
+		Assert.True(haunt.m_HauntActive);
+		Assert.True(haunt.m_HauntFX.activeSelf);
+		Assert.All(hex.m_Neighbors.Where(n => n), n => Assert.True(n.m_IsRevealed));
+		int tier = GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_EnemyScaleLevel;
+		Assert.NotEqual(level, tier);
+		Assert.Equal(tier, scourge.GetEnemyLevel());
+		host.OpenLocationMenu(host.m_Hero, haunt);
+		Assert.Contains("OnFight", host.MenuEntries());
+
+		haunt.HauntEngage();
+		Assert.Equal(row.m_AbilityTurnCoolDown, haunt.m_ScourgeTurnCoolDown);
+		for (int i = 0; i < row.m_AbilityTurnCoolDown; i++)
+		{
+			Assert.False(haunt.IsScourgeCooledDown());
+			haunt.UpdateTurn(false);
+		}
+		Assert.True(haunt.IsScourgeCooledDown());
+		Assert.Equal(row.m_AbilityTurnCoolDown, haunt.m_TurnsActiveFor);
+		GameCheat.Instance.m_DemoMode = true;
+		Assert.False(haunt.ShowLocationMenu());
+		GameCheat.Instance.m_DemoMode = false;
+
+		haunt.RPCAllSelf("DisableHaunt", true);
+		Assert.True(haunt.m_HauntSealed);
+		Assert.False(haunt.m_HauntActive);
+		Assert.False(haunt.m_HauntFX.activeSelf);
+		Assert.Equal(level, scourge.GetEnemyLevel());
+		Assert.False(haunt.ShowLocationMenu());
+	}
+
+	// J44: entering a portal plays the effect at both ends and moves the hero to the paired tile.
+	[Fact]
+	public void PortalMovesTheHeroToItsPair()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand a = host.FreeLandNear(hero.m_HexLand, 0);
+		HexLand b = host.FreeLandNear(hero.m_HexLand, 1);
+		MiniHexPortal[] portals = Host.PlacePortals(a, b);
+		host.EnterHex(hero, a);
+		host.OpenLocationMenu(hero, portals[0]);
+		Assert.Equal(new[] { "OnEnterPortal" }, host.MenuEntries());
+		host.ClickEntry("OnEnterPortal");
+		host.RunSeconds(1f);
+		List<Vector3> fx = Object.FindObjectsOfType<ParticleSystem>().Where(p => p.name.StartsWith("fxUsePortal")).Select(p => p.transform.position).ToList();
+		Assert.Contains(a.transform.position, fx);
+		Assert.Contains(b.transform.position, fx);
+		Assert.Same(b, hero.m_HexLand);
+		Assert.False(portals[1].m_BlockLocationMenu);
+	}
+
+	// J44: an alluring pool's menu offers the other pools; travelling moves the hero there, turns that pool off
+	// until the cooldown's rounds pass and earns ACH_USE_ALLURING_POOL.
+	[Fact]
+	public void AlluringPoolTravelAndCooldown()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand a = host.FreeLandNear(hero.m_HexLand, 0);
+		HexLand b = host.FreeLandNear(hero.m_HexLand, 1);
+		FTKHub.Instance.NetworkInstantisateMiniHex("MMalluringpool", a.gameObject);
+		MiniHexAlluringPool there = FTKHub.Instance.NetworkInstantisateMiniHex("MMalluringpool", b.gameObject).GetComponent<MiniHexAlluringPool>();
+		Achievement ach = FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_USE_ALLURING_POOL);
+		ach.IsAchieved = false;
+		host.EnterHex(hero, a);
+		host.OpenLocationMenu(hero, a.m_POI);
+		host.ClickEntry("OnEnterPool");
+		uiChooseRewardMenu menu = FTKUI.Instance.m_ChooseRewardMenu;
+		uiChooseRewardButton[] buttons = menu.GetComponentsInChildren<uiChooseRewardButton>();
+		Assert.Equal(2, buttons.Length);
+		buttons.First(bt => bt.m_Info.m_Index == 0).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		host.RunSeconds(1f);
+		Assert.Same(b, hero.m_HexLand);
+		Assert.True(there.m_Deactivated);
+		Assert.False(there.m_FX.activeSelf);
+		Assert.Same(there.m_PoolOff, there.m_Water.sharedMaterial);
+		Assert.True(ach.IsAchieved);
+		Assert.False(there.ShowLocationMenu());
+		for (int i = 0; i < GameFlow.Instance.m_AlluringPoolCoolDownAmount; i++)
+		{
+			Assert.True(there.m_Deactivated);
+			there.UpdateTurn(true);
+		}
+		Assert.False(there.m_Deactivated);
+		Assert.True(there.m_FX.activeSelf);
+	}
+
+	// J46: an airship spawned by the game flow stands landed; its menu loads the party, the launch takes off to
+	// cruising height with the passengers hidden and the acks back to 0 (ACH_FLY_BALLOON); landing brings it down.
+	[Fact]
+	public void AirShipLoadLaunchLand()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand hex = host.FreeLandNear(hero.m_HexLand);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.green, MiniHexAirShip.State.Landed);
+		MiniHexAirShip ship = Assert.IsType<MiniHexAirShip>(hex.m_POI);
+		Assert.NotNull(ship.m_AirShip);
+		Achievement ach = FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_FLY_BALLOON);
+		ach.IsAchieved = false;
+		host.OpenLocationMenu(hero, ship);
+		host.ClickEntry("OnLoadParty");
+		Assert.Same(hex, hero.m_HexLand);
+		Assert.Contains(hero, ship.m_CarryingPlayers);
+
+		host.OpenLocationMenu(hero, ship);
+		Assert.True(host.MenuEntry("OnLaunch").IsEnabled());
+		host.ClickEntry("OnLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		Assert.Equal(MiniHexAirShip.State.InAir, ship.m_State);
+		Assert.Equal(VisualParams.Instance.m_AirShipHeight, ship.m_AttachedObject.transform.localPosition.y, 3);
+		Assert.Same(ship, hex.m_AirPOI);
+		Assert.Null(hex.m_POI);
+		Assert.False(hero.m_Avatar.gameObject.activeSelf);
+		Assert.Equal(0, LandAck(ship));
+		Assert.True(ach.IsAchieved);
+
+		host.OpenLocationMenu(hero, ship);
+		host.ClickEntry("OnLand");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		Assert.Equal(MiniHexAirShip.State.Landed, ship.m_State);
+		Assert.Equal(0f, ship.m_AttachedObject.transform.localPosition.y, 3);
+		Assert.Same(ship, hex.m_POI);
+		Assert.Equal(0, LandAck(ship));
+	}
+
+	static int LandAck(MiniHexAirShip _ship)
+	{
+		return (int)typeof(MiniHexAirShip).GetField("m_LandAck", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_ship);
+	}
+
+	// J47: a port spawned on the shore by the game flow takes its dock name and stocks boats; its menu opens the
+	// boat shop and a paid repair mends the boat beside it.
+	[Fact]
+	public void PortStocksBoatsAndRepairs()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand[] shore = Host.Shore();
+		GameFlowMC.Instance.SpawnBoatDockHex(shore[0].m_ParentIndex, shore[0].m_Index, "dock00");
+		MiniHexUtility port = Assert.IsType<MiniHexUtility>(shore[0].m_POI);
+		Assert.Equal(FTKHub.Localized<Google2u.BoatDockNames>("dock00"), port.GetPOIDisplayValue());
+		port.PopulateShopItems();
+		Assert.Equal(GameDefinition.Instance.m_PortInventory.OrderBy(i => i), port.m_ShopItemStock.Keys.OrderBy(i => i));
+		GameFlowMC.Instance.SpawnBoatHex(shore[1].m_ParentIndex, shore[1].m_Index, (int)FTK_itembase.ID.boat, Color.blue);
+		MiniHexBoat boat = (MiniHexBoat)shore[1].m_POI;
+		boat.m_Health = 10f;
+
+		host.EnterHex(hero, shore[0]);
+		host.OpenLocationMenu(hero, port);
+		Assert.Equal(new[] { "OnPurchaseBoat", "OnRepairBoat" }, host.MenuEntries().OrderBy(n => n));
+		host.ClickEntry("OnPurchaseBoat");
+		Assert.True(uiBuyMenuHud.Instance.m_IsShowing);
+		Assert.Same(port, uiBuyMenuHud.Instance.m_ThisHex);
+		hero.m_CharacterStats.m_Gold = 1000;
+		host.OpenLocationMenu(hero, port);
+		host.ClickEntry("OnRepairBoat");
+		Assert.Equal(1000 - port.GetCost(hero), hero.m_CharacterStats.m_Gold);
+		Assert.Equal(boat.m_FullHealth, boat.m_Health);
+	}
+
+	// J47: a night market opens only at night and stocks 12 items; a stone table costs 20 max HP, then offers a reward.
+	[Fact]
+	public void NightMarketAndStoneTable()
+	{
+		Host host = Host.StartPoiGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		MiniHexUtility market = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", hex.gameObject, new object[] { FTK_utility.ID.NightMarket }).GetComponent<MiniHexUtility>();
+		market.PopulateShopItems();
+		Assert.Equal(12, market.m_ShopItemStock.Count);
+		Assert.False(market.ShowLocationMenu());
+		GameCheat.Instance.m_IsNight = true;
+		host.EnterHex(hero, hex);
+		host.OpenLocationMenu(hero, market);
+		Assert.Equal(new[] { "OnEnterNightMarket" }, host.MenuEntries());
+		host.ClickEntry("OnEnterNightMarket");
+		Assert.Same(market, uiBuyMenuHud.Instance.m_ThisHex);
+
+		HexLand tableHex = host.FreeLandNear(hero.m_HexLand, 1);
+		MiniHexUtility table = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", tableHex.gameObject, new object[] { FTK_utility.ID.StoneTable }).GetComponent<MiniHexUtility>();
+		int maxHp = hero.m_CharacterStats.MaxHealth;
+		host.EnterHex(hero, tableHex);
+		host.OpenLocationMenu(hero, table);
+		host.ClickEntry("OnUseStoneTable");
+		Assert.Equal(maxHp - 20, hero.m_CharacterStats.MaxHealth);
+		Assert.True(table.m_UtilityActivated);
+		Assert.Equal(MessageCoordinator.MessageType.ChooseReward, MessageCoordinator.Instance.m_Current.m_Type);
+		Assert.False(table.ShowLocationMenu());
+	}
+}

@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GridEditor;
+using StartGameFE;
+using StatsAchievements;
+using Steamworks;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class SaveTests
+{
+	// Each test starts with an empty save folder.
+	public SaveTests()
+	{
+		Directory.Delete(uiStartGame.GetSavePathSlash(), true);
+	}
+
+	/// <summary>What a load must bring back: the hero, the round and turn, the big hexes, the POIs and the quests.</summary>
+	static string Snapshot()
+	{
+		CharacterStats cs = FTKHub.Instance.m_CharacterOverworlds.Single().m_CharacterStats;
+		return string.Join("\n",
+			string.Format("{0} {1} gold {2} hp {3} xp {4}", cs.m_CharacterName, cs.m_CharacterClass, cs.m_Gold, cs.m_HealthCurrent, cs.m_PlayerXP),
+			"round " + GameFlow.Instance.m_RoundCount + " turn " + GameFlowMC.Instance.m_PlayerCurrentTurn,
+			string.Join(",", GameFlowMC.Instance.m_HexInfos.Select(h => h.name + h.transform.position + h.m_Realm)),
+			string.Join(",", GameLogic.Instance.m_MiniHexList.SelectMany(kv => kv.Value).Select(p => p.m_MiniHexType + "@" + p.m_HexLand.m_ParentIndex + "/" + p.m_HexLand.m_Index).OrderBy(x => x)),
+			string.Join(",", GameLogic.Instance.m_QuestTable.OrderBy(kv => kv.Key).Select(kv => kv.Key + ":" + kv.Value.m_StoryQuestID + ":" + kv.Value.m_Destination.m_BigIndex + "/" + kv.Value.m_Destination.m_SmallIndex)));
+	}
+
+	/// <summary>A game one turn in, the hero's gold and health changed, saved as save/_name.run.</summary>
+	static string SaveAGame(string _name, out string _snapshot, float _duration = 0f)
+	{
+		Host host = Host.StartNewGame();
+		host.EndTurn();
+		host.m_Hero.m_CharacterStats.m_Gold = 345;
+		host.m_Hero.m_CharacterStats.m_HealthCurrent = 7;
+		GameLogic.Instance.m_Duration = _duration;
+		_snapshot = Snapshot();
+		return host.SaveGame(_name);
+	}
+
+	// J54: a game in progress is written as gzip'd JSON under the save folder, its header read back; loaded in a
+	// fresh world (as a new process would) the map, POIs, quests, round and the hero come back as they were.
+	[Fact]
+	public void SavedGameLoadsInAFreshWorld()
+	{
+		string before;
+		string file = SaveAGame("j54", out before, 500f);
+		byte[] bytes = File.ReadAllBytes(file);
+		Assert.Equal(new byte[] { 0x1f, 0x8b }, bytes.Take(2).ToArray());
+		Assert.Equal(uiStartGame.GetSavePathSlash(), Path.GetDirectoryName(file) + Path.DirectorySeparatorChar);
+		GameSerialize.GameInfo info = GameSerialize.GetGameInfo(file);
+		Assert.Equal(FTKVersion.Instance.GetVersion(), info.m_Version);
+		Assert.Equal(GameDefinition.KILLVEXOR, info.m_GameDefinition);
+		Assert.Equal(new[] { "Hero" }, info.m_PlayedWith);
+		Assert.False(info.m_IsAutoSave);
+		Assert.True(info.m_Duration > 500f);
+
+		Host again = Host.Start();
+		Assert.Empty(GameFlowMC.Instance.m_HexInfos);
+		again.LoadGame(file);
+		Assert.True(GameFlowMC.Instance.m_IsMapReady);
+		Assert.Equal(before, Snapshot());
+		Assert.Same(again.m_Hero, GameLogic.Instance.GetCurrentCOW());
+		Assert.True(again.m_Hero.m_CharacterStats.m_IsMyTurn);
+		Assert.Equal(info.m_Duration, GameLogic.Instance.m_Duration);
+	}
+
+	/// <summary>The resume browser shown on a fresh front end.</summary>
+	static ResumeBrowser ShowBrowser(Host _host)
+	{
+		ResumeBrowser browser = _host.BuildSaveScene();
+		browser.Show();
+		_host.Run(1);
+		return browser;
+	}
+
+	static ResumeEntry[] Rows(ResumeBrowser _browser)
+	{
+		return _browser.m_ResumeRoot.GetComponentsInChildren<ResumeEntry>(false);
+	}
+
+	// J55: the browser lists one row per readable *.run, newest first (a damaged file is left out), shows the
+	// newest's details (play time past a day in whole hours) and screenshot with the focus on Start; a click on
+	// the other row selects it; Start stores its settings and sends "ConfigResume", and the resume path
+	// (configuration → OnResumeGame → waiting room) loads it in a fresh world.
+	[Fact]
+	public void ResumeBrowserListsSavesNewestFirstAndResumesTheChosenOne()
+	{
+		string older, newer;
+		string olderFile = SaveAGame("older", out older);
+		string newerFile = SaveAGame("newer", out newer, 90000f);
+		Texture2D shot = new Texture2D(4, 3, TextureFormat.ARGB32, false);
+		File.WriteAllBytes(newerFile.Replace(".run", ".png"), shot.EncodeToPNG());
+		byte[] damaged = File.ReadAllBytes(olderFile);
+		for (int i = 20; i < 200; i++)
+		{
+			damaged[i] = 0xff;
+		}
+		File.WriteAllBytes(uiStartGame.GetSavePathSlash() + "damaged.run", damaged);
+		File.WriteAllText(uiStartGame.GetSavePathSlash() + "short.run", "not a save");
+		Assert.Null(GameSerialize.GetGameInfo(uiStartGame.GetSavePathSlash() + "damaged.run"));
+		Assert.Null(GameSerialize.GetGameInfo(uiStartGame.GetSavePathSlash() + "short.run"));
+
+		Host host = Host.Start();
+		ResumeBrowser browser = ShowBrowser(host);
+		ResumeEntry[] rows = Rows(browser);
+		Assert.Equal(new[] { newerFile, olderFile }, rows.Select(r => r.m_ResumeFile));
+		Assert.Equal(newerFile, browser.m_RunInfo.m_Filename);
+		Assert.True(rows[0].m_Selected.gameObject.activeSelf);
+		Assert.Contains("Single Player", rows[0].m_MainText.text);
+		Assert.Contains("Day 1 (Playtime: 25:00:", browser.m_InfoText.text);
+		Assert.Contains("\nHero - ", browser.m_InfoText.text);
+		Assert.True(browser.m_Screenshot.gameObject.activeSelf);
+		Assert.Equal(4, browser.m_Screenshot.texture.width);
+		Assert.True(browser.m_StartButton.interactable);
+		Assert.Same(browser.m_StartButton.gameObject, EventSystem.current.currentSelectedGameObject);
+
+		rows[1].OnClick();
+		Assert.Equal(olderFile, browser.m_RunInfo.m_Filename);
+		Assert.False(rows[0].m_Selected.gameObject.activeSelf);
+		Assert.True(rows[1].m_Selected.gameObject.activeSelf);
+		Assert.False(browser.m_Screenshot.gameObject.activeSelf);
+
+		PlayerPrefs.SetString("RoomMsg", "changed");
+		browser.m_StartButton.onClick.Invoke();
+		host.Run(1);
+		Assert.Equal("ConfigResume", uiStartGame.Instance.m_FSM.SentEvents.Last());
+		Assert.Equal(olderFile, uiStartGame.Instance.m_ResumeFilename);
+		Assert.True(uiStartGame.Instance.m_GameConfig.m_IsResume);
+		Assert.Equal(GameDefinition.KILLVEXOR, PlayerPrefs.GetString("GameDef"));
+		Assert.Equal(string.Empty, PlayerPrefs.GetString("RoomMsg"));
+		Assert.Equal(1, PlayerPrefs.GetInt("PlayerCount"));
+		Assert.Empty(Rows(browser));
+
+		host.ResumeFromConfig();
+		Assert.True(uiStartGame.Instance.m_IsResuming);
+		Assert.Equal(older, Snapshot());
+	}
+
+	/// <summary>Rewrites a save's header version (a save from another version of the game).</summary>
+	static void SetVersion(string _file, string _version)
+	{
+		GameSerialize gs = GameSerialize.GetGameSerialize(_file);
+		gs.m_GameInfo.m_Version = _version;
+		File.WriteAllBytes(_file, GameSerialize.Compress(FullInspector.SerializationHelpers.SerializeToContent<GameSerialize, FullInspector.FullSerializerSerializer>(gs)));
+	}
+
+	// J55: a 1.2.6 save is listed but cannot be started (Start off, the old-game notice shown); Delete asks first,
+	// and on Yes the file goes and the selection moves to the row that takes its place; New starts a new game.
+	[Fact]
+	public void OldSavesCannotStartAndDeleteAsksFirst()
+	{
+		string snap;
+		string current = SaveAGame("current", out snap);
+		string old = SaveAGame("old", out snap);
+		SetVersion(old, "1.2.6");
+
+		Host host = Host.Start();
+		ResumeBrowser browser = ShowBrowser(host);
+		Assert.Equal(old, browser.m_RunInfo.m_Filename);
+		Assert.False(browser.m_StartButton.interactable);
+		Assert.True(browser.m_OldGameButton.gameObject.activeSelf);
+		Assert.True(browser.m_DeleteButton.interactable);
+
+		browser.m_DeleteButton.onClick.Invoke();
+		host.Run(1);
+		Assert.True(uiSystemDialog.Instance.m_DialogRoot.gameObject.activeInHierarchy);
+		uiSystemDialog.Instance.m_ButtonNo.GetComponent<Button>().onClick.Invoke();
+		host.Run(2);
+		Assert.True(File.Exists(old));
+
+		browser.m_DeleteButton.onClick.Invoke();
+		host.Run(1);
+		uiSystemDialog.Instance.m_ButtonYes.GetComponent<Button>().onClick.Invoke();
+		host.Run(2);
+		Assert.False(File.Exists(old));
+		Assert.Single(Rows(browser));
+		Assert.Equal(current, browser.m_RunInfo.m_Filename);
+		Assert.True(browser.m_StartButton.interactable);
+		Assert.False(browser.m_OldGameButton.gameObject.activeSelf);
+
+		browser.OnNew();
+		Assert.Equal("ConfigResume", uiStartGame.Instance.m_FSM.SentEvents.Last());
+		Assert.Equal(string.Empty, uiStartGame.Instance.m_ResumeFilename);
+		Assert.False(uiStartGame.Instance.m_GameConfig.m_IsResume);
+	}
+}
+
+public class LoreTests
+{
+	// J56: lore points, counters, unlocks and act progress are kept as platform statistics (STAT_LU_*, stored to
+	// Steam); a DLC lore item stays locked until its statistic is set or the DLC is owned; ResetLoreItem zeroes
+	// every STAT_LU_ statistic.
+	[Fact]
+	public void LoreIsKeptAsPlatformStatistics()
+	{
+		Host host = Host.Start();
+		LorePersistence lore = host.BuildLoreScene();
+		Assert.Equal(1, PlayerPrefsElite.GetInt("lore_version"));
+		lore.SetLore(120);
+		Assert.Equal(120, lore.GetLore());
+		Assert.Equal(120, SteamStandIn.Stats["STAT_LU_TOTAL_LORE"]);
+		lore.SaveCounter(FTK_statistic.ID.STAT_LU_HOBO_CHARITY, 3);
+		Assert.Equal(3, lore.GetCounterValue(FTK_statistic.ID.STAT_LU_HOBO_CHARITY));
+
+		FTK_loreItem busker = FTK_loreItemDB.Get(FTK_loreItem.ID.Busker);
+		Assert.False(lore.IsUnlock(busker));
+		lore.Unlock(busker);
+		Assert.True(lore.IsUnlock(busker));
+		Assert.Equal(1, SteamStandIn.Stats["STAT_LU_BUSKER"]);
+
+		FTK_loreItem helmet = FTK_loreItemDB.Get(FTK_loreItem.ID.HelmetKS);
+		Assert.False(lore.IsUnlock(helmet));
+		SteamStandIn.SetOwned(new AppId_t(FTK_dlcDB.Get(FTK_dlc.ID.Backer).m_AppID), true);
+		Assert.True(lore.IsUnlock(helmet));
+		SteamStandIn.SetOwned(new AppId_t(FTK_dlcDB.Get(FTK_dlc.ID.Backer).m_AppID), false);
+
+		Assert.False(lore.IsUnlockProgress("ActI"));
+		lore.UnlockProgress("ActI");
+		Assert.True(lore.IsUnlockProgress("ActI"));
+		Assert.Equal(FTK_statistic.ID.None, lore.GetStatsIDFromProgress("NoSuchAct"));
+		lore.UnlockProgress("NoSuchAct");
+
+		lore.SaveCounter(FTK_statistic.ID.STAT_PARTY_WIPES, 2);
+		lore.ResetLoreItem();
+		Assert.Equal(0, lore.GetLore());
+		Assert.False(lore.IsUnlock(busker));
+		Assert.False(lore.IsUnlockProgress("ActI"));
+		Assert.Equal(0, SteamStandIn.Stats["STAT_LU_HOBO_CHARITY"]);
+		Assert.Equal(2, lore.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES));
+	}
+
+	static void WriteLegacyLore(LorePersistence.LoreData _data)
+	{
+		string json = FullInspector.SerializationHelpers.SerializeToContent<LorePersistence.LoreData, FullInspector.FullSerializerSerializer>(_data);
+		File.WriteAllBytes(uiStartGame.GetSavePathSlash() + "lore.bin", GameSerialize.Compress(json));
+	}
+
+	// J56: the legacy lore.bin is merged into the statistics (the larger of file and statistic kept), renamed to
+	// lore_old.bin so it runs once; SaveLoreData writes the data again as a gzip file that reads back the same.
+	[Fact]
+	public void LegacyLoreFileIsMergedOnceAndWrittenBack()
+	{
+		Host host = Host.Start();
+		LorePersistence lore = host.BuildLoreScene();
+		string folder = uiStartGame.GetSavePathSlash();
+		File.Delete(folder + "lore_old.bin");
+		lore.SetLore(30);
+		lore.SaveCounter(FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES, 9);
+		LorePersistence.LoreData old = new LorePersistence.LoreData { m_LorePoints = 80 };
+		old.m_UnlockedItems.Add("Busker");
+		old.m_UnlockedItems.Add("KrakenWards");
+		old.m_UnlockedProgress.Add("ActI");
+		old.m_Counters[LorePersistence.HOBO_CHARITY] = 4;
+		old.m_Counters[LorePersistence.STONE_HERO_TRIBUTES] = 2;
+		WriteLegacyLore(old);
+
+		lore.MigrateOldLore();
+		Assert.Equal(80, lore.GetLore());
+		Assert.True(lore.IsUnlock(FTK_loreItemDB.Get(FTK_loreItem.ID.KrakenWards)));
+		Assert.Equal(1, SteamStandIn.Stats["STAT_LU_BUSKER"]);
+		Assert.True(lore.IsUnlockProgress("ActI"));
+		Assert.Equal(4, lore.GetCounterValue(FTK_statistic.ID.STAT_LU_HOBO_CHARITY));
+		Assert.Equal(9, lore.GetCounterValue(FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES));
+		Assert.Equal(2, lore.GetCounterValue(FTK_statistic.ID.STAT_LORE_ENTRIES_UNLOCKED));
+		Assert.False(File.Exists(folder + "lore.bin"));
+		Assert.True(File.Exists(folder + "lore_old.bin"));
+
+		// Written again, the renamed copy stops a second merge.
+		lore.SaveLoreData();
+		byte[] bytes = File.ReadAllBytes(folder + "lore.bin");
+		Assert.Equal(new byte[] { 0x1f, 0x8b }, bytes.Take(2).ToArray());
+		lore.SetLore(10);
+		lore.MigrateOldLore();
+		Assert.Equal(10, lore.GetLore());
+		lore.LoadLoreData();
+		Assert.Equal(80, lore.m_LoreDataOld.m_LorePoints);
+		Assert.Equal(new[] { "Busker", "KrakenWards" }, lore.m_LoreDataOld.m_UnlockedItems);
+		Assert.Equal(4, lore.m_LoreDataOld.m_Counters[LorePersistence.HOBO_CHARITY]);
+	}
+}
