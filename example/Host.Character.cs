@@ -2,9 +2,8 @@ using GridEditor;
 using UnityEngine;
 
 /// <summary>
-/// The hero's scene pieces beyond the core host: the hero prefab's effects holder and avatar (the model
-/// whose animator plays "Death"), the sound manager, the overlay camera, the third camera-shake level,
-/// the yes/no message box and the end-turn button; a second hero, and the hero's combat dummy.
+/// The hero's scene pieces beyond the core host: the sound manager, the overlay camera, the yes/no message
+/// box and the end-turn button; a second hero, and the hero's combat dummy.
 /// </summary>
 public partial class Host
 {
@@ -20,19 +19,11 @@ public partial class Host
 		return host;
 	}
 
-	/// <summary>The sound manager, overlay camera, shake level, message box, end-turn button, and the hero prefab with its FX and avatar.</summary>
+	/// <summary>The sound manager, overlay camera, message box and end-turn button.</summary>
 	public void BuildCharacterScene()
 	{
 		BuildAudio();
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
-		// A sanctum that crumbles (used up by a revive) shakes the camera at level 2.
-		CameraShakeManager.CameraShakeInfo[] levels = m_CameraShakeManager.m_CameraShakeLevels;
-		if (levels.Length < 3)
-		{
-			System.Array.Resize(ref levels, 3);
-			levels[2] = new CameraShakeManager.CameraShakeInfo { m_Duration = 1.5f, m_Magnitude = 1f, m_Smooth = 0.3f };
-			m_CameraShakeManager.m_CameraShakeLevels = levels;
-		}
 		uiGlobalMessage message = Child<uiGlobalMessage>(FTKUI.Instance.m_MainCanvas.gameObject, "GlobalMessage");
 		message.m_Root = Child<RectTransform>(message.gameObject, "Root").gameObject;
 		message.m_Root.SetActive(false);
@@ -43,16 +34,6 @@ public partial class Host
 			uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
 			endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
 		}
-		Resources.RegisterPrefab("CharacterOverworld", () =>
-		{
-			GameObject go = BuildHeroPrefab();
-			CharacterOverworld cow = go.GetComponent<CharacterOverworld>();
-			cow.m_OverworldDummyFX = go.AddComponent<DummyFX>();
-			cow.m_Avatar = Child<CharacterEventListener>(go, "Avatar");
-			cow.m_Avatar.m_Animator = cow.m_Avatar.gameObject.AddComponent<Animator>();
-			cow.m_Avatar.m_CharacterOverworld = cow;
-			return go;
-		});
 	}
 
 	/// <summary>A second hero of that class on the first hero's hex (the next turn index).</summary>

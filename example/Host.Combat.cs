@@ -28,23 +28,9 @@ public partial class Host
 
 	public void BuildCombatScene()
 	{
-		if (EncounterSessionMC.Instance == null)
-		{
-			NetFsm<EncounterSessionMC>("EncounterSessionMC");
-		}
 		if (AudioManager.Instance == null)
 		{
 			BuildAudio();
-		}
-		// The hero's overworld effects (level up after a fight shows on them) and its map input focus (an
-		// action roll hands it back).
-		if (m_Hero && !m_Hero.m_OverworldDummyFX)
-		{
-			m_Hero.m_OverworldDummyFX = m_Hero.gameObject.AddComponent<DummyFX>();
-		}
-		if (m_Hero && !m_Hero.m_InputFocus)
-		{
-			m_Hero.m_InputFocus = m_Hero.gameObject.AddComponent<FTKInputFocus>();
 		}
 		if (uiQuestMarkerManager.Instance == null)
 		{

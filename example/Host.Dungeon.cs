@@ -53,10 +53,6 @@ public partial class Host
 		{
 			overlay.AddComponent<OverlayCamera>();
 		}
-		if (!EncounterSessionMC.Instance)
-		{
-			NetFsm<EncounterSessionMC>("EncounterSessionMC");
-		}
 		if (!HitEffectManager.Instance)
 		{
 			new GameObject("HitEffectManager").AddComponent<HitEffectManager>().m_Fallback = new GameObject("HitEffect").AddComponent<HitEffect>();
@@ -66,17 +62,6 @@ public partial class Host
 			DefaultFXBundles fx = new GameObject("DefaultFXBundles").AddComponent<DefaultFXBundles>();
 			fx.m_FXBundles["Death"] = new DefaultFXBundles.FXBundle();
 			fx.m_FXBundles["DamagedHeavy"] = new DefaultFXBundles.FXBundle();
-		}
-		// The traps' heavy shake (level 2).
-		if (m_CameraShakeManager.m_CameraShakeLevels.Length < 3)
-		{
-			List<CameraShakeManager.CameraShakeInfo> levels = new List<CameraShakeManager.CameraShakeInfo>(m_CameraShakeManager.m_CameraShakeLevels);
-			levels.Add(new CameraShakeManager.CameraShakeInfo { m_Duration = 1.5f, m_Magnitude = 0.8f, m_Smooth = 0.3f });
-			m_CameraShakeManager.m_CameraShakeLevels = levels.ToArray();
-		}
-		if (!LorePersistence.Instance)
-		{
-			new GameObject("LorePersistence").AddComponent<LorePersistence>();
 		}
 		BuildRoomHud();
 		Run(1);

@@ -32,7 +32,7 @@ public partial class Host
 	/// <summary>
 	/// The story quests' data (ActI: visit a PoisonBog town for XP and an item; ActII: visit the Harazuel
 	/// town, the game's last quest), Harazuel's main dungeon, and the end-game pieces: the in-game fade, the
-	/// credit screen's text and image, the encounter session that pays quest rewards, the lore store.
+	/// credit screen's text and image.
 	/// </summary>
 	public void BuildFlowScene()
 	{
@@ -58,11 +58,6 @@ public partial class Host
 		});
 		FTK_dungeonEncounterDB.Get(FTK_dungeonEncounter.ID.Harazuel).m_ArtAsset = Resources.Load<GameObject>("ArtHarazuelModel");
 
-		if (EncounterSessionMC.Instance == null)
-		{
-			NetFsm<EncounterSessionMC>("EncounterSessionMC");
-		}
-		Ensure<LorePersistence>("LorePersistence");
 		FTKUI ui = FTKUI.Instance;
 		if (ui.m_MainCanvas.GetComponent<CanvasGroup>() == null)
 		{

@@ -190,6 +190,11 @@ public partial class Host
 		cow.m_TurnEngage = turn;
 		cow.m_UIPlayMainHud = Child<uiPlayerMainHud>(go, "PlayerMainHud");
 		cow.m_UIPlayMainHud.m_Cow = cow;
+		cow.m_OverworldDummyFX = go.AddComponent<DummyFX>();
+		cow.m_InputFocus = go.AddComponent<FTKInputFocus>();
+		cow.m_Avatar = Child<CharacterEventListener>(go, "Avatar");
+		cow.m_Avatar.m_Animator = cow.m_Avatar.gameObject.AddComponent<Animator>();
+		cow.m_Avatar.m_CharacterOverworld = cow;
 		return go;
 	}
 

@@ -12,12 +12,11 @@ using UnityEngine.UI;
 /// </summary>
 public partial class Host
 {
-	/// <summary>StartHero's steps with the lore store in the scene (the towns' first stock asks it), then the POI art and the location menu with its sub menus.</summary>
+	/// <summary>StartHero's steps, then the POI art and the location menu with its sub menus.</summary>
 	public static Host StartPoiGame()
 	{
 		Host host = Start();
 		host.BuildCharacterScene();
-		Ensure<LorePersistence>("LorePersistence");
 		host.SinglePlayer();
 		host.StartOfflineGame();
 		host.SelectCharacter();
@@ -44,14 +43,8 @@ public partial class Host
 			}
 		}
 		host.BuildDungeonDioramas();
-		// The strong shake (level 2) a crumbling sanctum asks for.
-		CameraShakeManager shake = FTKHub.Instance.m_CameraShakeManager;
-		if (shake.m_CameraShakeLevels.Length < 3)
-		{
-			List<CameraShakeManager.CameraShakeInfo> levels = new List<CameraShakeManager.CameraShakeInfo>(shake.m_CameraShakeLevels);
-			levels.Add(new CameraShakeManager.CameraShakeInfo { m_Duration = 1.5f, m_Magnitude = 1f, m_Smooth = 0.3f });
-			shake.m_CameraShakeLevels = levels.ToArray();
-		}
+		// The rounds an alluring pool rests after a jump (a GameFlow design value set in the scene).
+		GameFlow.Instance.m_AlluringPoolCoolDownAmount = 3;
 		host.BuildLocationMenus();
 		return host;
 	}
@@ -129,6 +122,11 @@ public partial class Host
 			ui.m_MessageAlertTitle = Child<Text>(ui.m_MessageAlert, "Title");
 			ui.m_MessageAlertText = Child<Text>(ui.m_MessageAlert, "Text");
 			ui.m_MessageAlert.SetActive(false);
+		}
+		if (!ui.m_EncounterMenu)
+		{
+			// Gold changes that refresh the menus (a paid repair) look at the encounter menu.
+			ui.m_EncounterMenu = Child<uiEncounterMenu>(canvas, "EncounterMenu");
 		}
 		Ensure<uiQuestMarkerManager>("QuestMarkers").transform.SetParent(canvas.transform, false);
 		if (!ui.m_ScourgeStatusHud)

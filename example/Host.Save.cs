@@ -63,10 +63,6 @@ public partial class Host
 	/// <summary>The lore keeper and the platform statistics it keeps lore in.</summary>
 	public LorePersistence BuildLoreScene()
 	{
-		if (LorePersistence.Instance == null)
-		{
-			new GameObject("LorePersistence").AddComponent<LorePersistence>();
-		}
 		StatsAchievements.FTKStatsAndAchievements.Initialize();
 		Run(1);
 		return LorePersistence.Instance;

@@ -4,11 +4,8 @@ using StatsAchievements;
 using UnityEngine;
 
 /// <summary>
-/// The scene objects the text and data tables read beyond the tables themselves: the hub (text
-/// language), the visual params (modifier colours), game logic with its haunt manager, lore
-/// persistence with fresh statistics, game flow and events, and a "KillVexor" game definition
+/// What the text and data tables read beyond the core scene: fresh statistics and a game definition
 /// with two stages (GuardianForest in Tier1..Tier3, Arctic in Tier3..Tier5 without price scaling).
-/// Each object is only built when the core scene has none.
 /// </summary>
 public partial class Host
 {
@@ -30,36 +27,7 @@ public partial class Host
 
 	private void BuildTables()
 	{
-		TablesEnsure<FTKVersion>("FTKVersion");
-		TablesEnsure<FTKHub>("FTKHub");
-		TablesEnsure<VisualParams>("VisualParams");
-		if (GameLogic.Instance == null)
-		{
-			new GameObject("HauntManager").AddComponent<HauntManager>();
-			new GameObject("GameLogic").AddComponent<GameLogic>();
-		}
-		TablesEnsure<LorePersistence>("LorePersistence");
 		FTKStatsAndAchievements.Initialize();
-		if (GameFlow.Instance == null)
-		{
-			GameObject flow = new GameObject("GameFlow");
-			flow.AddComponent<PhotonView>();
-			flow.AddComponent<GameFlow>();
-		}
-		if (GameEventManager.Instance == null)
-		{
-			GameObject events = new GameObject("GameEventManager");
-			events.AddComponent<PhotonView>();
-			events.AddComponent<GameEventManager>();
-		}
-		TablesEnsure<uiStartGame>("uiStartGame");
-		if (GameDefManager.Instance == null)
-		{
-			GameObject managerGo = new GameObject("GameDefManager");
-			managerGo.SetActive(false);
-			managerGo.AddComponent<GameDefManager>().m_GameDefPrefabs = new List<GameDefinition>();
-			managerGo.SetActive(true);
-		}
 		BuildTablesGameDefinition();
 	}
 
@@ -80,12 +48,6 @@ public partial class Host
 		uiStartGame.Instance.m_GameDefName = TablesGameDef;
 		def.Initialize(new FTK_realm.ID[] { FTK_realm.ID.GuardianForest, FTK_realm.ID.Arctic });
 		def.StartGame(null);
-	}
-
-	static T TablesEnsure<T>(string _name) where T : Component
-	{
-		T found = Object.FindObjectOfType<T>();
-		return found != null ? found : new GameObject(_name).AddComponent<T>();
 	}
 
 	private static void BuildStage(GameObject _def, string _name, FTK_realm.ID _realm, FTK_progressionTier.ID _start, FTK_progressionTier.ID _end, bool _priceScale)

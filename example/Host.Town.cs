@@ -17,13 +17,11 @@ public partial class Host
 	public const int PriestCost = 20;
 
 	/// <summary>
-	/// A new game (StartHero's steps) with the lore store in the scene before it starts (the first restock asks it
-	/// which items are unlocked), then the location menus and the town pieces.
+	/// A new game (StartHero's steps), then the location menus and the town pieces.
 	/// </summary>
 	public static Host StartTownGame()
 	{
 		Host host = Start();
-		Ensure<LorePersistence>("LorePersistence");
 		host.BuildCharacterScene();
 		host.SinglePlayer();
 		host.StartOfflineGame();

@@ -50,6 +50,8 @@ public class CharacterOverworld : FTKNetworkNonMC
 	public bool m_EnteredDungeon;
 	[FTKSerialize]
 	public List<string> m_SkipTurnHistory = new List<string>();
+	[FTKSerialize]
+	public HexLandID m_HexLandID = HexLandID.NullHexLandID;
 
 	public bool m_IsInAir;
 	public bool m_IsUseMouse = true;
@@ -248,6 +250,20 @@ public class CharacterOverworld : FTKNetworkNonMC
 		}
 		m_HexLand = _hex;
 		transform.position = _hex.transform.position;
+	}
+
+	public override void StateDataSerializePrepare()
+	{
+		m_HexLandID = m_HexLand ? new HexLandID(m_HexLand) : HexLandID.NullHexLandID;
+	}
+
+	/// <summary>A loaded hero stands again on the hex it was saved on.</summary>
+	public override void StateDataDeserializeDone()
+	{
+		if (m_IsDeserializing && m_HexLandID != HexLandID.NullHexLandID)
+		{
+			SnapTo(m_HexLandID.GetHexLand());
+		}
 	}
 
 	public void PortalMoveTo(HexLand _hex)

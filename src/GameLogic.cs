@@ -616,24 +616,19 @@ public class GameLogic : FTKNetworkNonMC
 
 	public List<FTKPlayerID> GetActivePlayersInAreaOnLand(HexLand _center, int _radius)
 	{
-		List<HexLand> range = new List<HexLand>();
-		_center.GetRange(_radius, HexLand.SelectType.Land, range);
-		range.Add(_center);
-		List<FTKPlayerID> players = new List<FTKPlayerID>();
-		foreach (CharacterOverworld cow in FTKHub.Instance.m_CharacterOverworlds)
-		{
-			if (!cow.m_WaitForRespawn && !cow.m_EnteredDungeon && range.Contains(cow.m_HexLand))
-			{
-				players.Add(cow.m_FTKPlayerID);
-			}
-		}
-		return players;
+		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.Land);
 	}
 
 	public List<FTKPlayerID> GetActivePlayersInAreaInAir(HexLand _center, int _radius)
 	{
+		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.All);
+	}
+
+	/// <summary>The heroes on the map (not waiting to respawn, not in a dungeon) within the radius of the centre.</summary>
+	List<FTKPlayerID> GetActivePlayersInArea(HexLand _center, int _radius, HexLand.SelectType _select)
+	{
 		List<HexLand> range = new List<HexLand>();
-		_center.GetRange(_radius, HexLand.SelectType.All, range);
+		_center.GetRange(_radius, _select, range);
 		range.Add(_center);
 		List<FTKPlayerID> players = new List<FTKPlayerID>();
 		foreach (CharacterOverworld cow in FTKHub.Instance.m_CharacterOverworlds)

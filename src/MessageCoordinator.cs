@@ -93,6 +93,11 @@ public class MessageCoordinator : MonoBehaviour
 				Quest quest = GameLogic.Instance.m_QuestTable[(int)m_Current.m_Params[0]];
 				MessagePresenter.Instance.PresentMessage(m_Shown.Count, () => CloseMessage(null), null, quest, (GameEventManager.QuestMessageType)m_Current.m_Params[1], GameLogic.Instance.GetCurrentCOW().IsOwner);
 			}
+			// A reward choice {title, FTK_chooseReward.ID} opens the choose-reward menu; the pick (ChooseType, amount, item) closes the message.
+			else if (m_Current.m_Type == MessageType.ChooseReward && FTKUI.Instance.m_ChooseRewardMenu != null)
+			{
+				FTKUI.Instance.m_ChooseRewardMenu.InitializeFromDatabase((string)m_Current.m_Params[0], GameLogic.Instance.GetCurrentCOW(), (GridEditor.FTK_chooseReward.ID)m_Current.m_Params[1], new ContinueFSM(CloseMessage, ContinueFSM.WaitClients.Self));
+			}
 		}
 	}
 

@@ -130,7 +130,10 @@ public class MiniHexUtility : MiniHexInfo
 		}
 		m_LockFx.SetActive(m_Locked);
 		// Runs last so a locked site overrides the effect state set above.
-		ActiveFxToggle(m_Locked, false);
+		if (m_Locked)
+		{
+			ActiveFxToggle(false, false);
+		}
 	}
 
 	public FTK_utility GetDBEntry()

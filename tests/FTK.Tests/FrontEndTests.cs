@@ -555,4 +555,23 @@ public class FrontEndTests
 		host.RunSeconds(2f);
 		Assert.Same(GameLogic.Instance.GetSpecificDungeon(GridEditor.FTK_dungeonEncounter.ID.Harazuel).m_FollowHelper, PoiFollowHelper.s_CameraTarget);
 	}
+
+	// J81 (coordinator mended): a reward-choice message opens the choose-reward menu with the table's options; the pick
+	// closes the message and reaches its continuation, which applies it.
+	[Fact]
+	public void RewardChoiceMessageOpensTheMenu()
+	{
+		Host host = Host.StartTownGame();
+		int life = GameFlow.Instance.m_LifePool;
+		bool done = false;
+		ContinueFSM accept = new ContinueFSM((object v) => uiChooseRewardMenu.AcceptChooseReward(v, new ContinueFSM(() => done = true, ContinueFSM.WaitClients.Self)), ContinueFSM.WaitClients.Self);
+		MessageCoordinator.Instance.CoordinateMsg(accept, MessageCoordinator.MessageType.ChooseReward, "Choose", GridEditor.FTK_chooseReward.ID.CultDevice1);
+		Assert.True(FTKUI.Instance.m_ChooseRewardMenu.gameObject.activeSelf);
+		Assert.Equal("Choose", FTKUI.Instance.m_ChooseRewardMenu.m_DisplayTitle.text);
+		host.ClickReward(string.Format(FTKHub.Localized<Google2u.TextMenu>("STR_rewardLife"), 1));
+		Assert.True(done);
+		Assert.Equal(life + 1, GameFlow.Instance.m_LifePool);
+		Assert.Null(MessageCoordinator.Instance.m_Current);
+		Assert.False(FTKUI.Instance.m_ChooseRewardMenu.gameObject.activeSelf);
+	}
 }

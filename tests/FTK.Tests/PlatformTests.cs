@@ -263,7 +263,6 @@ public class PlatformTests : IDisposable
 	public void SessionAnalyticsAreSent()
 	{
 		Host host = Host.Start();
-		host.BuildSessionScene();
 		GameLogic.Instance.m_GameMode = GameLogic.GameMode.SinglePlayer;
 		GameFlow.Instance.m_RoundCount = 7;
 		int played = GameLogic.gGamePlayed;

@@ -331,7 +331,6 @@ public class PoiTests
 		MiniHexHaunt haunt = FTKHub.Instance.NetworkInstantisateMiniHex("MMhaunt", hex.gameObject, new object[] { FTK_hauntStats.ID.Haunt06 }).GetComponent<MiniHexHaunt>();
 		FTK_hauntStats row = haunt.GetHauntDBEntry();
 		FTK_enemyCombat scourge = FTK_enemyCombatDB.Get(row.m_Scourge);
-		int level = scourge.GetEnemyLevel();
 		Assert.StartsWith("ArtHaunt06", haunt.m_AttachedObject.name);
 		Assert.False(haunt.m_HauntFX.activeSelf);
 		Assert.Same(haunt, HauntManager.GetHaunt(row.m_Scourge));
@@ -341,7 +340,7 @@ public class PoiTests
 		Assert.True(haunt.m_HauntFX.activeSelf);
 		Assert.All(hex.m_Neighbors.Where(n => n), n => Assert.True(n.m_IsRevealed));
 		int tier = GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_EnemyScaleLevel;
-		Assert.NotEqual(level, tier);
+		Assert.NotEqual(scourge.m_Level, tier);
 		Assert.Equal(tier, scourge.GetEnemyLevel());
 		host.OpenLocationMenu(host.m_Hero, haunt);
 		Assert.Contains("OnFight", host.MenuEntries());
@@ -363,7 +362,7 @@ public class PoiTests
 		Assert.True(haunt.m_HauntSealed);
 		Assert.False(haunt.m_HauntActive);
 		Assert.False(haunt.m_HauntFX.activeSelf);
-		Assert.Equal(level, scourge.GetEnemyLevel());
+		Assert.Equal(scourge.m_Level, scourge.GetEnemyLevel());
 		Assert.False(haunt.ShowLocationMenu());
 	}
 
@@ -405,7 +404,7 @@ public class PoiTests
 		host.OpenLocationMenu(hero, a.m_POI);
 		host.ClickEntry("OnEnterPool");
 		uiChooseRewardMenu menu = FTKUI.Instance.m_ChooseRewardMenu;
-		uiChooseRewardButton[] buttons = menu.GetComponentsInChildren<uiChooseRewardButton>();
+		uiChooseRewardButton[] buttons = menu.GetComponentsInChildren<uiChooseRewardButton>(true);
 		Assert.Equal(2, buttons.Length);
 		buttons.First(bt => bt.m_Info.m_Index == 0).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 		host.RunSeconds(1f);
@@ -424,26 +423,28 @@ public class PoiTests
 		Assert.True(there.m_FX.activeSelf);
 	}
 
-	// J46: an airship spawned by the game flow stands landed; its menu loads the party, the launch takes off to
-	// cruising height with the passengers hidden and the acks back to 0 (ACH_FLY_BALLOON); landing brings it down.
+	// J46: an airship spawned by the game flow stands landed; the hero boards it and loads the party beside
+	// it; the launch takes off to cruising height with the passengers hidden and the acks back to 0
+	// (ACH_FLY_BALLOON); landing brings it down to the ground slot.
 	[Fact]
 	public void AirShipLoadLaunchLand()
 	{
 		Host host = Host.StartPoiGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand hex = host.FreeLandNear(hero.m_HexLand);
-		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.green, MiniHexAirShip.State.Landed);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
 		MiniHexAirShip ship = Assert.IsType<MiniHexAirShip>(hex.m_POI);
 		Assert.NotNull(ship.m_AirShip);
 		Achievement ach = FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_FLY_BALLOON);
 		ach.IsAchieved = false;
+		host.EnterHex(hero, hex);
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
 		host.OpenLocationMenu(hero, ship);
+		Assert.Equal(new[] { "OnLaunch", "OnLoadParty", "OnLoadPartyAndLaunch" }, host.MenuEntries().OrderBy(n => n));
 		host.ClickEntry("OnLoadParty");
-		Assert.Same(hex, hero.m_HexLand);
-		Assert.Contains(hero, ship.m_CarryingPlayers);
+		Assert.Equal(new[] { hero, ally }, ship.m_CarryingPlayers);
 
 		host.OpenLocationMenu(hero, ship);
-		Assert.True(host.MenuEntry("OnLaunch").IsEnabled());
 		host.ClickEntry("OnLaunch");
 		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
 		Assert.Equal(MiniHexAirShip.State.InAir, ship.m_State);
@@ -451,6 +452,7 @@ public class PoiTests
 		Assert.Same(ship, hex.m_AirPOI);
 		Assert.Null(hex.m_POI);
 		Assert.False(hero.m_Avatar.gameObject.activeSelf);
+		Assert.False(ally.m_Avatar.gameObject.activeSelf);
 		Assert.Equal(0, LandAck(ship));
 		Assert.True(ach.IsAchieved);
 
@@ -498,7 +500,8 @@ public class PoiTests
 		Assert.Equal(boat.m_FullHealth, boat.m_Health);
 	}
 
-	// J47: a night market opens only at night and stocks 12 items; a stone table costs 20 max HP, then offers a reward.
+	// J47: a night market opens only at night and stocks 12 items; a stone table glows while unused, costs 20 max HP,
+	// then offers a reward.
 	[Fact]
 	public void NightMarketAndStoneTable()
 	{
@@ -518,12 +521,14 @@ public class PoiTests
 
 		HexLand tableHex = host.FreeLandNear(hero.m_HexLand, 1);
 		MiniHexUtility table = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", tableHex.gameObject, new object[] { FTK_utility.ID.StoneTable }).GetComponent<MiniHexUtility>();
-		int maxHp = hero.m_CharacterStats.MaxHealth;
+		Assert.True(table.m_ActiveFX.activeSelf);
+		int augment = hero.m_CharacterStats.m_AugmentedMaxHealth;
 		host.EnterHex(hero, tableHex);
 		host.OpenLocationMenu(hero, table);
 		host.ClickEntry("OnUseStoneTable");
-		Assert.Equal(maxHp - 20, hero.m_CharacterStats.MaxHealth);
+		Assert.Equal(augment - 20, hero.m_CharacterStats.m_AugmentedMaxHealth);
 		Assert.True(table.m_UtilityActivated);
+		Assert.False(table.m_ActiveFX.activeSelf);
 		Assert.Equal(MessageCoordinator.MessageType.ChooseReward, MessageCoordinator.Instance.m_Current.m_Type);
 		Assert.False(table.ShowLocationMenu());
 	}

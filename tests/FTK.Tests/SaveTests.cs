@@ -22,9 +22,10 @@ public class SaveTests
 	/// <summary>What a load must bring back: the hero, the round and turn, the big hexes, the POIs and the quests.</summary>
 	static string Snapshot()
 	{
-		CharacterStats cs = FTKHub.Instance.m_CharacterOverworlds.Single().m_CharacterStats;
+		CharacterOverworld cow = FTKHub.Instance.m_CharacterOverworlds.Single();
+		CharacterStats cs = cow.m_CharacterStats;
 		return string.Join("\n",
-			string.Format("{0} {1} gold {2} hp {3} xp {4}", cs.m_CharacterName, cs.m_CharacterClass, cs.m_Gold, cs.m_HealthCurrent, cs.m_PlayerXP),
+			string.Format("{0} {1} gold {2} hp {3} xp {4} at {5}", cs.m_CharacterName, cs.m_CharacterClass, cs.m_Gold, cs.m_HealthCurrent, cs.m_PlayerXP, new HexLandID(cow.m_HexLand)),
 			"round " + GameFlow.Instance.m_RoundCount + " turn " + GameFlowMC.Instance.m_PlayerCurrentTurn,
 			string.Join(",", GameFlowMC.Instance.m_HexInfos.Select(h => h.name + h.transform.position + h.m_Realm)),
 			string.Join(",", GameLogic.Instance.m_MiniHexList.SelectMany(kv => kv.Value).Select(p => p.m_MiniHexType + "@" + p.m_HexLand.m_ParentIndex + "/" + p.m_HexLand.m_Index).OrderBy(x => x)),
