@@ -209,7 +209,7 @@ public partial class Host
 		return go.transform;
 	}
 
-	/// <summary>The map tile's hex-marker baker with its marker children: three "regHex", a mesh and the "townHex" last.</summary>
+	/// <summary>The map tile's hex-marker baker with its marker children: three "regHex", a mesh and the "townHex" (before the last "regHex").</summary>
 	public HexVector3Array BuildHexMarkers()
 	{
 		GameObject go = new GameObject("HexMarkers");
@@ -218,8 +218,8 @@ public partial class Host
 		CamChild(go.transform, "regHex", new Vector3(1f, 0f, 0f));
 		CamChild(go.transform, "regHex", new Vector3(-1f, 0f, 0.5f));
 		CamChild(go.transform, "Mesh", Vector3.zero).AddComponent<MeshRenderer>();
-		CamChild(go.transform, "regHex", new Vector3(0.5f, 0f, -1f));
 		CamChild(go.transform, "townHex", new Vector3(0f, 0f, 2f));
+		CamChild(go.transform, "regHex", new Vector3(0.5f, 0f, -1f));
 		return bake;
 	}
 }

@@ -134,11 +134,12 @@ public partial class Host
 		return go;
 	}
 
-	/// <summary>The small tiles' places in a big hex: the centre and two rings (19).</summary>
+	/// <summary>The small tiles' places in a big hex: the centre and two rings (19), 2*sqrt(3) apart, so that with HexInfo's
+	/// 0.8333 scale the tiles of big hexes the grid puts next to each other (sqrt(19) tile steps, 15.1 * 0.83333 apart) touch.</summary>
 	static Vector3[] HexMasterPositions()
 	{
 		List<Vector3> list = new List<Vector3>();
-		const float s = 3f;
+		const float s = 3.4641016f;
 		for (int q = -2; q <= 2; q++)
 		{
 			for (int r = -2; r <= 2; r++)

@@ -63,7 +63,6 @@ public partial class Host
 	/// <summary>The lore keeper and the platform statistics it keeps lore in.</summary>
 	public LorePersistence BuildLoreScene()
 	{
-		StatsAchievements.FTKStatsAndAchievements.Initialize();
 		Run(1);
 		return LorePersistence.Instance;
 	}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GridEditor;
-using StatsAchievements;
 using UnityEngine;
 
 /// <summary>
@@ -27,7 +26,6 @@ public partial class Host
 
 	private void BuildTables()
 	{
-		FTKStatsAndAchievements.Initialize();
 		BuildTablesGameDefinition();
 	}
 

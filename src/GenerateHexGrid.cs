@@ -373,21 +373,20 @@ public class GenerateHexGrid : BaseBehavior
             List<Transform> targets = m_RealmToTargets[realm];
             if (FTK_realmDB.Get(realm).m_TownHexes.Length > 0)
             {
+                // The town and the second pick need two targets. With fewer, this abandons the
+                // build and regenerates the board.
+                if (targets.Count < 2)
+                {
+                    Debug.Log("Error BuildHexCoroutine");
+                    success = false;
+                    break;
+                }
                 // pick a target town target
                 int townIndex = Random.Range(0, targets.Count);
                 Transform townHexTarget = targets[townIndex];
                 targets.RemoveAt(townIndex);
 
                 int anotherIndex = Random.Range(0, targets.Count);
-                
-                // When only one target remained after picking the town, Random.Range(0, 0) returns
-                // 0, which is out of range. This abandons the build and regenerates the board.
-                if (anotherIndex >= targets.Count)
-                {
-                    Debug.Log("Error BuildHexCoroutine");
-                    success = false;
-                    break;
-                }
                 Transform threeHexTarget = targets[anotherIndex];
 
                 int burgCount = BuildHexTown(realm, townHexTarget, threeHexTarget);

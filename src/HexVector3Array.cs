@@ -21,6 +21,7 @@ public class HexVector3Array : MonoBehaviour
             // Sized to all children because only some will be "regHex" markers. Only the first i
             // entries are used.
             GameObject[] tmp0 = new GameObject[transform.childCount];
+            GameObject town = null;
 
             foreach (Transform t in transform)
             {
@@ -32,9 +33,10 @@ public class HexVector3Array : MonoBehaviour
                 else if (t.name == "townHex")
                 {
                     m_mmTown_pos = t.localPosition;
-                    DestroyImmediate(t.gameObject);
+                    town = t.gameObject;
                 }
             }
+            if (town != null) DestroyImmediate(town);
 
             // With no regHex markers, m_mmHexArrayVector3 is left as it was. A townHex marker
             // found in this pass is still removed.

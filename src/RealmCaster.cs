@@ -125,9 +125,9 @@ public class RealmCaster : MonoBehaviour
         while (hitList.Count > 0)
         {
             RaycastHit curHex = hitList[0];
-            // Half of the time the pick is random. Otherwise it picks the hit nearest the realm's
-            // current centroid, which keeps realms compact.
-            if (m_BigHexLandCount == 1 || Random.value > 0.5f)
+            // Until the realm has two tiles, and then half of the time, the pick is random. Otherwise it
+            // picks the hit nearest the realm's current centroid, which keeps realms compact.
+            if (m_BigHexLandCount <= 1 || Random.value > 0.5f)
             {
                 curHex = hitList[Random.Range(0, hitList.Count)];
                 hitList.Remove(curHex);

@@ -65,6 +65,13 @@ public class uiStartGame : FTKNetworkNonMC
 		get { return PhotonNetwork.connected && !PhotonNetwork.offlineMode; }
 	}
 
+	/// <summary>The program's start: the platform's statistics and achievements are set up once.</summary>
+	protected override void Awake()
+	{
+		base.Awake();
+		StatsAchievements.FTKStatsAndAchievements.Initialize();
+	}
+
 	/// <summary>
 	/// The title screen (or a lost game) asks for a restart: the scene starts over past the title,
 	/// at the game configuration.

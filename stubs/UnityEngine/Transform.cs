@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Transform and RectTransform: a parent/child tree with local position/rotation/scale;
-// world values are worked out through the parents. Children enumerate in sibling order.
+// world values are worked out through the parents. Children enumerate in sibling order, by index over the live list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -144,7 +144,11 @@ namespace UnityEngine
 			return cur;
 		}
 
-		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
+		// Walks the live child list by index, as the engine does: removing a child mid-walk skips the next one.
+		public IEnumerator GetEnumerator()
+		{
+			for (int i = 0; i < m_Children.Count; i++) yield return m_Children[i];
+		}
 	}
 
 	public class RectTransform : Transform

@@ -34,4 +34,16 @@ public class CameraShakeTests
 		host.Run(2);
 		Assert.Equal(start, cam.transform.position);
 	}
+
+	// J69: a level the manager has no settings for is refused before any shake starts.
+	[Fact]
+	public void UnknownShakeLevelIsRefused()
+	{
+		Host host = Host.Start();
+		Camera cam = host.m_MainCamera.GetComponent<Camera>();
+		Vector3 start = cam.transform.position;
+		Assert.Throws<System.IndexOutOfRangeException>(() => host.m_CameraShakeManager.CameraShake(host.m_CameraShakeManager.m_CameraShakeLevels.Length, cam));
+		host.Run(3);
+		Assert.Equal(start, cam.transform.position);
+	}
 }

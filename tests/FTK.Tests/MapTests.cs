@@ -321,4 +321,43 @@ public class MapTests
 		GameLogic.Instance.m_VolcanoManager.UpdateTurn(true);
 		Assert.True(volcano.m_Decaying);
 	}
+
+	// J07: a realm whose caster claims no target (size 0) abandons the build without an exception and asks for the
+	// board again.
+	[Fact]
+	public void RealmWithNoTargetAbandonsTheBuild()
+	{
+		Host host = Host.Start();
+		host.SinglePlayer();
+		host.StartOfflineGame();
+		host.SelectCharacter();
+		GameDefinition.Instance.GetRealmProperties(FTK_realm.ID.PoisonBog).m_RealmSize = 0;
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
+		try
+		{
+			GameStart.Instance.CreateGameBoard();
+			host.Run(3);
+		}
+		finally
+		{
+			System.Console.SetOut(console);
+		}
+		Assert.Contains("Error BuildHexCoroutine", log.ToString());
+		Assert.Contains("Trying to generate map again...", log.ToString());
+		Assert.DoesNotContain("Exception", log.ToString());
+		Assert.False(GameFlowMC.Instance.m_IsMapReady);
+	}
+
+	// J07: the big hexes' tiles touch across big hexes, so coast land links to sea and each realm gets its port there.
+	[Fact]
+	public void CoastLandLinksToSeaAndGetsAPort()
+	{
+		Host.StartNewGame();
+		List<MiniHexInfo> ports = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Utility).FindAll(p => ((MiniHexUtility)p).m_ID == FTK_utility.ID.Port);
+		Assert.Equal(Host.Realms.Length, ports.Count);
+		Assert.All(ports, p => Assert.Contains(p.m_HexLand.m_Neighbors, n => n && n.IsWater()));
+		Assert.Equal(Host.Realms.OrderBy(r => r), ports.Select(p => p.m_HexLand.GetRealm()).OrderBy(r => r));
+	}
 }
