@@ -10,13 +10,7 @@ public partial class Host
 	/// <summary>StartNewGame's steps with the hero's scene pieces in place before the hero is made.</summary>
 	public static Host StartHero(string _name = "Hero")
 	{
-		Host host = Start();
-		host.BuildCharacterScene();
-		host.SinglePlayer();
-		host.StartOfflineGame();
-		host.SelectCharacter();
-		host.NewGame(_name);
-		return host;
+		return StartNewGame(_name, _host => _host.BuildCharacterScene());
 	}
 
 	/// <summary>The sound manager, overlay camera, message box and end-turn button.</summary>

@@ -17,13 +17,11 @@ public partial class Host
 	/// <summary>Start(), the hero's pieces (Host.Character), the flow's scene pieces and story data, then the whole way to the hero's first turn.</summary>
 	public static Host StartFlowGame()
 	{
-		Host host = Start();
-		host.BuildCharacterScene();
-		host.BuildFlowScene();
-		host.SinglePlayer();
-		host.StartOfflineGame();
-		host.SelectCharacter();
-		host.NewGame("Hero");
+		Host host = StartNewGame("Hero", _host =>
+		{
+			_host.BuildCharacterScene();
+			_host.BuildFlowScene();
+		});
 		uiStartGame.Instance.CreateChatBox();
 		host.Run(1);
 		return host;

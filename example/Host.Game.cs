@@ -26,10 +26,11 @@ public partial class Host
 
 	public CharacterOverworld m_Hero;
 
-	/// <summary>Start(), then the whole way to the hero's first turn.</summary>
-	public static Host StartNewGame(string _name = "Hero")
+	/// <summary>Start(), then the whole way to the hero's first turn; an area's scene pieces go in before the game starts.</summary>
+	public static Host StartNewGame(string _name = "Hero", Action<Host> _beforeGame = null)
 	{
 		Host host = Start();
+		_beforeGame?.Invoke(host);
 		host.SinglePlayer();
 		host.StartOfflineGame();
 		host.SelectCharacter();

@@ -12,14 +12,11 @@ public partial class Host
 	/// <summary>Start(), the map's scene data, then the whole way to the hero's first turn.</summary>
 	public static Host StartMap(string _name = "Hero")
 	{
-		Host host = Start();
-		host.BuildAudio();
-		host.BuildMapWeather();
-		host.SinglePlayer();
-		host.StartOfflineGame();
-		host.SelectCharacter();
-		host.NewGame(_name);
-		return host;
+		return StartNewGame(_name, _host =>
+		{
+			_host.BuildAudio();
+			_host.BuildMapWeather();
+		});
 	}
 
 	/// <summary>The cloud layer, tile mesh, weather and volcano values the scene's inspectors held.</summary>

@@ -15,12 +15,7 @@ public partial class Host
 	/// <summary>StartHero's steps, then the POI art and the location menu with its sub menus.</summary>
 	public static Host StartPoiGame()
 	{
-		Host host = Start();
-		host.BuildCharacterScene();
-		host.SinglePlayer();
-		host.StartOfflineGame();
-		host.SelectCharacter();
-		host.NewGame("Hero");
+		Host host = StartHero();
 		foreach (FTK_deadAdventurer row in FTK_deadAdventurerDB.GetDB().GetArray())
 		{
 			row.m_ArtAsset = Blank("Art" + row.m_ID);

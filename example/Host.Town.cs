@@ -21,12 +21,7 @@ public partial class Host
 	/// </summary>
 	public static Host StartTownGame()
 	{
-		Host host = Start();
-		host.BuildCharacterScene();
-		host.SinglePlayer();
-		host.StartOfflineGame();
-		host.SelectCharacter();
-		host.NewGame("Hero");
+		Host host = StartHero();
 		host.BuildLocationMenus();
 		host.BuildTownMenus();
 		return host;
