@@ -568,13 +568,15 @@ public class GameLogic : FTKNetworkNonMC
 	/// <summary>A port on the first shore tile (land next to water) of each realm that has one.</summary>
 	public void CreatePorts()
 	{
+		// Each port is named by the next dock row (dock00, dock01, ...) of the dock names table.
+		int dock = 0;
 		foreach (KeyValuePair<FTK_realm.ID, List<HexLand>> realm in m_HexInRealm)
 		{
 			foreach (HexLand hex in realm.Value)
 			{
 				if (!hex.IsWater() && hex.CanTravel() && hex.GetPOI() == null && HasWaterNeighbour(hex))
 				{
-					GameFlowMC.Instance.SpawnBoatDockHex(hex.m_ParentIndex, hex.m_Index, realm.Key.ToString());
+					GameFlowMC.Instance.SpawnBoatDockHex(hex.m_ParentIndex, hex.m_Index, "dock" + (dock++ % Google2u.BoatDockNames.Instance.Rows.Count).ToString("00"));
 					break;
 				}
 			}

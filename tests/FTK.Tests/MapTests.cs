@@ -359,5 +359,7 @@ public class MapTests
 		Assert.Equal(Host.Realms.Length, ports.Count);
 		Assert.All(ports, p => Assert.Contains(p.m_HexLand.m_Neighbors, n => n && n.IsWater()));
 		Assert.Equal(Host.Realms.OrderBy(r => r), ports.Select(p => p.m_HexLand.GetRealm()).OrderBy(r => r));
+		// Each port is named by its own dock row.
+		Assert.Equal(ports.Count, ports.Select(p => ((MiniHexUtility)p).m_AlternativeDisplayName).Where(n => !string.IsNullOrEmpty(n)).Distinct().Count());
 	}
 }
