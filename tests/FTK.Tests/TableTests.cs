@@ -212,7 +212,7 @@ public class TableTests
 		Assert.Contains("STR_GameDiffStatBonus", easyLines);
 		Assert.Contains("STR_GameDiffMaxFocus", easyLines);
 		Assert.Contains("STR_GameDiffStartItems", easyLines);
-		Assert.Equal(new[] { "STR_LorePayout", "STR_GameDiffLifePool", "STR_GameDiffEnemyHealth", "STR_GameDiffEndTurnHealth" }, hardLines);
+		Assert.Equal(new[] { "STR_LorePayout", "STR_GameDiffLifePool", "STR_GameDiffChaosFreq", "STR_GameDiffEnemyHealth", "STR_GameDiffEndTurnHealth" }, hardLines);
 	}
 
 	// J05: a modifier shows one line per set field: ints and floats signed, percentages, race bonuses.
