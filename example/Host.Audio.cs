@@ -14,14 +14,6 @@ public partial class Host
 {
 	public AudioManager m_AudioManager;
 
-	public static Host StartAudio()
-	{
-		Host host = Start();
-		host.BuildAudio();
-		host.Run(1);
-		return host;
-	}
-
 	/// <summary>An inspector-set Wwise event: the id of the event's name.</summary>
 	public static AkEventID AkEvent(string _name)
 	{
@@ -31,7 +23,7 @@ public partial class Host
 	}
 
 	/// <summary>The sound manager (filled before it wakes), then the volumes read from the prefs as the settings do at start.</summary>
-	public AudioManager BuildAudio()
+	AudioManager BuildAudio()
 	{
 		BuildAudioWorld();
 		GameObject go = new GameObject("AudioManager");

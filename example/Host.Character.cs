@@ -2,32 +2,22 @@ using GridEditor;
 using UnityEngine;
 
 /// <summary>
-/// The hero's scene pieces beyond the core host: the sound manager, the overlay camera, the yes/no message
-/// box and the end-turn button; a second hero, and the hero's combat dummy.
+/// The hero's scene pieces of the main scene: the overlay camera, the yes/no message box and the end-turn
+/// button; a second hero, and the hero's combat dummy.
 /// </summary>
 public partial class Host
 {
-	/// <summary>StartNewGame's steps with the hero's scene pieces in place before the hero is made.</summary>
-	public static Host StartHero(string _name = "Hero")
+	/// <summary>The overlay camera, message box and end-turn button.</summary>
+	void BuildCharacterScene()
 	{
-		return StartNewGame(_name, _host => _host.BuildCharacterScene());
-	}
-
-	/// <summary>The sound manager, overlay camera, message box and end-turn button.</summary>
-	public void BuildCharacterScene()
-	{
-		BuildAudio();
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
 		uiGlobalMessage message = Child<uiGlobalMessage>(FTKUI.Instance.m_MainCanvas.gameObject, "GlobalMessage");
 		message.m_Root = Child<RectTransform>(message.gameObject, "Root").gameObject;
 		message.m_Root.SetActive(false);
 		message.m_Message = Child<UnityEngine.UI.Text>(message.m_Root, "Message");
 		FTKUI.Instance.m_GlobalMessage = message;
-		if (uiEndTurnButton.Instance == null)
-		{
-			uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
-			endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
-		}
+		uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
+		endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
 	}
 
 	/// <summary>A second hero of that class on the first hero's hex (the next turn index).</summary>

@@ -17,42 +17,20 @@ public partial class Host
 
 	public Diorama m_CombatDiorama;
 
-	/// <summary>StartNewGame, then the combat scene pieces.</summary>
-	public static Host StartCombatGame()
+	void BuildCombatScene()
 	{
-		Host host = StartNewGame();
-		host.BuildCombatScene();
-		host.Run(1);
-		return host;
-	}
-
-	public void BuildCombatScene()
-	{
-		if (AudioManager.Instance == null)
-		{
-			BuildAudio();
-		}
-		if (uiQuestMarkerManager.Instance == null)
-		{
-			Child<uiQuestMarkerManager>(FTKUI.Instance.m_MainCanvas.gameObject, "QuestMarkers");
-		}
-		if (uiOptionsMenu.Instance == null)
-		{
-			uiOptionsMenu options = new GameObject("OptionsMenu").AddComponent<uiOptionsMenu>();
-			options.m_MainOptions = new GameObject("MainOptions").transform;
-			options.m_MainOptions.SetParent(options.transform, false);
-			options.m_MainOptions.gameObject.SetActive(false);
-		}
-		if (OverlayCamera.Instance == null)
-		{
-			FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
-		}
+		Child<uiQuestMarkerManager>(FTKUI.Instance.m_MainCanvas.gameObject, "QuestMarkers");
+		uiOptionsMenu options = new GameObject("OptionsMenu").AddComponent<uiOptionsMenu>();
+		options.m_MainOptions = new GameObject("MainOptions").transform;
+		options.m_MainOptions.SetParent(options.transform, false);
+		options.m_MainOptions.gameObject.SetActive(false);
 		BuildDiorama();
 		BuildCombatUI();
-		// The combat data the rows point at (assets): each enemy's weapon, the weapons' models.
+		// The combat data the rows point at (assets): each enemy's weapon (with its special attack), the weapons' models.
 		foreach (FTK_enemyCombat row in FTK_enemyCombatDB.GetDB().GetArray())
 		{
 			row.m_WeaponAsset = WeaponModel("EnemyWeapon_" + row.m_ID, Weapon.WeaponType.blunt);
+			row.m_WeaponAsset.m_Proficiencies = new List<FTK_proficiencyTable.ID> { FTK_proficiencyTable.ID.powerStrike };
 		}
 		foreach (FTK_weaponStats2 row in FTK_weaponStats2DB.GetDB().GetArray())
 		{
@@ -143,11 +121,12 @@ public partial class Host
 			ui.m_SlotIcons[skill.ToString()] = SlotIcon(skill.ToString());
 		}
 
-		if (uiSlotLegend.Instance == null)
+		uiSlotLegend legend = Child<uiSlotLegend>(canvas, "SlotLegend");
+		legend.m_LegendRoot = Child<RectTransform>(legend.gameObject, "Root").gameObject;
+		legend.m_Title = Child<Text>(legend.gameObject, "Title");
+		for (int i = 0; i < 4; i++)
 		{
-			uiSlotLegend legend = Child<uiSlotLegend>(canvas, "SlotLegend");
-			legend.m_LegendRoot = Child<RectTransform>(legend.gameObject, "Root").gameObject;
-			legend.m_Title = Child<Text>(legend.gameObject, "Title");
+			legend.m_Entries.Add(Child<Text>(legend.gameObject, "Entry" + i));
 		}
 
 		GameObject slotsGo = Child<RectTransform>(canvas, "PlayerSlots").gameObject;
@@ -215,18 +194,10 @@ public partial class Host
 		boatHealth.m_BoatHealthBar = bar2;
 		boatHealth.gameObject.SetActive(true);
 
-		if (!ui.m_ItemCardDisplay)
-		{
-			ui.m_ItemCardDisplay = Child<uiInventoryItemDisplay>(canvas, "ItemCard");
-			ui.m_ItemCardDisplay.m_ItemName = Child<Text>(ui.m_ItemCardDisplay.gameObject, "Name");
-			ui.m_ItemCardDisplay.m_CanvasGroup = ui.m_ItemCardDisplay.gameObject.AddComponent<CanvasGroup>();
-			ui.m_ItemCardDisplay.gameObject.SetActive(false);
-		}
-		if (uiEndTurnButton.Instance == null)
-		{
-			uiEndTurnButton endTurn = Child<uiEndTurnButton>(canvas, "EndTurnButton");
-			endTurn.m_Button = endTurn.gameObject.AddComponent<Button>();
-		}
+		ui.m_ItemCardDisplay = Child<uiInventoryItemDisplay>(canvas, "ItemCard");
+		ui.m_ItemCardDisplay.m_ItemName = Child<Text>(ui.m_ItemCardDisplay.gameObject, "Name");
+		ui.m_ItemCardDisplay.m_CanvasGroup = ui.m_ItemCardDisplay.gameObject.AddComponent<CanvasGroup>();
+		ui.m_ItemCardDisplay.gameObject.SetActive(false);
 	}
 
 	static Sprite SlotIcon(string _name)

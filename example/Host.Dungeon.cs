@@ -21,20 +21,9 @@ public partial class Host
 	public PlayMakerFSM m_DungeonFlow;
 	public VoteButtonContainer m_VoteButtons;
 
-	/// <summary>StartNewGame, then the dungeon scene pieces; m_Dungeon is the map's dungeon.</summary>
-	public static Host StartDungeonGame()
-	{
-		Host host = StartNewGame();
-		host.BuildDungeonScene();
-		return host;
-	}
-
+	/// <summary>The map's (first) dungeon, set at a new game.</summary>
 	void BuildDungeonScene()
 	{
-		if (!AudioManager.Instance)
-		{
-			BuildAudio();
-		}
 		SetUpDungeonProperties(GameDefinition.Instance);
 		BuildDioramas();
 		GameObject flow = new GameObject("DungeonFlow");
@@ -44,28 +33,24 @@ public partial class Host
 		GameLogic.Instance.m_DungeonFlow = m_DungeonFlow;
 		GameLogic.Instance.m_DungeonScroller = m_Scroller;
 
-		GameObject overlay = FTKHub.Instance.m_OverlayCamera.gameObject;
-		if (!overlay.GetComponent<FadeToColor>())
+		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<FadeToColor>().enabled = false;
+		new GameObject("HitEffectManager").AddComponent<HitEffectManager>().m_Fallback = new GameObject("HitEffect").AddComponent<HitEffect>();
+		DefaultFXBundles fx = new GameObject("DefaultFXBundles").AddComponent<DefaultFXBundles>();
+		fx.m_FXBundles["Death"] = new DefaultFXBundles.FXBundle();
+		fx.m_FXBundles["DamagedHeavy"] = new DefaultFXBundles.FXBundle();
+		// The chests' props (art): an opening chest with its animator.
+		foreach (FTK_treasureChestSkins row in FTK_treasureChestSkinsDB.GetDB().GetArray())
 		{
-			overlay.AddComponent<FadeToColor>().enabled = false;
-		}
-		if (!OverlayCamera.Instance)
-		{
-			overlay.AddComponent<OverlayCamera>();
-		}
-		if (!HitEffectManager.Instance)
-		{
-			new GameObject("HitEffectManager").AddComponent<HitEffectManager>().m_Fallback = new GameObject("HitEffect").AddComponent<HitEffect>();
-		}
-		if (!DefaultFXBundles.Instance)
-		{
-			DefaultFXBundles fx = new GameObject("DefaultFXBundles").AddComponent<DefaultFXBundles>();
-			fx.m_FXBundles["Death"] = new DefaultFXBundles.FXBundle();
-			fx.m_FXBundles["DamagedHeavy"] = new DefaultFXBundles.FXBundle();
+			string name = "Chest" + row.m_ID;
+			Resources.RegisterPrefab(name, () =>
+			{
+				GameObject chest = new GameObject(name);
+				chest.AddComponent<Animator>();
+				return chest.AddComponent<EncounterChest>().gameObject;
+			});
+			row.m_Asset = Resources.Load<EncounterChest>(name);
 		}
 		BuildRoomHud();
-		Run(1);
-		m_Dungeon = (MiniHexDungeon)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Dungeon)[0];
 	}
 
 	/// <summary>
@@ -224,51 +209,25 @@ public partial class Host
 		return door;
 	}
 
-	/// <summary>The room HUD: static message, slot legend, the slot panel and the hero's vote buttons.</summary>
+	/// <summary>The room HUD: static message, the fade and the vote focus.</summary>
 	void BuildRoomHud()
 	{
 		GameObject canvas = FTKUI.Instance.m_MainCanvas.gameObject;
-		if (!uiStaticMessageHud.Instance)
-		{
-			uiStaticMessageHud hud = Child<uiStaticMessageHud>(canvas, "StaticMessage");
-			hud.m_Root = hud.gameObject;
-			hud.m_Message = Child<Text>(hud.gameObject, "Message");
-			hud.m_SubMessage = Child<Text>(hud.gameObject, "SubMessage");
-		}
-		if (!uiSlotLegend.Instance)
-		{
-			uiSlotLegend legend = Child<uiSlotLegend>(canvas, "SlotLegend");
-			legend.m_Title = Child<Text>(legend.gameObject, "Title");
-			for (int i = 0; i < 4; i++)
-			{
-				legend.m_Entries.Add(Child<Text>(legend.gameObject, "Entry" + i));
-			}
-		}
-		if (!FTKUI.Instance.m_PlayerSlots)
-		{
-			FTKUI.Instance.m_CombatSlotTarget = Child<RectTransform>(canvas, "CombatSlotTarget");
-			FTKUI.Instance.m_ActionSlotTarget = Child<RectTransform>(canvas, "ActionSlotTarget");
-			GameObject slotsGo = new GameObject("PlayerSlots", typeof(RectTransform));
-			slotsGo.transform.SetParent(canvas.transform, false);
-			slotsGo.AddComponent<PhotonView>();
-			SlotControl slots = slotsGo.AddComponent<SlotControl>();
-			slots.m_Slots = new SlotProperty[0];
-			slots.m_SlotParent = Child<RectTransform>(slotsGo, "Slots").gameObject;
-			FTKUI.Instance.m_PlayerSlots = slots;
-		}
-		if (!FTKUI.Instance.m_InGameFade)
-		{
-			FTKUI.Instance.m_InGameFade = Child<Image>(canvas, "InGameFade");
-			FTKUI.Instance.m_InGameFade.gameObject.SetActive(false);
-		}
-		if (!EncounterSession.Instance.m_VoteInputFocus)
-		{
-			EncounterSession.Instance.m_VoteInputFocus = Child<FTKInputFocus>(canvas, "VoteInputFocus");
-		}
+		uiStaticMessageHud hud = Child<uiStaticMessageHud>(canvas, "StaticMessage");
+		hud.m_Root = hud.gameObject;
+		hud.m_Message = Child<Text>(hud.gameObject, "Message");
+		hud.m_SubMessage = Child<Text>(hud.gameObject, "SubMessage");
+		FTKUI.Instance.m_InGameFade = Child<Image>(canvas, "InGameFade");
+		FTKUI.Instance.m_InGameFade.gameObject.SetActive(false);
+		EncounterSession.Instance.m_VoteInputFocus = Child<FTKInputFocus>(canvas, "VoteInputFocus");
+	}
 
+	/// <summary>The hero HUD's vote buttons (part of the hero prefab).</summary>
+	static void BuildVoteButtons(uiPlayerMainHud _hud)
+	{
 		GameObject votes = new GameObject("VoteButtons", typeof(RectTransform));
 		votes.SetActive(false);
-		votes.transform.SetParent(m_Hero.m_UIPlayMainHud.transform, false);
+		votes.transform.SetParent(_hud.transform, false);
 		votes.AddComponent<Image>();
 		foreach (VoteButton.VoteOption option in Enum.GetValues(typeof(VoteButton.VoteOption)))
 		{
@@ -280,9 +239,9 @@ public partial class Host
 			vote.m_Option = option;
 			vote.m_CharacterAbilityMark = Child<RectTransform>(b, "AbilityMark").gameObject;
 		}
-		m_VoteButtons = votes.AddComponent<VoteButtonContainer>();
-		m_VoteButtons.m_PlayerHud = m_Hero.m_UIPlayMainHud;
-		m_VoteButtons.m_Prompt = Child<Text>(votes, "Prompt");
+		VoteButtonContainer container = votes.AddComponent<VoteButtonContainer>();
+		container.m_PlayerHud = _hud;
+		container.m_Prompt = Child<Text>(votes, "Prompt");
 		votes.SetActive(true);
 	}
 
@@ -290,10 +249,6 @@ public partial class Host
 	public void EnterDungeon()
 	{
 		EnterHex(m_Hero, m_Dungeon.m_HexLand);
-		if (!uiLocationMenuDisplay.Instance)
-		{
-			BuildLocationMenus();
-		}
 		// The game-flow graph notes who went into which dungeon; the turn goes back to the enterer.
 		GameFlow.Instance.m_DungeonEntered = m_Dungeon;
 		GameFlow.Instance.m_DungeonEnterCow = m_Hero;

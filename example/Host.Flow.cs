@@ -14,14 +14,10 @@ public partial class Host
 	/// <summary>The quest loop's reaction to "Story Quest Completed": the act script of each stage (by index).</summary>
 	static readonly string[] gActScripts = { "CompletedActI", "CompletedActII", "CompletedActIII" };
 
-	/// <summary>Start(), the hero's pieces (Host.Character), the flow's scene pieces and story data, then the whole way to the hero's first turn.</summary>
+	/// <summary>A new game with the chat box of an online game.</summary>
 	public static Host StartFlowGame()
 	{
-		Host host = StartNewGame("Hero", _host =>
-		{
-			_host.BuildCharacterScene();
-			_host.BuildFlowScene();
-		});
+		Host host = StartNewGame();
 		uiStartGame.Instance.CreateChatBox();
 		host.Run(1);
 		return host;
@@ -32,7 +28,7 @@ public partial class Host
 	/// town, the game's last quest), Harazuel's main dungeon, and the end-game pieces: the in-game fade, the
 	/// credit screen's text and image.
 	/// </summary>
-	public void BuildFlowScene()
+	void BuildFlowScene()
 	{
 		GameDefinition def = GameDefinition.Instance;
 		FTK_storyQuest act1 = def.m_Stages["ActI"].GetComponentInChildren<StoryQuest>().m_Data;
@@ -61,8 +57,6 @@ public partial class Host
 		{
 			ui.m_MainCanvas.gameObject.AddComponent<CanvasGroup>();
 		}
-		ui.m_InGameFade = Child<Image>(ui.gameObject, "InGameFade");
-		ui.m_InGameFade.gameObject.SetActive(false);
 		// The credit screen the core scene holds (hidden): it wakes once as the scene loads, then hides.
 		GameObject credits = null;
 		foreach (GameObject go in EngineLoop.Scene)

@@ -120,6 +120,10 @@ public partial class Host
 	/// </summary>
 	public uiSystemDialog BuildSystemDialog()
 	{
+		if (uiSystemDialog.Instance != null)
+		{
+			return uiSystemDialog.Instance;
+		}
 		BuildFrontEndBase();
 		Ensure<SerializeGO>("SerializeGO");
 		GameObject go = UIObject("SystemDialog", FTKUI.Instance.m_SystemCanvas.transform);

@@ -75,8 +75,10 @@ public partial class Host
 		}
 		m_Hero = FTKHub.Instance.CreatePlayer(0, PhotonNetwork.player.ID, _name, 0, 0, 0, Color.white, Color.white, Color.white, false,
 			FTK_playerGameStart.SkinType.None, FTK_customizeHelmet.ID.None, FTK_customizeBackpack.ID.None);
-		m_Hero.SnapTo(FTKHub.Instance.m_StartTown.m_HexLand);
 		uiStartGame.Instance.m_GameStarted = true;
+		EnterHex(m_Hero, FTKHub.Instance.m_StartTown.m_HexLand);
+		m_Dungeon = (MiniHexDungeon)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Dungeon)[0];
+		m_VoteButtons = m_Hero.GetComponentInChildren<VoteButtonContainer>(true);
 		GameLogic.Instance.InitializeManagers(false);
 		GameFlowMC.Instance.BeginGame(false);
 		// The game-flow graph on "BeginNewGame": the first player's turn, then the board's first sync.
@@ -167,6 +169,11 @@ public partial class Host
 		}
 		layout.m_mmHexArrayVector3 = targets;
 		layout.m_mmTown_pos = Vector3.zero;
+		go.AddComponent<MeshRenderer>();
+		if (_town != FTK_townStats.ID.None)
+		{
+			Part(go, "nightLightHex").gameObject.AddComponent<Light>().enabled = false;
+		}
 		HexInfo hex = go.AddComponent<HexInfo>();
 		hex.m_Realm = _realm;
 		hex.m_TownID = _town;
@@ -192,6 +199,7 @@ public partial class Host
 		cow.m_TurnEngage = turn;
 		cow.m_UIPlayMainHud = Child<uiPlayerMainHud>(go, "PlayerMainHud");
 		cow.m_UIPlayMainHud.m_Cow = cow;
+		BuildVoteButtons(cow.m_UIPlayMainHud);
 		cow.m_OverworldDummyFX = go.AddComponent<DummyFX>();
 		cow.m_InputFocus = go.AddComponent<FTKInputFocus>();
 		cow.m_Avatar = Child<CharacterEventListener>(go, "Avatar");
@@ -263,6 +271,14 @@ public partial class Host
 			row.m_ArtAsset = Blank("Art" + row.m_ID);
 		}
 		foreach (FTK_utility row in FTK_utilityDB.GetDB().GetArray())
+		{
+			row.m_ArtAsset = Blank("Art" + row.m_ID);
+		}
+		foreach (FTK_deadAdventurer row in FTK_deadAdventurerDB.GetDB().GetArray())
+		{
+			row.m_ArtAsset = Blank("Art" + row.m_ID);
+		}
+		foreach (FTK_hauntStats row in FTK_hauntStatsDB.GetDB().GetArray())
 		{
 			row.m_ArtAsset = Blank("Art" + row.m_ID);
 		}

@@ -4,21 +4,10 @@ using UnityEngine;
 /// <summary>
 /// The map's scene data beyond generation: the cloud layer of a big hex (a puff with a collider on "Clouds" over each
 /// tile), the weather manager's inspector values (lightning bolt prefab, bolt count, rain lighting), the volcano
-/// eruption interval and the tile mesh, the lighting blend time and the volcano's shake level. StartMap() is StartNewGame() (with the sound
-/// manager) with these set before the map is built.
+/// eruption interval and the tile mesh, the lighting blend time and the volcano's shake level, all part of the main scene.
 /// </summary>
 public partial class Host
 {
-	/// <summary>Start(), the map's scene data, then the whole way to the hero's first turn.</summary>
-	public static Host StartMap(string _name = "Hero")
-	{
-		return StartNewGame(_name, _host =>
-		{
-			_host.BuildAudio();
-			_host.BuildMapWeather();
-		});
-	}
-
 	/// <summary>The cloud layer, tile mesh, weather and volcano values the scene's inspectors held.</summary>
 	public void BuildMapWeather()
 	{

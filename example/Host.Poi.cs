@@ -12,42 +12,14 @@ using UnityEngine.UI;
 /// </summary>
 public partial class Host
 {
-	/// <summary>StartHero's steps, then the POI art and the location menu with its sub menus.</summary>
-	public static Host StartPoiGame()
-	{
-		Host host = StartHero();
-		foreach (FTK_deadAdventurer row in FTK_deadAdventurerDB.GetDB().GetArray())
-		{
-			row.m_ArtAsset = Blank("Art" + row.m_ID);
-		}
-		foreach (FTK_hauntStats row in FTK_hauntStatsDB.GetDB().GetArray())
-		{
-			row.m_ArtAsset = Blank("Art" + row.m_ID);
-		}
-		foreach (FTK_utility row in FTK_utilityDB.GetDB().GetArray())
-		{
-			row.m_ArtAsset = Blank("Art" + row.m_ID);
-		}
-		// The dungeon types' room bags as the designer's "Set Default Shuffle Bag" button fills them, five rooms a floor.
-		foreach (DungeonTypePropteries props in GameDefinition.Instance.m_DungeonTypeProperties.Values)
-		{
-			if (props.m_DungeonShuffleBag == null)
-			{
-				props.m_Rooms = 5;
-				props.ShuffleBagDefault();
-			}
-		}
-		host.BuildDungeonDioramas();
-		// The rounds an alluring pool rests after a jump (a GameFlow design value set in the scene).
-		GameFlow.Instance.m_AlluringPoolCoolDownAmount = 3;
-		host.BuildLocationMenus();
-		return host;
-	}
-
+	/// <summary>The location menu (with its graph) and its sub menus, the item icons and the choose-reward menu.</summary>
 	void BuildLocationMenus()
 	{
 		GameObject canvas = FTKUI.Instance.m_MainCanvas.gameObject;
-		uiLocationMenuDisplay menu = Child<uiLocationMenuDisplay>(canvas, "LocationMenu");
+		PlayMakerFSM menuFsm = Child<PlayMakerFSM>(canvas, "LocationMenu");
+		uiLocationMenuDisplay menu = menuFsm.gameObject.AddComponent<uiLocationMenuDisplay>();
+		menu.m_FSM = menuFsm;
+		new GameObject("LocationMenuGraph").AddComponent<LocationMenuGraph>().m_Menu = menu;
 		menu.m_TitleText = Child<Text>(menu.gameObject, "Title");
 		menu.m_TopText = Child<Text>(menu.gameObject, "Top");
 		menu.m_BottomText = Child<Text>(menu.gameObject, "Bottom");
@@ -104,65 +76,41 @@ public partial class Host
 		{
 			FTKHub.Instance.m_ItemIconTable[id] = blank;
 		}
-		if (!ui.m_ItemCardDisplay)
-		{
-			ui.m_ItemCardDisplay = Child<uiInventoryItemDisplay>(canvas, "ItemCard");
-			ui.m_ItemCardDisplay.m_ItemName = Child<Text>(ui.m_ItemCardDisplay.gameObject, "Name");
-			ui.m_ItemCardDisplay.m_CanvasGroup = ui.m_ItemCardDisplay.gameObject.AddComponent<CanvasGroup>();
-			ui.m_ItemCardDisplay.gameObject.SetActive(false);
-		}
-		if (!ui.m_MessageAlert)
-		{
-			ui.m_MessageAlert = Child<RectTransform>(canvas, "MessageAlert").gameObject;
-			ui.m_MessageAlertTitle = Child<Text>(ui.m_MessageAlert, "Title");
-			ui.m_MessageAlertText = Child<Text>(ui.m_MessageAlert, "Text");
-			ui.m_MessageAlert.SetActive(false);
-		}
-		if (!ui.m_EncounterMenu)
-		{
-			// Gold changes that refresh the menus (a paid repair) look at the encounter menu.
-			ui.m_EncounterMenu = Child<uiEncounterMenu>(canvas, "EncounterMenu");
-		}
-		Ensure<uiQuestMarkerManager>("QuestMarkers").transform.SetParent(canvas.transform, false);
-		if (!ui.m_ScourgeStatusHud)
-		{
-			ui.m_ScourgeStatusHud = Child<ScourgeStatusHud>(canvas, "ScourgeStatus");
-		}
-		if (!ui.m_ChooseRewardMenu)
-		{
-			uiChooseRewardMenu choose = Child<uiChooseRewardMenu>(canvas, "ChooseRewardMenu");
-			choose.gameObject.AddComponent<CanvasGroup>();
-			choose.gameObject.AddComponent<FTKInputFocus>();
-			choose.m_DisplayTitle = Child<Text>(choose.gameObject, "Title");
-			choose.gameObject.SetActive(false);
-			ui.m_ChooseRewardMenu = choose;
-			uiChooseRewardButton button = Child<uiChooseRewardButton>(canvas, "ChooseRewardButton");
-			button.gameObject.AddComponent<Button>();
-			Child<Text>(button.gameObject, "Text");
-			button.gameObject.SetActive(false);
-			ui.m_ChooseRewardButton = button;
-		}
+		ui.m_MessageAlert = Child<RectTransform>(canvas, "MessageAlert").gameObject;
+		ui.m_MessageAlertTitle = Child<Text>(ui.m_MessageAlert, "Title");
+		ui.m_MessageAlertText = Child<Text>(ui.m_MessageAlert, "Text");
+		ui.m_MessageAlert.SetActive(false);
+		// Gold changes that refresh the menus (a paid repair) look at the encounter menu.
+		ui.m_EncounterMenu = Child<uiEncounterMenu>(canvas, "EncounterMenu");
+		ui.m_ScourgeStatusHud = Child<ScourgeStatusHud>(canvas, "ScourgeStatus");
+		uiChooseRewardMenu choose = Child<uiChooseRewardMenu>(canvas, "ChooseRewardMenu");
+		choose.gameObject.AddComponent<CanvasGroup>();
+		choose.gameObject.AddComponent<FTKInputFocus>();
+		choose.m_DisplayTitle = Child<Text>(choose.gameObject, "Title");
+		choose.gameObject.SetActive(false);
+		ui.m_ChooseRewardMenu = choose;
+		// The option button prefab the menu clones (an asset: active, outside the scene's canvas).
+		uiChooseRewardButton button = UIRow<uiChooseRewardButton>("ChooseRewardButton", b => b.m_Text = Child<Text>(b.gameObject, "Text")).GetComponent<uiChooseRewardButton>();
+		button.gameObject.AddComponent<Button>();
+		ui.m_ChooseRewardButton = button;
 	}
 
-	/// <summary>A dungeon diorama (one trap of each kind) for each dungeon row's diorama code, under the scene's diorama manager.</summary>
-	void BuildDungeonDioramas()
+	/// <summary>The location menu's graph (an asset, not rebuilt) in its "Shutdown" state: the menu closes and goes on.</summary>
+	class LocationMenuGraph : MonoBehaviour
 	{
-		DioramaManager manager = Ensure<DioramaManager>("DioramaManager");
-		foreach (FTK_dungeonEncounter row in FTK_dungeonEncounterDB.GetDB().GetArray())
+		public uiLocationMenuDisplay m_Menu;
+		int m_Seen;
+
+		void Update()
 		{
-			if (string.IsNullOrEmpty(row.m_DioramaCode) || manager.m_DioramaTable.ContainsKey(row.m_DioramaCode))
+			List<string> sent = m_Menu.m_FSM.SentEvents;
+			while (m_Seen < sent.Count)
 			{
-				continue;
+				if (sent[m_Seen++] == "Shutdown")
+				{
+					m_Menu.StartShutdown();
+				}
 			}
-			GameObject go = new GameObject(row.m_DioramaCode);
-			go.transform.SetParent(manager.transform, false);
-			go.transform.position = new Vector3(0f, -200f, 0f);
-			DioramaDungeon diorama = go.AddComponent<DioramaDungeon>();
-			foreach (MiniHexDungeon.EncounterType trap in new[] { MiniHexDungeon.EncounterType.Trap1, MiniHexDungeon.EncounterType.Trap2, MiniHexDungeon.EncounterType.Trap3 })
-			{
-				diorama.m_Traps[trap] = Child<DungeonTrap>(go, trap.ToString());
-			}
-			manager.m_DioramaTable[row.m_DioramaCode] = diorama;
 		}
 	}
 

@@ -16,17 +16,6 @@ public partial class Host
 	public const int MeditationCost = 8;
 	public const int PriestCost = 20;
 
-	/// <summary>
-	/// A new game (StartHero's steps), then the location menus and the town pieces.
-	/// </summary>
-	public static Host StartTownGame()
-	{
-		Host host = StartHero();
-		host.BuildLocationMenus();
-		host.BuildTownMenus();
-		return host;
-	}
-
 	void BuildTownMenus()
 	{
 		TownManager towns = GameLogic.Instance.m_TownManager;
@@ -49,11 +38,6 @@ public partial class Host
 		buy.m_ItemIconPrefab.m_HighLight = Child<RectTransform>(buy.m_ItemIconPrefab.gameObject, "HighLight").gameObject;
 
 		GameObject canvas = FTKUI.Instance.m_MainCanvas.gameObject;
-		if (!FTKUI.Instance.m_EncounterMenu)
-		{
-			// Gold changes that refresh the menus look at the encounter menu.
-			FTKUI.Instance.m_EncounterMenu = Child<uiEncounterMenu>(canvas, "EncounterMenu");
-		}
 		uiItemMenu itemMenu = Child<uiItemMenu>(canvas, "ItemMenu");
 		itemMenu.m_Panel = Child<RectTransform>(itemMenu.gameObject, "Panel").gameObject;
 		itemMenu.m_BuyButton = Child<Button>(itemMenu.m_Panel, "Buy");
@@ -72,10 +56,6 @@ public partial class Host
 		travel.m_LocationText = Child<Text>(travelGo, "Location");
 		travel.m_PriceText = Child<Text>(travelGo, "Price");
 		uiFastTravelMenu.Instance.m_TravelButtonPrefab = travel;
-		uiChooseRewardButton reward = FTKUI.Instance.m_ChooseRewardButton;
-		reward.transform.SetParent(null, false);
-		reward.m_Text = reward.GetComponentInChildren<Text>(true);
-		reward.gameObject.SetActive(true);
 
 		Dictionary<FTK_weaponStats2.SkillType, string> skills = FTKUI.Instance.m_SkillReward;
 		skills[FTK_weaponStats2.SkillType.toughness] = "STR_rewardStrength";

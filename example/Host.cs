@@ -72,7 +72,8 @@ public partial class Host
 		towns.m_SimpleArmorTiers = new FTK_itembase.ID[10][];
 		for (int i = 0; i < towns.m_SimpleArmorTiers.Length; i++)
 		{
-			towns.m_SimpleArmorTiers[i] = new FTK_itembase.ID[0];
+			// The simple armour the towns stock at each item level: light, then medium, then heavy.
+			towns.m_SimpleArmorTiers[i] = new FTK_itembase.ID[] { i < 3 ? FTK_itembase.ID.armorCloak1 : i < 6 ? FTK_itembase.ID.armorMedium1 : FTK_itembase.ID.armorHeavy3 };
 		}
 		// Which kinds of item each shop sells.
 		FTK_itembase.ObjectType[] gear = { FTK_itembase.ObjectType.weapon, FTK_itembase.ObjectType.shield, FTK_itembase.ObjectType.armor, FTK_itembase.ObjectType.helmet, FTK_itembase.ObjectType.boots };
@@ -150,6 +151,17 @@ public partial class Host
 		credits.AddComponent<CreditScreen>();
 		BuildHud();
 		BuildFrontEnd(startGame);
+		// The rest of what the main scene held: weather and cloud data, sound, the hero's HUD pieces, combat,
+		// dungeons, the location and town menus, the story's end-game pieces, the loader and resume browser.
+		BuildMapWeather();
+		BuildAudio();
+		BuildCharacterScene();
+		BuildCombatScene();
+		BuildDungeonScene();
+		BuildLocationMenus();
+		BuildTownMenus();
+		BuildFlowScene();
+		BuildSaveScene();
 	}
 
 	/// <summary>GameFlow with the scene's design values.</summary>
@@ -173,6 +185,8 @@ public partial class Host
 		flow.m_MaxSlots = 6;
 		flow.m_MaxCharacterViewRadius = 30f;
 		flow.m_MaxFortitudeDistance = 20f;
+		// The rounds an alluring pool rests after a jump.
+		flow.m_AlluringPoolCoolDownAmount = 3;
 	}
 
 	TimeOfDayProperties BuildTimeOfDay()
@@ -189,7 +203,7 @@ public partial class Host
 			tod.m_TODLightingValues[time] = new TimeOfDayProperties.TODLightingValue
 			{
 				m_LightingDuration = new TimeOfDayProperties.LightingDuration { TimeAmount = 1f },
-				m_LightingValues = new TimeOfDayProperties.LightingValues { LightColor = Color.white, Intensity = night ? 0.2f : 1f, m_MoonIntensity = night ? 0.5f : 0f, AmbientIntensity = night ? 0.3f : 1f, DaySoundAmount = night ? 0f : 1f }
+				m_LightingValues = new TimeOfDayProperties.LightingValues { LightColor = Color.white, Intensity = night ? 0.2f : 1f, m_MoonIntensity = night ? 0.5f : 0f, AmbientIntensity = night ? 0.3f : 1f, DaySoundAmount = night ? 0f : 100f }
 			};
 		}
 		return tod;

@@ -44,12 +44,13 @@ public static class PrefabRegistry
 		}
 	}
 
-	/// <summary>An enemy model: an Animator and the CharacterEventListener that sets it up.</summary>
+	/// <summary>An enemy model: an Animator (with its controller) and the CharacterEventListener that plays it.</summary>
 	static GameObject BuildEnemyModel(string _name)
 	{
 		GameObject go = new GameObject(_name);
-		go.AddComponent<Animator>();
-		go.AddComponent<CharacterEventListener>();
+		Animator animator = go.AddComponent<Animator>();
+		animator.runtimeAnimatorController = new RuntimeAnimatorController();
+		go.AddComponent<CharacterEventListener>().m_Animator = animator;
 		return go;
 	}
 

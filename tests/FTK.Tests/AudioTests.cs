@@ -35,7 +35,8 @@ public class AudioTests
 		Host host = Host.Start();
 		PlayerPrefs.DeleteKey("Music_Volume");
 		PlayerPrefs.SetFloat("FX_Volume", 40f);
-		AudioManager audio = host.BuildAudio();
+		AudioManager audio = host.m_AudioManager;
+		audio.LoadPreferences();
 		host.Run(1);
 		Assert.Equal(System.Enum.GetValues(typeof(FTK_realm.ID)).Length, audio.m_RealmHexDist.Count);
 		Assert.Equal(0f, audio.m_RealmRTPC[FTK_realm.ID.Tundra]);
@@ -58,7 +59,7 @@ public class AudioTests
 	[Fact]
 	public void MusicStateFollowsRealmNightChaosAndDungeon()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		audio.SetInGameMusic(true);
 		Assert.Equal("Play_Music", PostedNames(audio.gameObject).Last());
@@ -96,7 +97,7 @@ public class AudioTests
 	[Fact]
 	public void StopAllSoundStopsEveryLoop()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		audio.PlayBoatMoveSound(true);
 		GameLogic.Instance.m_WeatherManager.m_IsRainSoundOn = true;
@@ -116,7 +117,7 @@ public class AudioTests
 	[Fact]
 	public void CombatMusicStepsUpThenBackToDungeonMusic()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		EncounterSession session = EncounterSession.Instance;
 		session.BeginSession(EncounterSessionMC.EncounterLocation.Dungeon, null, 1);
@@ -150,7 +151,7 @@ public class AudioTests
 	[Fact]
 	public void CombatDefeatTellsEnemyVictoryFromTotalDefeat()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		CharacterOverworld hero = new GameObject("Hero").AddComponent<CharacterOverworld>();
 		FTKHub.Instance.m_CharacterOverworlds.Add(hero);
@@ -172,7 +173,7 @@ public class AudioTests
 	[Fact]
 	public void VexorKillBattleEndsOnAKnownState()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		EncounterSession.Instance.BeginSession(EncounterSessionMC.EncounterLocation.Dungeon, null, 1);
 		EncounterSession.Instance.m_CurrentDungeon = FTK_dungeonEncounter.ID.Harazuel;
@@ -190,7 +191,7 @@ public class AudioTests
 	[Fact]
 	public void AmbienceMixFollowsTheHexesInView()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		RtsCamera rts = OverworldCamera.Instance.m_RtsCamera;
 		rts.LookAt = Vector3.zero;
@@ -216,7 +217,7 @@ public class AudioTests
 	[Fact]
 	public void AmbienceWithNoHexInViewFadesAndRecovers()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		audio.m_RealmRTPC[FTK_realm.ID.PoisonBog] = 50f;
 		host.RenderOverworldSound();
@@ -234,7 +235,7 @@ public class AudioTests
 	[Fact]
 	public void OneOffSoundsArePostedOnTheirObject()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		GameObject chest = new GameObject("Chest");
 		AkSoundEngine.PostedEvents.Clear();
@@ -265,7 +266,7 @@ public class AudioTests
 	[Fact]
 	public void WeaponImpactSoundFollowsHandsAndOverride()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		AudioManager audio = host.m_AudioManager;
 		Weapon staff = new GameObject("ancientStaff").AddComponent<Weapon>();
 		staff.m_WeaponType = Weapon.WeaponType.magic;
@@ -298,7 +299,7 @@ public class AudioTests
 	[Fact]
 	public void SoundBanksLoadEachBankOnce()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		SoundBankBatch batch = host.BuildSoundBanks();
 		Assert.Same(batch, SoundBankBatch.Instance);
 		batch.LoadBanks();
@@ -313,7 +314,7 @@ public class AudioTests
 	[Fact]
 	public void ParticlesSpawnOneEmitterPerPosition()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		ParticleSound sound = host.BuildParticleSound("Play_sfx_lava_bubble", new Vector3(10f, 0f, 0f));
 		ParticleSystem ps = sound.GetComponent<ParticleSystem>();
 		ParticleSystem.Particle[] particles = new ParticleSystem.Particle[2];
@@ -337,7 +338,7 @@ public class AudioTests
 	[Fact]
 	public void DioramaAmbienceAndFollowerEmitter()
 	{
-		Host host = Host.StartAudio();
+		Host host = Host.Start();
 		DioramaSound diorama = host.BuildDioramaSound("Play_amb_diorama_forest", "Stop_amb_diorama_forest");
 		AkSoundEngine.PostedEvents.Clear();
 		diorama.StartAmbient();

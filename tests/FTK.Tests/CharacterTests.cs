@@ -15,7 +15,7 @@ public class CharacterTests
 	[Fact]
 	public void HeroStartsWithClassKitAndLevelsUp()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats s = hero.m_CharacterStats;
 		FTK_playerGameStart cls = FTK_playerGameStartDB.Get(FTK_playerGameStart.ID.blacksmith);
@@ -47,7 +47,7 @@ public class CharacterTests
 	[Fact]
 	public void CheatKitOnlyInDevelopmentBuild()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		GameCheat.Instance.m_StartGameAt = GameDefinition.KillVexorStage.ActII;
 		Assert.False(FTKVersion.Instance.m_IsDevelopment);
 		CharacterOverworld second = host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
@@ -59,7 +59,7 @@ public class CharacterTests
 	[Fact]
 	public void HealthHealDamageAndDeath()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.SetSpecificHealth(1000, true);
 		Assert.Equal(s.MaxHealth, s.m_HealthCurrent);
@@ -81,7 +81,7 @@ public class CharacterTests
 	[Fact]
 	public void ResistDeathSavesOnce()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.UpdateResistDeathPoints(1);
 		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
@@ -94,7 +94,7 @@ public class CharacterTests
 	[Fact]
 	public void DeadHeroWithSanctumRespawns()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		MiniHexSanctum sanctum = (MiniHexSanctum)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Sanctum)[0];
 		s.m_DevotedSanctum = sanctum;
@@ -111,7 +111,7 @@ public class CharacterTests
 	[Fact]
 	public void FocusClampedAndRefunded()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.UpdateFocusPoints(1000);
 		Assert.Equal(s.MaxFocus, s.m_FocusPoints);
@@ -129,7 +129,7 @@ public class CharacterTests
 	[Fact]
 	public void CursePoisonAndImmunity()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		float tough = s.Toughness;
 		s.SetNewCurse(CharacterStats.CurseType.Feeble);
@@ -162,7 +162,7 @@ public class CharacterTests
 	[Fact]
 	public void GoldTheftAndPipe()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats s = hero.m_CharacterStats;
 		Assert.True(s.CanAfford(s.m_Gold));
@@ -194,7 +194,7 @@ public class CharacterTests
 	[Fact]
 	public void EndTurnAbilitiesEntertainNearTown()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterOverworld bard = host.AddHero(FTK_playerGameStart.ID.minstrel, "Bard");
 		CharacterStats s = bard.m_CharacterStats;
 		Assert.True(s.m_CharacterSkills.m_Entertain);
@@ -212,7 +212,7 @@ public class CharacterTests
 	[Fact]
 	public void RefocusOnlyBelowMax()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		Assert.False(CharacterAbility.Refocus(hero));
 		hero.m_CharacterStats.UpdateFocusPoints(-2);
@@ -232,7 +232,7 @@ public class CharacterTests
 	[Fact]
 	public void StartTurnRefundsAndCountsDown()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.UpdateFocusPoints(-2);
 		s.SpentFocus = 2;
@@ -258,7 +258,7 @@ public class CharacterTests
 	[Fact]
 	public void EndTurnNetsHealthAndPoisonDecays()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.SetPoison(1);
 		int hp = s.m_HealthCurrent;
@@ -277,7 +277,7 @@ public class CharacterTests
 	[Fact]
 	public void DeadHeroGetsRespawnOption()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
 		string next = null;
@@ -294,7 +294,7 @@ public class CharacterTests
 	[Fact]
 	public void IlluminatedAndDarknessOverrideSpentFocus()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		CharacterDummy dummy = host.HeroDummy();
 		s.SpentFocus = 1;
@@ -315,7 +315,7 @@ public class CharacterTests
 	[Fact]
 	public void CombatDamageAndSanctumRevive()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		CharacterDummy dummy = host.HeroDummy();
 		MiniHexSanctum sanctum = (MiniHexSanctum)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Sanctum)[0];
@@ -337,7 +337,7 @@ public class CharacterTests
 	[Fact]
 	public void XpCappedAndLevelNeverDrops()
 	{
-		Host host = Host.StartHero();
+		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		GameFlow flow = GameFlow.Instance;
 		s.UpdateXP(100000, true);

@@ -9,7 +9,7 @@ public class CombatTests
 {
 	static Host StartFightWith(string _enemy, out List<string> _done)
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		host.m_Hero.EquipItemRPC(FTK_itembase.ID.bluntBone);
 		host.MeetEnemy(_enemy);
 		_done = host.StartFight("fight");
@@ -22,7 +22,7 @@ public class CombatTests
 	[Fact]
 	public void OverworldFightStartsAndIsFoughtToTheEnd()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexEnemy bat = host.MeetEnemy("batA");
 		int gold = hero.m_CharacterStats.m_Gold;
@@ -52,7 +52,7 @@ public class CombatTests
 	[Fact]
 	public void AmbushLostWhenTheHeroFalls()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
 		host.MeetEnemy("chaosBeast");
 		List<string> done = host.StartFight("ambush");
@@ -162,8 +162,7 @@ public class CombatTests
 	[Fact]
 	public void SkillTestRollsAndTellsAfterSkillRoll()
 	{
-		Host host = Host.StartPoiGame();
-		host.BuildCombatScene();
+		Host host = Host.StartNewGame();
 		SlotControl slots = FTKUI.Instance.m_PlayerSlots;
 		int told = 0;
 		slots.m_Events.RegisterEvent("AfterSkillRoll", p => told++);
@@ -231,7 +230,7 @@ public class CombatTests
 	[Fact]
 	public void SelectEnemyDummyRetargets()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		host.MeetEnemy("batA");
 		EncounterSessionMC.Instance.InitiateCombateSession(host.m_Hero.m_FTKPlayerID, new[] { host.m_Hero.m_FTKPlayerID }, "GuardianForest", EncounterSessionMC.EncounterLocation.Diorama, null, MiniHexDungeon.EncounterType.Enemy, 0,
 			new[] { "batA", "batA" }, new[] { host.m_Hero.m_HexLand.GetHexLandID(), host.m_Hero.m_HexLand.GetHexLandID() }, GameFlow.CombatType.Fight, null, 0, 0, 0, 0, "", "", HexLandID.NullHexLandID, null);
@@ -285,7 +284,7 @@ public class CombatTests
 	[Fact]
 	public void EnemyFollowsItsShuffledSchedule()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		AttackSchedule schedule = FTK_enemyCombatDB.GetDB().GetEntry(FTK_enemyCombat.ID.batA).m_WeaponAsset.gameObject.AddComponent<AttackSchedule>();
 		AttackSchedule.AttackType[] order = { AttackSchedule.AttackType.Special1, AttackSchedule.AttackType.Normal, AttackSchedule.AttackType.Special2, AttackSchedule.AttackType.Normal, AttackSchedule.AttackType.Special3, AttackSchedule.AttackType.Normal };
 		schedule.m_Schedule = order.ToList();
@@ -309,7 +308,7 @@ public class CombatTests
 	[Fact]
 	public void EnemyReconsidersAtMostFiveTimes()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		AttackSchedule schedule = FTK_enemyCombatDB.GetDB().GetEntry(FTK_enemyCombat.ID.batA).m_WeaponAsset.gameObject.AddComponent<AttackSchedule>();
 		schedule.m_Schedule = new List<AttackSchedule.AttackType> { AttackSchedule.AttackType.Special1 };
 		schedule.m_SpecialProficiencies = new List<FTK_proficiencyTable.ID> { FTK_proficiencyTable.ID.powerStrike };
@@ -331,7 +330,7 @@ public class CombatTests
 	[Fact]
 	public void BoatHealthShipDamageAndWreck()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		FTKStatsAndAchievements.Initialize();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand water = GameFlowMC.Instance.m_HexInfoWater[0].m_HexLands[0];
@@ -371,7 +370,7 @@ public class CombatTests
 	[Fact]
 	public void ShieldAndLimbAreKnockedOff()
 	{
-		Host host = Host.StartCombatGame();
+		Host host = Host.StartNewGame();
 		FTKHub.Instance.OnSetDiorama(host.m_CombatDiorama, false);
 		GameObject holder = new GameObject("SHIELD_HOLDER");
 		GameObject shieldGo = new GameObject("Shield");

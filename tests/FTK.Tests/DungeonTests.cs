@@ -33,7 +33,7 @@ public class DungeonTests
 	[Fact]
 	public void LayoutPerFloorFollowsTheSeed()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		Dictionary<int, List<MiniHexDungeon.RoomInfo>> floors = MiniHexDungeon.GenerateDungeonEncounters(d, 7);
 		Assert.Equal(new[] { 0, 1, 2, 3 }, floors.Keys.OrderBy(k => k));
@@ -59,7 +59,7 @@ public class DungeonTests
 	[Fact]
 	public void FixedDungeonsKeepTheirFixedRooms()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		d.m_ID = FTK_dungeonEncounter.ID.Harazuel;
 		Dictionary<int, List<MiniHexDungeon.RoomInfo>> harazuel = MiniHexDungeon.GenerateDungeonEncounters(d, 3);
@@ -78,7 +78,7 @@ public class DungeonTests
 	[Fact]
 	public void DifficultyExplicitAndLevelUpTable()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		DungeonTypePropteries explicitTable = new DungeonTypePropteries { m_StartDifficulty = DungeonTypePropteries.StartDungeonDifficulty.Explicit, m_ExplicitTable = new[] { 2, 3, 5 } };
 		Assert.Equal(3, explicitTable.GetDifficulty(d, 1));
@@ -96,7 +96,7 @@ public class DungeonTests
 	[Fact]
 	public void VoteButtonsPerVoteType()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		VoteButtonContainer votes = host.m_VoteButtons;
 		CharacterOverworld hero = host.m_Hero;
 		hero.m_CharacterStats.m_CharacterSkills.m_TrapDisarm = true;
@@ -140,7 +140,7 @@ public class DungeonTests
 	[Fact]
 	public void TrapDisarmFailureHurts()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.Trap1, "trap"));
 		CharacterOverworld hero = host.m_Hero;
 		DungeonTrap trap = FTKHub.Instance.GetDioramaDungeon().m_ActiveTrap;
@@ -169,7 +169,7 @@ public class DungeonTests
 	[Fact]
 	public void TrapDisarmSuccessCounts()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.Trap2, "trap"));
 		CharacterOverworld hero = host.m_Hero;
 		DungeonTrap trap = FTKHub.Instance.GetDioramaDungeon().m_ActiveTrap;
@@ -190,7 +190,7 @@ public class DungeonTests
 	[Fact]
 	public void TrapKillingAHeroAwardsTheAchievement()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.Trap1, "trap"));
 		CharacterOverworld hero = host.m_Hero;
 		DungeonTrap trap = FTKHub.Instance.GetDioramaDungeon().m_ActiveTrap;
@@ -208,7 +208,7 @@ public class DungeonTests
 	[Fact]
 	public void ChaosGeneratorClearsTheDungeon()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.DungeonMiniEncounter, "VexorGenerator"));
 		MiniHexDungeon d = host.m_Dungeon;
 		DungeonEncounterReceiver receiver = FTKHub.Instance.GetDioramaDungeon().m_DungeonEncounter;
@@ -239,7 +239,7 @@ public class DungeonTests
 	[Fact]
 	public void FailedMiniEncounterAppliesItsOutcome()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.DungeonMiniEncounter, "VexorGenerator"));
 		DungeonEncounterReceiver receiver = FTKHub.Instance.GetDioramaDungeon().m_DungeonEncounter;
 		int health = host.m_Hero.m_CharacterStats.m_HealthCurrent;
@@ -258,7 +258,7 @@ public class DungeonTests
 	[Fact]
 	public void PassedEncounterFinishesOnceAndRevealsLore()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		FTK_dungeonMiniEncounterDB.Get(FTK_dungeonMiniEncounter.ID.DungeonMerchant).m_LoreItemUnlock = "Busker";
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.DungeonMiniEncounter, "DungeonMerchant"));
 		DungeonEncounterReceiver receiver = FTKHub.Instance.GetDioramaDungeon().m_DungeonEncounter;
@@ -282,7 +282,7 @@ public class DungeonTests
 	[Fact]
 	public void RoomToRoomScrollAndProgress()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		host.EnterDungeon();
 		Assert.Equal(0, d.m_Level);
@@ -325,7 +325,7 @@ public class DungeonTests
 	[Fact]
 	public void GoingBackARoomReshufflesTheDungeon()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		host.EnterDungeon();
 		Dictionary<int, List<MiniHexDungeon.RoomInfo>> before = d.m_DungeonEncounters;

@@ -561,7 +561,7 @@ public class FrontEndTests
 	[Fact]
 	public void RewardChoiceMessageOpensTheMenu()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		int life = GameFlow.Instance.m_LifePool;
 		bool done = false;
 		ContinueFSM accept = new ContinueFSM((object v) => uiChooseRewardMenu.AcceptChooseReward(v, new ContinueFSM(() => done = true, ContinueFSM.WaitClients.Self)), ContinueFSM.WaitClients.Self);

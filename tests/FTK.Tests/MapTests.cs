@@ -35,7 +35,7 @@ public class MapTests
 	[Fact]
 	public void BigHexesBuildTilesCloudsAndNeighbours()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		List<HexInfo> hexes = GameFlowMC.Instance.m_HexInfos;
 		foreach (HexInfo hex in hexes)
 		{
@@ -76,8 +76,6 @@ public class MapTests
 		Assert.Equal(borders + 2, GameFlowMC.Instance.m_BorderHexInfos.Count);
 
 		// Drawn while a camera has seen the hex in the last second.
-		host.BuildAudio();
-		a.gameObject.AddComponent<MeshRenderer>();
 		Camera cam = OverworldCamera.Instance.m_Camera;
 		cam.transform.position = a.transform.position + new Vector3(0f, 30f, -20f);
 		cam.transform.rotation = Quaternion.LookRotation(a.transform.position - cam.transform.position);
@@ -92,7 +90,7 @@ public class MapTests
 	[Fact]
 	public void WeatherRainFadesInAndOutOnEveryHex()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		uint play = AK.EVENTS.PLAY_AMB_EX_SPC_RAIN;
 		uint stop = AK.EVENTS.STOP_AMB_EX_SPC_RAIN;
 		Weather.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
@@ -124,7 +122,7 @@ public class MapTests
 	[Fact]
 	public void LightningStrikesNearThePlayersWhileItRains()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		Weather.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
 		Weather.m_ChanceOfLightning = 1f;
 		Weather.m_GlobalWeatherClock = 3;
@@ -152,7 +150,7 @@ public class MapTests
 	[Fact]
 	public void WeatherClockRollsAndHoldsTheWeather()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		GameDefinition.Instance.m_ChanceOfStorm = 0f;
 		GameDefinition.Instance.m_ChanceOfRain = 1f;
 		Weather.m_GlobalWeatherClock = 2;
@@ -181,7 +179,7 @@ public class MapTests
 	[Fact]
 	public void SandstormOnlyInDryDaylight()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		GameDefinition.Instance.m_ChanceOfStorm = 1f;
 		GameDefinition.Instance.m_ChanceOfRain = 0f;
 		Weather.m_GlobalWeatherClock = 10;
@@ -208,7 +206,7 @@ public class MapTests
 	[Fact]
 	public void TimeOfDayGoesFromNightToANewDay()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		int night = Tod.GetFirstNightIndex();
 		Assert.True(night > 0);
 		GameFlow.Instance.m_RoundCount = night;
@@ -239,7 +237,7 @@ public class MapTests
 	[Fact]
 	public void NightStartsAtTheFirstNightRound()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		int night = Tod.GetFirstNightIndex();
 		Assert.Equal(GameFlow.Instance.RoundsPerDay, Tod.m_TimeOfDayForRound.Length);
 		Assert.Equal(TimeOfDayProperties.TimeOfDay.Dawn, Tod.m_TimeOfDayForRound[0]);
@@ -261,7 +259,7 @@ public class MapTests
 	[Fact]
 	public void VolcanoEruptsFireAndDecays()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 2;
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 3;
 		HexLand tile = FreeLandTile();
@@ -296,7 +294,7 @@ public class MapTests
 	[Fact]
 	public void EruptionSkipsTakenAndWetTilesAndNightRuleDecays()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 1;
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 2;
 		HexLand tile = FreeLandTile();

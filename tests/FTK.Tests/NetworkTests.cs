@@ -11,7 +11,7 @@ public class NetworkTests
 	[Fact]
 	public void ManagerStateSurvivesSerializeAndDeserializeRpc()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		WeatherManager weather = GameLogic.Instance.m_WeatherManager;
 		weather.m_CurrentGlobalWeather = WeatherManager.GlobalWeatherType.Rain;
 		weather.m_GlobalWeatherClock = 4;
@@ -38,7 +38,7 @@ public class NetworkTests
 	[Fact]
 	public void RpcToOthersIsNotRunHereButRpcToAllIs()
 	{
-		Host host = Host.StartMap();
+		Host host = Host.StartNewGame();
 		WeatherManager weather = GameLogic.Instance.m_WeatherManager;
 		weather.m_SandStormActive = false;
 		weather.RPCAllButSelf("StormToggle", true);

@@ -12,7 +12,7 @@ public class PoiTests
 	[Fact]
 	public void TownMenuOpensShopQuestsAndServices()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		Assert.Same(town, host.m_Hero.m_HexLand.m_POI);
 		Assert.Equal(town.m_ID.ToString(), town.m_HexLand.name);
@@ -47,7 +47,7 @@ public class PoiTests
 	[Fact]
 	public void EnemySpawnsShowsProfileAndDecaysAtNight()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		GameFlowMC.Instance.SpawnEnemyHex(hex.m_ParentIndex, hex.m_Index, "batA");
 		MiniHexEnemy enemy = Assert.IsType<MiniHexEnemy>(hex.m_POI);
@@ -74,7 +74,7 @@ public class PoiTests
 	[Fact]
 	public void SanctumDevoteThenBreak()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexSanctum sanctum = Host.Poi<MiniHexSanctum>(MiniHexInfo.MiniHexType.Sanctum);
 		FTK_characterModifier.ID mod = sanctum.GetSanctumModifierID();
@@ -107,7 +107,7 @@ public class PoiTests
 	[Fact]
 	public void StoneHeroTribute()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexStoneHero statue = Host.Poi<MiniHexStoneHero>(MiniHexInfo.MiniHexType.StoneHero);
 		int tributes = MiniHexStoneHero.GetStoneHeroTributeCount();
@@ -135,7 +135,7 @@ public class PoiTests
 	[Fact]
 	public void DeadAdventurerLoot()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		GameFlowMC.Instance.SpawnDeadAdventurerHex(hex.m_ParentIndex, hex.m_Index);
 		MiniHexDeadAdventurer corpse = Assert.IsType<MiniHexDeadAdventurer>(hex.m_POI);
@@ -155,7 +155,7 @@ public class PoiTests
 	[Fact]
 	public void SafeCampRestAndMeditate()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		hero.m_CharacterStats.m_ColorMain = Color.red;
 		HexLand hex = host.FreeLandNear(hero.m_HexLand);
@@ -190,7 +190,7 @@ public class PoiTests
 	[Fact]
 	public void HazardsHurtTheHeroAndDecay()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats stats = hero.m_CharacterStats;
 		HexLand fireHex = host.FreeLandNear(hero.m_HexLand, 0);
@@ -224,7 +224,7 @@ public class PoiTests
 	[Fact]
 	public void PoisonAgesFasterInRainAndMoves()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		MiniHexPoison poison = FTKHub.Instance.NetworkInstantisateMiniHex("MMpoison", hex.gameObject, new object[] { 5 }).GetComponent<MiniHexPoison>();
 		poison.UpdateRound();
@@ -245,7 +245,7 @@ public class PoiTests
 	[Fact]
 	public void DungeonEntryLoadsThePartyAndLaysOutFloors()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexDungeon dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
 		Assert.Equal(FTK_dungeonEncounter.ID.Crypt, dungeon.m_ID);
@@ -277,7 +277,7 @@ public class PoiTests
 	[Fact]
 	public void TownPricesUnderBanditKingAndDemoQuests()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		float normal = town.GetCostMultiplier(host.m_Hero);
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
@@ -298,7 +298,7 @@ public class PoiTests
 	[Fact]
 	public void BoatBoardsKrakenTimerAndRepair()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand water = GameFlowMC.Instance.m_HexInfoWater[0].m_HexLands[0];
 		GameFlowMC.Instance.SpawnBoatHex(water.m_ParentIndex, water.m_Index, (int)FTK_itembase.ID.boat, Color.blue);
@@ -326,7 +326,7 @@ public class PoiTests
 	[Fact]
 	public void HauntActivateEngageSeal()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		MiniHexHaunt haunt = FTKHub.Instance.NetworkInstantisateMiniHex("MMhaunt", hex.gameObject, new object[] { FTK_hauntStats.ID.Haunt06 }).GetComponent<MiniHexHaunt>();
 		FTK_hauntStats row = haunt.GetHauntDBEntry();
@@ -370,7 +370,7 @@ public class PoiTests
 	[Fact]
 	public void PortalMovesTheHeroToItsPair()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand a = host.FreeLandNear(hero.m_HexLand, 0);
 		HexLand b = host.FreeLandNear(hero.m_HexLand, 1);
@@ -392,7 +392,7 @@ public class PoiTests
 	[Fact]
 	public void AlluringPoolTravelAndCooldown()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand a = host.FreeLandNear(hero.m_HexLand, 0);
 		HexLand b = host.FreeLandNear(hero.m_HexLand, 1);
@@ -429,7 +429,7 @@ public class PoiTests
 	[Fact]
 	public void AirShipLoadLaunchLand()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand hex = host.FreeLandNear(hero.m_HexLand);
 		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
@@ -475,7 +475,7 @@ public class PoiTests
 	[Fact]
 	public void PortStocksBoatsAndRepairs()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand[] shore = Host.Shore();
 		GameFlowMC.Instance.SpawnBoatDockHex(shore[0].m_ParentIndex, shore[0].m_Index, "dock00");
@@ -505,7 +505,7 @@ public class PoiTests
 	[Fact]
 	public void NightMarketAndStoneTable()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
 		MiniHexUtility market = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", hex.gameObject, new object[] { FTK_utility.ID.NightMarket }).GetComponent<MiniHexUtility>();

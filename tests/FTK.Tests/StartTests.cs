@@ -61,8 +61,7 @@ public class StartTests
 		Assert.Equal(mc.m_HexInfos.Count - 18, GameLogic.Instance.m_BigHexInRealm[FTK_realm.ID.Ocean].Count);
 		Assert.NotEmpty(mc.m_BorderHexInfos);
 		Assert.All(mc.m_HexInfoWater, h => Assert.All(h.m_HexLands, l => Assert.True(l.IsWater())));
-		MiniHexInfo dungeon = Assert.Single(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Dungeon));
-		Assert.Equal(FTK_realm.ID.GuardianForest, dungeon.m_HexLand.GetRealm());
+		Assert.Equal(new[] { FTK_realm.ID.GuardianForest, FTK_realm.ID.Harazuel }, GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Dungeon).Select(d => d.m_HexLand.GetRealm()));
 		foreach (List<MiniHexInfo> pois in GameLogic.Instance.m_MiniHexList.Values)
 		{
 			Assert.All(pois, p => Assert.Same(p, p.m_HexLand.m_POI));

@@ -22,7 +22,7 @@ public class TownTests
 	[Fact]
 	public void MarketRestocksOnRoundZeroAndTierRise()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		Assert.Equal(1, town.m_MarketRefreshHistory);
 		Assert.Equal(1, town.m_ShopItemStockCurrent.GetItemCount(FTK_itembase.ID.herbPanax1));
@@ -50,7 +50,7 @@ public class TownTests
 	[Fact]
 	public void QuestRefreshStopsAtItsUseCap()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		GameDefinition.Instance.m_QuestRefresh.m_MaxUse = 1;
 		town.RemoveQuest(town.m_QuestList[0]);
@@ -68,7 +68,7 @@ public class TownTests
 	[Fact]
 	public void TownServicesArePaidAndApplied()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats stats = hero.m_CharacterStats;
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
@@ -109,7 +109,7 @@ public class TownTests
 	[Fact]
 	public void InnEndsTheTurn()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterStats stats = host.m_Hero.m_CharacterStats;
 		int gold = stats.m_Gold;
 		int round = GameFlow.Instance.m_RoundCount;
@@ -133,7 +133,7 @@ public class TownTests
 	[Fact]
 	public void ServicesRefusedWithoutGoldOrWhilePeeking()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterStats stats = host.m_Hero.m_CharacterStats;
 		uiTownServiceMenu menu = uiTownServiceMenu.Instance;
 		stats.ChangeGold(Host.MeditationCost - stats.m_Gold);
@@ -160,7 +160,7 @@ public class TownTests
 	[Fact]
 	public void ShopBuysWhatTheHeroCanAfford()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		host.OpenLocationMenu(hero, town, true);
@@ -203,7 +203,7 @@ public class TownTests
 	[Fact]
 	public void ShopBuyAndEquip()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		host.OpenLocationMenu(host.m_Hero, FTKHub.Instance.m_StartTown, true);
 		host.ClickEntry("OnVisitShop");
 		host.Run(1);
@@ -218,7 +218,7 @@ public class TownTests
 	[Fact]
 	public void ShopSellsFromTheBackpack()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		hero.AddItemToBackpack(FTK_itembase.ID.herbGodsbeard1, true);
 		host.OpenLocationMenu(hero, FTKHub.Instance.m_StartTown, true);
@@ -247,7 +247,7 @@ public class TownTests
 	[Fact]
 	public void EmptyShopListsNothing()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		MiniHexTown later = Town(FTK_realm.ID.Harazuel);
 		later.OnVisitShop(host.m_Hero);
 		host.Run(1);
@@ -265,7 +265,7 @@ public class TownTests
 	[Fact]
 	public void FastTravelToAVisitedTown()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		MiniHexTown other = Town(FTK_realm.ID.PoisonBog);
@@ -292,7 +292,7 @@ public class TownTests
 	[Fact]
 	public void UnaffordableTravelButtonDoesNothing()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
 		Town(FTK_realm.ID.PoisonBog).m_VisitedBy.Add(hero.m_FTKPlayerID);
@@ -312,7 +312,7 @@ public class TownTests
 	[Fact]
 	public void SkillTrainerRaisesTheChosenSkill()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterStats stats = host.m_Hero.m_CharacterStats;
 		int continued = 0;
 		uiChooseRewardMenu menu = FTKUI.Instance.m_ChooseRewardMenu;
@@ -335,7 +335,7 @@ public class TownTests
 	[Fact]
 	public void DatabaseRewardGivesItemLifeOrScourge()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		uiChooseRewardMenu menu = FTKUI.Instance.m_ChooseRewardMenu;
 		int continued = 0;
@@ -367,11 +367,11 @@ public class TownTests
 		Assert.Equal(3, continued);
 	}
 
-	// J53: a fallen hero is offered the towns someone visited (and cancel); the pick respawns it there at full health.
+	// J53: a fallen hero is offered the towns someone visited, the start town first (and cancel); the pick respawns it there at full health.
 	[Fact]
 	public void TownRespawnPutsTheHeroInTheChosenTown()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		MiniHexTown town = Town(FTK_realm.ID.PoisonBog);
 		host.EnterHex(hero, town.m_HexLand);
@@ -379,7 +379,7 @@ public class TownTests
 		hero.DieRPC();
 		int continued = 0;
 		FTKUI.Instance.m_ChooseRewardMenu.InitializeTownRespawn(hero, new ContinueFSM(() => continued++, ContinueFSM.WaitClients.Self));
-		Assert.Equal(new[] { town.GetPOIDisplayValue() ?? string.Empty, FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel") }, host.RewardOptions());
+		Assert.Equal(new[] { FTKHub.Instance.m_StartTown.GetPOIDisplayValue(), town.GetPOIDisplayValue(), FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel") }, host.RewardOptions());
 		host.ClickReward(town.GetPOIDisplayValue());
 		Assert.Same(town.m_HexLand, hero.m_HexLand);
 		Assert.False(hero.m_WaitForRespawn);
@@ -392,7 +392,7 @@ public class TownTests
 	[Fact]
 	public void ReviveAnAllyOrCancel()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
 		host.EnterHex(ally, hero.m_HexLand);
