@@ -345,6 +345,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 	{
 		m_PlayerInventory.m_ContainerBackpack.Add(_id, 1);
 		m_UIPlayMainHud.RepopQuickItems();
+		FTKHub.Instance.m_Events.Fire("oncowinvadd", new FTKEventManager.EventPayload { m_Data = _id });
 	}
 
 	public void RemoveItemFromBackpack(FTK_itembase.ID _id)
@@ -376,6 +377,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 		}
 		m_UIPlayMainHud.RepopQuickItems();
 		m_CharacterStats.UpdateAllCharacterStats(true);
+		FTKHub.Instance.m_Events.Fire("oncowinvremove", new FTKEventManager.EventPayload { m_Data = _id });
 	}
 
 	public void EquipItem(FTK_itembase.ID _id)
@@ -436,6 +438,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 		{
 			m_UIPlayMainHud.RefreshQuickItems();
 		}
+		FTKHub.Instance.m_Events.Fire("oncowequip", new FTKEventManager.EventPayload { m_Data = _id });
 	}
 
 	// HUD text and effects

@@ -125,6 +125,17 @@ public class DungeonTests
 		Assert.Equal(FTKHub.Localized<Google2u.TextMenu>("STR_voteButtonsWaiting"), votes.m_Prompt.text);
 	}
 
+	// J35: an item picked up while a trap vote is open is offered at once (the inventory event rebuilds the vote).
+	[Fact]
+	public void PickedUpItemJoinsAnOpenVote()
+	{
+		Host host = Host.StartDungeonGame();
+		host.m_VoteButtons.Show(EncounterSessionMC.VoteType.Trap);
+		host.m_Hero.AddItemToBackpack(FTK_itembase.ID.conGolfwaxit, true);
+		host.Run(1);
+		Assert.Contains(VoteButton.VoteOption.Destroy, Shown(host.m_VoteButtons));
+	}
+
 	static VoteButton.VoteOption[] Shown(VoteButtonContainer _votes)
 	{
 		return _votes.m_VoteButtonTable.Values.Where(b => b.gameObject.activeSelf).Select(b => b.m_Option).OrderBy(o => o).ToArray();
