@@ -773,7 +773,7 @@ public class MiniHexDungeon : MiniHexInfo
         if (_cow.m_IsLoading)
             return;
 
-        // A locked, uncleared dungeon uses the normal location menu, which shows the lock. The
+        // A locked, uncleared dungeon takes the normal location menu path, where ShowLocationMenu keeps it shut. The
         // cleared and party-ready checks apply only when it is unlocked or cleared.
         if (!m_Deactivated && m_Locked)
         {

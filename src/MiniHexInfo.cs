@@ -662,9 +662,14 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		return false;
 	}
 
-	/// <summary>Opens the location menu; kinds override this to show a message instead.</summary>
+	/// <summary>Opens the location menu when the kind has one now (ShowLocationMenu), else goes on; kinds override this to show a message instead.</summary>
 	public virtual void PreShowLocationMenu(CharacterOverworld _cow, bool _isStartTurn, ContinueFSM _cfsm)
 	{
+		if (!ShowLocationMenu())
+		{
+			_cfsm.Continue();
+			return;
+		}
 		uiLocationMenuDisplay.Instance.Show(this, _cow, _isStartTurn, _cfsm);
 	}
 

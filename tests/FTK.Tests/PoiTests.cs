@@ -273,6 +273,18 @@ public class PoiTests
 		Assert.Contains("STR_DungeonClear", MessageCoordinator.Instance.m_Current.m_Params);
 	}
 
+	// J37: a locked dungeon opens no menu (the turn goes on), so the party can't enter.
+	[Fact]
+	public void LockedDungeonIsNotEntered()
+	{
+		Host host = Host.StartPoiGame();
+		MiniHexDungeon dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
+		dungeon.m_Locked = true;
+		host.EnterHex(host.m_Hero, dungeon.m_HexLand);
+		Assert.Equal(new[] { "continue" }, host.OpenLocationMenu(host.m_Hero, dungeon));
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+	}
+
 	// J36: a town's prices double while the Bandit King's haunt is active; demo mode greys out the quest entry.
 	[Fact]
 	public void TownPricesUnderBanditKingAndDemoQuests()
@@ -305,6 +317,10 @@ public class PoiTests
 		MiniHexBoat boat = Assert.IsType<MiniHexBoat>(water.m_POI);
 		Assert.Equal(Color.blue, boat.m_Sail.materials[1].color);
 		Assert.Equal(GameLogic.Instance.m_BoatHealth, boat.m_Health);
+		// The boat's menu is for a hero on the shore within the party's enter radius.
+		List<HexLand> shore = new List<HexLand>();
+		water.GetRange(GameFlow.Instance.m_PartyEnterRadius, HexLand.SelectType.Land, shore);
+		host.EnterHex(hero, shore[0]);
 		host.OpenLocationMenu(hero, boat);
 		host.ClickEntry("OnLoadParty");
 		Assert.Same(water, hero.m_HexLand);
