@@ -47,7 +47,7 @@ public class PlayerInventory
 
 	/// <summary>
 	/// Moves an item from the backpack into an equipment slot; what the slot held goes back to the
-	/// backpack (None just empties the slot). Returns the item that was there.
+	/// backpack (None just empties the slot; the "unarmed" placeholder is no item and is dropped). Returns the item that was there.
 	/// </summary>
 	public FTK_itembase.ID Equip(ContainerID _slot, FTK_itembase.ID _id)
 	{
@@ -59,7 +59,7 @@ public class PlayerInventory
 			m_ContainerBackpack.Remove(_id, 1);
 			container.Add(_id, 1);
 		}
-		if (previous != FTK_itembase.ID.None)
+		if (previous != FTK_itembase.ID.None && previous != FTK_itembase.ID.unarmed)
 		{
 			m_ContainerBackpack.Add(previous, 1);
 		}

@@ -242,6 +242,22 @@ public class TownTests
 		Assert.Contains(host.ShopRows(), r => r.m_ItemName == FTK_itembase.ID.bladeCursed);
 	}
 
+	// J51: the "unarmed" placeholder a weapon replaces is no item: the sell tab doesn't list it.
+	[Fact]
+	public void UnarmedIsNotForSale()
+	{
+		Host host = Host.StartTownGame();
+		CharacterOverworld hero = host.m_Hero;
+		hero.EquipItem(FTK_itembase.ID.unarmed);
+		hero.AddItemToBackpack(FTK_itembase.ID.bladeCursed, true);
+		hero.EquipItem(FTK_itembase.ID.bladeCursed);
+		host.OpenLocationMenu(hero, FTKHub.Instance.m_StartTown, true);
+		host.ClickEntry("OnVisitShop");
+		uiBuyMenuHud.Instance.m_SellTab.onClick.Invoke();
+		host.Run(1);
+		Assert.DoesNotContain(host.ShopRows(), r => r.m_ItemName == FTK_itembase.ID.unarmed);
+	}
+
 	// J51: a shop with no stock (a later act's town) lists nothing, and a stock count is read from the shop shown, not
 	// the town the hero stands in; Okay closes the shop.
 	[Fact]
