@@ -48,6 +48,8 @@ public class uiStartGame : FTKNetworkNonMC
 	public RegionCodeLookup m_RegionCodeLookup;
 	public uiChatBox m_ChatBoxPrefab;
 
+	bool m_CreateGameOnConnect;
+
 	public static uiStartGame Instance
 	{
 		get
@@ -65,11 +67,15 @@ public class uiStartGame : FTKNetworkNonMC
 		get { return PhotonNetwork.connected && !PhotonNetwork.offlineMode; }
 	}
 
-	/// <summary>The program's start: the platform's statistics and achievements are set up once.</summary>
+	/// <summary>The program's start: the platform's statistics and achievements are set up once; the player is named by Steam while it runs.</summary>
 	protected override void Awake()
 	{
 		base.Awake();
 		StatsAchievements.FTKStatsAndAchievements.Initialize();
+		if (SteamManager.Initialized)
+		{
+			PhotonNetwork.playerName = Steamworks.SteamFriends.GetPersonaName();
+		}
 	}
 
 	/// <summary>
@@ -109,9 +115,21 @@ public class uiStartGame : FTKNetworkNonMC
 		}
 	}
 
+	/// <summary>Create Game connects first; the room is made once connected (OnConnectedToMaster).</summary>
 	public void ConnectToDefaultServer()
 	{
+		m_CreateGameOnConnect = true;
 		PhotonNetwork.ConnectUsingSettings(FTKVersion.Instance.GetVersion());
+	}
+
+	/// <summary>Photon: connected to the master server; a Create Game that waited for it makes its room now.</summary>
+	void OnConnectedToMaster()
+	{
+		if (m_CreateGameOnConnect)
+		{
+			m_CreateGameOnConnect = false;
+			m_GameConfig.CreateGame(m_GameConfig.m_IsResume);
+		}
 	}
 
 	public void SetLoadGame(string _filename, FTK_gameDifficulty.ID _diff, TimeOfDayProperties.TimeOfDay _tod)

@@ -1,5 +1,5 @@
 // Stand-in for Steamworks.NET (namespace Steamworks): SteamAPI, Callback<T> and the static interfaces the game calls
-// (SteamUser, SteamUserStats, SteamApps, SteamUtils, SteamMatchmaking), backed by the in-memory client in SteamStandIn.
+// (SteamUser, SteamUserStats, SteamApps, SteamFriends, SteamUtils, SteamMatchmaking), backed by the in-memory client in SteamStandIn.
 // Callbacks are queued and handed to the registered Callback<T> handlers by SteamAPI.RunCallbacks(), as with Steam;
 // SteamManager's Update calls it every frame.
 using System;
@@ -271,6 +271,15 @@ namespace Steamworks
 		public static bool BIsDlcInstalled(AppId_t appID)
 		{
 			return SteamStandIn.Running && SteamStandIn.s_Owned.Contains(appID.m_AppId);
+		}
+	}
+
+	public static class SteamFriends
+	{
+		/// <summary>The signed-in user's display name (SteamStandIn.PersonaName).</summary>
+		public static string GetPersonaName()
+		{
+			return SteamStandIn.PersonaName;
 		}
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the running Steam client behind Steamworks.NET: the state the host and tests set and read
-// (client running or not, app id, user id, stats, achievements, DLC ownership, lobbies, issued auth tickets).
+// (client running or not, app id, user id, persona name, stats, achievements, DLC ownership, lobbies, issued auth tickets).
 using System.Collections.Generic;
 
 namespace Steamworks
@@ -32,6 +32,8 @@ namespace Steamworks
 		/// <summary>The app id SteamUtils.GetAppID answers (480 is Valve's public test app).</summary>
 		public static uint AppId = 480;
 		public static ulong UserSteamId = 76561198000000001UL;
+		/// <summary>The user's Steam display name, which SteamFriends.GetPersonaName answers.</summary>
+		public static string PersonaName = "SteamPlayer";
 		public static int TicketSize = 240;
 		public const ulong LobbyIdBase = 109775240000000000UL;
 
@@ -79,6 +81,7 @@ namespace Steamworks
 			s_Running = true;
 			AppId = 480;
 			UserSteamId = 76561198000000001UL;
+			PersonaName = "SteamPlayer";
 			TicketSize = 240;
 			Stats.Clear();
 			Achievements.Clear();

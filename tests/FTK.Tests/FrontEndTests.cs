@@ -339,6 +339,49 @@ public class FrontEndTests
 		}
 	}
 
+	// J77: the program's start names the player by Steam's persona name; the waiting room lists it.
+	[Fact]
+	public void WaitingRoomShowsThePlayersName()
+	{
+		Host host = Host.Start();
+		try
+		{
+			StartGameFE.WaitingRoom room = host.OpenMultiplayerRoom();
+			room.Show();
+			host.Run(1);
+			Assert.Equal(SteamStandIn.PersonaName, room.m_ListRoot.GetComponentInChildren<uiPotentialPlayer>().m_PlayerName.text);
+		}
+		finally
+		{
+			PlayerPrefs.DeleteKey("GameType");
+		}
+	}
+
+	// J76: Multiplayer Create Game connects first and, once connected, makes the room with the player on its list.
+	[Fact]
+	public void MultiplayerCreateGameMakesTheRoom()
+	{
+		Host host = Host.Start();
+		try
+		{
+			host.SinglePlayer();
+			StartGameFE.GameConfig config = uiStartGame.Instance.m_GameConfig;
+			config.m_GameType.value = (int)GameLogic.GameMode.Multiplayer;
+			PhotonNetwork.LeaveRoom();
+			config.m_CreateGame.onClick.Invoke();
+			host.Run(1);
+			Assert.True(PhotonNetwork.inRoom);
+			Assert.Equal(SteamStandIn.PersonaName, PhotonNetwork.room.CustomProperties["creator"]);
+			Assert.Single(uiStartGame.Instance.m_PotentialPlayers);
+		}
+		finally
+		{
+			PhotonNetwork.Disconnect();
+			PlayerPrefs.DeleteKey("GameType");
+			PlayerPrefs.DeleteKey("RoomMsg");
+		}
+	}
+
 	// J77: without Steam the room still opens, with no lobby; Back closes it, drops the chat box and the master leaves the room.
 	[Fact]
 	public void WaitingRoomWithoutSteamAndBack()
