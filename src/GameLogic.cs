@@ -171,13 +171,14 @@ public class GameLogic : FTKNetworkNonMC
 		return FTKHub.Instance.GetCharacterOverworldByFID(m_CurrentPlayer);
 	}
 
-	/// <summary>Calls Initialize on every world manager (game start or load).</summary>
+	/// <summary>Calls Initialize on every world manager (game start or load); the game session starts here.</summary>
 	public void InitializeManagers(bool _isLoadGame)
 	{
 		foreach (GameLogicManagerBase manager in GetManagers())
 		{
 			manager.Initialize(_isLoadGame);
 		}
+		FTKGameStats.Inst.SendStartSession();
 	}
 
 	List<GameLogicManagerBase> GetManagers()
@@ -494,10 +495,19 @@ public class GameLogic : FTKNetworkNonMC
 		}
 	}
 
+	/// <summary>The game session ends: back to the game configuration.</summary>
 	[PunRPC]
 	public void RestartGame()
 	{
+		FTKGameStats.Inst.SendEndSession();
 		gAction = "restart";
+	}
+
+	/// <summary>Photon: the connection was lost; the cause goes with the session's end.</summary>
+	void OnConnectionFail(DisconnectCause _cause)
+	{
+		m_PhotonDisconnectCause = _cause;
+		FTKGameStats.Inst.SendDisconnect(_cause.ToString());
 	}
 
 	/// <summary>Last step of a load: the game's random again from the loaded seed, the managers initialized as loaded, then the caller goes on.</summary>

@@ -290,6 +290,18 @@ public class PlatformTests : IDisposable
 		Assert.True((float)Analytics.SentEvents[6].Value["Duration"] > 0f);
 	}
 
+	// J61: a new game starts the session; a lost connection sends its cause, which the session's end carries.
+	[Fact]
+	public void GameSessionSendsItsAnalytics()
+	{
+		Host host = Host.StartNewGame();
+		Assert.Contains(Analytics.SentEvents, e => e.Key == "StartSession");
+		PhotonNetwork.SendMonoMessage("OnConnectionFail", DisconnectCause.DisconnectByServerTimeout);
+		GameLogic.Instance.RestartGame();
+		Assert.Contains(Analytics.SentEvents, e => e.Key == "DiscDisconnectByServerTimeout");
+		Assert.Equal(DisconnectCause.DisconnectByServerTimeout, Analytics.SentEvents.Last().Value["PhotonError"]);
+	}
+
 	// J84: a network-instantiated TestPhoton logs, reads its instantiation data, and its owner writes 2 into it.
 	[Fact]
 	public void TestPhotonReadsItsInstantiationData()
