@@ -51,6 +51,9 @@ public class GameLogic : FTKNetworkNonMC
 	public List<ScheduledEvent> m_ScheduledEvents = new List<ScheduledEvent>();
 	[FTKSerialize]
 	public int[] m_SharedUnlocks = new int[1024];
+	// Each world manager's own [FTKSerialize] state, by its type name; given back after the quest table.
+	[FTKSerialize]
+	public Dictionary<string, string> m_ManagerStates = new Dictionary<string, string>();
 
 	public Dictionary<MiniHexInfo.MiniHexType, List<MiniHexInfo>> m_MiniHexList = new Dictionary<MiniHexInfo.MiniHexType, List<MiniHexInfo>>();
 	public Dictionary<FTK_realm.ID, List<HexInfo>> m_BigHexInRealm = new Dictionary<FTK_realm.ID, List<HexInfo>>();
@@ -129,6 +132,30 @@ public class GameLogic : FTKNetworkNonMC
 		if (!m_MiniEncounterManager) m_MiniEncounterManager = FindObjectOfType<MiniEncounterManager>();
 		if (!m_DayManager) m_DayManager = FindObjectOfType<DayManager>();
 		if (!m_DungeonScroller) m_DungeonScroller = FindObjectOfType<DungeonScroller>();
+	}
+
+	public override void StateDataSerializePrepare()
+	{
+		base.StateDataSerializePrepare();
+		m_ManagerStates.Clear();
+		foreach (GameLogicManagerBase manager in GetManagers())
+		{
+			m_ManagerStates[manager.GetType().Name] = manager.StateDataSerialize(true);
+		}
+	}
+
+	/// <summary>The quest table is back by now, so the managers' states (the story quest, side quests) can find their quests.</summary>
+	public override void StateDataDeserializeDone()
+	{
+		base.StateDataDeserializeDone();
+		foreach (GameLogicManagerBase manager in GetManagers())
+		{
+			string state;
+			if (m_ManagerStates.TryGetValue(manager.GetType().Name, out state))
+			{
+				manager.StateDataDeserialize(state, true);
+			}
+		}
 	}
 
 	public static void DebugLog(FTKLog.LogGroup _group, string _text)

@@ -138,6 +138,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	[FTKSerialize]
 	public Dictionary<FTK_itembase.ID, int> m_ShopItemStock = new Dictionary<FTK_itembase.ID, int>();
 
+	[FTKSerialize]
 	[NonSerialized]
 	public ItemContainer m_ShopItemStockCurrent = new ItemContainer();
 	[NonSerialized]
