@@ -277,7 +277,8 @@ public class CharacterOverworld : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// The master client writes the autosave of every hero at the start of a turn.
+	/// The master client writes the autosave of every hero at the start of a turn, into the game's resume
+	/// file (save/&lt;name&gt;.run) where the resume browser finds it and a party wipe deletes it.
 	/// </summary>
 	public void CheckAutoSave()
 	{
@@ -292,7 +293,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 			ps.Serialize(cow.m_FTKPlayerID);
 			data[cow.m_FTKPlayerID] = ps;
 		}
-		GameSerialize.Save(System.IO.Path.Combine(Application.persistentDataPath, "autosave.sav"), data, true);
+		GameSerialize.Save(uiStartGame.Instance.m_ResumeFilename, data, true);
 	}
 
 	// Turn

@@ -24,9 +24,13 @@ public class GameStart : MonoBehaviour
 		return PhotonNetwork.player.name;
 	}
 
-	/// <summary>The game's random is created from the seed (new game or loaded), then the map is built.</summary>
+	/// <summary>
+	/// A new game's board: the game gets its own save file (where the autosave goes and the resume browser
+	/// looks), the game's random is created from the seed, then the map is built.
+	/// </summary>
 	public void CreateGameBoard()
 	{
+		uiStartGame.Instance.m_ResumeFilename = uiStartGame.GetSavePathSlash() + System.DateTime.UtcNow.Ticks + ".run";
 		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
 		if (!m_GenerateHexGrid) m_GenerateHexGrid = FindObjectOfType<GenerateHexGrid>();
 		m_GenerateHexGrid.GenerateMap();
