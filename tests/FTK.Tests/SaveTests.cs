@@ -41,6 +41,8 @@ public class SaveTests
 		host.m_Hero.m_CharacterStats.m_HealthCurrent = 7;
 		GameLogic.Instance.m_Duration = _duration;
 		_snapshot = Snapshot();
+		// The game's own autosave is left out of the folder.
+		File.Delete(uiStartGame.Instance.m_ResumeFilename);
 		return host.SaveGame(_name);
 	}
 
@@ -69,6 +71,48 @@ public class SaveTests
 		Assert.Same(again.m_Hero, GameLogic.Instance.GetCurrentCOW());
 		Assert.True(again.m_Hero.m_CharacterStats.m_IsMyTurn);
 		Assert.Equal(info.m_Duration, GameLogic.Instance.m_Duration);
+	}
+
+	/// <summary>What the world managers and towns hold: the story quest and act, the side quests, the weather, every shop's stock.</summary>
+	static string WorldSnapshot()
+	{
+		GameEventManager gem = GameEventManager.Instance;
+		return string.Join("\n", gem.m_CurrentQuest.m_QuestID + " " + GameDefinition.Instance.StageID + " " + GameDefinition.Instance.StoryQuestID,
+			string.Join(",", gem.m_SideQuestIDs), GameLogic.Instance.m_WeatherManager.m_CurrentGlobalWeather,
+			string.Join(",", GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town).SelectMany(t => t.m_ShopItemStockCurrent.m_CountDictionary.Select(kv => t.GetIDString() + kv.Key + kv.Value))));
+	}
+
+	// J54: the world managers' state is saved with the game: two heroes in Act II with a side quest, in the rain,
+	// a town's stock bought from, load in a fresh world with the story quest, act, side quest, rain and stock, and
+	// the quest loop and turns go on in Act II.
+	[Fact]
+	public void WorldManagersStateLoadsWithTheGame()
+	{
+		Host host = Host.StartFlowGame();
+		host.BuildMapWeather();
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
+		GameEventManager gem = GameEventManager.Instance;
+		host.StartStory();
+		host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand());
+		host.RunSeconds(2f);
+		gem.AcceptSideQuest(FTKHub.Instance.m_StartTown.m_QuestList[0]);
+		GameLogic.Instance.m_WeatherManager.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
+		FTKHub.Instance.m_StartTown.m_ShopItemStockCurrent.Remove(FTK_itembase.ID.bladeCursed, 1);
+		string before = WorldSnapshot();
+		Assert.StartsWith(gem.m_CurrentQuest.m_QuestID + " ActII ActIIQuest\n", before);
+		string file = host.SaveGame("world");
+
+		Host again = Host.Start();
+		again.BuildCharacterScene();
+		again.BuildMapWeather();
+		again.LoadGame(file);
+		Assert.Equal(2, FTKHub.Instance.m_CharacterOverworlds.Count);
+		Assert.Equal(before, WorldSnapshot());
+		Assert.Equal("Load Game", GameEventManager.Instance.m_QuestLoopFSM.SentEvents.Last());
+		again.EndTurn();
+		again.EndTurn();
+		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
+		Assert.Equal("ActII", GameDefinition.Instance.StageID);
 	}
 
 	/// <summary>The resume browser shown on a fresh front end.</summary>
@@ -141,6 +185,34 @@ public class SaveTests
 		host.ResumeFromConfig();
 		Assert.True(uiStartGame.Instance.m_IsResuming);
 		Assert.Equal(older, Snapshot());
+	}
+
+	// J13/J55: a new game autosaves every turn into its own save/<name>.run, which the browser lists as an autosave
+	// and resumes; a party wipe of the resumed game deletes it.
+	[Fact]
+	public void AutosaveIsListedResumedAndGoesWithAPartyWipe()
+	{
+		Host host = Host.StartNewGame();
+		host.EndTurn();
+		host.EndTurn();
+		string auto = uiStartGame.Instance.m_ResumeFilename;
+		Assert.Equal(uiStartGame.GetSavePathSlash(), Path.GetDirectoryName(auto) + Path.DirectorySeparatorChar);
+		string before = Snapshot();
+
+		Host again = Host.Start();
+		ResumeBrowser browser = ShowBrowser(again);
+		ResumeEntry row = Assert.Single(Rows(browser));
+		Assert.Equal(auto, row.m_ResumeFile);
+		Assert.EndsWith("Single Player (Auto Save)", row.m_MainText.text);
+		browser.m_StartButton.onClick.Invoke();
+		again.Run(1);
+		again.ResumeFromConfig();
+		Assert.Equal(before, Snapshot());
+
+		again.m_Hero.m_WaitForRespawn = true;
+		GameFlow.Instance.RPCAllSelf("SetLifePool", 0);
+		again.EndTurn();
+		Assert.False(File.Exists(auto));
 	}
 
 	/// <summary>Rewrites a save's header version (a save from another version of the game).</summary>
