@@ -129,7 +129,7 @@ public class DungeonTests
 	[Fact]
 	public void PickedUpItemJoinsAnOpenVote()
 	{
-		Host host = Host.StartDungeonGame();
+		Host host = Host.StartNewGame();
 		host.m_VoteButtons.Show(EncounterSessionMC.VoteType.Trap);
 		host.m_Hero.AddItemToBackpack(FTK_itembase.ID.conGolfwaxit, true);
 		host.Run(1);

@@ -277,7 +277,7 @@ public class PoiTests
 	[Fact]
 	public void LockedDungeonIsNotEntered()
 	{
-		Host host = Host.StartPoiGame();
+		Host host = Host.StartNewGame();
 		MiniHexDungeon dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
 		dungeon.m_Locked = true;
 		host.EnterHex(host.m_Hero, dungeon.m_HexLand);

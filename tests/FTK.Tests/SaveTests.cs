@@ -89,7 +89,6 @@ public class SaveTests
 	public void WorldManagersStateLoadsWithTheGame()
 	{
 		Host host = Host.StartFlowGame();
-		host.BuildMapWeather();
 		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
 		GameEventManager gem = GameEventManager.Instance;
 		host.StartStory();
@@ -103,8 +102,6 @@ public class SaveTests
 		string file = host.SaveGame("world");
 
 		Host again = Host.Start();
-		again.BuildCharacterScene();
-		again.BuildMapWeather();
 		again.LoadGame(file);
 		Assert.Equal(2, FTKHub.Instance.m_CharacterOverworlds.Count);
 		Assert.Equal(before, WorldSnapshot());

@@ -246,7 +246,7 @@ public class TownTests
 	[Fact]
 	public void UnarmedIsNotForSale()
 	{
-		Host host = Host.StartTownGame();
+		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		hero.EquipItem(FTK_itembase.ID.unarmed);
 		hero.AddItemToBackpack(FTK_itembase.ID.bladeCursed, true);
