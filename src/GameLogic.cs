@@ -209,13 +209,14 @@ public class GameLogic : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// Every client: on a new round the event conveyor moves one slot; events reaching slot 0
-	/// happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
+	/// Every client: on a new round the time of day moves on and the event conveyor moves one slot;
+	/// events reaching slot 0 happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
 	/// </summary>
 	public void UpdateTurnLocal(bool _isNewRound, ContinueFSM _cfsm)
 	{
 		if (_isNewRound)
 		{
+			FTKHub.Instance.m_TimeOfDayProperties.SetTimeOfDay();
 			List<ScheduledEvent> due = new List<ScheduledEvent>();
 			foreach (ScheduledEvent e in m_ScheduledEvents)
 			{

@@ -235,6 +235,20 @@ public class MapTests
 		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
 	}
 
+	// J10, issue 21: a new round moves the time of day on, so ending turns reaches night.
+	[Fact]
+	public void EndingTurnsReachesNight()
+	{
+		Host host = Host.StartMap();
+		for (int i = 0; i < 30 && !Tod.IsItNight(); i++)
+		{
+			host.EndTurn();
+			host.RunSeconds(Tod.m_Transition + 0.5f);
+		}
+		Assert.True(Tod.IsItNight());
+		Assert.Equal(Tod.GetFirstNightIndex(), GameFlow.Instance.TimeIndex);
+	}
+
 	// J10: the day splits into the table's spans, night comes last; night is the Night rounds (or the cheat) only.
 	[Fact]
 	public void NightStartsAtTheFirstNightRound()
