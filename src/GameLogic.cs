@@ -468,6 +468,34 @@ public class GameLogic : FTKNetworkNonMC
 		m_QuestTable[_questID].m_ItemPickedUp = true;
 	}
 
+	/// <summary>
+	/// A new game, before the map is built: this client's lore (per lore item, 1 when unlocked and
+	/// 2 when revealed, the bits IsUnlockShared/IsRevealShared read) goes to every client.
+	/// </summary>
+	public void ShareLocalUnlocks()
+	{
+		int[] flags = new int[m_SharedUnlocks.Length];
+		foreach (FTK_loreItem lore in FTK_loreItemDB.GetDB().GetArray())
+		{
+			int index = (int)FTK_loreItem.GetEnum(lore.m_ID);
+			if (index >= 0)
+			{
+				flags[index] = (lore.IsUnlock() ? 1 : 0) | (lore.IsReveal() ? 2 : 0);
+			}
+		}
+		RPCAllSelf("MergeSharedUnlocks", flags);
+	}
+
+	/// <summary>A party member's lore is merged in: an item is open when any player has it.</summary>
+	[PunRPC]
+	public void MergeSharedUnlocks(int[] _flags)
+	{
+		for (int i = 0; i < m_SharedUnlocks.Length; i++)
+		{
+			m_SharedUnlocks[i] |= _flags[i];
+		}
+	}
+
 	/// <summary>New lore was unlocked: flagged for the HUD to announce.</summary>
 	public void SetNewLore()
 	{

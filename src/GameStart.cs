@@ -24,10 +24,11 @@ public class GameStart : MonoBehaviour
 		return PhotonNetwork.player.name;
 	}
 
-	/// <summary>The game's random is created from the seed (new game or loaded), then the map is built.</summary>
+	/// <summary>A new game: the game's random is created from the seed and the master's lore shared, then the map is built.</summary>
 	public void CreateGameBoard()
 	{
 		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
+		GameLogic.Instance.ShareLocalUnlocks();
 		if (!m_GenerateHexGrid) m_GenerateHexGrid = FindObjectOfType<GenerateHexGrid>();
 		m_GenerateHexGrid.GenerateMap();
 	}

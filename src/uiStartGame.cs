@@ -188,11 +188,12 @@ public class uiStartGame : FTKNetworkNonMC
 		m_WaitingRoom.RefreshPlayerList(_photonIDs, _names, _included);
 	}
 
-	/// <summary>A remote player is asked to create a character for the chosen definition.</summary>
+	/// <summary>A remote player is asked to create a character for the chosen definition; its lore goes to the party.</summary>
 	[PunRPC]
 	public void ShowCreateCharacter(string _gameDefName, FTK_realm.ID[] _preferredStartRealms)
 	{
 		m_GameDefName = _gameDefName;
+		GameLogic.Instance.ShareLocalUnlocks();
 		GameDefinition.Instance.m_PreferredStartRealms = _preferredStartRealms;
 		m_FSM.SendEvent("Continue");
 	}

@@ -249,6 +249,24 @@ public class MapTests
 		Assert.Equal(Tod.GetFirstNightIndex(), GameFlow.Instance.TimeIndex);
 	}
 
+	// J04, J07, issue 21: the party's bought lore opens its points of interest at a new game: no pools until
+	// AlluringPools is bought.
+	[Fact]
+	public void BoughtAlluringPoolsArePlaced()
+	{
+		System.Action<Host> pools = _h =>
+		{
+			foreach (RealmProperties realm in GameDefManager.Instance.m_GameDefinitions[GameDefinition.KILLVEXOR].m_RealmProperties.Values)
+			{
+				realm.m_HasAlluringPools = true;
+			}
+		};
+		Host.StartNewGame("Hero", pools);
+		Assert.Empty(Object.FindObjectsOfType<MiniHexAlluringPool>());
+		Host.StartNewGame("Hero", _h => { pools(_h); FTK_loreItemDB.Get(FTK_loreItem.ID.AlluringPools).Unlock(); });
+		Assert.NotEmpty(Object.FindObjectsOfType<MiniHexAlluringPool>());
+	}
+
 	// J10: the day splits into the table's spans, night comes last; night is the Night rounds (or the cheat) only.
 	[Fact]
 	public void NightStartsAtTheFirstNightRound()
