@@ -94,11 +94,11 @@ public class FTKUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 	public Dictionary<FTK_weaponStats2.SkillType, CharacterStats.CurseType> m_SkillCurseAssociation = new Dictionary<FTK_weaponStats2.SkillType, CharacterStats.CurseType>
 	{
 		{ FTK_weaponStats2.SkillType.toughness, CharacterStats.CurseType.Feeble },
-		{ FTK_weaponStats2.SkillType.fortitude, CharacterStats.CurseType.Lethargic },
+		{ FTK_weaponStats2.SkillType.fortitude, CharacterStats.CurseType.Foolish },
 		{ FTK_weaponStats2.SkillType.awareness, CharacterStats.CurseType.Blind },
 		{ FTK_weaponStats2.SkillType.vitality, CharacterStats.CurseType.Unwell },
-		{ FTK_weaponStats2.SkillType.quickness, CharacterStats.CurseType.Clumsy },
-		{ FTK_weaponStats2.SkillType.talent, CharacterStats.CurseType.Foolish },
+		{ FTK_weaponStats2.SkillType.quickness, CharacterStats.CurseType.Lethargic },
+		{ FTK_weaponStats2.SkillType.talent, CharacterStats.CurseType.Clumsy },
 		{ FTK_weaponStats2.SkillType.luck, CharacterStats.CurseType.Unlucky },
 	};
 	// The message alert (a title and a line), each shown m_MessageAlertTime seconds in turn.

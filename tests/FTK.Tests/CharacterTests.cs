@@ -157,6 +157,19 @@ public class CharacterTests
 		Assert.True(s.IsCursed);
 	}
 
+	// J21, issue 21: each curse lowers the stat its tag names (Lethargic: Quickness, not Fortitude).
+	[Fact]
+	public void LethargicLowersQuickness()
+	{
+		Host host = Host.StartHero();
+		CharacterStats s = host.m_Hero.m_CharacterStats;
+		float quick = s.Quickness;
+		float fort = s.Fortitude;
+		s.SetNewCurse(CharacterStats.CurseType.Lethargic);
+		Assert.True(s.Quickness < quick);
+		Assert.Equal(fort, s.Fortitude);
+	}
+
 	// J22: gold never goes below 0, shows HUD text; items are stolen from pack and hand;
 	// the last pipe earns ACH_FULL_PIPE.
 	[Fact]
