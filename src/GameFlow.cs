@@ -364,8 +364,8 @@ public class GameFlow : FTKNetworkNonMC
 			// requires MiniHexEnemyCamp to derive from MiniHexEnemy.
 			MiniHexEnemy enemy = (MiniHexEnemy)tCurrCOW.m_HexLand.m_POI;
 			GameLogic.DebugLog(FTKLog.LogGroup.Combat, string.Format("{0} encounter enemy {1}, Hex {2}-{3}", tCurrCOW.m_CharacterStats.m_CharacterName, enemy.m_EnemyType, enemy.m_HexLand.m_ParentIndex, enemy.m_HexLand.m_Index));
-			// This may lower maxCount and may change tDiorama. It also says whether mechs and
-			// bosses are left out of the nearby-player search below.
+			// This may lower maxCount and may change tDiorama. It also says whether the party, and
+			// the whole party wherever it stands, joins in the nearby-player search below.
 			enemy.GetEnemiesForCombat(ctype, combatRange, ref maxCount, tContributingEnemies, InEnemyCodes, InEnemyHexLandIDs, false, ref tDiorama, out tExcludeMech, out tExcludeBoss);
 
 			// Marks the line-up as one that can be replaced when the haunt check below is active.

@@ -633,22 +633,33 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	}
 
 	/// <summary>
-	/// The heroes that join the fight: the source, and (except solo fights) the living heroes outside
-	/// dungeons standing in the combat range. Returns the hunting-grounds hex (none here).
+	/// The heroes that join the fight: the source, and (except solo fights, unless the enemy
+	/// includes the party) the living heroes outside dungeons standing in the combat range, or
+	/// anywhere on the map when the enemy includes the whole party (the chaos beast).
+	/// Returns the hunting-grounds hex (none here).
 	/// </summary>
-	public HexLandID GetNearByPlayers(GameFlow.CombatType _type, bool _excludeMech, bool _excludeBoss, CharacterOverworld _source, List<FTKPlayerID> _players, List<HexLand> _combatRange, List<HexLand> _fortitudeRange)
+	public HexLandID GetNearByPlayers(GameFlow.CombatType _type, bool _includeParty, bool _includeAllParty, CharacterOverworld _source, List<FTKPlayerID> _players, List<HexLand> _combatRange, List<HexLand> _fortitudeRange)
 	{
 		_players.Add(_source.m_FTKPlayerID);
-		if (_type != GameFlow.CombatType.FightSolo)
+		if (_type != GameFlow.CombatType.FightSolo || _includeParty)
 		{
-			foreach (HexLand hl in _combatRange)
+			List<CharacterOverworld> near = new List<CharacterOverworld>();
+			if (_includeAllParty)
 			{
-				foreach (CharacterOverworld cow in hl.m_PlayersInHex)
+				near.AddRange(FTKHub.Instance.m_CharacterOverworlds);
+			}
+			else
+			{
+				foreach (HexLand hl in _combatRange)
 				{
-					if (cow != _source && !cow.m_WaitForRespawn && !cow.IsInDungeon() && !_players.Contains(cow.m_FTKPlayerID))
-					{
-						_players.Add(cow.m_FTKPlayerID);
-					}
+					near.AddRange(hl.m_PlayersInHex);
+				}
+			}
+			foreach (CharacterOverworld cow in near)
+			{
+				if (cow != _source && !cow.m_WaitForRespawn && !cow.IsInDungeon() && !_players.Contains(cow.m_FTKPlayerID))
+				{
+					_players.Add(cow.m_FTKPlayerID);
 				}
 			}
 		}

@@ -65,6 +65,18 @@ public class CombatTests
 		Assert.Equal(new[] { "continue" }, done);
 	}
 
+	// J25, issue 21: the chaos beast fights the whole party: a hero elsewhere on the map joins.
+	[Fact]
+	public void FarHeroJoinsTheChaosBeast()
+	{
+		Host host = Host.StartCombatGame();
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		ally.SnapTo(GameLogic.Instance.m_AllLandHexes.Last(h => h.m_HexInfo != host.m_Hero.m_HexLand.m_HexInfo));
+		host.MeetEnemy("chaosBeast");
+		host.StartFight("fight");
+		Assert.Equal(new[] { host.m_Hero.m_FTKPlayerID, ally.m_FTKPlayerID }, EncounterSessionMC.Instance.m_Players);
+	}
+
 	// J26: the roll is computed and shown on the slot row: each slot's icon is the weapon's skill or a miss,
 	// the dummy hears "StanceSelected", and the damage matches the hits: max damage x hits / slots.
 	[Fact]
