@@ -473,6 +473,15 @@ public class EncounterSessionMC : FTKNetworkMC
 					{
 						stolen.Add(item.ToString());
 					}
+					// A beaten overworld enemy's point of interest decays away (m_EnemyHexes is
+					// parallel to the enemies of the fight).
+					int index = enemy.FID.TurnIndex - EncounterSession.EnemyTurnIndexBase;
+					HexLand hex = index < m_EnemyHexes.Length ? m_EnemyHexes[index].GetHexLand() : null;
+					MiniHexEnemy poi = hex ? hex.GetPOI() as MiniHexEnemy : null;
+					if (poi)
+					{
+						poi.RPCAllSelf("DecayHexRPC", poi.m_EnemyCombat.m_DecayTime);
+					}
 				}
 			}
 			CombatPlayerVictory(m_KilledEnemies.ToArray(), stolen.ToArray(), m_CurrentPlayer);

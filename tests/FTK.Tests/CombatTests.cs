@@ -77,6 +77,19 @@ public class CombatTests
 		Assert.Equal(new[] { host.m_Hero.m_FTKPlayerID, ally.m_FTKPlayerID }, EncounterSessionMC.Instance.m_Players);
 	}
 
+	// J25, issue 21: a beaten overworld enemy decays away and frees its hex.
+	[Fact]
+	public void BeatenEnemyLeavesItsHex()
+	{
+		List<string> done;
+		Host host = StartFightWith("batA", out done);
+		MiniHexEnemy bat = (MiniHexEnemy)host.m_Hero.m_HexLand.m_POI;
+		Assert.True(host.FightToTheEnd());
+		host.RunSeconds(5f);
+		Assert.True(bat == null);
+		Assert.Null(host.m_Hero.m_HexLand.m_POI);
+	}
+
 	// J26: the roll is computed and shown on the slot row: each slot's icon is the weapon's skill or a miss,
 	// the dummy hears "StanceSelected", and the damage matches the hits: max damage x hits / slots.
 	[Fact]
