@@ -436,7 +436,7 @@ public class EncounterSession : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// The dungeon scroll reached the next room: the fight there (if any) is ready to start.
+	/// The dungeon scroll reached the next room: the fight there (if any) starts (master).
 	/// </summary>
 	public void DungeonScrollComplete()
 	{
@@ -445,6 +445,11 @@ public class EncounterSession : FTKNetworkNonMC
 			enemy.m_IsAlive = enemy.m_CurrentHealth > 0;
 		}
 		AddCombatEventToActiveLogEntry("dungeon scroll complete", true);
+		EncounterSessionMC mc = EncounterSessionMC.Instance;
+		if (IsMasterClient && mc.m_EncounterType == MiniHexDungeon.EncounterType.Enemy && !mc.m_IsInCombat && m_EnemyDummies.Count > 0)
+		{
+			mc.StartDungeonCombat();
+		}
 	}
 
 	public void AddCombatEventToActiveLogEntry(string _text, bool _debugOnly = false)

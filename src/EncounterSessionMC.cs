@@ -141,8 +141,9 @@ public class EncounterSessionMC : FTKNetworkMC
 
 	/// <summary>
 	/// Starts an encounter on the master: a loot session (JustLoots) gives its rewards at once, an
-	/// enemy encounter starts the fight, any other dungeon room opens the room's vote for the
-	/// players. _cfsm is continued when the session is over.
+	/// enemy encounter starts the fight (in a dungeon, when the scroll reaches the room), any other
+	/// dungeon room opens the room's vote for the players. _cfsm is continued when the session is
+	/// over.
 	/// </summary>
 	[PunRPC]
 	public void InitiateCombateSession(FTKPlayerID _currentPlayer, FTKPlayerID[] _players, string _diorama, EncounterLocation _location, string _unused, MiniHexDungeon.EncounterType _type, int _context, string[] _enemies, HexLandID[] _enemyHexes, GameFlow.CombatType _combatType, FTK_itembase.ID[] _items, int _gold, int _xp, int _chaos, int _life, string _title, string _text, HexLandID _huntingGrounds, ContinueFSM _cfsm)
@@ -175,7 +176,7 @@ public class EncounterSessionMC : FTKNetworkMC
 			GiveRewards(new string[0], new string[0], _currentPlayer);
 			FinishSession();
 		}
-		else if (_type == MiniHexDungeon.EncounterType.Enemy)
+		else if (_type == MiniHexDungeon.EncounterType.Enemy && _location != EncounterLocation.Dungeon)
 		{
 			StartCombat(m_EnemyCodes);
 		}
@@ -183,7 +184,9 @@ public class EncounterSessionMC : FTKNetworkMC
 		{
 			// A dungeon room: the players take part in its vote; the room's own flow ends the
 			// session (EncounterFinished, CombatPlayerVictory, CommenceMiniEncounterFinished) or
-			// turns it into a fight (CommenceRevealBattle, CommenceMiniEncounterBattle).
+			// turns it into a fight (CommenceRevealBattle, CommenceMiniEncounterBattle). An enemy
+			// room's enemies are set up by the scroll, which starts the fight on arriving
+			// (EncounterSession.DungeonScrollComplete, StartDungeonCombat).
 			RPCAllSelf("BeginSessionLocal", _players, m_EnemyCodes, _location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue), m_Diorama);
 		}
 	}
@@ -280,7 +283,30 @@ public class EncounterSessionMC : FTKNetworkMC
 		m_IsInCombat = true;
 		m_FightOrderIndex = -1;
 		RPCAllSelf("InitCombatLocal", m_Players.ToArray(), _enemies, m_Location, GetDungeonID(), UnityEngine.Random.Range(0, int.MaxValue), m_Diorama);
+		BeginFight();
+	}
 
+	/// <summary>
+	/// The scroll reached a dungeon enemy room, whose enemies the scroller set up
+	/// (DungeonScroller.StartScrolling): the fight there starts with them.
+	/// </summary>
+	public void StartDungeonCombat()
+	{
+		m_IsInCombat = true;
+		m_FightOrderIndex = -1;
+		RPCAllSelf("InitDungeonCombatLocal");
+		BeginFight();
+	}
+
+	[PunRPC]
+	public void InitDungeonCombatLocal()
+	{
+		EncounterSession.Instance.InitPlayerDummyForCombat();
+		EncounterSession.Instance.InitializeCombatMusicInfo();
+	}
+
+	void BeginFight()
+	{
 		// Fastest first; on equal quickness the heroes (added first) go before the enemies.
 		List<FightOrderEntry> order = new List<FightOrderEntry>();
 		foreach (CharacterDummy dummy in EncounterSession.Instance.m_Dummies.Values)

@@ -320,6 +320,29 @@ public class DungeonTests
 		Assert.Equal(1, GameDefinition.Instance.m_GameDefData.m_MainDungeonCleared);
 	}
 
+	// J32, issue 21: an enemy room's fight starts when the scroll reaches the room, with that room's enemies only:
+	// SnowMountain's first rooms (enemies) are fought in place, one after the other.
+	[Fact]
+	public void SnowMountainEnemyRoomsFightInPlace()
+	{
+		Host host = Host.StartDungeonGame();
+		host.BuildCombatScene();
+		MiniHexDungeon d = host.m_Dungeon;
+		d.m_ID = FTK_dungeonEncounter.ID.SnowMountain;
+		host.EnterDungeon();
+		for (int room = 0; room < 3; room++)
+		{
+			MiniHexDungeon.RoomInfo info = d.m_DungeonEncounters[0][room];
+			Assert.Equal(MiniHexDungeon.EncounterType.Enemy, info.m_Type);
+			host.ScrollToCurrentRoom();
+			Assert.True(EncounterSessionMC.Instance.m_IsInCombat);
+			Assert.Equal(info.m_EncounterObjects, EncounterSession.Instance.m_EnemyDummies.Values.Select(e => e.m_EnemyType));
+			Assert.True(host.FightToTheEnd());
+			Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
+			d.ClearedRoom();
+		}
+	}
+
 	// J32: a "dungeon back" outcome goes back over the floor's start to the last room of the floor before (left one
 	// short, so the next clear lands on it) and lays out the rooms anew from the session's seed.
 	[Fact]
