@@ -237,13 +237,14 @@ public class GameLogic : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// Every client: on a new round the event conveyor moves one slot; events reaching slot 0
-	/// happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
+	/// Every client: on a new round the time of day moves on and the event conveyor moves one slot;
+	/// events reaching slot 0 happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
 	/// </summary>
 	public void UpdateTurnLocal(bool _isNewRound, ContinueFSM _cfsm)
 	{
 		if (_isNewRound)
 		{
+			FTKHub.Instance.m_TimeOfDayProperties.SetTimeOfDay();
 			List<ScheduledEvent> due = new List<ScheduledEvent>();
 			foreach (ScheduledEvent e in m_ScheduledEvents)
 			{
@@ -493,6 +494,34 @@ public class GameLogic : FTKNetworkNonMC
 	public void SetQuestItemPickupRPC(int _questID)
 	{
 		m_QuestTable[_questID].m_ItemPickedUp = true;
+	}
+
+	/// <summary>
+	/// A new game, before the map is built: this client's lore (per lore item, 1 when unlocked and
+	/// 2 when revealed, the bits IsUnlockShared/IsRevealShared read) goes to every client.
+	/// </summary>
+	public void ShareLocalUnlocks()
+	{
+		int[] flags = new int[m_SharedUnlocks.Length];
+		foreach (FTK_loreItem lore in FTK_loreItemDB.GetDB().GetArray())
+		{
+			int index = (int)FTK_loreItem.GetEnum(lore.m_ID);
+			if (index >= 0)
+			{
+				flags[index] = (lore.IsUnlock() ? 1 : 0) | (lore.IsReveal() ? 2 : 0);
+			}
+		}
+		RPCAllSelf("MergeSharedUnlocks", flags);
+	}
+
+	/// <summary>A party member's lore is merged in: an item is open when any player has it.</summary>
+	[PunRPC]
+	public void MergeSharedUnlocks(int[] _flags)
+	{
+		for (int i = 0; i < m_SharedUnlocks.Length; i++)
+		{
+			m_SharedUnlocks[i] |= _flags[i];
+		}
 	}
 
 	/// <summary>New lore was unlocked: flagged for the HUD to announce.</summary>

@@ -26,12 +26,13 @@ public class GameStart : MonoBehaviour
 
 	/// <summary>
 	/// A new game's board: the game gets its own save file (where the autosave goes and the resume browser
-	/// looks), the game's random is created from the seed, then the map is built.
+	/// looks), the game's random is created from the seed and the master's lore shared, then the map is built.
 	/// </summary>
 	public void CreateGameBoard()
 	{
 		uiStartGame.Instance.m_ResumeFilename = uiStartGame.GetSavePathSlash() + System.DateTime.UtcNow.Ticks + ".run";
 		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
+		GameLogic.Instance.ShareLocalUnlocks();
 		if (!m_GenerateHexGrid) m_GenerateHexGrid = FindObjectOfType<GenerateHexGrid>();
 		m_GenerateHexGrid.GenerateMap();
 	}
