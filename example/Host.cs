@@ -162,6 +162,7 @@ public partial class Host
 		BuildTownMenus();
 		BuildFlowScene();
 		BuildSaveScene();
+		BuildOffscreenCameras();
 	}
 
 	/// <summary>GameFlow with the scene's design values.</summary>

@@ -100,6 +100,17 @@ public class CameraTests
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<CharacterEventListener>());
 	}
 
+	// J70: in the program's own game an enemy's model is posed and rendered once into the texture.
+	[Fact]
+	public void EnemySnapshotRenders()
+	{
+		Host host = Host.StartNewGame();
+		OffscreenCamera osc = OffscreenCamManager.Instance.GetOSC("enemy", 64, 64);
+		osc.Snapshot(FTK_enemyCombatDB.GetDB().GetEntry(FTK_enemyCombat.ID.batA), new Texture2D(64, 64, TextureFormat.ARGB32, false), "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
+		Assert.Equal(1, osc.GetComponent<Camera>().RenderCount);
+		Assert.Same(osc.m_RenderTexture, osc.GetComponent<Camera>().targetTexture);
+	}
+
 	// J70: a loot icon is placed on the target holder turned 180°, rendered once, and stays until Clear.
 	[Fact]
 	public void LootSnapshotKeepsTheItemUntilClear()

@@ -374,4 +374,29 @@ public class DungeonTests
 		d.ClearedRoom();
 		Assert.Equal(MiniHexDungeon.EncounterType.Stair, d.m_DungeonEncounters[0][d.m_RoomIndex].m_Type);
 	}
+
+	// J32, J28: the program's own game: the party enters the map's dungeon, wins its first (enemy) room, and opens
+	// the chest of the next: the chest prop stands with its message and opening it pays the reward.
+	[Fact]
+	public void MapDungeonEnemyRoomThenChestRoom()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexDungeon d = host.m_Dungeon;
+		CharacterStats stats = host.m_Hero.m_CharacterStats;
+		host.EnterDungeon();
+		Assert.Equal(MiniHexDungeon.EncounterType.Enemy, d.m_DungeonEncounters[0][0].m_Type);
+		host.ScrollToCurrentRoom();
+		Assert.True(host.FightToTheEnd());
+		Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
+		d.ClearedRoom();
+		d.m_DungeonEncounters[0][d.m_RoomIndex] = new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.UnlockedChest, new[] { "Regular" });
+		host.ScrollToCurrentRoom();
+		Assert.IsType<EncounterChest>(host.m_Scroller.m_SectionCurrent.m_EncounterProps);
+		Assert.Equal("STR_dungeonTreasureChest", uiStaticMessageHud.Instance.m_Message.text);
+		int gold = stats.m_Gold;
+		host.m_Scroller.EncounterOpen(host.m_Hero.m_FTKPlayerID);
+		host.RunSeconds(2f);
+		Assert.True(host.m_Scroller.m_SectionCurrent.m_EncounterProps.m_IsOpen);
+		Assert.True(stats.m_Gold > gold);
+	}
 }

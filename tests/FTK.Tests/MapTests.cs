@@ -31,7 +31,8 @@ public class MapTests
 	}
 
 	// J08: the generated big hexes carry typed tiles, clouds linked to tiles, weather children and neighbours;
-	// the reveal arrays a save writes are put back by CollectClouds; border hexes spawn; visible hexes draw their tiles.
+	// the reveal arrays a save writes are put back by CollectClouds; border hexes spawn; visible hexes draw their tiles
+	// and weigh in the ambience mix.
 	[Fact]
 	public void BigHexesBuildTilesCloudsAndNeighbours()
 	{
@@ -80,6 +81,7 @@ public class MapTests
 		cam.transform.position = a.transform.position + new Vector3(0f, 30f, -20f);
 		cam.transform.rotation = Quaternion.LookRotation(a.transform.position - cam.transform.position);
 		host.RenderOverworldSound();
+		Assert.True(AudioManager.Instance.m_RealmRTPC[a.m_Realm] > 0f);
 		int before = Graphics.DrawMeshCount;
 		host.Run(1);
 		Assert.True(Graphics.DrawMeshCount - before >= a.m_HexLands.Count(t => t.CanTravel() && !t.IsWater()));
@@ -233,18 +235,38 @@ public class MapTests
 		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
 	}
 
-	// J10, issue 21: a new round moves the time of day on, so ending turns reaches night.
+	// J10, J09, J13: the program's own game: thirty rounds end without an exception; each new round moves the time of
+	// day on, to night and back to day; the rain comes and fades in.
 	[Fact]
-	public void EndingTurnsReachesNight()
+	public void ThirtyRoundsGoThroughNightAndRain()
 	{
 		Host host = Host.StartNewGame();
-		for (int i = 0; i < 30 && !Tod.IsItNight(); i++)
+		GameDefinition.Instance.m_ChanceOfRain = 1f;
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
+		int firstNight = -1, dayAgain = -1;
+		try
 		{
-			host.EndTurn();
-			host.RunSeconds(Tod.m_Transition + 0.5f);
+			for (int i = 0; i < 30; i++)
+			{
+				host.EndTurn();
+				host.RunSeconds(Tod.m_Transition + 0.5f);
+				firstNight = firstNight < 0 && Tod.IsItNight() ? GameFlow.Instance.TimeIndex : firstNight;
+				dayAgain = firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight() ? i : dayAgain;
+			}
+			host.RunSeconds(5f);
 		}
-		Assert.True(Tod.IsItNight());
-		Assert.Equal(Tod.GetFirstNightIndex(), GameFlow.Instance.TimeIndex);
+		finally
+		{
+			System.Console.SetOut(console);
+		}
+		Assert.DoesNotContain("[Exception]", log.ToString());
+		Assert.Equal(30, GameFlow.Instance.m_RoundCount);
+		Assert.Equal(Tod.GetFirstNightIndex(), firstNight);
+		Assert.True(dayAgain > 0);
+		Assert.Equal(WeatherManager.GlobalWeatherType.Rain, Weather.m_CurrentGlobalWeather);
+		Assert.Equal(1f, Weather.m_TransitionAlpha);
 	}
 
 	// J04, J07, issue 21: the party's bought lore opens its points of interest at a new game: no pools until
