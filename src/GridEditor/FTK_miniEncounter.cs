@@ -9,13 +9,20 @@ namespace GridEditor
 	[Serializable]
 	public partial class FTK_miniEncounter : GEDataBase
 	{
+		/// <summary>
+		/// The values are the ones the code spawns by number (SpawnMiniEncounterHex: 11 the treasure-map chest,
+		/// 13 cult devices, 23 dark carnivals, 37 gambling dens, 97 fairy fountains); lore items of the
+		/// miniencounters category store them in m_UnlockID.
+		/// </summary>
 		public enum ID
 		{
 			None = -1,
-			Cellar,
-			DarkCarnival,
-			GamblingDen,
-			TreasureChest,
+			Cellar = 0,
+			TreasureChest = 11,
+			cultDevice = 13,
+			DarkCarnival = 23,
+			GamblingDen = 37,
+			fairyFountain = 97,
 		}
 
 		/// <summary>

@@ -220,6 +220,21 @@ public class FlowTests : IDisposable
 		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
 	}
 
+	// J13: a party wipe (every hero waiting to respawn, the life pool empty) ends the run at the next turn: the wipe
+	// is counted, the first one reveals the stone table's lore, and the talker's failure message sends "NewGame".
+	[Fact]
+	public void PartyWipeCountsAndSendsNewGame()
+	{
+		Host host = Host.StartNewGame();
+		int wipes = LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES);
+		host.m_Hero.m_WaitForRespawn = true;
+		GameFlow.Instance.m_LifePool = 0;
+		host.EndTurn();
+		Assert.Equal(wipes + 1, LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES));
+		Assert.True(FTK_loreItemDB.Get(FTK_loreItem.ID.StoneTable).IsReveal());
+		Assert.Contains("NewGame", GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents);
+	}
+
 	// J15: story quest ids are the same in every run (they go into saves and network messages): a stable hash of
 	// the quest's name, by which the definition finds the quest again.
 	[Fact]

@@ -350,6 +350,32 @@ public class MapTests
 		Assert.False(GameFlowMC.Instance.m_IsMapReady);
 	}
 
+	// J07: a new game places the lore-gated encounters only when their lore is bought: dark carnivals (bought), cult
+	// devices and fairy fountains (never gated) from the mini-encounter rows; no gambling den or night market (not bought).
+	// A treasure map's chest finds its row too.
+	[Fact]
+	public void NewGamePlacesLoreGatedEncountersWhenBought()
+	{
+		Host host = Host.StartNewGame("Hero", _host =>
+		{
+			foreach (RealmProperties props in GameDefManager.Instance.m_GameDefinitions[GameDefinition.KILLVEXOR].m_RealmProperties.Values)
+			{
+				props.m_DarkCarnivals = props.m_CultDevices = props.m_FairyFountains = props.m_GamblingDens = props.m_NightMarkets = 1;
+			}
+			GameLogic.Instance.m_SharedUnlocks[(int)FTK_loreItem.ID.DarkCarnival] = 1;
+		});
+		List<FTK_miniEncounter.ID> minis = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.MiniEncounter).Select(p => ((MiniEncounter)p).m_Type).ToList();
+		Assert.Equal(Host.Realms.Length, minis.Count(t => t == FTK_miniEncounter.ID.DarkCarnival));
+		Assert.Contains(FTK_miniEncounter.ID.cultDevice, minis);
+		Assert.Contains(FTK_miniEncounter.ID.fairyFountain, minis);
+		Assert.DoesNotContain(FTK_miniEncounter.ID.GamblingDen, minis);
+		Assert.DoesNotContain(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Utility), p => ((MiniHexUtility)p).m_ID == FTK_utility.ID.NightMarket);
+		HexLand tile = FreeLandTile();
+		GameFlow.Instance.SpawnTreasureMapChest(tile.GetHexLandID());
+		host.RunSeconds(2f);
+		Assert.Equal(FTK_miniEncounter.ID.TreasureChest, ((MiniEncounter)tile.m_POI).m_Type);
+	}
+
 	// J07: the big hexes' tiles touch across big hexes, so coast land links to sea and each realm gets its port there.
 	[Fact]
 	public void CoastLandLinksToSeaAndGetsAPort()
