@@ -5,4 +5,6 @@
 public enum SFXName
 {
 	None,
+	Play_sfx_chaos_gen_lp,
+	Stop_sfx_chaos_gen_lp,
 }

@@ -14,6 +14,12 @@ namespace GridEditor
 		{
 			None = -1,
 			Haunt06,
+			GenericBossTier1,
+			GenericBossTier2,
+			GenericBossTier3,
+			GenericBossTier4,
+			GenericBossTier5,
+			GenericBossTier6,
 		}
 
 		public FTK_enemyCombat.ID[] m_Enemies = new FTK_enemyCombat.ID[0];

@@ -16,6 +16,8 @@ namespace GridEditor
 			trapProceed,
 			skilledDisarm,
 			skilledProceed,
+			dungeonMerchant,
+			vexorGenerator,
 		}
 
 		/// <summary>

@@ -73,6 +73,19 @@ public class DungeonTests
 		Assert.Equal(new[] { "scourgeH" }, Assert.Single(snow[1]).m_EncounterObjects);
 	}
 
+	// J31: a boss floor with no custom or quest boss takes the generic boss set of the map's tier.
+	[Fact]
+	public void BossFloorWithoutCustomBossTakesTheTiersGenericBoss()
+	{
+		Host host = Host.StartDungeonGame();
+		MiniHexDungeon d = host.m_Dungeon;
+		d.m_DestForQuests.Clear();
+		d.GetDungeonProperties().m_UseCustomBoss = false;
+		MiniHexDungeon.RoomInfo boss = MiniHexDungeon.GenerateDungeonEncounters(d, 7)[3][3];
+		Assert.Equal(FTK_progressionTierDB.GetDB().GetNaturalProgressionTierOfDungeon(d), FTK_enemySetDB.Get((FTK_enemySet.ID)boss.m_Context).m_GenericBossTier);
+		Assert.Equal(new[] { "scourgeE" }, boss.m_EncounterObjects);
+	}
+
 	// J31: explicit floors past the table's end take its last entry; an override levelling up by the table adds
 	// the entry for the dungeons of the kind cleared so far.
 	[Fact]
@@ -235,23 +248,30 @@ public class DungeonTests
 		Assert.False(FTKUI.Instance.m_InGameFade.gameObject.activeSelf);
 	}
 
-	// J34: a failed attempt applies the roll's outcome (damage) and reports "encounterFailed" a second later.
+	// J34: the generator's loop sound starts with it; its slots show the row's roll, a failed attempt (legend row 0)
+	// applies that outcome (damage) and reports "encounterFailed" a second later; the reset stops the loop.
 	[Fact]
 	public void FailedMiniEncounterAppliesItsOutcome()
 	{
 		Host host = Host.StartDungeonGame();
 		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.DungeonMiniEncounter, "VexorGenerator"));
 		DungeonEncounterReceiver receiver = FTKHub.Instance.GetDioramaDungeon().m_DungeonEncounter;
+		Assert.True(Posted("Play_sfx_chaos_gen_lp"));
+		receiver.DisplaySlotsAndLegend(host.m_Hero);
+		Assert.Equal(FTK_slotOutput.ID.vexorGenerator, uiSlotLegend.Instance.m_Output);
+		Assert.Equal("0: Damage", uiSlotLegend.Instance.m_Entries[0].text);
 		int health = host.m_Hero.m_CharacterStats.m_HealthCurrent;
-		receiver.m_SlotOutput = new uiSlotLegend.SlotOutput { m_Passed = false, m_Meaning = FTK_slotOutputMeaning.ID.Damage, m_Value = 3 };
+		receiver.m_SlotOutput = uiSlotLegend.Instance.GetSlotOutputResult(0, receiver.GetDBEntry().m_SlotRoll, FTK_progressionTier.ID.Tier1);
 		receiver.AttemptCallBack(host.m_Hero);
 		host.Run(2);
-		Assert.Equal(health - 3, host.m_Hero.m_CharacterStats.m_HealthCurrent);
+		Assert.Equal(health - 4, host.m_Hero.m_CharacterStats.m_HealthCurrent);
 		Assert.True(Posted("Play_sfx_chaos_gen_imp"));
 		Assert.DoesNotContain("encounterFailed", EncounterSessionMC.Instance.m_VoteFSM.SentEvents);
 		host.RunSeconds(1.2f);
 		Assert.Contains("encounterFailed", EncounterSessionMC.Instance.m_VoteFSM.SentEvents);
 		Assert.False(host.m_Dungeon.m_Deactivated);
+		receiver.ResetDungeonEncounter();
+		Assert.True(Posted("Stop_sfx_chaos_gen_lp"));
 	}
 
 	// J34: a passed plain encounter finishes once and reveals its lore; the monk rescue's success also finishes once.
