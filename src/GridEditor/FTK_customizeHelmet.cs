@@ -9,9 +9,14 @@ namespace GridEditor
 	[Serializable]
 	public partial class FTK_customizeHelmet : GEDataBase
 	{
+		/// <summary>
+		/// The values are the helmet ids the lore extra unlocks store in m_UnlockID.
+		/// </summary>
 		public enum ID
 		{
 			None = -1,
+			helmetMoose = 0,
+			helmetKS = 1,
 		}
 
 		/// <summary>

@@ -54,12 +54,12 @@ namespace GridEditor
 		/// <summary>The skills the class starts with.</summary>
 		public FTK_characterModifier.CharacterSkills m_CharacterSkills = new FTK_characterModifier.CharacterSkills();
 
-		/// <summary>The TextMenu key of the class name.</summary>
+		/// <summary>The TextMisc key of the class name.</summary>
 		public string m_DisplayName = string.Empty;
 
 		public string GetDisplayName()
 		{
-			return FTKHub.Localized<Google2u.TextMenu>(m_DisplayName);
+			return FTKHub.Localized<Google2u.TextMisc>(m_DisplayName);
 		}
 	}
 }

@@ -53,8 +53,8 @@ public class AudioTests
 		Assert.Equal(30f, PlayerPrefs.GetFloat("Music_Volume", -1f));
 	}
 
-	// J63: in-game music on, the realm's exploration state, night and full chaos over it, a dungeon's and the credits'
-	// states; every state set is one of the Wwise project's Music states.
+	// J63: in-game music on, the realm's exploration state (Harazuel's too), night and full chaos over it, a dungeon's
+	// and the credits' states; every state set is one of the Wwise project's Music states.
 	[Fact]
 	public void MusicStateFollowsRealmNightChaosAndDungeon()
 	{
@@ -65,6 +65,8 @@ public class AudioTests
 		Assert.Equal("new_game_start", Music());
 		audio.ChangeRealm(FTK_realm.ID.PoisonBog);
 		Assert.Equal("explore_poisonbog", Music());
+		audio.ChangeRealm(FTK_realm.ID.Harazuel);
+		Assert.Equal("explore_high_chaos", Music());
 		FTKHub.Instance.m_TimeOfDayProperties.m_CurrentTOD = TimeOfDayProperties.TimeOfDay.Night;
 		audio.ChangeRealm(FTK_realm.ID.GuardianForest);
 		Assert.Equal("explore_nightfall", Music());

@@ -55,7 +55,17 @@ public class CharacterTests
 		Assert.False(second.HasInventoryItem(FTK_itembase.ID.bladeCursed));
 	}
 
-	// J19: health is capped at the maximum; a heal shows HUD text; damage to 0 without help kills.
+	// J18: an outfit gives the helmet of its chosen row (each with its own hair flags).
+	[Fact]
+	public void OutfitGivesTheChosenHelmet()
+	{
+		CustomOutfit outfit = new CustomOutfit { m_HelmetID = FTK_customizeHelmet.ID.helmetMoose };
+		Assert.True(outfit.GetHelmet().m_IsHairBottomOn);
+		outfit.m_HelmetID = FTK_customizeHelmet.ID.helmetKS;
+		Assert.False(outfit.GetHelmet().m_IsHairBottomOn);
+	}
+
+	// J19: health is capped at the maximum; a heal shows HUD text with the amount; damage to 0 without help kills.
 	[Fact]
 	public void HealthHealDamageAndDeath()
 	{

@@ -14,23 +14,23 @@ public class PlatformTests : IDisposable
 {
 	static readonly string StatsFile = Path.Combine(Application.persistentDataPath, "save", "stats.json");
 
-	// Achievement rows a test links to statistics, restored afterwards (the shipped rows link none).
-	readonly List<FTK_achievement> m_Changed = new List<FTK_achievement>();
+	// Achievement rows a test links to other statistics, with their shipped links to restore afterwards.
+	readonly List<Tuple<FTK_achievement, string, FTK_statistic.ID, int>> m_Changed = new List<Tuple<FTK_achievement, string, FTK_statistic.ID, int>>();
 
 	FTK_achievement Row(FTK_achievement.ID _id)
 	{
 		FTK_achievement row = FTK_achievementDB.Get(_id);
-		m_Changed.Add(row);
+		m_Changed.Add(Tuple.Create(row, row.m_LoreRevealOnTrigger, row.m_TriggerStatistic, row.m_TriggerStatisticValue));
 		return row;
 	}
 
 	public void Dispose()
 	{
-		foreach (FTK_achievement row in m_Changed)
+		foreach (Tuple<FTK_achievement, string, FTK_statistic.ID, int> changed in m_Changed)
 		{
-			row.m_LoreRevealOnTrigger = string.Empty;
-			row.m_TriggerStatistic = FTK_statistic.ID.None;
-			row.m_TriggerStatisticValue = 0;
+			changed.Item1.m_LoreRevealOnTrigger = changed.Item2;
+			changed.Item1.m_TriggerStatistic = changed.Item3;
+			changed.Item1.m_TriggerStatisticValue = changed.Item4;
 		}
 		FTKStatsAndAchievements.m_PlatformId = FTKStatsAndAchievements.PlatformId.PC_STEAM;
 		FTKStatsAndAchievements.Initialize();
@@ -63,12 +63,11 @@ public class PlatformTests : IDisposable
 	}
 
 	// J57: the local platform makes save/stats.json with zeros, rewrites it on each stored set, counts the
-	// achievement's linked statistic once, and reads the values back in the next run.
+	// statistic the achievement's row links once, and reads the values back in the next run.
 	[Fact]
 	public void LocalStatsFileIsMadeRewrittenAndReadBack()
 	{
 		StartLocal();
-		Row(FTK_achievement.ID.ACH_SHIPWRECK).m_LoreRevealOnTrigger = "STAT_LU_KRAKENWARDS";
 		FTKStatsAndAchievements.Initialize();
 		Dictionary<string, int> disk = StatsOnDisk();
 		Assert.Equal(FTKStatsAndAchievements.m_AllStatistics.Count, disk.Count);
@@ -94,7 +93,7 @@ public class PlatformTests : IDisposable
 		Assert.Equal(3, StatsOnDisk()["STAT_TRAPS_DISARMED"]);
 	}
 
-	// J57: an achievement whose trigger statistic reaches its value unlocks, not before.
+	// J57: an achievement whose trigger statistic reaches its value unlocks, not before (the shipped first-wipe row too).
 	[Fact]
 	public void StatisticAddPastItsTriggerUnlocksTheAchievement()
 	{
@@ -109,6 +108,8 @@ public class PlatformTests : IDisposable
 		Assert.False(achievement.IsAchieved);
 		FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_TRAPS_DISARMED, 2, true);
 		Assert.True(achievement.IsAchieved);
+		FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_PARTY_WIPES, 1, true);
+		Assert.True(FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_FIRST_PARTY_WIPE).IsAchieved);
 	}
 
 	// J58: with Steam not running the values change in memory only; the Steam wrappers warn, answer false and
@@ -167,8 +168,6 @@ public class PlatformTests : IDisposable
 	public void SteamUnlockCountsTheLinkedStatisticOnce()
 	{
 		Host host = Host.Start();
-		Row(FTK_achievement.ID.ACH_SHIPWRECK).m_LoreRevealOnTrigger = "STAT_LU_KRAKENWARDS";
-		Row(FTK_achievement.ID.ACH_FLY_BALLOON).m_LoreRevealOnTrigger = "STAT_LU_ROCNEST";
 		FTKStatsAndAchievements.Initialize();
 		host.Run(1);
 		Statistic kraken = FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_KRAKENWARDS);

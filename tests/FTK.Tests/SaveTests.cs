@@ -86,9 +86,9 @@ public class SaveTests
 	}
 
 	// J55: the browser lists one row per readable *.run, newest first (a damaged file is left out), shows the
-	// newest's details (play time past a day in whole hours) and screenshot with the focus on Start; a click on
-	// the other row selects it; Start stores its settings and sends "ConfigResume", and the resume path
-	// (configuration → OnResumeGame → waiting room) loads it in a fresh world.
+	// newest's details (play time past a day in whole hours, each hero's class) and screenshot with the focus on
+	// Start; a click on the other row selects it; Start stores its settings and sends "ConfigResume", and the resume
+	// path (configuration → OnResumeGame → waiting room) loads it in a fresh world.
 	[Fact]
 	public void ResumeBrowserListsSavesNewestFirstAndResumesTheChosenOne()
 	{
@@ -115,7 +115,7 @@ public class SaveTests
 		Assert.True(rows[0].m_Selected.gameObject.activeSelf);
 		Assert.Contains("Single Player", rows[0].m_MainText.text);
 		Assert.Contains("Day 1 (Playtime: 25:00:", browser.m_InfoText.text);
-		Assert.Contains("\nHero - ", browser.m_InfoText.text);
+		Assert.Contains("\nHero - STR_blacksmith, ", browser.m_InfoText.text);
 		Assert.True(browser.m_Screenshot.gameObject.activeSelf);
 		Assert.Equal(4, browser.m_Screenshot.texture.width);
 		Assert.True(browser.m_StartButton.interactable);
