@@ -17,7 +17,9 @@ public class uiLocationMenuEntry : MonoBehaviour
 		m_Owner = _owner;
 		m_MethodInfo = _method;
 		m_Text = gameObject.AddComponent<Text>();
-		m_Text.text = FTKHub.Localized<Google2u.TextMenu>("STR_" + _method.Name);
+		// The label key is composed from the method; a key the menu table lacks shows as itself.
+		string key = "STR_" + _method.Name;
+		m_Text.text = FTKHub.Localized<Google2u.TextMenu>(key) ?? key;
 		m_Button = gameObject.AddComponent<Button>();
 		m_Button.onClick.AddListener(OnClick);
 	}

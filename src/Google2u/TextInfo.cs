@@ -7,8 +7,8 @@ public sealed partial class TextInfo : IGoogle2uDB
 {
 	/// <summary>
 	/// Row ids in sheet order. Values are implicit and consecutive from 0, so each name's value is
-	/// its row's position in Rows. STR_activeTime is 0, STR_armor is 4, and the last,
-	/// STR_statusDazed, is 584, which makes 585 ids. Every lookup in this class turns an id
+	/// its row's position in Rows. STR_activeTime is 0, STR_armor is 4, and the sheet's last,
+	/// STR_statusDazed, is 584; the composed keys added after it make 607 ids. Every lookup in this class turns an id
 	/// straight into a list index. Inserting, removing or reordering a name shifts every later
 	/// value onto a different row, so a new id belongs at the end, with its row appended to Rows at
 	/// the same position.
@@ -603,7 +603,30 @@ public sealed partial class TextInfo : IGoogle2uDB
 		STR_creditsThankYou,
 		STR_creditsElririo,
 		STR_immuneStun,
-		STR_statusDazed
+		STR_statusDazed,
+		// Keys the points of interest compose ("STR_" + kind + "Info", "STR_" + GetIDString() + "Effect" or "FoundInfo1").
+		STR_BoatInfo,
+		STR_AirShipInfo,
+		STR_PortalInfo,
+		STR_DeadAdventurerInfo,
+		STR_UtilityInfo,
+		STR_ChaosInfo,
+		STR_CurseInfo,
+		STR_FireInfo,
+		STR_PoisonInfo,
+		STR_VolcanoInfo,
+		STR_BoatEffect,
+		STR_AirShipEffect,
+		STR_UtilityPortalEffect,
+		STR_CellarEffect,
+		STR_TreasureChestEffect,
+		STR_DarkCarnivalEffect,
+		STR_CellarFoundInfo1,
+		STR_TreasureChestFoundInfo1,
+		STR_cultDeviceFoundInfo1,
+		STR_DarkCarnivalFoundInfo1,
+		STR_GamblingDenFoundInfo1,
+		STR_fairyFountainFoundInfo1
 	};
 
 	/// <summary>

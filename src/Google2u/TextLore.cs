@@ -14,7 +14,10 @@ namespace Google2u
 		/// Each member's value is its row index in Rows.
 		/// Keys: the ones the code names, "STR_<FTK_stoneHero.ID>Popup", "STR_<StoneHeroType>Display" and
 		/// "STR_<FTK_townStats.ID>Popup" (MiniHexStoneHero, MiniHexTown), the town names "STR_<FTK_townStats.ID>"
-		/// (MiniHexInfo.GetPOIDisplayValue) and the realm names "STR_<FTK_realm.ID>" (HexLand.GetRealmDisplayValue).
+		/// (MiniHexInfo.GetPOIDisplayValue) and the realm names "STR_<FTK_realm.ID>" (HexLand.GetRealmDisplayValue);
+		/// then the other names "STR_" + GetIDString() of the points of interest (dungeons, haunts, utilities, mini
+		/// encounters, sanctums and the kinds named by their type) with the "Popup" of dungeons and haunts, and the
+		/// hazards' "STR_<MiniHexType>LandDisplay" (MiniHexHazard).
 		/// </summary>
 		public enum rowIds
 		{
@@ -90,6 +93,47 @@ namespace Google2u
 			STR_ParchedWaste,
 			STR_Arctic,
 			STR_Tundra,
+			STR_DungeonCrypt,
+			STR_DungeonHarazuel,
+			STR_DungeonSnowMountain,
+			STR_DungeonCryptPopup,
+			STR_DungeonHarazuelPopup,
+			STR_DungeonSnowMountainPopup,
+			STR_Haunt06,
+			STR_Haunt06Popup,
+			STR_UtilityStoneTable,
+			STR_UtilityGladiatorArena,
+			STR_UtilityUniversity,
+			STR_UtilityNightMarket,
+			STR_UtilityPortal,
+			STR_UtilityPort,
+			STR_UtilityKrakenWard,
+			STR_Cellar,
+			STR_TreasureChest,
+			STR_cultDevice,
+			STR_DarkCarnival,
+			STR_GamblingDen,
+			STR_fairyFountain,
+			STR_Sanctum01,
+			STR_Sanctum02,
+			STR_Sanctum03,
+			STR_Sanctum04,
+			STR_Sanctum05,
+			STR_Sanctum06,
+			STR_Sanctum07,
+			STR_Sanctum08,
+			STR_Sanctum09,
+			STR_Boat,
+			STR_AirShip,
+			STR_SafeCamp,
+			STR_Portal,
+			STR_AlluringPool,
+			STR_DeadAdventurer,
+			STR_ChaosLandDisplay,
+			STR_CurseLandDisplay,
+			STR_FireLandDisplay,
+			STR_PoisonLandDisplay,
+			STR_VolcanoLandDisplay,
 		}
 
 		public List<TextLoreRow> Rows = new List<TextLoreRow>();

@@ -6,7 +6,8 @@ namespace Google2u
 	/// <summary>
 	/// The rest of TextMisc: the sheet's sentences are not in the project, so each row is built from
 	/// its rowIds member, with the key itself as the text in every language column (a visible
-	/// placeholder). rowIds runs 0..n-1 without gaps, so row i belongs to the member of value i.
+	/// placeholder, with the slots of a formatted key: PlaceholderText). rowIds runs 0..n-1 without
+	/// gaps, so row i belongs to the member of value i.
 	/// </summary>
 	public sealed partial class TextMisc
 	{
@@ -15,7 +16,8 @@ namespace Google2u
 			Rows = new List<TextMiscRow>();
 			foreach (string key in Enum.GetNames(typeof(rowIds)))
 			{
-				Rows.Add(new TextMiscRow(key, key, key, key, key, key, key, key, key, key));
+				string text = PlaceholderText.For(key);
+				Rows.Add(new TextMiscRow(key, text, text, text, text, text, text, text, text, text));
 			}
 		}
 	}

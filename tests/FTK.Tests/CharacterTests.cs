@@ -76,7 +76,7 @@ public class CharacterTests
 		s.SetSpecificHealth(2, true);
 		s.GainSpecificHealth(3);
 		Assert.Equal(5, s.m_HealthCurrent);
-		Assert.Equal("STR_HudHpGain", LastHud());
+		Assert.Equal("STR_HudHpGain 3", LastHud());
 		s.PlayerFullHeal1();
 		Assert.Equal(s.MaxHealth, s.m_HealthCurrent);
 		s.TakeSecondaryDamageNonCombat(3, CharacterStats.SecondayDamageType.Default);
@@ -167,7 +167,7 @@ public class CharacterTests
 		Assert.True(s.IsCursed);
 	}
 
-	// J22: gold never goes below 0, shows HUD text; items are stolen from pack and hand;
+	// J22: gold never goes below 0, shows HUD text with the change; items are stolen from pack and hand;
 	// the last pipe earns ACH_FULL_PIPE.
 	[Fact]
 	public void GoldTheftAndPipe()
@@ -179,7 +179,7 @@ public class CharacterTests
 		Assert.False(s.CanAfford(s.m_Gold + 1));
 		s.ChangeGold(-10000);
 		Assert.Equal(0, s.m_Gold);
-		Assert.Equal("STR_HudGoldSteal", LastHud());
+		Assert.Equal("STR_HudGoldSteal -10000", LastHud());
 		s.ChangeGold(25);
 		Assert.Equal(25, s.m_Gold);
 

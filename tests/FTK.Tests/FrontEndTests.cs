@@ -488,7 +488,8 @@ public class FrontEndTests
 	}
 
 	// J80: the "(x)" suffix, cleared whenever the button shows again; the end-turn tooltip (usable: the overworld text
-	// by whether the difficulty heals at the end of a turn; not usable: the disabled text) and the chaos tooltip.
+	// by whether the difficulty heals at the end of a turn; not usable: the disabled text) and the chaos tooltip (its
+	// warning filled with the enemy health % and the chaos hexes).
 	[Fact]
 	public void ExtraInfoAndHudToolTips()
 	{
@@ -510,7 +511,7 @@ public class FrontEndTests
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_endTurnDisabledInfo"), uiToolTipGeneral.gMoreToolTipText);
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_chaosMeterInfo"), chaos.GetMoreToolTip());
 		GameFlow.Instance.m_Chaos = 2;
-		Assert.Equal(FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, true, FTKHub.Localized<Google2u.TextMisc>("STR_ChaosWarning02")), chaos.GetMoreToolTip());
+		Assert.Equal(FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, true, "STR_ChaosWarning02 100 0"), chaos.GetMoreToolTip());
 	}
 
 	// J81: a story quest's start message through the coordinator: the presenter shows its TextStory pages filled with the

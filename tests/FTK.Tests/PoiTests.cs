@@ -70,7 +70,7 @@ public class PoiTests
 	}
 
 	// J39: devoting at a sanctum gives its modifier, a full heal and the devote statistic; the sanctum is taken.
-	// Breaking it later shows the ruin and the crumble alert and takes the modifier away.
+	// Breaking it later shows the ruin and the crumble alert (naming the sanctum) and takes the modifier away.
 	[Fact]
 	public void SanctumDevoteThenBreak()
 	{
@@ -97,13 +97,13 @@ public class PoiTests
 		host.RunSeconds(5f);
 		Assert.True(sanctum.m_SanctumBroken);
 		Assert.StartsWith("BrokenSanctum", sanctum.m_AttachedObject.name);
-		Assert.Equal("STR_sanctumCrumbles", FTKUI.Instance.m_MessageAlertTitle.text);
+		Assert.Equal("STR_sanctumCrumbles " + sanctum.GetPOIDisplayValue(), FTKUI.Instance.m_MessageAlertTitle.text);
 		Assert.DoesNotContain(mod, Mods(hero.m_CharacterStats));
 		Assert.Null(hero.m_CharacterStats.m_DevotedSanctum);
 	}
 
 	// J40: paying tribute to a stone hero fills focus, gives XP, counts the tribute and the statistic; the statue
-	// goes inactive and then only shows "already tributed".
+	// goes inactive and then only shows "already tributed". A Gold statue (its lore row read) adds one max focus.
 	[Fact]
 	public void StoneHeroTribute()
 	{
@@ -129,6 +129,17 @@ public class PoiTests
 		host.OpenLocationMenu(hero, statue);
 		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
 		Assert.Contains("STR_HeroIsTributed", MessageCoordinator.Instance.m_Current.m_Params);
+		host.CloseMessages();
+
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		MiniHexStoneHero gold = FTKHub.Instance.NetworkInstantisateMiniHex("MMstonehero", hex.gameObject, new object[] { statue.m_ID, MiniHexStoneHero.StoneHeroType.StoneHeroGold }).GetComponent<MiniHexStoneHero>();
+		int focus = hero.m_CharacterStats.MaxFocus;
+		host.EnterHex(hero, hex);
+		host.OpenLocationMenu(hero, gold);
+		host.ClickEntry("OnPayTribute");
+		host.CloseMessages();
+		Assert.True(gold.m_Deactivated);
+		Assert.Equal(focus + 1, hero.m_CharacterStats.MaxFocus);
 	}
 
 	// J42: a dead adventurer spawned by the game flow shows its corpse art; looting marks it and counts the statistic.
@@ -150,8 +161,8 @@ public class PoiTests
 		Assert.Equal(stat + 1, Stat(FTK_statistic.ID.STAT_DEAD_ADVENTURER));
 	}
 
-	// J43: a safe camp is tinted with its owner's colour and decays on a timer; resting queues an inn heal and
-	// meditating fills focus, each ending the turn.
+	// J43: a safe camp is tinted with its owner's colour and decays on a timer; its menu shows its name, the decay in
+	// its info and its entries' keys; resting queues an inn heal and meditating fills focus, each ending the turn.
 	[Fact]
 	public void SafeCampRestAndMeditate()
 	{
@@ -169,6 +180,9 @@ public class PoiTests
 		int inn = hero.m_CharacterStats.m_InnQue;
 		List<string> done = host.OpenLocationMenu(hero, camp);
 		Assert.Equal(new[] { "OnMeditate", "OnRest" }, host.MenuEntries().OrderBy(n => n));
+		Assert.Equal("STR_SafeCamp", uiLocationMenuDisplay.Instance.m_TitleText.text);
+		Assert.Equal("STR_SafeCampInfo " + GameLogic.Instance.m_MiscManager.m_SafeCampDecay, uiLocationMenuDisplay.Instance.m_BottomText.text);
+		Assert.Equal("STR_OnRest", host.MenuEntry("OnRest").m_Text.text);
 		host.ClickEntry("OnRest");
 		host.Run(3);
 		host.CloseMessages();

@@ -199,7 +199,7 @@ public class TableTests
 		Assert.False(pois.IsUtilityUnlocked(FTK_utility.ID.KrakenWard));
 	}
 
-	// J05: difficulty name and description from TextMenu, and one summary line per set value.
+	// J05: difficulty name and description from TextMenu, and one summary line per set value, the value shown in it.
 	[Fact]
 	public void DifficultyText()
 	{
@@ -209,13 +209,14 @@ public class TableTests
 		Assert.Equal(TextMenu.Instance.GetRow("STR_DiffEasy").GetStringData("en"), easy.GetDiffDescription());
 		string[] easyLines = easy.GetDynamicDifficultyText().Split('\n');
 		string[] hardLines = FTK_gameDifficultyDB.Get(FTK_gameDifficulty.ID.High).GetDynamicDifficultyText().Split('\n');
-		Assert.Contains("STR_GameDiffStatBonus", easyLines);
-		Assert.Contains("STR_GameDiffMaxFocus", easyLines);
-		Assert.Contains("STR_GameDiffStartItems", easyLines);
-		Assert.Equal(new[] { "STR_LorePayout", "STR_GameDiffLifePool", "STR_GameDiffChaosFreq", "STR_GameDiffEnemyHealth", "STR_GameDiffEndTurnHealth" }, hardLines);
+		Assert.Equal("STR_LorePayout 100", easyLines[0]);
+		Assert.Contains("STR_GameDiffStatBonus +10%", easyLines);
+		Assert.Contains("STR_GameDiffMaxFocus +1", easyLines);
+		Assert.StartsWith("STR_GameDiffStartItems +100 STR_gold, ", easyLines[easyLines.Length - 1]);
+		Assert.Equal(new[] { "STR_LorePayout 125", "STR_GameDiffLifePool 1", "STR_GameDiffChaosFreq 6", "STR_GameDiffEnemyHealth 125%", "STR_GameDiffEndTurnHealth No" }, hardLines);
 	}
 
-	// J05: a modifier shows one line per set field: ints and floats signed, percentages, race bonuses.
+	// J05: a modifier shows one line per set field: ints and floats signed, percentages, race bonuses (the race named).
 	[Fact]
 	public void ModifierDisplay()
 	{
@@ -223,7 +224,7 @@ public class TableTests
 		string toughness = FTK_characterModifier.GetModDisplay(FTK_characterModifierDB.Get(FTK_characterModifier.ID.Sanctum01), false);
 		Assert.Equal("+2 STR_charModArmor\n+5 STR_charModStrength", toughness);
 		string undead = FTK_characterModifier.GetModDisplay(FTK_characterModifierDB.Get(FTK_characterModifier.ID.Sanctum02), false);
-		Assert.Equal("+10% STR_charModCritChance\n+25% STR_charModDamageAgainst", undead);
+		Assert.Equal("+10% STR_charModCritChance\n+25% STR_charModDamageAgainst Undead", undead);
 		Assert.Equal(string.Empty, FTK_characterModifier.GetModDisplay(FTK_characterModifierDB.Get(FTK_characterModifier.ID.Sanctum03), true));
 	}
 
