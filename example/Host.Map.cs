@@ -43,19 +43,19 @@ public partial class Host
 		volcano.m_EruptionMax = 4;
 	}
 
-	/// <summary>BigCloud with seven MiniClouds (spheres on the "Clouds" layer): one over the centre, six around it.</summary>
+	/// <summary>BigCloud with two MiniClouds (spheres on the "Clouds" layer) side by side over the centre, each wide enough
+	/// for every tile of its big hex and none of the next (few puffs keep the map's cloud queries cheap).</summary>
 	static GameObject BuildCloudLayer()
 	{
 		GameObject go = new GameObject("BigCloud");
 		go.AddComponent<BigCloud>();
-		int layer = LayerMask.NameToLayer("Clouds");
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < 2; i++)
 		{
 			GameObject puff = new GameObject("MiniCloud");
-			puff.layer = layer;
+			puff.layer = LayerMask.NameToLayer("Clouds");
 			puff.transform.SetParent(go.transform, false);
-			puff.transform.localPosition = i == 0 ? Vector3.zero : Quaternion.Euler(0f, 60f * i + 30f, 0f) * new Vector3(0f, 0f, 4.3f);
-			puff.AddComponent<SphereCollider>().radius = 1.5f;
+			puff.transform.localPosition = new Vector3(i - 0.5f, 0f, 0f);
+			puff.AddComponent<SphereCollider>().radius = 3.5f;
 			puff.AddComponent<MiniCloud>();
 		}
 		return go;

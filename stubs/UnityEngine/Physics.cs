@@ -72,14 +72,17 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static IEnumerable<SphereCollider> Colliders(int layerMask)
+		static List<SphereCollider> Colliders(int layerMask)
 		{
 			SphereCollider.s_All.RemoveAll(c => c.m_Destroyed);
-			foreach (SphereCollider c in SphereCollider.s_All.ToArray())
+			List<SphereCollider> found = new List<SphereCollider>();
+			foreach (SphereCollider c in SphereCollider.s_All)
 			{
-				if (c.m_Destroyed || c.gameObject.m_IsAsset || !c.gameObject.activeInHierarchy) continue;
-				if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0) yield return c;
+				// the layer first: it is the cheapest test and rules out most spheres
+				if ((layerMask & (1 << c.gameObject.layer)) == 0 || !c.enabled) continue;
+				if (!c.gameObject.m_IsAsset && c.gameObject.activeInHierarchy) found.Add(c);
 			}
+			return found;
 		}
 
 		// distance along the unit direction at which a sphere of radius r from origin first touches the sphere (c, R)

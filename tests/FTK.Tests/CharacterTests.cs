@@ -55,7 +55,17 @@ public class CharacterTests
 		Assert.False(second.HasInventoryItem(FTK_itembase.ID.bladeCursed));
 	}
 
-	// J19: health is capped at the maximum; a heal shows HUD text; damage to 0 without help kills.
+	// J18: an outfit gives the helmet of its chosen row (each with its own hair flags).
+	[Fact]
+	public void OutfitGivesTheChosenHelmet()
+	{
+		CustomOutfit outfit = new CustomOutfit { m_HelmetID = FTK_customizeHelmet.ID.helmetMoose };
+		Assert.True(outfit.GetHelmet().m_IsHairBottomOn);
+		outfit.m_HelmetID = FTK_customizeHelmet.ID.helmetKS;
+		Assert.False(outfit.GetHelmet().m_IsHairBottomOn);
+	}
+
+	// J19: health is capped at the maximum; a heal shows HUD text with the amount; damage to 0 without help kills.
 	[Fact]
 	public void HealthHealDamageAndDeath()
 	{
@@ -66,7 +76,7 @@ public class CharacterTests
 		s.SetSpecificHealth(2, true);
 		s.GainSpecificHealth(3);
 		Assert.Equal(5, s.m_HealthCurrent);
-		Assert.Equal("STR_HudHpGain", LastHud());
+		Assert.Equal("STR_HudHpGain 3", LastHud());
 		s.PlayerFullHeal1();
 		Assert.Equal(s.MaxHealth, s.m_HealthCurrent);
 		s.TakeSecondaryDamageNonCombat(3, CharacterStats.SecondayDamageType.Default);
@@ -170,7 +180,7 @@ public class CharacterTests
 		Assert.Equal(fort, s.Fortitude);
 	}
 
-	// J22: gold never goes below 0, shows HUD text; items are stolen from pack and hand;
+	// J22: gold never goes below 0, shows HUD text with the change; items are stolen from pack and hand;
 	// the last pipe earns ACH_FULL_PIPE.
 	[Fact]
 	public void GoldTheftAndPipe()
@@ -182,7 +192,7 @@ public class CharacterTests
 		Assert.False(s.CanAfford(s.m_Gold + 1));
 		s.ChangeGold(-10000);
 		Assert.Equal(0, s.m_Gold);
-		Assert.Equal("STR_HudGoldSteal", LastHud());
+		Assert.Equal("STR_HudGoldSteal -10000", LastHud());
 		s.ChangeGold(25);
 		Assert.Equal(25, s.m_Gold);
 

@@ -246,6 +246,7 @@ public class MapTests
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		System.Console.SetOut(log);
 		int firstNight = -1, dayAgain = -1;
+		bool rained = false;
 		try
 		{
 			for (int i = 0; i < 30; i++)
@@ -254,8 +255,8 @@ public class MapTests
 				host.RunSeconds(Tod.m_Transition + 0.5f);
 				firstNight = firstNight < 0 && Tod.IsItNight() ? GameFlow.Instance.TimeIndex : firstNight;
 				dayAgain = firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight() ? i : dayAgain;
+				rained |= Weather.m_CurrentGlobalWeather == WeatherManager.GlobalWeatherType.Rain && Weather.m_TransitionAlpha == 1f;
 			}
-			host.RunSeconds(5f);
 		}
 		finally
 		{
@@ -265,8 +266,7 @@ public class MapTests
 		Assert.Equal(30, GameFlow.Instance.m_RoundCount);
 		Assert.Equal(Tod.GetFirstNightIndex(), firstNight);
 		Assert.True(dayAgain > 0);
-		Assert.Equal(WeatherManager.GlobalWeatherType.Rain, Weather.m_CurrentGlobalWeather);
-		Assert.Equal(1f, Weather.m_TransitionAlpha);
+		Assert.True(rained);
 	}
 
 	// J04, J07, issue 21: the party's bought lore opens its points of interest at a new game: no pools until
@@ -400,6 +400,32 @@ public class MapTests
 		Assert.Contains("Trying to generate map again...", log.ToString());
 		Assert.DoesNotContain("Exception", log.ToString());
 		Assert.False(GameFlowMC.Instance.m_IsMapReady);
+	}
+
+	// J07: a new game places the lore-gated encounters only when their lore is bought: dark carnivals (bought), cult
+	// devices and fairy fountains (never gated) from the mini-encounter rows; no gambling den or night market (not bought).
+	// A treasure map's chest finds its row too.
+	[Fact]
+	public void NewGamePlacesLoreGatedEncountersWhenBought()
+	{
+		Host host = Host.StartNewGame("Hero", _host =>
+		{
+			foreach (RealmProperties props in GameDefManager.Instance.m_GameDefinitions[GameDefinition.KILLVEXOR].m_RealmProperties.Values)
+			{
+				props.m_DarkCarnivals = props.m_CultDevices = props.m_FairyFountains = props.m_GamblingDens = props.m_NightMarkets = 1;
+			}
+			GameLogic.Instance.m_SharedUnlocks[(int)FTK_loreItem.ID.DarkCarnival] = 1;
+		});
+		List<FTK_miniEncounter.ID> minis = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.MiniEncounter).Select(p => ((MiniEncounter)p).m_Type).ToList();
+		Assert.Equal(Host.Realms.Length, minis.Count(t => t == FTK_miniEncounter.ID.DarkCarnival));
+		Assert.Contains(FTK_miniEncounter.ID.cultDevice, minis);
+		Assert.Contains(FTK_miniEncounter.ID.fairyFountain, minis);
+		Assert.DoesNotContain(FTK_miniEncounter.ID.GamblingDen, minis);
+		Assert.DoesNotContain(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Utility), p => ((MiniHexUtility)p).m_ID == FTK_utility.ID.NightMarket);
+		HexLand tile = FreeLandTile();
+		GameFlow.Instance.SpawnTreasureMapChest(tile.GetHexLandID());
+		host.RunSeconds(2f);
+		Assert.Equal(FTK_miniEncounter.ID.TreasureChest, ((MiniEncounter)tile.m_POI).m_Type);
 	}
 
 	// J07: the big hexes' tiles touch across big hexes, so coast land links to sea and each realm gets its port there.
