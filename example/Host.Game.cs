@@ -327,6 +327,8 @@ public partial class Host
 		def.m_DisplayName = "STR_gameDefNameFTK";
 		def.m_GameInfoText = "STR_gameDefInfoFTK";
 		def.m_Difficulties = new List<FTK_gameDifficulty.ID> { FTK_gameDifficulty.ID.Low, FTK_gameDifficulty.ID.Medium, FTK_gameDifficulty.ID.High };
+		// The statistic a win at each difficulty counts (its trophy).
+		def.m_DifficultyStat = new List<string> { "STAT_GAMEWIN_KV_1", "STAT_GAMEWIN_KV_2", "STAT_GAMEWIN_KV_3" };
 		def.m_RealmProperties = new Dictionary<FTK_realm.ID, RealmProperties>();
 		foreach (FTK_realm.ID realm in Realms)
 		{
@@ -340,7 +342,10 @@ public partial class Host
 		def.m_MarketRefresh = new RefreshProperties();
 		def.m_QuestRefresh = new RefreshProperties();
 		AddStage(defGo, "ActI", new[] { FTK_realm.ID.GuardianForest, FTK_realm.ID.PoisonBog }, FTK_progressionTier.ID.Tier1, FTK_progressionTier.ID.Tier3);
-		AddStage(defGo, "ActII", new[] { FTK_realm.ID.Harazuel }, FTK_progressionTier.ID.Tier3, FTK_progressionTier.ID.Tier5).m_PreferredStartRealm = FTK_realm.ID.Harazuel;
+		GameStage act2 = AddStage(defGo, "ActII", new[] { FTK_realm.ID.Harazuel }, FTK_progressionTier.ID.Tier3, FTK_progressionTier.ID.Tier5);
+		act2.m_PreferredStartRealm = FTK_realm.ID.Harazuel;
+		// A development start at Act II begins where Act I's rounds end.
+		act2.m_CheatStartAtRoundCount = act2.m_AllocatedRounds;
 		managerGo.SetActive(true);
 	}
 

@@ -6,13 +6,16 @@ using Xunit;
 
 public class StartTests
 {
-	// J00: title screen -> configuration (offline room) -> waiting room -> character select -> new game: the hero
-	// of its class stands on the start town of the first act's start realm, and its first turn has begun.
+	// J00: title screen -> configuration (offline room, a trophy per difficulty won) -> waiting room -> character
+	// select -> new game: the hero of its class stands on the start town of the first act's start realm, and its
+	// first turn has begun.
 	[Fact]
 	public void StartReachesTheFirstTurn()
 	{
 		Host host = Host.Start();
+		StatsAchievements.FTKStatsAndAchievements.TryStatisticSetValue(FTK_statistic.ID.STAT_GAMEWIN_KV_2, 1, true);
 		host.SinglePlayer();
+		Assert.Equal(new[] { false, true, false }, uiStartGame.Instance.m_GameConfig.m_Trophies.Select(t => t.m_Crown.gameObject.activeSelf));
 		Assert.Equal("STR_preparingAdventure", host.m_TitleScreen.m_SoloText.text);
 		Assert.Equal(string.Empty, GameLogic.gAction);
 		Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
