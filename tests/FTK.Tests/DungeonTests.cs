@@ -403,9 +403,7 @@ public class DungeonTests
 		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		CharacterStats stats = host.m_Hero.m_CharacterStats;
-		host.EnterDungeon();
-		Assert.Equal(MiniHexDungeon.EncounterType.Enemy, d.m_DungeonEncounters[0][0].m_Type);
-		host.ScrollToCurrentRoom();
+		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" }));
 		Assert.True(host.FightToTheEnd());
 		Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
 		d.ClearedRoom();

@@ -554,12 +554,19 @@ public class PoiTests
 		Assert.True(table.m_ActiveFX.activeSelf);
 		int augment = hero.m_CharacterStats.m_AugmentedMaxHealth;
 		host.EnterHex(hero, tableHex);
-		host.OpenLocationMenu(hero, table);
+		List<string> done = host.OpenLocationMenu(hero, table);
 		host.ClickEntry("OnUseStoneTable");
 		Assert.Equal(augment - 20, hero.m_CharacterStats.m_AugmentedMaxHealth);
 		Assert.True(table.m_UtilityActivated);
 		Assert.False(table.m_ActiveFX.activeSelf);
 		Assert.Equal(MessageCoordinator.MessageType.ChooseReward, MessageCoordinator.Instance.m_Current.m_Type);
 		Assert.False(table.ShowLocationMenu());
+		// The chosen reward is applied and the menu's graph shuts the menu, which goes on.
+		int life = GameFlow.Instance.m_LifePool;
+		host.ClickReward(host.RewardOptions()[0]);
+		host.Run(2);
+		Assert.True(GameFlow.Instance.m_LifePool > life);
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+		Assert.Equal(new[] { "continue" }, done);
 	}
 }
