@@ -269,7 +269,7 @@ public class CombatTests
 	}
 
 	// J28: the enemy stands on the diorama's first stand with its table stats and HUD entry; without a schedule
-	// it attacks the hero by weighted chance; its death by damage shows on the HUD and is reported.
+	// it attacks the hero by weighted chance (plain or its weapon's special); its death by damage shows on the HUD and is reported.
 	[Fact]
 	public void EnemyIsPlacedAttacksAndDies()
 	{
@@ -281,6 +281,9 @@ public class CombatTests
 		Assert.Equal(0.6f, bat.m_EnemyCombat._accuracy);
 		Assert.NotNull(bat.m_EventListener.m_Weapon);
 		Assert.Null(bat.m_AttackSchedule);
+		List<FTK_proficiencyTable.ID> picks = Enumerable.Range(0, 30).Select(i => bat.SetAttackDecision().m_Prof).ToList();
+		Assert.Contains(FTK_proficiencyTable.ID.powerStrike, picks);
+		Assert.Contains(FTK_proficiencyTable.ID.None, picks);
 		uiEnemyHud.EnemyEntry entry = FTKUI.Instance.m_EnemyHud.m_Entries.Find(e => e.m_Enemy == bat);
 		Assert.Equal("8/8", entry.m_Health.text);
 		Assert.Equal(FTKHub.Localized<Google2u.TextEnemy>("STR_batA"), entry.m_Name.text);
