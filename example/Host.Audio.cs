@@ -5,10 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The sound scene: the sound manager with its inspector data (the combat music FSM, the start music, the weapon
-/// impact and loot stinger tables, each event the Wwise id of a name), and what its music and ambience queries read
-/// (hub with the time of day, game logic with the weather, start screen, game flow, cheats, encounter session, the
-/// overworld camera); builders for the bank loader, big hexes in view, particle, diorama and follower emitters.
-/// Each scene object is only built when the scene has none.
+/// impact and loot stinger tables, each event the Wwise id of a name), part of the main scene; builders for the bank
+/// loader, big hexes in view, particle, diorama and follower emitters.
 /// </summary>
 public partial class Host
 {
@@ -25,7 +23,6 @@ public partial class Host
 	/// <summary>The sound manager (filled before it wakes), then the volumes read from the prefs as the settings do at start.</summary>
 	AudioManager BuildAudio()
 	{
-		BuildAudioWorld();
 		GameObject go = new GameObject("AudioManager");
 		go.SetActive(false);
 		AudioManager audio = go.AddComponent<AudioManager>();
@@ -47,35 +44,6 @@ public partial class Host
 		audio.LoadPreferences();
 		m_AudioManager = audio;
 		return audio;
-	}
-
-	private void BuildAudioWorld()
-	{
-		Ensure<FTKHub>("FTKHub");
-		Ensure<WeatherManager>("WeatherManager");
-		Ensure<GameLogic>("GameLogic");
-		Ensure<GameCheat>("GameCheat");
-		Ensure<uiStartGame>("uiStartGame");
-		if (GameFlow.Instance == null)
-		{
-			GameObject flow = new GameObject("GameFlow");
-			flow.AddComponent<PhotonView>();
-			flow.AddComponent<GameFlow>();
-		}
-		if (EncounterSession.Instance == null)
-		{
-			GameObject session = new GameObject("EncounterSession");
-			session.AddComponent<PhotonView>();
-			session.AddComponent<EncounterSession>();
-		}
-		if (FTKHub.Instance.m_TimeOfDayProperties == null)
-		{
-			// The day cycle's lighting set-up is not built here: the holder of the current time of day only.
-			GameObject tod = new GameObject("TimeOfDay");
-			tod.SetActive(false);
-			FTKHub.Instance.m_TimeOfDayProperties = tod.AddComponent<TimeOfDayProperties>();
-		}
-		BuildOverworldCamera();
 	}
 
 	/// <summary>The bank loader with its work units: two to load (sharing the "Common" bank) and a development one not to.</summary>

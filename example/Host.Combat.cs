@@ -62,13 +62,9 @@ public partial class Host
 	/// <summary>The combat diorama (three enemy stands with their attack slides), listed under every realm's diorama code.</summary>
 	void BuildDiorama()
 	{
-		GameObject managerGo = DioramaManager.Instance ? DioramaManager.Instance.gameObject : new GameObject("DioramaManager");
-		bool built = DioramaManager.Instance;
+		GameObject managerGo = new GameObject("DioramaManager");
 		managerGo.SetActive(false);
-		if (!built)
-		{
-			managerGo.AddComponent<DioramaManager>();
-		}
+		managerGo.AddComponent<DioramaManager>();
 		GameObject sceneGo = new GameObject(CombatDiorama);
 		sceneGo.transform.SetParent(managerGo.transform, false);
 		SceneDiorama scene = sceneGo.AddComponent<SceneDiorama>();

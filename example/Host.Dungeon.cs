@@ -90,13 +90,7 @@ public partial class Host
 	void BuildDioramas()
 	{
 		DioramaManager manager = DioramaManager.Instance;
-		GameObject managerGo = manager ? manager.gameObject : new GameObject("DioramaManager");
-		bool fresh = manager == null;
-		if (fresh)
-		{
-			managerGo.SetActive(false);
-			manager = managerGo.AddComponent<DioramaManager>();
-		}
+		GameObject managerGo = manager.gameObject;
 		for (int i = 0; i < DungeonDioramaCodes.Length; i++)
 		{
 			GameObject sceneGo = new GameObject(DungeonDioramaCodes[i]);
@@ -106,18 +100,15 @@ public partial class Host
 			bool harazuel = DungeonDioramaCodes[i] == "baseHZ";
 			scene.m_Prefab = harazuel ? DungeonRoom<DioramaDungeonHarazuel>(sceneGo, "RoomA") : DungeonRoom<DioramaDungeon>(sceneGo, "RoomA");
 			scene.m_Prefab2 = harazuel ? DungeonRoom<DioramaDungeonHarazuel2>(sceneGo, "RoomB") : DungeonRoom<DioramaDungeon>(sceneGo, "RoomB");
-			if (!fresh)
-			{
-				manager.m_DioramaTable[sceneGo.name] = scene.m_Prefab;
-				scene.m_Prefab.m_SceneDiorama = scene;
-				scene.m_Prefab2.m_SceneDiorama = scene;
-			}
+			// The manager is awake (the combat diorama's): the code is listed here as its Awake would.
+			manager.m_DioramaTable[sceneGo.name] = scene.m_Prefab;
+			scene.m_Prefab.m_SceneDiorama = scene;
+			scene.m_Prefab2.m_SceneDiorama = scene;
 		}
 		GameObject top = new GameObject("MountainTop");
 		top.transform.SetParent(managerGo.transform.Find("baseSM"), false);
 		manager.m_MountainTop = DungeonRoom<DioramaDungeon>(top, "Summit");
 		manager.m_MountainTop.m_SceneDiorama = top.transform.parent.GetComponent<SceneDiorama>();
-		managerGo.SetActive(true);
 
 		FTK_dungeonMiniEncounterDB.Get(FTK_dungeonMiniEncounter.ID.DungeonMerchant).m_EncounterObject = MiniEncounterObject<DungeonEncounterBase>("DungeonMerchantObject");
 		FTK_dungeonMiniEncounterDB.Get(FTK_dungeonMiniEncounter.ID.VexorGenerator).m_EncounterObject = MiniEncounterObject<ChaosGeneratorDungeonEncounter>("ChaosGeneratorObject");
