@@ -47,7 +47,7 @@ public partial class Host
 	}
 
 	/// <summary>The bank loader with its work units: two to load (sharing the "Common" bank) and a development one not to.</summary>
-	public SoundBankBatch BuildSoundBanks()
+	SoundBankBatch BuildSoundBanks()
 	{
 		SoundBankBatch batch = new GameObject("SoundBankBatch").AddComponent<SoundBankBatch>();
 		batch.m_BankWorkUnits = new List<SoundBankBatch.WorkUnit>

@@ -114,53 +114,11 @@ public partial class Host
 		return capture;
 	}
 
-	/// <summary>
-	/// The cheat object and what its switches act on: the build version (development or release), the main canvas
-	/// and the tooltip layer (each with a CanvasGroup), the mouse hider (with the input focus it reads), and the game
-	/// definitions (when the scene has none: "FTK" with the stages "ActI" and "ActII").
-	/// </summary>
+	/// <summary>The scene's cheat object, in a development or a release build.</summary>
 	public GameCheat BuildGameCheat(bool _development)
 	{
-		CamEnsure<FTKVersion>("FTKVersion").m_BuildType = _development ? FTKVersion.BuildType.Development : FTKVersion.BuildType.Release;
-		FTKInput input = CamEnsure<FTKInput>("FTKInput");
-		if (input.m_StandaloneInputModule == null)
-		{
-			input.m_StandaloneInputModule = input.gameObject.AddComponent<Rewired.Integration.UnityUI.RewiredStandaloneInputModule>();
-		}
-		FTKUI ui = CamEnsure<FTKUI>("FTKUI");
-		if (ui.m_MainCanvas == null)
-		{
-			GameObject canvas = CamChild(ui.transform, "MainCanvas", Vector3.zero);
-			ui.m_MainCanvas = canvas.AddComponent<RectTransform>();
-		}
-		if (ui.m_MainCanvas.GetComponent<CanvasGroup>() == null)
-		{
-			ui.m_MainCanvas.gameObject.AddComponent<CanvasGroup>();
-		}
-		uiToolTipManager tips = CamEnsure<uiToolTipManager>("uiToolTipManager");
-		if (tips.GetComponent<CanvasGroup>() == null)
-		{
-			tips.gameObject.AddComponent<CanvasGroup>();
-		}
-		CamEnsure<MouseVisibility>("MouseVisibility");
-		if (Object.FindObjectOfType<uiStartGame>() == null)
-		{
-			GameObject go = new GameObject("uiStartGame");
-			go.AddComponent<PhotonView>();
-			go.AddComponent<uiStartGame>().m_FSM = go.AddComponent<PlayMakerFSM>();
-		}
-		if (Object.FindObjectOfType<GameDefManager>() == null)
-		{
-			GameObject go = new GameObject("GameDefManager");
-			go.SetActive(false);
-			go.AddComponent<GameDefManager>().m_GameDefPrefabs = new List<GameDefinition>();
-			GameObject def = CamChild(go.transform, "FTK", Vector3.zero);
-			def.AddComponent<GameDefinition>();
-			CamChild(def.transform, "ActI", Vector3.zero).AddComponent<GameStage>();
-			CamChild(def.transform, "ActII", Vector3.zero).AddComponent<GameStage>();
-			go.SetActive(true);
-		}
-		return CamEnsure<GameCheat>("GameCheat");
+		FTKVersion.Instance.m_BuildType = _development ? FTKVersion.BuildType.Development : FTKVersion.BuildType.Release;
+		return GameCheat.Instance;
 	}
 
 	/// <summary>

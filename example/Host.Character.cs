@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public partial class Host
 {
-	/// <summary>The overlay camera, message box and end-turn button.</summary>
+	/// <summary>The overlay camera, message box and end-turn button (with its tooltip).</summary>
 	void BuildCharacterScene()
 	{
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
@@ -18,6 +18,8 @@ public partial class Host
 		FTKUI.Instance.m_GlobalMessage = message;
 		uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
 		endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
+		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);
+		endTurn.gameObject.AddComponent<uiToolTipEndTurn>().m_EndTurnButton = endTurn;
 	}
 
 	/// <summary>A second hero of that class on the first hero's hex (the next turn index).</summary>

@@ -37,6 +37,10 @@ public partial class Host
 		act1.m_RewardItems = new List<FTK_itembase.ID> { FTK_itembase.ID.herbPanax1 };
 		act1.m_CompleteAct = true;
 		act1.m_RemoveOnComplete = new List<FTK_itembase.ID>();
+		StoryEvent.Event queen = new StoryEvent.Event();
+		queen.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart1"));
+		queen.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart2"));
+		act1.m_StartEvents = new List<StoryEvent.Event> { queen };
 		FTK_storyQuest act2 = def.m_Stages["ActII"].GetComponentInChildren<StoryQuest>().m_Data;
 		act2.m_SpecifiedRealm = FTK_realm.ID.Harazuel;
 		act2.m_CompleteAct = true;
@@ -52,11 +56,6 @@ public partial class Host
 		});
 		FTK_dungeonEncounterDB.Get(FTK_dungeonEncounter.ID.Harazuel).m_ArtAsset = Resources.Load<GameObject>("ArtHarazuelModel");
 
-		FTKUI ui = FTKUI.Instance;
-		if (ui.m_MainCanvas.GetComponent<CanvasGroup>() == null)
-		{
-			ui.m_MainCanvas.gameObject.AddComponent<CanvasGroup>();
-		}
 		// The credit screen the core scene holds (hidden): it wakes once as the scene loads, then hides.
 		GameObject credits = null;
 		foreach (GameObject go in EngineLoop.Scene)
@@ -76,6 +75,22 @@ public partial class Host
 		screen.m_FadeTimeClearToBlack = 0.5f;
 		credits.SetActive(true);
 		credits.SetActive(false);
+	}
+
+	/// <summary>The pages of story the presenter showed, in order.</summary>
+	public List<string> m_StoryPages = new List<string>();
+
+	/// <summary>The player closes the current message: a story message's pages through the presenter, any other with a click.</summary>
+	void CloseMessage()
+	{
+		if (MessageCoordinator.Instance.m_Current.m_Type == MessageCoordinator.MessageType.StoryQuestMessage)
+		{
+			PlayMessages(m_StoryPages);
+		}
+		else
+		{
+			MessageCoordinator.Instance.CloseMessage(null);
+		}
 	}
 
 	/// <summary>The quest loop after "Start Game": the first story quest at the start town, and its status check.</summary>
@@ -218,7 +233,7 @@ public partial class Host
 		FTKHelp.CreditScreen credits = FTKHelp.CreditScreen.Instance;
 		if (MessageCoordinator.Instance.m_Current != null)
 		{
-			MessageCoordinator.Instance.CloseMessage(null);
+			CloseMessage();
 		}
 		else if (FTKHelp.FTKTutorial.Instance.m_CurrentFlasher != null)
 		{

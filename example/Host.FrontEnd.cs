@@ -156,25 +156,21 @@ public partial class Host
 		return dlg;
 	}
 
-	/// <summary>The language screen (an option sub-menu, hidden) with one button per language; the sound manager.</summary>
-	public LanguageScreen BuildLanguageScreen(out Dictionary<FTKHub.LanguageCode, LanguageButton> _buttons)
+	public LanguageScreen m_LanguageScreen;
+
+	/// <summary>The language screen (an option sub-menu, hidden) with one button per language.</summary>
+	void BuildLanguageScreen()
 	{
-		BuildFrontEndBase();
-		Ensure<AudioManager>("AudioManager");
-		BuildOverworldCamera();
 		GameObject go = UIObject("LanguageScreen", FTKUI.Instance.m_MainCanvas);
-		LanguageScreen screen = go.AddComponent<LanguageScreen>();
-		_buttons = new Dictionary<FTKHub.LanguageCode, LanguageButton>();
+		m_LanguageScreen = go.AddComponent<LanguageScreen>();
 		foreach (FTKHub.LanguageCode code in Enum.GetValues(typeof(FTKHub.LanguageCode)))
 		{
 			GameObject b = UIObject(code.ToString(), go.transform);
 			LanguageButton lb = b.AddComponent<LanguageButton>();
 			lb.m_LanguageCode = code;
-			b.AddComponent<Button>().onClick.AddListener(() => screen.OnButton(lb));
-			_buttons[code] = lb;
+			b.AddComponent<Button>().onClick.AddListener(() => m_LanguageScreen.OnButton(lb));
 		}
 		go.SetActive(false);
-		return screen;
 	}
 
 	/// <summary>A transition bar: the main slider and the change slider (with its fill) on an active HUD object.</summary>
@@ -189,47 +185,9 @@ public partial class Host
 		return bar;
 	}
 
-	/// <summary>The boat's health bar on the main canvas (its m_Boat is set by whoever attaches it to a boat).</summary>
-	public uiBoatHealthOW BuildBoatHealthOW()
-	{
-		BuildFrontEndBase();
-		BuildOverworldCamera();
-		GameObject go = UIObject("BoatHealthOW", FTKUI.Instance.m_MainCanvas);
-		uiBoatHealthOW hud = go.AddComponent<uiBoatHealthOW>();
-		hud.m_HealthBar = BuildTransitionBar(go.transform);
-		hud.m_HeightOffset = 2f;
-		hud.m_Size = 20f;
-		return hud;
-	}
-
-	/// <summary>The overworld camera (Camera + OverworldCamera + RtsCamera), known to the hub.</summary>
-	public OverworldCamera BuildOverworldCamera()
-	{
-		OverworldCamera oc = UnityEngine.Object.FindObjectOfType<OverworldCamera>();
-		if (oc == null)
-		{
-			GameObject go = new GameObject("OverworldCamera");
-			go.AddComponent<Camera>();
-			go.AddComponent<RtsCamera>();
-			oc = go.AddComponent<OverworldCamera>();
-		}
-		if (FTKHub.Instance.m_OverworldCamera == null)
-		{
-			FTKHub.Instance.m_OverworldCamera = oc.GetComponent<Camera>();
-		}
-		return oc;
-	}
-
-	/// <summary>The cursor hider.</summary>
-	public MouseVisibility BuildMouseVisibility()
-	{
-		BuildFrontEndBase();
-		return Ensure<MouseVisibility>("MouseVisibility");
-	}
-
 	/// <summary>
-	/// The front end up to a Multiplayer room the local player made and joined (the game configuration's online room),
-	/// with Steam's client pump (SteamManager) running; the waiting room itself is the core host's.
+	/// The front end up to the waiting room of a Multiplayer room the local player made and joined (the game
+	/// configuration's online room), with Steam's client pump (SteamManager) running.
 	/// </summary>
 	public WaitingRoom OpenMultiplayerRoom()
 	{
@@ -240,35 +198,27 @@ public partial class Host
 		// The Photon client outlives a scene: a room from an earlier game is left first.
 		PhotonNetwork.LeaveRoom();
 		config.CreateOnlineRoom();
+		// The front end's graph on the joined room: the waiting room.
+		RunUntil(() => PhotonNetwork.inRoom, 30);
+		uiStartGame.Instance.m_WaitingRoom.Show();
+		Run(1);
 		return uiStartGame.Instance.m_WaitingRoom;
 	}
 
+	public uiPortraitActionPoint m_PortraitActionPoint;
+
+	public uiPortraitAndName m_PortraitAndName;
+
 	/// <summary>
-	/// The overworld HUD's move-point pieces for the hero: the movement slot panel (hidden until a roll), the floating
-	/// move-point label, the hero's off-screen portrait (gravestone, move badge) and the name badge; the hero's
-	/// navigator and HUD portrait where its prefab lacks them.
+	/// The overworld HUD's move-point pieces: the movement slot panel (hidden until a roll), the floating move-point
+	/// label, the off-screen portrait (gravestone, move badge) and the name badge.
 	/// </summary>
-	public uiActionPointLabel BuildActionPointHud(CharacterOverworld _cow, out uiPortraitActionPoint _portrait, out uiPortraitAndName _nameBadge)
+	void BuildActionPointHud()
 	{
-		BuildFrontEndBase();
-		BuildOverworldCamera();
 		Transform canvas = FTKUI.Instance.m_MainCanvas;
-		if (FTKUI.Instance.m_MovementSlots == null)
-		{
-			GameObject slots = UIObject("MovementSlots", canvas);
-			slots.SetActive(false);
-			FTKUI.Instance.m_MovementSlots = slots.AddComponent<SlotControl>();
-		}
-		if (_cow.m_Navigator == null)
-		{
-			_cow.m_Navigator = new GameObject("Navigator").transform;
-			_cow.m_Navigator.SetParent(_cow.transform, false);
-		}
-		if (_cow.m_UIPlayMainHud.m_Portrait == null)
-		{
-			_cow.m_UIPlayMainHud.m_Portrait = UIObject("Portrait", _cow.m_UIPlayMainHud.transform).AddComponent<RawImage>();
-			_cow.m_UIPlayMainHud.m_Portrait.texture = new Texture2D(64, 64, TextureFormat.ARGB32, false);
-		}
+		GameObject slots = UIObject("MovementSlots", canvas);
+		slots.SetActive(false);
+		FTKUI.Instance.m_MovementSlots = slots.AddComponent<SlotControl>();
 
 		GameObject go = UIObject("ActionPointLabel", canvas);
 		go.AddComponent<CanvasGroup>();
@@ -278,16 +228,15 @@ public partial class Host
 		label.m_DisplayRoot.gameObject.AddComponent<Image>();
 		label.m_HeightOffset = 3f;
 
-		_portrait = UIObject("PortraitActionPoint", canvas).AddComponent<uiPortraitActionPoint>();
-		_portrait.m_Portrait = UIObject("Portrait", _portrait.transform).AddComponent<RawImage>();
-		_portrait.m_GraveStone = UIObject("GraveStone", _portrait.transform).AddComponent<Image>();
-		_portrait.m_ActionPoint = BuildActionPointBadge(_portrait.transform);
+		m_PortraitActionPoint = UIObject("PortraitActionPoint", canvas).AddComponent<uiPortraitActionPoint>();
+		m_PortraitActionPoint.m_Portrait = UIObject("Portrait", m_PortraitActionPoint.transform).AddComponent<RawImage>();
+		m_PortraitActionPoint.m_GraveStone = UIObject("GraveStone", m_PortraitActionPoint.transform).AddComponent<Image>();
+		m_PortraitActionPoint.m_ActionPoint = BuildActionPointBadge(m_PortraitActionPoint.transform);
 
-		_nameBadge = UIObject("PortraitAndName", canvas).AddComponent<uiPortraitAndName>();
-		_nameBadge.m_RawImage = UIObject("Portrait", _nameBadge.transform).AddComponent<RawImage>();
-		_nameBadge.m_PlayerName = UIText("Name", _nameBadge.transform);
-		_nameBadge.m_ActionPoint = BuildActionPointBadge(_nameBadge.transform);
-		return label;
+		m_PortraitAndName = UIObject("PortraitAndName", canvas).AddComponent<uiPortraitAndName>();
+		m_PortraitAndName.m_RawImage = UIObject("Portrait", m_PortraitAndName.transform).AddComponent<RawImage>();
+		m_PortraitAndName.m_PlayerName = UIText("Name", m_PortraitAndName.transform);
+		m_PortraitAndName.m_ActionPoint = BuildActionPointBadge(m_PortraitAndName.transform);
 	}
 
 	static uiActionPoint BuildActionPointBadge(Transform _parent)
@@ -319,72 +268,36 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// A button-prompt tag of that kind on the main canvas; the UI's prompt prefab (key text and button picture), the
-	/// pad pictures of the mouse/keyboard and of each controller model, and the keys of the remappable info actions.
+	/// The UI's button-prompt prefab (key text and button picture), the pad pictures of the mouse/keyboard and of each
+	/// controller model, and the keys of the remappable info actions.
 	/// </summary>
-	public uiButtonPromptTag BuildButtonPrompt(uiButtonPromptTag.PromptType _type)
+	void BuildButtonPrompts()
 	{
-		BuildFrontEndBase();
 		FTKUI ui = FTKUI.Instance;
-		if (ui.m_ButtonPromptPrefab == null)
+		Resources.RegisterPrefab("ButtonPrompt", () =>
 		{
-			Resources.RegisterPrefab("ButtonPrompt", () =>
-			{
-				GameObject go = new GameObject("ButtonPrompt", typeof(RectTransform));
-				uiButtonPromptPrefab prompt = go.AddComponent<uiButtonPromptPrefab>();
-				prompt.m_Text = UIText("Text", go.transform);
-				prompt.m_Button = UIObject("Button", go.transform).AddComponent<Image>();
-				return go;
-			});
-			ui.m_ButtonPromptPrefab = Resources.Load<uiButtonPromptPrefab>("ButtonPrompt");
-			ui.m_MouseIconMap = IconMap("Keyboard");
-			foreach (uiButtonPromptTag.ControllerModel model in Enum.GetValues(typeof(uiButtonPromptTag.ControllerModel)))
-			{
-				ui.m_ControllerIconMaps[model] = IconMap(model.ToString());
-			}
-			FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "KeyMoreInfo", m_Key = "I" });
-			FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "WeaponInfo", m_Key = "W", m_Modifier = "Shift" });
+			GameObject go = new GameObject("ButtonPrompt", typeof(RectTransform));
+			uiButtonPromptPrefab prompt = go.AddComponent<uiButtonPromptPrefab>();
+			prompt.m_Text = UIText("Text", go.transform);
+			prompt.m_Button = UIObject("Button", go.transform).AddComponent<Image>();
+			return go;
+		});
+		ui.m_ButtonPromptPrefab = Resources.Load<uiButtonPromptPrefab>("ButtonPrompt");
+		ui.m_MouseIconMap = IconMap("Keyboard");
+		foreach (uiButtonPromptTag.ControllerModel model in Enum.GetValues(typeof(uiButtonPromptTag.ControllerModel)))
+		{
+			ui.m_ControllerIconMaps[model] = IconMap(model.ToString());
 		}
-		uiButtonPromptTag tag = UIObject("ButtonPrompt" + _type, ui.m_MainCanvas).AddComponent<uiButtonPromptTag>();
-		tag.m_PromptType = _type;
-		return tag;
-	}
-
-	/// <summary>A button with its "(x)" suffix text.</summary>
-	public uiButtonExtraInfo BuildButtonExtraInfo()
-	{
-		BuildFrontEndBase();
-		GameObject go = UIObject("ButtonWithInfo", FTKUI.Instance.m_MainCanvas);
-		go.SetActive(false);
-		go.AddComponent<Button>();
-		uiButtonExtraInfo info = go.AddComponent<uiButtonExtraInfo>();
-		info.m_ExtraInfo = UIText("ExtraInfo", go.transform);
-		go.SetActive(true);
-		return info;
-	}
-
-	/// <summary>The HUD's end-turn button (with its tooltip) and the chaos-level readout's tooltip.</summary>
-	public uiToolTipEndTurn BuildHudToolTips(out uiToolTipChaosLevel _chaos)
-	{
-		BuildFrontEndBase();
-		GameObject go = UIObject("EndTurnButton", FTKUI.Instance.m_MainCanvas);
-		uiEndTurnButton endTurn = go.AddComponent<uiEndTurnButton>();
-		endTurn.m_Button = go.AddComponent<Button>();
-		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);
-		uiToolTipEndTurn tip = go.AddComponent<uiToolTipEndTurn>();
-		tip.m_EndTurnButton = endTurn;
-		_chaos = UIObject("ChaosLevel", FTKUI.Instance.m_MainCanvas).AddComponent<uiToolTipChaosLevel>();
-		_chaos.m_MoreToolTip = "STR_chaosMeterInfo";
-		return tip;
+		FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "KeyMoreInfo", m_Key = "I" });
+		FTKInput.Instance.m_RemapKeys.Add(new FTKInput.RemapKeyInfo { m_Action = "WeaponInfo", m_Key = "W", m_Modifier = "Shift" });
 	}
 
 	/// <summary>
 	/// The message presenter with its three page-loop graphs, the talking-head panel (root, text, OK button), the quest
 	/// confirm box and the boss-name label on the main canvas.
 	/// </summary>
-	public MessagePresenter BuildMessagePresenter()
+	void BuildMessagePresenter()
 	{
-		BuildFrontEndBase();
 		FTKUI ui = FTKUI.Instance;
 		GameObject panel = UIObject("PortraitMessage", ui.m_MainCanvas);
 		ui.m_PortraitMessage = panel.AddComponent<uiPortraitMessage>();
@@ -413,7 +326,6 @@ public partial class Host
 		mp.m_StartQuestMsgLoopFSM.enabled = false;
 		mp.m_StartMultiQuestMsgLoopFSM.enabled = false;
 		go.SetActive(true);
-		return mp;
 	}
 
 	/// <summary>

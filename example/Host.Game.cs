@@ -85,7 +85,20 @@ public partial class Host
 		GameFlowMC.Instance.RPCAllSelf("SetPlayerCurrentTurn", GameFlowMC.Instance.m_IngamePlayerIDs[GameFlow.Instance.m_StartTurnIndex]);
 		GameFlowMC.Instance.SyncBoardFirst();
 		Run(3);
+		// The music graph at the start of play; the quest loop's graph on "Start Game": the first story quest.
+		AudioManager.Instance.SetInGameMusic(true);
+		PlayRealmMusic(m_Hero);
+		StartStory();
 		CloseMessages();
+	}
+
+	/// <summary>The music graph: the exploration music of the realm the hero is in (chaos and night weigh in).</summary>
+	static void PlayRealmMusic(CharacterOverworld _cow)
+	{
+		if (!_cow.IsInDungeon())
+		{
+			AudioManager.Instance.ChangeRealm(_cow.m_HexLand.GetRealm());
+		}
 	}
 
 	/// <summary>Closes the messages the coordinator shows (the player's click on each).</summary>
@@ -93,17 +106,21 @@ public partial class Host
 	{
 		for (int i = 0; i < 20 && MessageCoordinator.Instance.m_Current != null; i++)
 		{
-			MessageCoordinator.Instance.CloseMessage(null);
+			CloseMessage();
 			Run(1);
 		}
 	}
 
-	/// <summary>The hero ends the turn (the end-turn button).</summary>
+	/// <summary>
+	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step waits,
+	/// closing what shows meanwhile, for the next hero's turn, whose realm's music the music graph plays.
+	/// </summary>
 	public void EndTurn()
 	{
 		GameFlow.Instance.EndTurn();
-		Run(3);
+		RunUntil(() => { ClosePrompt(); return GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn; }, 600);
 		CloseMessages();
+		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 	}
 
 	// ---- scene pieces ----
@@ -188,7 +205,7 @@ public partial class Host
 		return go;
 	}
 
-	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView and the turn graph.</summary>
+	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView, the turn graph, its HUD (portrait, vote buttons), navigator and avatar.</summary>
 	static GameObject BuildHeroPrefab()
 	{
 		GameObject go = new GameObject("CharacterOverworld");
@@ -204,7 +221,11 @@ public partial class Host
 		cow.m_InputFocus = go.AddComponent<FTKInputFocus>();
 		cow.m_Avatar = Child<CharacterEventListener>(go, "Avatar");
 		cow.m_Avatar.m_Animator = cow.m_Avatar.gameObject.AddComponent<Animator>();
+		cow.m_Avatar.m_Animator.runtimeAnimatorController = new RuntimeAnimatorController();
 		cow.m_Avatar.m_CharacterOverworld = cow;
+		cow.m_Navigator = Child<RectTransform>(go, "Navigator");
+		cow.m_UIPlayMainHud.m_Portrait = Child<UnityEngine.UI.RawImage>(cow.m_UIPlayMainHud.gameObject, "Portrait");
+		cow.m_UIPlayMainHud.m_Portrait.texture = new Texture2D(64, 64, TextureFormat.ARGB32, false);
 		return go;
 	}
 
@@ -332,10 +353,11 @@ public partial class Host
 		def.m_RealmProperties = new Dictionary<FTK_realm.ID, RealmProperties>();
 		foreach (FTK_realm.ID realm in Realms)
 		{
-			def.m_RealmProperties[realm] = new RealmProperties { m_RealmSize = 6, m_Haunts = 0, m_Sanctums = 1, m_StoneHeroes = 1, m_CultDevices = 0, m_FairyFountains = 0, m_DarkCarnivals = 0, m_NightMarkets = 0, m_HasAlluringPools = false };
+			def.m_RealmProperties[realm] = new RealmProperties();
 		}
 		def.m_RealmProperties[FTK_realm.ID.GuardianForest].m_MainDungeon = FTK_dungeonEncounter.ID.Crypt;
 		def.m_OceanRealmProperties = new RealmProperties();
+		def.m_StoneTables = 1;
 		def.m_DungeonTypeProperties[MiniHexDungeon.DungeonType.Main] = new DungeonTypePropteries { m_Depth = 3 };
 		def.m_DungeonTypeProperties[MiniHexDungeon.DungeonType.Mini] = new DungeonTypePropteries { m_Depth = 1 };
 		def.m_TownProperties = new TownProperties();

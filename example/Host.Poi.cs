@@ -45,6 +45,8 @@ public partial class Host
 		buy.m_SellTab = Child<Button>(buy.gameObject, "SellTab");
 		buy.m_ScrollRect = Child<ScrollRect>(buy.gameObject, "Scroll");
 		buy.gameObject.SetActive(false);
+		// The sell tab's "(x)" count.
+		buy.m_SellTab.gameObject.AddComponent<uiButtonExtraInfo>().m_ExtraInfo = Child<Text>(buy.m_SellTab.gameObject, "ExtraInfo");
 
 		uiTownServiceMenu services = Child<uiTownServiceMenu>(canvas, "TownServiceMenu");
 		services.m_PlayerGoldText = Child<Text>(services.gameObject, "Gold");
@@ -142,6 +144,10 @@ public partial class Host
 		if (_hex.m_POI)
 		{
 			_hex.m_POI.OnPlayerEnter(_cow);
+		}
+		if (_hex.GetRealm() != AudioManager.Instance.m_Realm)
+		{
+			PlayRealmMusic(_cow);
 		}
 		Run(1);
 	}

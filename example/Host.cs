@@ -152,7 +152,8 @@ public partial class Host
 		BuildHud();
 		BuildFrontEnd(startGame);
 		// The rest of what the main scene held: weather and cloud data, sound, the hero's HUD pieces, combat,
-		// dungeons, the location and town menus, the story's end-game pieces, the loader and resume browser.
+		// dungeons, the location and town menus, the story's end-game pieces, the loader and resume browser,
+		// the move-point HUD, button prompts, the message presenter, the cursor hider, the language screen, the sound banks.
 		BuildMapWeather();
 		BuildAudio();
 		BuildCharacterScene();
@@ -163,6 +164,13 @@ public partial class Host
 		BuildFlowScene();
 		BuildSaveScene();
 		BuildOffscreenCameras();
+		BuildActionPointHud();
+		BuildButtonPrompts();
+		BuildMessagePresenter();
+		new GameObject("MouseVisibility").AddComponent<MouseVisibility>();
+		BuildLanguageScreen();
+		// The banks the game loads as it boots.
+		BuildSoundBanks().LoadBanks();
 	}
 
 	/// <summary>GameFlow with the scene's design values.</summary>
@@ -204,7 +212,7 @@ public partial class Host
 			tod.m_TODLightingValues[time] = new TimeOfDayProperties.TODLightingValue
 			{
 				m_LightingDuration = new TimeOfDayProperties.LightingDuration { TimeAmount = 1f },
-				m_LightingValues = new TimeOfDayProperties.LightingValues { LightColor = Color.white, Intensity = night ? 0.2f : 1f, m_MoonIntensity = night ? 0.5f : 0f, AmbientIntensity = night ? 0.3f : 1f, DaySoundAmount = night ? 0f : 100f }
+				m_LightingValues = new TimeOfDayProperties.LightingValues { LightColor = Color.white, Intensity = night ? 0.2f : 1f, m_MoonIntensity = night ? 0.5f : 0f, AmbientIntensity = night ? 0.3f : 1f, DaySoundAmount = night ? 0f : 100f, m_TownLightIntensity = night ? 1f : 0f }
 			};
 		}
 		return tod;
@@ -224,7 +232,9 @@ public partial class Host
 		Child<uiHudButtonRoot>(canvas, "HudButtonRoot").m_ChatBoxTarget = canvas.transform;
 		uiCanvasGroupGameMain main = Child<uiCanvasGroupGameMain>(canvas, "GameMain");
 		main.m_CanvasGroup = main.gameObject.AddComponent<CanvasGroup>();
-		Child<uiToolTipManager>(canvas, "ToolTipManager");
+		Child<uiToolTipManager>(canvas, "ToolTipManager").gameObject.AddComponent<CanvasGroup>();
+		uiToolTipChaosLevel chaosTip = tracker.m_ChaosText.gameObject.AddComponent<uiToolTipChaosLevel>();
+		chaosTip.m_MoreToolTip = "STR_chaosMeterInfo";
 	}
 
 	static T Child<T>(GameObject _parent, string _name) where T : Component
@@ -258,6 +268,7 @@ public partial class Host
 		input.m_StandaloneInputModule = input.gameObject.AddComponent<Rewired.Integration.UnityUI.RewiredStandaloneInputModule>();
 		FTKUI ui = new GameObject("FTKUI").AddComponent<FTKUI>();
 		ui.m_MainCanvas = Child<RectTransform>(ui.gameObject, "MainCanvas");
+		ui.m_MainCanvas.gameObject.AddComponent<CanvasGroup>();
 		ui.m_SystemCanvas = Child<RectTransform>(ui.gameObject, "SystemCanvas").gameObject;
 		ui.m_SystemCanvas.SetActive(false);
 		ui.m_PoiNameTags = Child<RectTransform>(ui.gameObject, "PoiNameTags");

@@ -122,6 +122,8 @@ public static class PrefabRegistry
 		bar.AddComponent<RectTransform>();
 		boat.m_BoathHealthBar = bar.AddComponent<uiBoatHealthOW>();
 		boat.m_BoathHealthBar.m_Boat = boat;
+		boat.m_BoathHealthBar.m_HeightOffset = 2f;
+		boat.m_BoathHealthBar.m_Size = 20f;
 		uiTransitionBar healthBar = Child(bar, "Bar").AddComponent<uiTransitionBar>();
 		healthBar.m_MainSlider = Child(healthBar.gameObject, "Main").AddComponent<UnityEngine.UI.Slider>();
 		healthBar.m_ChangeSlider = Child(healthBar.gameObject, "Change").AddComponent<UnityEngine.UI.Slider>();

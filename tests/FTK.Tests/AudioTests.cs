@@ -302,11 +302,8 @@ public class AudioTests
 	public void SoundBanksLoadEachBankOnce()
 	{
 		Host host = Host.Start();
-		SoundBankBatch batch = host.BuildSoundBanks();
-		Assert.Same(batch, SoundBankBatch.Instance);
-		batch.LoadBanks();
 		Assert.Equal(new[] { "Common", "Music", "Init" }, AkBankManager.LoadCalls);
-		batch.LoadBanks();
+		SoundBankBatch.Instance.LoadBanks();
 		Assert.Equal(3, AkBankManager.LoadCalls.Count);
 		Assert.False(AkBankManager.LoadedBanks.ContainsKey("Dev_Test"));
 	}

@@ -268,9 +268,7 @@ public class CharacterTests
 		Assert.False(s.IsGhost);
 		Assert.Empty(s.m_ActiveAuras);
 
-		uiPortraitActionPoint portrait;
-		uiPortraitAndName badge;
-		uiActionPointLabel label = host.BuildActionPointHud(host.m_Hero, out portrait, out badge);
+		uiActionPointLabel label = uiActionPointLabel.Instance;
 		uiEndTurnButton.Instance.m_Button.interactable = true;
 		s.DisablePlayerUiElements();
 		Assert.False(label.gameObject.activeSelf);

@@ -72,10 +72,9 @@ public class FlowTests : IDisposable
 		Host host = Host.StartFlowGame();
 		GameEventManager gem = GameEventManager.Instance;
 		CharacterOverworld hero = host.m_Hero;
-		host.StartStory();
 		Quest first = gem.m_CurrentQuest;
 		Assert.Equal(GameDefinition.Instance.m_AllQuestsByHash[first.m_StoryQuestID], GameDefinition.Instance.GetCurrentStoryQuest());
-		Assert.Equal(MessageCoordinator.MessageType.StoryQuestConfirm, MessageCoordinator.Instance.m_Shown.Last().m_Type);
+		Assert.Equal(MessageCoordinator.MessageType.StoryQuestMessage, MessageCoordinator.Instance.m_Shown.Last().m_Type);
 		Assert.False(GameLogic.Instance.IsWaiting());
 		Assert.False(gem.m_CheckQuestStatusFSM.enabled);
 		HexLand dest = first.m_Destination.GetHexLand();
@@ -99,7 +98,7 @@ public class FlowTests : IDisposable
 		Assert.NotSame(first, second);
 		Assert.True(second.m_IsLastQuest);
 		Assert.Equal(FTK_realm.ID.Harazuel, second.m_Destination.GetHexLand().GetRealm());
-		Assert.Equal(2, MessageCoordinator.Instance.m_Shown.Count(m => m.m_Type == MessageCoordinator.MessageType.StoryQuestConfirm));
+		Assert.Equal(MessageCoordinator.MessageType.StoryQuestConfirm, MessageCoordinator.Instance.m_Shown.Last().m_Type);
 	}
 
 	// J16: the last quest completed through the pipeline ends the game: the EndGame tutorial, the finish-early
@@ -110,7 +109,6 @@ public class FlowTests : IDisposable
 	{
 		Host host = Host.StartFlowGame();
 		GameEventManager gem = GameEventManager.Instance;
-		host.StartStory();
 		host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand());
 		Assert.True(host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand()));
 

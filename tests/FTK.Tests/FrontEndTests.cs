@@ -8,6 +8,14 @@ using Xunit;
 
 public class FrontEndTests
 {
+	static uiButtonPromptTag Prompt(uiButtonPromptTag.PromptType _type)
+	{
+		uiButtonPromptTag tag = new GameObject("Prompt", typeof(RectTransform)).AddComponent<uiButtonPromptTag>();
+		tag.transform.SetParent(FTKUI.Instance.m_MainCanvas, false);
+		tag.m_PromptType = _type;
+		return tag;
+	}
+
 	static void Click(Component _button)
 	{
 		_button.GetComponent<Button>().onClick.Invoke();
@@ -138,8 +146,7 @@ public class FrontEndTests
 	public void NewLanguageStopsSoundAndReloadsTheScene()
 	{
 		Host host = Host.Start();
-		Dictionary<FTKHub.LanguageCode, LanguageButton> buttons;
-		LanguageScreen screen = host.BuildLanguageScreen(out buttons);
+		LanguageScreen screen = host.m_LanguageScreen;
 		string english = FTKHub.Localized<Google2u.TextMenu>("STR_buttonNewGame");
 		GameLogic.Instance.m_WeatherManager.m_IsRainSoundOn = true;
 		AudioManager.Instance.m_RealmRTPC[GridEditor.FTK_realm.ID.GuardianForest] = 0.7f;
@@ -148,7 +155,7 @@ public class FrontEndTests
 		int posted = AkSoundEngine.PostedEvents.Count;
 		try
 		{
-			Click(buttons[FTKHub.LanguageCode.fr]);
+			Click(screen.transform.Find("fr"));
 			Assert.Equal(FTKHub.LanguageCode.fr, FTKHub.Instance.m_Language);
 			Assert.Equal("fr", PlayerPrefs.GetString("Language"));
 			List<string> stops = AkSoundEngine.PostedEvents.GetRange(posted, AkSoundEngine.PostedEvents.Count - posted).ConvertAll(e => e.Name ?? e.EventId.ToString());
@@ -169,12 +176,11 @@ public class FrontEndTests
 	public void SameLanguageOnlyCloses()
 	{
 		Host host = Host.Start();
-		Dictionary<FTKHub.LanguageCode, LanguageButton> buttons;
-		LanguageScreen screen = host.BuildLanguageScreen(out buttons);
+		LanguageScreen screen = host.m_LanguageScreen;
 		FTKInput.Instance.SetFocus(screen);
 		int posted = AkSoundEngine.PostedEvents.Count;
 		string scene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-		Click(buttons[FTKHub.LanguageCode.en]);
+		Click(screen.transform.Find("en"));
 		Assert.False(screen.gameObject.activeSelf);
 		Assert.Null(FTKInput.Instance.m_CurrentInputFocus);
 		Assert.Equal(posted, AkSoundEngine.PostedEvents.Count);
@@ -235,28 +241,28 @@ public class FrontEndTests
 		Assert.Equal("2", texts[0].text);
 	}
 
-	// J79: the boat's bar shows its health and follows it on the main canvas, scaled by its distance to the overworld camera.
+	// J79: a new boat's bar shows its health and follows it on the main canvas, scaled by its distance to the overworld camera.
 	[Fact]
 	public void BoatBarFollowsTheBoat()
 	{
-		Host host = Host.Start();
-		uiBoatHealthOW hud = host.BuildBoatHealthOW();
-		GameObject boatGO = new GameObject("MMboat");
-		boatGO.SetActive(false);
-		MiniHexBoat boat = boatGO.AddComponent<MiniHexBoat>();
+		Host host = Host.StartNewGame();
+		HexLand water = GameFlowMC.Instance.m_HexInfoWater[0].m_HexLands[0];
+		GameFlowMC.Instance.SpawnBoatHex(water.m_ParentIndex, water.m_Index, (int)GridEditor.FTK_itembase.ID.boat, Color.blue);
+		MiniHexBoat boat = (MiniHexBoat)water.m_POI;
+		uiBoatHealthOW hud = boat.m_BoathHealthBar;
 		boat.m_FullHealth = 4f;
 		boat.m_Health = 3f;
-		RtsCamera.Instance.FollowPosition(new Vector3(0f, 0f, 20f), true, false);
-		boat.transform.position = new Vector3(0f, -2f, 20f);
-		hud.m_Boat = boat;
+		Vector3 at = boat.transform.position;
+		RtsCamera.Instance.FollowPosition(at + new Vector3(0f, 2f, 0f), true, false);
 		host.Run(1);
+		Assert.Same(uiQuestMarkerManager.Instance.transform, hud.transform.parent);
 		Assert.Equal(0.75f, hud.m_HealthBar.m_MainSlider.value);
 		Assert.Equal(20f / RtsCamera.Instance.Distance, hud.transform.localScale.x, 4);
 		Assert.Equal(0f, hud.transform.localPosition.x, 3);
 		Assert.Equal(0f, hud.transform.localPosition.y, 3);
-		boat.transform.position = new Vector3(10f, -2f, 20f);
+		boat.transform.position = at + new Vector3(10f, 0f, 0f);
 		host.Run(1);
-		Assert.Equal(20f / Vector3.Distance(new Vector3(10f, 0f, 20f), OverworldCamera.Instance.transform.position), hud.transform.localScale.x, 4);
+		Assert.Equal(20f / Vector3.Distance(at + new Vector3(10f, 2f, 0f), OverworldCamera.Instance.transform.position), hud.transform.localScale.x, 4);
 		Assert.True(hud.transform.localPosition.x > 0f);
 		Assert.Equal(0f, hud.transform.localPosition.y, 3);
 		boat.m_Health = 1f;
@@ -264,12 +270,11 @@ public class FrontEndTests
 		Assert.Equal(0.25f, hud.m_HealthBar.m_MainSlider.value);
 	}
 
-	// J82: the cursor stays while the mouse moves, a button is held or the controller cursor is on, and hides after 5 s idle.
 	[Fact]
 	public void MouseHidesAfterFiveIdleSeconds()
 	{
 		Host host = Host.Start();
-		MouseVisibility mv = host.BuildMouseVisibility();
+		MouseVisibility mv = MouseVisibility.Instance;
 		host.RunSeconds(4.5f);
 		Assert.True(mv.IsMouseVisible());
 		host.RunSeconds(0.6f);
@@ -305,6 +310,7 @@ public class FrontEndTests
 		{
 			PhotonNetwork.playerName = "Aldric";
 			StartGameFE.WaitingRoom room = host.OpenMultiplayerRoom();
+			Assert.Equal("Aldric", room.m_ListRoot.GetComponentInChildren<uiPotentialPlayer>().m_PlayerName.text);
 			uiStartGame.Instance.RPC("AddPotentialPlayer", 2, "Bryn");
 			room.Show();
 			host.Run(1);
@@ -419,9 +425,7 @@ public class FrontEndTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		uiPortraitActionPoint portrait;
-		uiPortraitAndName badge;
-		uiActionPointLabel label = host.BuildActionPointHud(hero, out portrait, out badge);
+		uiActionPointLabel label = uiActionPointLabel.Instance;
 		SlotControl slots = FTKUI.Instance.m_MovementSlots;
 		hero.m_CharacterStats.m_ColorMain = new Color(0.25f, 0.5f, 1f);
 		hero.SetCameraTarget(true);
@@ -461,9 +465,8 @@ public class FrontEndTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		uiPortraitActionPoint portrait;
-		uiPortraitAndName badge;
-		host.BuildActionPointHud(hero, out portrait, out badge);
+		uiPortraitActionPoint portrait = host.m_PortraitActionPoint;
+		uiPortraitAndName badge = host.m_PortraitAndName;
 		FTKUI.Instance.m_MovementSlots.m_HasSlotRolled = true;
 		Texture face = new Texture2D(8, 8, TextureFormat.ARGB32, false);
 		portrait.Show(face, true, hero);
@@ -500,8 +503,8 @@ public class FrontEndTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		uiButtonPromptTag cont = host.BuildButtonPrompt(uiButtonPromptTag.PromptType.Continue);
-		uiButtonPromptTag weapon = host.BuildButtonPrompt(uiButtonPromptTag.PromptType.WeaponInfo);
+		uiButtonPromptTag cont = Prompt(uiButtonPromptTag.PromptType.Continue);
+		uiButtonPromptTag weapon = Prompt(uiButtonPromptTag.PromptType.WeaponInfo);
 		hero.m_IsUseMouse = true;
 		cont.Initialize(hero);
 		weapon.Initialize(hero);
@@ -517,11 +520,11 @@ public class FrontEndTests
 		Assert.True(cont.m_Prefab.m_Button.gameObject.activeSelf);
 		Assert.Same(FTKUI.Instance.m_ControllerIconMaps[uiButtonPromptTag.ControllerModel.Sony].m_Continue, cont.m_Prefab.m_Button.sprite);
 		Assert.Equal(FTKHub.Localized<Google2u.TextMisc>("STR_ButtonPromptContinue"), cont.m_Prefab.m_Text.text);
-		uiButtonPromptTag start = host.BuildButtonPrompt(uiButtonPromptTag.PromptType.StartGame);
+		uiButtonPromptTag start = Prompt(uiButtonPromptTag.PromptType.StartGame);
 		start.Initialize();
 		Assert.False(start.m_Prefab.gameObject.activeSelf);
 		GameLogic.Instance.m_GameMode = GameLogic.GameMode.Multiplayer;
-		MessageCoordinator.Instance.CoordinateMsg(null, MessageCoordinator.MessageType.StoryQuestMessage);
+		MessageCoordinator.Instance.CoordinateMsg(null, MessageCoordinator.MessageType.StoryQuestConfirm);
 		cont.Initialize();
 		Assert.Equal(FTKHub.Localized<Google2u.TextMenu>("STR_waitRemotePlayer"), cont.m_Prefab.m_Text.text);
 		Assert.False(cont.m_Prefab.m_Button.gameObject.activeSelf);
@@ -537,14 +540,15 @@ public class FrontEndTests
 	public void ExtraInfoAndHudToolTips()
 	{
 		Host host = Host.StartNewGame();
-		uiButtonExtraInfo info = host.BuildButtonExtraInfo();
+		uiButtonExtraInfo info = FTKUI.Instance.m_MainCanvas.GetComponentInChildren<uiBuyMenuHud>(true).m_SellTab.GetComponent<uiButtonExtraInfo>();
+		info.transform.parent.gameObject.SetActive(true);
 		info.SetExtraInfo("3");
 		Assert.Equal("(3)", info.m_ExtraInfo.text);
 		info.gameObject.SetActive(false);
 		info.gameObject.SetActive(true);
 		Assert.Equal("", info.m_ExtraInfo.text);
-		uiToolTipChaosLevel chaos;
-		uiToolTipEndTurn endTurn = host.BuildHudToolTips(out chaos);
+		uiToolTipChaosLevel chaos = Object.FindObjectOfType<uiToolTipChaosLevel>();
+		uiToolTipEndTurn endTurn = uiEndTurnButton.Instance.GetComponent<uiToolTipEndTurn>();
 		endTurn.m_EndTurnButton.interactable = true;
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>("STR_endTurn"), endTurn.GetToolTip());
 		Assert.Equal(FTKHub.Localized<Google2u.TextInfo>(GameFlow.Instance.GetGameDifficulty().m_EndTurnHealthGain ? "STR_endTurnInfo" : "STR_endTurnInfoNoHealth"), endTurn.GetMoreToolTip());
@@ -557,42 +561,32 @@ public class FrontEndTests
 		Assert.Equal(FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, true, "STR_ChaosWarning02 100 0"), chaos.GetMoreToolTip());
 	}
 
-	// J81: a story quest's start message through the coordinator: the presenter shows its TextStory pages filled with the
-	// quest's values (the last with the objective), pans to the destination, reveals it and commences the quest, then the
-	// confirm box ends it and the quest check goes on; the complete message hands its GameCode page to GameEventManager.
+	// J81: a new game's first story quest: its start message goes through the coordinator; the presenter shows its
+	// TextStory pages filled with the quest's values (the last with the objective), pans to the destination, reveals it
+	// and commences the quest, then the confirm box ends it and the quest check goes on; the complete message hands its
+	// GameCode page to GameEventManager.
 	[Fact]
 	public void PresenterShowsStoryPagesAndHandsOnGameCode()
 	{
 		Host host = Host.StartFlowGame();
-		host.BuildMessagePresenter();
 		GridEditor.FTK_storyQuest act1 = GameDefinition.Instance.m_Stages["ActI"].GetComponentInChildren<StoryQuest>().m_Data;
-		StoryEvent.Event start = new StoryEvent.Event();
-		start.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart1"));
-		start.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart2"));
 		StoryEvent.Event code = new StoryEvent.Event { m_Talker = GridEditor.FTK_talkingHead.ID.GameCode };
 		code.m_Dialogues.Add(new StoryEvent.Dialogue("CompletedActI"));
-		act1.m_StartEvents = new List<StoryEvent.Event> { start };
-		act1.m_CompleteEvents = new List<StoryEvent.Event> { code, start };
+		act1.m_CompleteEvents = new List<StoryEvent.Event> { code, act1.m_StartEvents[0] };
 		GameEventManager gem = GameEventManager.Instance;
-		gem.GetNextStoryQuest();
 		Quest quest = gem.m_CurrentQuest;
 		HexLand dest = quest.m_Destination.GetHexLand();
-		Assert.Equal(-1, quest.m_CommenceAtRound);
-		Assert.False(dest.m_IsRevealed);
-		gem.CheckStoryQuestStartMessage();
-		List<string> pages = new List<string>();
-		host.PlayMessages(pages);
 		Assert.Null(MessageCoordinator.Instance.m_Current);
 		string page1 = string.Format(FTKHub.Localized<Google2u.TextStory>("STR_KV_Act1QueenStart1"), quest.m_MessageParams);
 		string page2 = string.Format(FTKHub.Localized<Google2u.TextStory>("STR_KV_Act1QueenStart2"), quest.m_MessageParams);
-		Assert.Equal(new[] { page1, FTKUI.GetPortraitMessageObjectiveString(page2, FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives"), quest.GetLocalizedOneLineDesc()) }, pages);
+		Assert.Equal(new[] { page1, FTKUI.GetPortraitMessageObjectiveString(page2, FTKHub.Localized<Google2u.TextMisc>("STR_QuestObjectives"), quest.GetLocalizedOneLineDesc()) }, host.m_StoryPages);
 		Assert.Contains(dest.m_POI.GetPOIDisplayValue(), page2);
 		Assert.True(dest.m_IsRevealed);
 		Assert.Equal(GameFlow.Instance.m_RoundCount, quest.m_CommenceAtRound);
 		Assert.Equal("Continue", gem.m_CheckQuestStatusFSM.SentEvents[gem.m_CheckQuestStatusFSM.SentEvents.Count - 1]);
 		Assert.False(FTKUI.Instance.IsModal);
 
-		pages.Clear();
+		List<string> pages = new List<string>();
 		gem.ShowQuestCompleteMessage(quest);
 		host.PlayMessages(pages);
 		Assert.Equal(new[] { page1, page2 }, pages);

@@ -91,7 +91,6 @@ public class SaveTests
 		Host host = Host.StartFlowGame();
 		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
 		GameEventManager gem = GameEventManager.Instance;
-		host.StartStory();
 		host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand());
 		host.RunSeconds(2f);
 		gem.AcceptSideQuest(FTKHub.Instance.m_StartTown.m_QuestList[0]);
