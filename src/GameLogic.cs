@@ -238,7 +238,7 @@ public class GameLogic : FTKNetworkNonMC
 
 	/// <summary>
 	/// Every client: on a new round the time of day moves on and the event conveyor moves one slot;
-	/// events reaching slot 0 happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
+	/// events reaching slot 0 happen (the master has chaos raised by the turn's chaos message or wakes a haunt). Then _cfsm continues.
 	/// </summary>
 	public void UpdateTurnLocal(bool _isNewRound, ContinueFSM _cfsm)
 	{
@@ -270,7 +270,7 @@ public class GameLogic : FTKNetworkNonMC
 	{
 		if (_type == EventType.Chaos)
 		{
-			GameFlow.Instance.RPCAllSelf("SetChaos", GameFlow.Instance.m_Chaos + 1);
+			// The chaos message shown at the turn's start applies the rise.
 			GameFlowMC.Instance.m_ShowChaosIncr = true;
 		}
 		else

@@ -167,7 +167,7 @@ public class uiChooseRewardMenu : MonoBehaviour, uiWorldSpaceZoom.IWorldSpaceZoo
                 GameFlow.Instance.RPCAllSelf("SetLifePool", GameFlow.Instance.m_LifePool + 1);
                 break;
             case ChooseType.Chaos:
-                // Chaos hands the FSM to the message coordinator, which takes over continuing it;
+                // Chaos hands the FSM to the message coordinator, which applies the change and takes over continuing it;
                 // continuing here too would advance it twice.
                 cont = false;
                 MessageCoordinator.Instance.CoordinateMsg(_cfsm, MessageCoordinator.MessageType.ChaosChange, GameFlow.Instance.m_Chaos, amount);

@@ -54,7 +54,7 @@ public class FlowTests : IDisposable
 		host.EndTurn();
 		Assert.Equal(1, flow.m_Chaos);
 		Assert.Equal("1/6", hud.m_ChaosText.text);
-		Assert.Contains(MessageCoordinator.Instance.m_Shown, m => m.m_Type == MessageCoordinator.MessageType.ChaosChange && (int)m.m_Params[0] == 1);
+		Assert.Contains(MessageCoordinator.Instance.m_Shown, m => m.m_Type == MessageCoordinator.MessageType.ChaosChange && (int)m.m_Params[0] == 0 && (int)m.m_Params[1] == 1);
 		Assert.Equal(0, flow.CurrentGameDay);
 		flow.m_RoundCount = 14;
 		host.EndTurn();

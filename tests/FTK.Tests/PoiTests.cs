@@ -569,4 +569,24 @@ public class PoiTests
 		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
 		Assert.Equal(new[] { "continue" }, done);
 	}
+
+	// J47, J53 (issue 27): the stone table's "-2 Chaos" reward lowers chaos by 2 through the chaos message, which goes on.
+	[Fact]
+	public void StoneTableChaosRewardLowersChaos()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		GameFlow.Instance.RPCAllSelf("SetChaos", 3);
+		HexLand tableHex = host.FreeLandNear(hero.m_HexLand, 1);
+		MiniHexUtility table = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", tableHex.gameObject, new object[] { FTK_utility.ID.StoneTable }).GetComponent<MiniHexUtility>();
+		host.EnterHex(hero, tableHex);
+		List<string> done = host.OpenLocationMenu(hero, table);
+		host.ClickEntry("OnUseStoneTable");
+		host.ClickReward(string.Format(FTKHub.Localized<Google2u.TextMenu>("STR_rewardChaos"), -2));
+		Assert.Equal(1, GameFlow.Instance.m_Chaos);
+		host.CloseMessages();
+		host.Run(2);
+		Assert.Equal(1, GameFlow.Instance.m_Chaos);
+		Assert.Equal(new[] { "continue" }, done);
+	}
 }
