@@ -975,6 +975,11 @@ public class GameFlow : FTKNetworkNonMC
 	[PunRPC]
 	public void ShowEndGame()
 	{
+		// The game is won: the master sends the end-game analytics, as it does for a party wipe.
+		if (IsMasterClient)
+		{
+			FTKGameStats.Inst.SendEndGame(true);
+		}
 		if(!string.IsNullOrEmpty(GameDefinition.Instance.m_EndMessageID))
 		{
 			FTKHelp.FTKTutorial.Instance.ShowTutorial(FTKHelp.FTKTutorial.Type.EndGame, true, true);

@@ -301,6 +301,17 @@ public class PlatformTests : IDisposable
 		Assert.Equal(DisconnectCause.DisconnectByServerTimeout, Analytics.SentEvents.Last().Value["PhotonError"]);
 	}
 
+	// J61 (issue 27): the won game's end (the quest check's "End Game" state) sends Victory, once.
+	[Fact]
+	public void WonGameSendsVictory()
+	{
+		Host host = Host.StartNewGame();
+		GameFlow.Instance.RPCAllSelf("ShowEndGame");
+		host.Run(1);
+		Assert.Single(Analytics.SentEvents, e => e.Key == "Victory");
+		Assert.DoesNotContain(Analytics.SentEvents, e => e.Key == "PartyWipe");
+	}
+
 	// J84: a network-instantiated TestPhoton logs, reads its instantiation data, and its owner writes 2 into it.
 	[Fact]
 	public void TestPhotonReadsItsInstantiationData()
