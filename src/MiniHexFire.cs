@@ -17,6 +17,14 @@ public class MiniHexFire : MiniHexHazard
 		base.Awake();
 	}
 	
+	protected override void ResolveInstantiationData()
+	{
+		// The volcano gives each fire a lifetime in the slot after the base entries; the fire
+		// goes out when that timer runs down.
+		this.m_DecayOnTimer = true;
+		this.CreateTimer((int)this.m_PhotonView.instantiationData[(int)MiniHexInfo.InstantiationDataBase.COUNT]);
+	}
+	
 	public override void UpdateTurn(bool _isNewRound)
 	{
 		base.UpdateTurn(_isNewRound);

@@ -343,6 +343,28 @@ public class MapTests
 		Assert.True(tile.CanTravel());
 	}
 
+	// J11, J48 (issue 27): a volcano's fire carries a lifetime of 3 to 5 turns and goes out when it ends.
+	[Fact]
+	public void VolcanoFireGoesOutAfterItsLifetime()
+	{
+		Host host = Host.StartNewGame();
+		HexLand tile = FreeLandTile();
+		MiniHexVolcano volcano = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index }).GetComponent<MiniHexVolcano>();
+		volcano.CreateFireHex(tile.m_Neighbors[0]);
+		MiniHexInfo fire = tile.m_Neighbors[0].GetPOI();
+		int life = fire.m_TimerLength;
+		Assert.InRange(life, 3, 5);
+		for (int i = 1; i < life; i++)
+		{
+			host.EndTurn();
+		}
+		Assert.False(fire.m_Decaying);
+		host.EndTurn();
+		Assert.True(fire.m_Decaying);
+		host.RunSeconds(5f);
+		Assert.True(fire == null);
+	}
+
 	// J11: fire never goes to water, a tile with a POI or a tile with a hero, nor past the edge; a volcano with a night-time rule
 	// decays on a new round at night only.
 	[Fact]
