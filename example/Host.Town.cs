@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Towns and their menus beyond the location menus (Host.Poi.cs): the service prices the town manager
 /// held, the clicks the scene wired on the service, shop and fast-travel buttons, the shop's item menu
-/// (buy, buy and equip, sell), the fast-travel button prefab and the skill texts of the choose-reward
+/// (buy, buy and equip, sell), the fast-travel button and quest-board row prefabs and the skill texts of the choose-reward
 /// menu. The player's clicks on a shop row and on a reward option are here too.
 /// </summary>
 public partial class Host
@@ -56,6 +56,9 @@ public partial class Host
 		travel.m_LocationText = Child<Text>(travelGo, "Location");
 		travel.m_PriceText = Child<Text>(travelGo, "Price");
 		uiFastTravelMenu.Instance.m_TravelButtonPrefab = travel;
+		Button questRow = new GameObject("QuestRow", typeof(RectTransform)).AddComponent<Button>();
+		Child<Text>(questRow.gameObject, "Text");
+		uiGetQuestMenu.Instance.m_QuestRowPrefab = questRow;
 
 		Dictionary<FTK_weaponStats2.SkillType, string> skills = FTKUI.Instance.m_SkillReward;
 		skills[FTK_weaponStats2.SkillType.toughness] = "STR_rewardStrength";

@@ -415,7 +415,11 @@ public class GameLogic : FTKNetworkNonMC
 				quest.RemoveDestinationMarks();
 				m_QuestTable.Remove(id);
 			}
-			GameEventManager.Instance.m_SideQuestIDs.Remove(id);
+			// A side quest carried out counts on each player's statistic.
+			if (GameEventManager.Instance.m_SideQuestIDs.Remove(id) && _completed)
+			{
+				StatsAchievements.FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED, 1, true);
+			}
 		}
 	}
 

@@ -63,6 +63,33 @@ public class TownTests
 		Assert.Empty(town.m_QuestList);
 	}
 
+	// J49, J15 (issue 27): the quest board shows a row per offered quest; taking a delivery makes it the party's side
+	// quest (its item handed over at the next stop); delivering it raises the side-quest statistic.
+	[Fact]
+	public void SideQuestTakenFromTheBoardIsCarriedOut()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		host.OpenLocationMenu(host.m_Hero, town, true);
+		host.ClickEntry("OnGetQuest");
+		uiGetQuestMenu board = uiGetQuestMenu.Instance;
+		Assert.Equal(town.m_QuestList.Count, board.m_Rows.Count);
+		int index = board.m_Quests.FindIndex(id => GameLogic.Instance.m_QuestTable[id].m_Type == Quest.Type.Delivery);
+		Quest quest = GameLogic.Instance.m_QuestTable[board.m_Quests[index]];
+		HexLand dest = quest.m_Destination.GetHexLand();
+		Assert.Equal("Delivery: " + dest.m_POI.GetPOIDisplayValue(), board.m_Rows[index].GetComponentInChildren<Text>().text);
+		board.m_Rows[index].onClick.Invoke();
+		host.Run(1);
+		Assert.Equal(new[] { quest.m_QuestID }, GameEventManager.Instance.m_SideQuestIDs);
+		Assert.Equal("1", uiGameTrackerHUD.Instance.m_SideQuestText.text);
+		host.StopAtHex(host.FreeLandNear(host.m_Hero.m_HexLand));
+		Assert.True(host.m_Hero.HasInventoryItem(quest.m_DeliveryItem));
+		int done = StatsAchievements.FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED).Value;
+		host.StopAtHex(dest);
+		Assert.Empty(GameEventManager.Instance.m_SideQuestIDs);
+		Assert.Equal(done + 1, StatsAchievements.FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED).Value);
+	}
+
 	// J50: the service menu prices each service for the town and enables what the hero can afford; healer, meditation,
 	// blessing and pipe smith take their price and heal, fill focus, lift curses, give the next pipe.
 	[Fact]
