@@ -238,7 +238,7 @@ public class GameLogic : FTKNetworkNonMC
 
 	/// <summary>
 	/// Every client: on a new round the time of day moves on and the event conveyor moves one slot;
-	/// events reaching slot 0 happen (the master raises chaos or wakes a haunt). Then _cfsm continues.
+	/// events reaching slot 0 happen (the master has chaos raised by the turn's chaos message or wakes a haunt). Then _cfsm continues.
 	/// </summary>
 	public void UpdateTurnLocal(bool _isNewRound, ContinueFSM _cfsm)
 	{
@@ -270,7 +270,7 @@ public class GameLogic : FTKNetworkNonMC
 	{
 		if (_type == EventType.Chaos)
 		{
-			GameFlow.Instance.RPCAllSelf("SetChaos", GameFlow.Instance.m_Chaos + 1);
+			// The chaos message shown at the turn's start applies the rise.
 			GameFlowMC.Instance.m_ShowChaosIncr = true;
 		}
 		else
@@ -415,7 +415,11 @@ public class GameLogic : FTKNetworkNonMC
 				quest.RemoveDestinationMarks();
 				m_QuestTable.Remove(id);
 			}
-			GameEventManager.Instance.m_SideQuestIDs.Remove(id);
+			// A side quest carried out counts on each player's statistic.
+			if (GameEventManager.Instance.m_SideQuestIDs.Remove(id) && _completed)
+			{
+				StatsAchievements.FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED, 1, true);
+			}
 		}
 	}
 
