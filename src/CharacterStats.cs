@@ -317,10 +317,11 @@ public class CharacterStats : FTKNetworkNonMC
 		ChangeGoldRPC(startGold, false, false);
 		m_PlayerXP = startXP;
 		// Stats are tallied after the items are equipped so full health and focus use the final
-		// maxima.
+		// maxima; the HUD is read again once they are filled.
 		UpdateAllCharacterStats(false);
         m_HealthCurrent = MaxHealth;
         m_FocusPoints = MaxFocus;
+		m_CharacterOverworld.m_UIPlayMainHud.UpdateHud();
         SetNewPipe(FTK_pipe.ID.pipe1);
     }
 	

@@ -372,4 +372,15 @@ public class CharacterTests
 		Assert.Equal(0, s.m_PlayerXP);
 		Assert.Equal(flow.m_MaxCharacterLevels, s.m_PlayerLevel);
 	}
+
+	// J19, J20: on the first turn the hero's HUD shows the filled health and focus.
+	[Fact]
+	public void HudShowsFullHealthAndFocusOnFirstTurn()
+	{
+		Host host = Host.StartNewGame();
+		uiPlayerMainHud hud = host.m_Hero.m_UIPlayMainHud;
+		Assert.Equal(10, hud.m_HealthShown);
+		Assert.Equal(10, hud.m_MaxHealthShown);
+		Assert.Equal(4, hud.m_FocusShown);
+	}
 }
