@@ -551,11 +551,12 @@ public class GameLogic : FTKNetworkNonMC
 		}
 	}
 
-	/// <summary>The game session ends: back to the game configuration.</summary>
+	/// <summary>The game session ends: back to the game configuration; the party's shared lore goes with it.</summary>
 	[PunRPC]
 	public void RestartGame()
 	{
 		FTKGameStats.Inst.SendEndSession();
+		m_SharedUnlocks = new int[m_SharedUnlocks.Length];
 		gAction = "restart";
 	}
 

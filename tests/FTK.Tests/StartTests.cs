@@ -144,4 +144,26 @@ public class StartTests
 		Assert.Equal(2, GameFlow.Instance.m_RoundCount);
 		Assert.Equal(2, mc.m_TurnCount);
 	}
+
+	// J07: a second game in one run starts with only its party's lore; the earlier party's goes when its game ends.
+	[Fact]
+	public void SecondGameStartsWithOnlyItsPartysLore()
+	{
+		Host host = Host.StartNewGame();
+		FTK_loreItem pools = FTK_loreItemDB.Get(FTK_loreItem.ID.AlluringPools);
+		int[] member = new int[GameLogic.Instance.m_SharedUnlocks.Length];
+		member[(int)FTK_loreItem.ID.AlluringPools] = 1;
+		GameLogic.Instance.RPCAllSelf("MergeSharedUnlocks", member);
+		Assert.True(pools.IsUnlockShared());
+		GameFlowMC.Instance.RestartGame();
+		host.Run(1);
+		Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
+		LorePersistence.Instance.SetLore(100);
+		FTK_loreItemDB.Get(FTK_loreItem.ID.Busker).Unlock();
+		host.StartOfflineGame();
+		host.SelectCharacter();
+		host.NewGame("Second");
+		Assert.False(pools.IsUnlockShared());
+		Assert.True(FTK_loreItemDB.Get(FTK_loreItem.ID.Busker).IsUnlockShared());
+	}
 }
