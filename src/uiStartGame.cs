@@ -215,4 +215,19 @@ public class uiStartGame : FTKNetworkNonMC
 		GameDefinition.Instance.m_PreferredStartRealms = _preferredStartRealms;
 		m_FSM.SendEvent("Continue");
 	}
+
+	/// <summary>Another client filed a bug report: this client files its own under the same group id, without asking the others again.</summary>
+	[PunRPC]
+	public void RequestClientBugReport(string _groupReportId)
+	{
+		SerializeGO.Instance.ShowBugForm(() =>
+		{
+			uiSystemDialog dialog = uiSystemDialog.Instance;
+			bool ask = dialog.m_RequestClientBugReport;
+			dialog.m_BugReport.m_GroupReportId = _groupReportId;
+			dialog.m_RequestClientBugReport = false;
+			dialog.OnSubmit();
+			dialog.m_RequestClientBugReport = ask;
+		});
+	}
 }

@@ -110,6 +110,22 @@ public class FrontEndTests
 		Assert.Null(dlg.m_BugReport);
 	}
 
+	// J73: asked by another client (the RPC as the master sends it), this client files its own report under the group id.
+	[Fact]
+	public void AskedClientFilesItsReportUnderTheGroupId()
+	{
+		Host host = Host.StartNewGame();
+		uiSystemDialog dlg = host.BuildSystemDialog();
+		uiStartGame.Instance.RPCAllSelf("RequestClientBugReport", "group-7");
+		host.RunSeconds(0.6f);
+		host.Run(2);
+		Text notice = dlg.m_BugFormRoot.Find("Notice").GetComponent<Text>();
+		string id = notice.text.Substring(notice.text.IndexOf("Id: ") + 4);
+		JObject report = (JObject)JObject.Parse(File.ReadAllText(Path.Combine(DaltaRiaApi.ReportFolder, id + ".json")))["Report"];
+		Assert.Equal("group-7", (string)report["m_GroupReportId"]);
+		Assert.True(dlg.m_RequestClientBugReport);
+	}
+
 	// J73: with Steam not running the report is not sent; the form says so in red and both buttons stay usable.
 	[Fact]
 	public void BugReportNeedsSteam()
