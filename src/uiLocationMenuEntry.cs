@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,13 +13,29 @@ public class uiLocationMenuEntry : MonoBehaviour
 	public Text m_Text;
 	public uiLocationMenuDisplay m_Owner;
 
+	// The menu table's label of each POI method (by method name).
+	static readonly Dictionary<string, string> gLabels = new Dictionary<string, string>
+	{
+		{ "OnVisitShop", "STR_buttonShop" }, { "OnGetQuest", "STR_buttonSideQuests" }, { "OnTownService", "STR_buttonServices" },
+		{ "OnFastTravel", "STR_buttonFastTravel" }, { "OnRest", "STR_buttonRest" }, { "OnMeditate", "STR_buttonMeditate" },
+		{ "OnDevote", "STR_buttonDevote" }, { "OnPayTribute", "STR_buttonTribute" }, { "OnEnterPortal", "STR_buttonEnter" },
+		{ "OnEnterPool", "STR_buttonEnter" }, { "OnEnterNightMarket", "STR_buttonEnter" }, { "OnLoadParty", "STR_buttonEnterParty" },
+		{ "OnLaunch", "STR_buttonLaunch" }, { "OnLand", "STR_buttonLand" }, { "OnRepairBoat", "STR_buttonRepair" },
+		{ "OnFight", "STR_buttonFight" },
+	};
+
 	public void Initialize(uiLocationMenuDisplay _owner, MethodInfo _method)
 	{
 		m_Owner = _owner;
 		m_MethodInfo = _method;
 		m_Text = gameObject.AddComponent<Text>();
-		// The label key is composed from the method; a key the menu table lacks shows as itself.
-		string key = "STR_" + _method.Name;
+		// The method's label; a method without one gets a key composed from its name, which shows as
+		// itself when the menu table lacks it.
+		string key;
+		if (!gLabels.TryGetValue(_method.Name, out key))
+		{
+			key = "STR_" + _method.Name;
+		}
 		m_Text.text = FTKHub.Localized<Google2u.TextMenu>(key) ?? key;
 		m_Button = gameObject.AddComponent<Button>();
 		m_Button.onClick.AddListener(OnClick);

@@ -182,7 +182,7 @@ public class PoiTests
 		Assert.Equal(new[] { "OnMeditate", "OnRest" }, host.MenuEntries().OrderBy(n => n));
 		Assert.Equal("STR_SafeCamp", uiLocationMenuDisplay.Instance.m_TitleText.text);
 		Assert.Equal("STR_SafeCampInfo " + GameLogic.Instance.m_MiscManager.m_SafeCampDecay, uiLocationMenuDisplay.Instance.m_BottomText.text);
-		Assert.Equal("STR_OnRest", host.MenuEntry("OnRest").m_Text.text);
+		Assert.Equal("Rest", host.MenuEntry("OnRest").m_Text.text);
 		host.ClickEntry("OnRest");
 		host.Run(3);
 		host.CloseMessages();

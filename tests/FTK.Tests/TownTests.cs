@@ -427,4 +427,17 @@ public class TownTests
 		host.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
 		Assert.Equal("continueMove", events.Last());
 	}
+
+	// J36: the town menu's entries read their TextMenu labels, in English and in French.
+	[Fact]
+	public void TownMenuEntriesReadTheirLabels()
+	{
+		Host host = Host.StartNewGame();
+		host.OpenLocationMenu(host.m_Hero, FTKHub.Instance.m_StartTown, true);
+		string[] entries = { "OnVisitShop", "OnGetQuest", "OnTownService" };
+		Assert.Equal(new[] { "Shop", "Side Quests", "Services" }, entries.Select(e => host.MenuEntry(e).m_Text.text));
+		FTKHub.Instance.m_Language = FTKHub.LanguageCode.fr;
+		uiLocationMenuDisplay.Instance.Refresh();
+		Assert.Equal(new[] { "Boutique", "Quêtes annexes", "Services" }, entries.Select(e => host.MenuEntry(e).m_Text.text));
+	}
 }
