@@ -68,6 +68,7 @@ public class PlatformTests : IDisposable
 	public void LocalStatsFileIsMadeRewrittenAndReadBack()
 	{
 		StartLocal();
+		Row(FTK_achievement.ID.ACH_SHIPWRECK).m_LoreRevealOnTrigger = "STAT_LU_HELMETMOOSE_REVEAL";
 		FTKStatsAndAchievements.Initialize();
 		Dictionary<string, int> disk = StatsOnDisk();
 		Assert.Equal(FTKStatsAndAchievements.m_AllStatistics.Count, disk.Count);
@@ -82,13 +83,13 @@ public class PlatformTests : IDisposable
 		FTKStatsAndAchievements.TryAchievementSetAchieved(FTK_achievement.ID.ACH_SHIPWRECK, canOverwrite: true, thisClientOnly: true);
 		FTKStatsAndAchievements.TryAchievementSetAchieved(FTK_achievement.ID.ACH_SHIPWRECK, canOverwrite: true, thisClientOnly: true);
 		Assert.True(FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_SHIPWRECK).IsAchieved);
-		Assert.Equal(1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_KRAKENWARDS).Value);
+		Assert.Equal(1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_HELMETMOOSE_REVEAL).Value);
 		FTKStatsAndAchievements.StoreAll();
 
 		// Next run: the saved counts come back and go on counting from there.
 		FTKStatsAndAchievements.Initialize();
 		Assert.Equal(250, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_GOLD_WALLET).Value);
-		Assert.Equal(1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_KRAKENWARDS).Value);
+		Assert.Equal(1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_HELMETMOOSE_REVEAL).Value);
 		FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_TRAPS_DISARMED, 1, true);
 		Assert.Equal(3, StatsOnDisk()["STAT_TRAPS_DISARMED"]);
 	}
@@ -168,17 +169,32 @@ public class PlatformTests : IDisposable
 	public void SteamUnlockCountsTheLinkedStatisticOnce()
 	{
 		Host host = Host.Start();
+		Row(FTK_achievement.ID.ACH_SHIPWRECK).m_LoreRevealOnTrigger = "STAT_LU_HELMETMOOSE_REVEAL";
+		Row(FTK_achievement.ID.ACH_FLY_BALLOON).m_LoreRevealOnTrigger = "STAT_LU_HELMETKS_REVEAL";
 		FTKStatsAndAchievements.Initialize();
 		host.Run(1);
-		Statistic kraken = FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_KRAKENWARDS);
-		Assert.Equal(0, kraken.Value);
+		Statistic reveal = FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_HELMETMOOSE_REVEAL);
+		Assert.Equal(0, reveal.Value);
 
 		FTKStatsAndAchievements.TryAchievementSetAchieved(FTK_achievement.ID.ACH_SHIPWRECK, true, true);
 		host.Run(1);
 		FTKStatsAndAchievements.TryAchievementSetAchieved(FTK_achievement.ID.ACH_SHIPWRECK, true, true);
 		host.Run(1);
-		Assert.Equal(1, kraken.Value);
-		Assert.Equal(0, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_ROCNEST).Value);
+		Assert.Equal(1, reveal.Value);
+		Assert.Equal(0, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_LU_HELMETKS_REVEAL).Value);
+	}
+
+	// J57: no achievement hands out lore the store sells: with every achievement earned, no lore item is unlocked.
+	[Fact]
+	public void AchievementsUnlockNoLore()
+	{
+		Host host = Host.StartNewGame();
+		foreach (FTK_achievement row in FTK_achievementDB.GetDB().GetArray())
+		{
+			FTKStatsAndAchievements.TryAchievementSetAchieved(FTK_achievement.GetEnum(row.m_ID), true, true, true, true);
+		}
+		host.Run(1);
+		Assert.DoesNotContain(FTK_loreItemDB.GetDB().GetArray(), l => l.IsUnlock());
 	}
 
 	// J59: the auth ticket comes back as hex through the callback once Steam's callbacks run; the user's id; DLC
