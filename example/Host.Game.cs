@@ -64,10 +64,10 @@ public partial class Host
 	}
 
 	/// <summary>New game: the map is generated, the hero created and put on the start town, the managers set going and the first turn begun.</summary>
-	public void NewGame(string _name)
+	public void NewGame(string _name, int _seed = Seed)
 	{
-		GameFlow.Instance.m_RandomSeed = Seed;
-		UnityEngine.Random.InitState(Seed);
+		GameFlow.Instance.m_RandomSeed = _seed;
+		UnityEngine.Random.InitState(_seed);
 		GameStart.Instance.CreateGameBoard();
 		if (!RunUntil(() => GameFlowMC.Instance.m_IsMapReady))
 		{

@@ -29,7 +29,7 @@ public partial class Host
 		weather.m_LightningDistanceToPlayer = 30f;
 		weather.m_ChanceOfLightning = 0.3f;
 		weather.m_DaytimeRainLighting = new TimeOfDayProperties.LightingValues { LightColor = Color.gray, Intensity = 0.5f, AmbientIntensity = 0.5f, DaySoundAmount = 50f };
-		weather.m_NighttimeRainLighting = new TimeOfDayProperties.LightingValues { LightColor = Color.gray, Intensity = 0.1f, m_MoonIntensity = 0.3f, AmbientIntensity = 0.2f };
+		weather.m_NighttimeRainLighting = new TimeOfDayProperties.LightingValues { LightColor = Color.gray, Intensity = 0.1f, m_MoonIntensity = 0.3f, AmbientIntensity = 0.2f, m_TownLightIntensity = 1f };
 		weather.m_ChaosRainLighting = new TimeOfDayProperties.LightingValues { LightColor = Color.red, Intensity = 0.3f, AmbientIntensity = 0.3f };
 
 		FTKHub.Instance.m_TimeOfDayProperties.m_Transition = 2f;

@@ -60,6 +60,10 @@ public static class Program
 			}
 			Console.WriteLine("  " + pois.Key + ": " + string.Join(", ", names));
 		}
+		foreach (string page in host.m_StoryPages)
+		{
+			Console.WriteLine("  story: " + page);
+		}
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats stats = hero.m_CharacterStats;
 		Console.WriteLine("== Hero " + hero.m_PlayerName + " (" + stats.m_CharacterClass + "), level " + stats.m_PlayerLevel + ", health " + stats.m_HealthCurrent + "/" + stats.MaxHealth

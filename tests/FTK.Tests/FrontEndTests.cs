@@ -512,6 +512,28 @@ public class FrontEndTests
 		Assert.Equal(hero.transform.position, RtsCamera.Instance.LookAt);
 	}
 
+	// J78, J70: a second hero from the same prefab shows its move points, off-screen portrait and name badge; the game's
+	// own hero's avatar is photographed for its portrait.
+	[Fact]
+	public void SecondHeroShowsItsMovePointsAndTheHeroIsPhotographed()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld second = host.AddHero(GridEditor.FTK_playerGameStart.ID.minstrel, "Second");
+		FTKUI.Instance.m_MovementSlots.m_HasSlotRolled = true;
+		second.m_Navigator.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+		host.m_PortraitActionPoint.Show(second.m_UIPlayMainHud.m_Portrait.texture, true, second);
+		Assert.True(host.m_PortraitActionPoint.gameObject.activeSelf);
+		second.m_CharacterStats.m_IsMyTurn = true;
+		host.m_PortraitAndName.Show(second);
+		Assert.Equal(second.m_CharacterStats.m_CharacterName, host.m_PortraitAndName.m_PlayerName.text);
+		uiActionPointLabel.Instance.Show(second);
+		host.Run(1);
+		Assert.Equal(second.m_CharacterStats.m_ActionPoints.ToString(), uiActionPointLabel.Instance.m_ActionPointText.text);
+		OffscreenCamera osc = OffscreenCamManager.Instance.GetOSC("portrait", 64, 64);
+		osc.Snapshot(host.m_Hero.m_Avatar, new Texture2D(64, 64, TextureFormat.ARGB32, false), "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
+		Assert.Equal(1, osc.GetComponent<Camera>().RenderCount);
+	}
+
 	// J80: a mouse player's prompt is the click/key text before the action; a pad player's shows its model's button
 	// picture; the start prompt has no mouse form; in multiplayer a message the current character must close shows "wait".
 	[Fact]

@@ -235,13 +235,19 @@ public class MapTests
 		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
 	}
 
-	// J10, J09, J13: the program's own game: thirty rounds end without an exception; each new round moves the time of
-	// day on, to night and back to day; the rain comes and fades in.
+	// J10, J09, J13, J63: the program's own game: thirty quick end turns (each waits only for the next hero's turn, while
+	// rain's lightning may hold the round) never jam; each new round moves the time of day on, to night and back to day,
+	// the music at nightfall by night and the hero's realm's by day (a move into another realm plays that realm's); the
+	// rain comes. The town lights are on at night and off at midday.
 	[Fact]
 	public void ThirtyRoundsGoThroughNightAndRain()
 	{
 		Host host = Host.StartNewGame();
 		GameDefinition.Instance.m_ChanceOfRain = 1f;
+		Light townLight = FTKHub.Instance.m_StartTown.m_NightLight;
+		Assert.Equal("explore_guardianforest", Music());
+		host.EnterHex(host.m_Hero, GameLogic.Instance.m_BigHexInRealm[FTK_realm.ID.PoisonBog].SelectMany(h => h.m_HexLands).First(l => !l.m_POI && !l.IsWater()));
+		Assert.Equal("explore_poisonbog", Music());
 		System.IO.TextWriter console = System.Console.Out;
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		System.Console.SetOut(log);
@@ -252,10 +258,14 @@ public class MapTests
 			for (int i = 0; i < 30; i++)
 			{
 				host.EndTurn();
-				host.RunSeconds(Tod.m_Transition + 0.5f);
+				Assert.True(host.m_Hero.m_CharacterStats.m_IsMyTurn);
+				if ((firstNight < 0 && Tod.IsItNight()) || (firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight()))
+				{
+					Assert.Equal(Weather.IsItChaosWeather() ? "explore_high_chaos" : Tod.IsItNight() ? "explore_nightfall" : "explore_poisonbog", Music());
+				}
 				firstNight = firstNight < 0 && Tod.IsItNight() ? GameFlow.Instance.TimeIndex : firstNight;
 				dayAgain = firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight() ? i : dayAgain;
-				rained |= Weather.m_CurrentGlobalWeather == WeatherManager.GlobalWeatherType.Rain && Weather.m_TransitionAlpha == 1f;
+				rained |= Weather.m_CurrentGlobalWeather == WeatherManager.GlobalWeatherType.Rain;
 			}
 		}
 		finally
@@ -267,6 +277,15 @@ public class MapTests
 		Assert.Equal(Tod.GetFirstNightIndex(), firstNight);
 		Assert.True(dayAgain > 0);
 		Assert.True(rained);
+		Tod.HardSetTimeOfDay(firstNight);
+		Assert.True(townLight.enabled);
+		Tod.HardSetTimeOfDay(System.Array.IndexOf(Tod.m_TimeOfDayForRound, TimeOfDayProperties.TimeOfDay.MidDay));
+		Assert.False(townLight.enabled);
+	}
+
+	static string Music()
+	{
+		return AkSoundEngine.StateCalls.Last(c => c.Key == "Music").Value;
 	}
 
 	// J04, J07, issue 21: the party's bought lore opens its points of interest at a new game: no pools until
@@ -274,16 +293,9 @@ public class MapTests
 	[Fact]
 	public void BoughtAlluringPoolsArePlaced()
 	{
-		System.Action<Host> pools = _h =>
-		{
-			foreach (RealmProperties realm in GameDefManager.Instance.m_GameDefinitions[GameDefinition.KILLVEXOR].m_RealmProperties.Values)
-			{
-				realm.m_HasAlluringPools = true;
-			}
-		};
-		Host.StartNewGame("Hero", pools);
+		Host.StartNewGame();
 		Assert.Empty(Object.FindObjectsOfType<MiniHexAlluringPool>());
-		Host.StartNewGame("Hero", _h => { pools(_h); FTK_loreItemDB.Get(FTK_loreItem.ID.AlluringPools).Unlock(); });
+		Host.StartNewGame("Hero", _h => FTK_loreItemDB.Get(FTK_loreItem.ID.AlluringPools).Unlock());
 		Assert.NotEmpty(Object.FindObjectsOfType<MiniHexAlluringPool>());
 	}
 
@@ -424,30 +436,41 @@ public class MapTests
 		Assert.False(GameFlowMC.Instance.m_IsMapReady);
 	}
 
-	// J07: a new game places the lore-gated encounters only when their lore is bought: dark carnivals (bought), cult
-	// devices and fairy fountains (never gated) from the mini-encounter rows; no gambling den or night market (not bought).
-	// A treasure map's chest finds its row too.
+	// J07: a new game places the points of interest its realm properties ask for: the haunt, cult devices and fairy
+	// fountains (never gated); the lore-gated ones only when their lore is bought: dark carnivals, night markets,
+	// alluring pools and the stone table (bought), no gambling den (not bought). Another seed's map generates too.
+	// A treasure map's chest finds its row.
 	[Fact]
 	public void NewGamePlacesLoreGatedEncountersWhenBought()
 	{
 		Host host = Host.StartNewGame("Hero", _host =>
 		{
-			foreach (RealmProperties props in GameDefManager.Instance.m_GameDefinitions[GameDefinition.KILLVEXOR].m_RealmProperties.Values)
+			foreach (FTK_loreItem.ID lore in new[] { FTK_loreItem.ID.DarkCarnival, FTK_loreItem.ID.NightMarket, FTK_loreItem.ID.AlluringPools, FTK_loreItem.ID.StoneTable })
 			{
-				props.m_DarkCarnivals = props.m_CultDevices = props.m_FairyFountains = props.m_GamblingDens = props.m_NightMarkets = 1;
+				GameLogic.Instance.m_SharedUnlocks[(int)lore] = 1;
 			}
-			GameLogic.Instance.m_SharedUnlocks[(int)FTK_loreItem.ID.DarkCarnival] = 1;
 		});
 		List<FTK_miniEncounter.ID> minis = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.MiniEncounter).Select(p => ((MiniEncounter)p).m_Type).ToList();
 		Assert.Equal(Host.Realms.Length, minis.Count(t => t == FTK_miniEncounter.ID.DarkCarnival));
-		Assert.Contains(FTK_miniEncounter.ID.cultDevice, minis);
-		Assert.Contains(FTK_miniEncounter.ID.fairyFountain, minis);
+		Assert.Equal(Host.Realms.Length, minis.Count(t => t == FTK_miniEncounter.ID.cultDevice));
+		Assert.Equal(Host.Realms.Length, minis.Count(t => t == FTK_miniEncounter.ID.fairyFountain));
 		Assert.DoesNotContain(FTK_miniEncounter.ID.GamblingDen, minis);
-		Assert.DoesNotContain(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Utility), p => ((MiniHexUtility)p).m_ID == FTK_utility.ID.NightMarket);
+		List<FTK_utility.ID> utilities = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Utility).Select(p => ((MiniHexUtility)p).m_ID).ToList();
+		Assert.Equal(Host.Realms.Length, utilities.Count(u => u == FTK_utility.ID.NightMarket));
+		Assert.Single(utilities, u => u == FTK_utility.ID.StoneTable);
+		Assert.Equal(Host.Realms.Length, Object.FindObjectsOfType<MiniHexAlluringPool>().Length);
+		Assert.Single(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Haunt));
 		HexLand tile = FreeLandTile();
 		GameFlow.Instance.SpawnTreasureMapChest(tile.GetHexLandID());
 		host.RunSeconds(2f);
 		Assert.Equal(FTK_miniEncounter.ID.TreasureChest, ((MiniEncounter)tile.m_POI).m_Type);
+
+		host = Host.Start();
+		host.SinglePlayer();
+		host.StartOfflineGame();
+		host.SelectCharacter();
+		host.NewGame("Hero", 99);
+		Assert.True(GameFlowMC.Instance.m_IsMapReady);
 	}
 
 	// J07: the big hexes' tiles touch across big hexes, so coast land links to sea and each realm gets its port there.
