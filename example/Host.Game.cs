@@ -63,7 +63,7 @@ public partial class Host
 		Run(1);
 	}
 
-	/// <summary>New game: the map is generated, the hero created and put on the start town, the managers set going and the first turn begun.</summary>
+	/// <summary>New game: the map is generated, the hero created and put on the start town, the managers set going, the first turn begun, the music started and the first story quest shown.</summary>
 	public void NewGame(string _name, int _seed = Seed)
 	{
 		GameFlow.Instance.m_RandomSeed = _seed;
