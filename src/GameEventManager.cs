@@ -156,6 +156,12 @@ public class GameEventManager : GameLogicManagerBase {
                     GameLogic.Instance.QueueEvent(GameLogic.EventType.Chaos, displayCount, null);
                 }
             }
+            // A scourge enters the far end of the belt every m_ScourgeFrequency rounds, so a haunt wakes
+            // on each multiple of it; with m_ScourgeLimit only one waits on the belt at a time.
+            GameDefinition def = GameDefinition.Instance;
+            if ((GameFlow.Instance.m_RoundCount + displayCount) % def.m_ScourgeFrequency == 0 && def.GetGameStage().m_AllowScourgeAwake && !(def.m_ScourgeLimit && GameLogic.Instance.ScheduleEventsHasEventType(GameLogic.EventType.Scourge))) {
+                GameLogic.Instance.QueueEvent(GameLogic.EventType.Scourge, displayCount, null);
+            }
         }
         if (GameFlow.Instance.m_KrakenCoolDownTime > 0) {
             GameFlow.Instance.UpdateKrakenCoolDown(-1);

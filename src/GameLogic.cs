@@ -421,6 +421,7 @@ public class GameLogic : FTKNetworkNonMC
 				StatsAchievements.FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED, 1, true);
 			}
 		}
+		uiGameTrackerHUD.Instance.RefreshSideQuestDisplay();
 	}
 
 	public void SyncQuestDestination(int _questID, HexLandID _destination, HexLandID _destination2)

@@ -44,6 +44,7 @@ public class HauntManager : MonoBehaviour
 	{
 		m_ActiveOrder.Remove(_haunt);
 		m_ActiveOrder.Add(_haunt);
+		FTKUI.Instance.m_ScourgeStatusHud.UpdateScourgeStatus(_haunt);
 	}
 
 	public void SealHauntEvent(MiniHexHaunt _haunt)

@@ -98,10 +98,11 @@ public class MessageCoordinator : MonoBehaviour
 			{
 				FTKUI.Instance.m_ChooseRewardMenu.InitializeFromDatabase((string)m_Current.m_Params[0], GameLogic.Instance.GetCurrentCOW(), (GridEditor.FTK_chooseReward.ID)m_Current.m_Params[1], new ContinueFSM(CloseMessage, ContinueFSM.WaitClients.Self));
 			}
-			// A chaos change {chaos before, amount} applies the change it shows.
+			// A chaos change {chaos when queued, amount} applies its amount to the chaos as it is now,
+			// so a message that waited behind another does not undo it.
 			else if (m_Current.m_Type == MessageType.ChaosChange)
 			{
-				GameFlow.Instance.RPCAllSelf("SetChaos", (int)m_Current.m_Params[0] + (int)m_Current.m_Params[1]);
+				GameFlow.Instance.RPCAllSelf("SetChaos", GameFlow.Instance.m_Chaos + (int)m_Current.m_Params[1]);
 			}
 		}
 	}

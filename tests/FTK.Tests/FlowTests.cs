@@ -62,6 +62,21 @@ public class FlowTests : IDisposable
 		Assert.Equal(0, flow.TimeIndex);
 		Assert.Equal(1, flow.CurrentGameLevel);
 	}
+	// J14, J53 (issue 30): the turn's +1 and a -2 chaos reward waiting together behind another message each apply
+	// their amount to the chaos as it is when shown: 3 -> 2.
+	[Fact]
+	public void QueuedChaosMessagesEachApplyTheirAmount()
+	{
+		Host host = Host.StartNewGame();
+		GameFlow.Instance.RPCAllSelf("SetChaos", 3);
+		MessageCoordinator.Instance.CoordinateMsg(null, MessageCoordinator.MessageType.GeneralPortraitMsg, GameDefinition.Instance.m_GeneralMessageTalker, "STR_ChaosWarning01", false);
+		GameFlowMC.Instance.m_ShowChaosIncr = true;
+		GameFlowMC.Instance.BeginTurnFinished();
+		FTKUI.Instance.m_ChooseRewardMenu.InitializeFromDatabase("Cult", host.m_Hero, FTK_chooseReward.ID.CultDevice1, new ContinueFSM((object v) => uiChooseRewardMenu.AcceptChooseReward(v, null), ContinueFSM.WaitClients.Self));
+		host.ClickReward(string.Format(FTKHub.Localized<Google2u.TextMenu>("STR_rewardChaos"), -2));
+		host.CloseMessages();
+		Assert.Equal(2, GameFlow.Instance.m_Chaos);
+	}
 	// J15: the quest loop starts the first story quest at the start town (its confirm message shown, the round
 	// held and resumed); the hero stops on its destination, the check pipeline completes it, pays its reward
 	// (XP and the item) through a loot session, removes it, completes ActI (Harazuel revealed) and starts

@@ -396,6 +396,37 @@ public class PoiTests
 		Assert.False(haunt.ShowLocationMenu());
 	}
 
+	// J41 (issue 30): every m_ScourgeFrequency rounds a scourge enters the belt, one at a time, and on reaching its
+	// front wakes the new game's haunt on its own; the reward's scourge removal seals it.
+	[Fact]
+	public void HauntWakesOnTheScourgeFrequencyAndIsSealed()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexHaunt haunt = Host.Poi<MiniHexHaunt>(MiniHexInfo.MiniHexType.Haunt);
+		for (int i = 1; i < GameDefinition.Instance.m_ScourgeFrequency; i++)
+		{
+			host.EndTurn();
+		}
+		Assert.False(haunt.m_HauntActive);
+		Assert.Single(GameLogic.Instance.m_ScheduledEvents, e => e.m_Type == GameLogic.EventType.Scourge);
+		host.EndTurn();
+		Assert.True(haunt.m_HauntActive);
+		Assert.False(GameLogic.Instance.ScheduleEventsHasEventType(GameLogic.EventType.Scourge));
+		GameFlow.Instance.RemoveScourge();
+		Assert.True(haunt.m_HauntSealed);
+		Assert.False(haunt.m_HauntActive);
+	}
+
+	// J41 (issue 30): a haunt waking shows as active on the scourge status HUD.
+	[Fact]
+	public void ScourgeStatusReadsActiveWhenTheHauntWakes()
+	{
+		Host.StartNewGame();
+		MiniHexHaunt haunt = Host.Poi<MiniHexHaunt>(MiniHexInfo.MiniHexType.Haunt);
+		haunt.ActivateHaunt();
+		Assert.Equal(haunt.GetPOIDisplayValue() + " Active", FTKUI.Instance.m_ScourgeStatusHud.m_Entries[haunt].m_Text.text);
+	}
+
 	// J44: entering a portal plays the effect at both ends and moves the hero to the paired tile.
 	[Fact]
 	public void PortalMovesTheHeroToItsPair()

@@ -90,6 +90,31 @@ public class TownTests
 		Assert.Equal(done + 1, StatsAchievements.FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_SIDE_QUESTS_COMPLETED).Value);
 	}
 
+	// J49 (issue 30): the side-quest tracker follows the quests that end: one carried out and one expired leave it at 0.
+	[Fact]
+	public void SideQuestTrackerDropsCompletedAndExpiredQuests()
+	{
+		Host host = Host.StartNewGame();
+		host.OpenLocationMenu(host.m_Hero, FTKHub.Instance.m_StartTown, true);
+		host.ClickEntry("OnGetQuest");
+		uiGetQuestMenu board = uiGetQuestMenu.Instance;
+		int index = board.m_Quests.FindIndex(id => GameLogic.Instance.m_QuestTable[id].m_Type == Quest.Type.Delivery);
+		HexLand dest = GameLogic.Instance.m_QuestTable[board.m_Quests[index]].m_Destination.GetHexLand();
+		board.m_Rows[index].onClick.Invoke();
+		host.StopAtHex(host.FreeLandNear(host.m_Hero.m_HexLand));
+		host.StopAtHex(dest);
+		Assert.Equal("0", uiGameTrackerHUD.Instance.m_SideQuestText.text);
+		MiniHexTown town = Town(FTK_realm.ID.PoisonBog);
+		host.EnterHex(host.m_Hero, town.m_HexLand);
+		host.OpenLocationMenu(host.m_Hero, town, true);
+		host.ClickEntry("OnGetQuest");
+		board.m_Rows[0].onClick.Invoke();
+		Assert.Equal("1", uiGameTrackerHUD.Instance.m_SideQuestText.text);
+		GameFlow.Instance.m_RoundCount = GameLogic.Instance.m_SideQuestLifeTime - 1;
+		host.EndTurn();
+		Assert.Equal("0", uiGameTrackerHUD.Instance.m_SideQuestText.text);
+	}
+
 	// J50: the service menu prices each service for the town and enables what the hero can afford; healer, meditation,
 	// blessing and pipe smith take their price and heal, fill focus, lift curses, give the next pipe.
 	[Fact]
