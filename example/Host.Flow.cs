@@ -149,7 +149,7 @@ public partial class Host
 			}
 			if (GameLogic.gAction == "restart")
 			{
-				// The final click restarts the game: the scene is left where it is.
+				// The final click restarts the game: the scene starts over.
 				return;
 			}
 			state = NextQuestCheckState(state, fsm.SentEvents[sent]);

@@ -112,12 +112,14 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step waits,
-	/// closing what shows meanwhile, for the next hero's turn, whose realm's music the music graph plays.
+	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step lets the
+	/// turn's change run a frame, then waits, closing what shows meanwhile, for the next hero's turn, whose realm's
+	/// music the music graph plays.
 	/// </summary>
 	public void EndTurn()
 	{
 		GameFlow.Instance.EndTurn();
+		Run(1);
 		RunUntil(() => { ClosePrompt(); return GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn; }, 600);
 		CloseMessages();
 		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());

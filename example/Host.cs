@@ -7,6 +7,7 @@ using Rewired;
 using StartGameFE;
 using Steamworks;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -36,9 +37,31 @@ public partial class Host
 		RegisterGamePrefabs();
 		GameLogic.gAction = string.Empty;
 		Host host = new Host();
+		gHost = host;
+		SceneManager.sceneLoaded -= OnSceneLoaded;
+		SceneManager.sceneLoaded += OnSceneLoaded;
 		host.BuildScene();
 		host.Run(1);
 		return host;
+	}
+
+	static Host gHost;
+
+	/// <summary>
+	/// The engine loads the main scene anew (a new language, a game's restart): its objects go and the host builds
+	/// them again; past the title, the front end's graph opens the game configuration.
+	/// </summary>
+	static void OnSceneLoaded(Scene _scene, LoadSceneMode _mode)
+	{
+		foreach (GameObject go in new List<GameObject>(EngineLoop.Scene))
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+		}
+		gHost.BuildScene();
+		if (!uiStartGame.gIsFirstTime)
+		{
+			uiStartGame.Instance.m_GameConfig.Show();
+		}
 	}
 
 	/// <summary>A scene object holding a PhotonView (where the scene had one) and the component.</summary>

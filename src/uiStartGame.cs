@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using GridEditor;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The front end's network object: which game definition and save are chosen, who is in the
@@ -79,8 +80,8 @@ public class uiStartGame : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// The title screen (or a lost game) asks for a restart: the scene starts over past the title,
-	/// at the game configuration.
+	/// The title screen (or a game's end) asks for a restart: past the title, at the game configuration.
+	/// A scene that played a game starts over, its room left (the client outlives the scene).
 	/// </summary>
 	void Update()
 	{
@@ -88,7 +89,15 @@ public class uiStartGame : FTKNetworkNonMC
 		{
 			GameLogic.gAction = string.Empty;
 			gIsFirstTime = false;
-			m_GameConfig.Show();
+			if (m_GameStarted)
+			{
+				PhotonNetwork.LeaveRoom();
+				SceneManager.LoadScene("FTK_main");
+			}
+			else
+			{
+				m_GameConfig.Show();
+			}
 		}
 	}
 

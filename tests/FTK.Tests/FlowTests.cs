@@ -233,6 +233,42 @@ public class FlowTests : IDisposable
 		Assert.Contains("NewGame", GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents);
 	}
 
+	// J16, J12, J74, issue 31: a game's end starts the scene over past the title: after a party wipe's "NewGame" (the
+	// game-flow graph restarts the game, as a won game's final click does), Create Game -> character select -> new game
+	// makes a new room and plays only the new party on a new board.
+	[Fact]
+	public void NewGameAfterAWipeStartsAfresh()
+	{
+		Host host = Host.StartNewGame();
+		HexInfo board = GameFlowMC.Instance.m_HexInfos[0];
+		host.m_Hero.m_WaitForRespawn = true;
+		GameFlow.Instance.m_LifePool = 0;
+		host.EndTurn();
+		Assert.Contains("NewGame", GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents);
+		System.IO.TextWriter console = Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			GameFlowMC.Instance.RestartGame();
+			host.Run(1);
+			Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
+			host.StartOfflineGame();
+			host.SelectCharacter();
+			host.NewGame("Second");
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.DoesNotContain("already in a room", log.ToString());
+		Assert.DoesNotContain("[Exception]", log.ToString());
+		Assert.Equal("Second", Assert.Single(UnityEngine.Object.FindObjectsOfType<CharacterOverworld>()).m_PlayerName);
+		Assert.Equal(new[] { host.m_Hero.m_FTKPlayerID }, GameFlowMC.Instance.m_IngamePlayerIDs);
+		Assert.True(board == null);
+		Assert.True(host.m_Hero.m_CharacterStats.m_IsMyTurn);
+	}
+
 	// J15: story quest ids are the same in every run (they go into saves and network messages): a stable hash of
 	// the quest's name, by which the definition finds the quest again.
 	[Fact]

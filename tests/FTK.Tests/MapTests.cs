@@ -235,10 +235,10 @@ public class MapTests
 		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
 	}
 
-	// J10, J09, J13, J63: the program's own game: thirty quick end turns (each waits only for the next hero's turn, while
-	// rain's lightning may hold the round) never jam; each new round moves the time of day on, to night and back to day,
-	// the music at nightfall by night and the hero's realm's by day (a move into another realm plays that realm's); the
-	// rain comes. The town lights are on at night and off at midday.
+	// J10, J09, J13, J63, issue 31: the program's own game: thirty quick end turns (each runs a frame of the turn's change,
+	// then waits for the next hero's turn, while rain's lightning may hold the round) never jam; each new round moves the
+	// time of day on at once, to night and back to day, the music at nightfall by night and the hero's realm's by day (a
+	// move into another realm plays that realm's); the rain comes. The town lights are on at night and off at midday.
 	[Fact]
 	public void ThirtyRoundsGoThroughNightAndRain()
 	{
@@ -259,9 +259,11 @@ public class MapTests
 			{
 				host.EndTurn();
 				Assert.True(host.m_Hero.m_CharacterStats.m_IsMyTurn);
+				Assert.Equal(Tod.m_TimeOfDayForRound[GameFlow.Instance.TimeIndex], Tod.m_CurrentTOD);
 				if ((firstNight < 0 && Tod.IsItNight()) || (firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight()))
 				{
 					Assert.Equal(Weather.IsItChaosWeather() ? "explore_high_chaos" : Tod.IsItNight() ? "explore_nightfall" : "explore_poisonbog", Music());
+					Assert.True(townLight.enabled || !Tod.IsItNight());
 				}
 				firstNight = firstNight < 0 && Tod.IsItNight() ? GameFlow.Instance.TimeIndex : firstNight;
 				dayAgain = firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight() ? i : dayAgain;
