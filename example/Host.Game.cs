@@ -114,14 +114,22 @@ public partial class Host
 	/// <summary>
 	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step lets the
 	/// turn's change run a frame, then waits, closing what shows meanwhile, for the next hero's turn, whose realm's
-	/// music the music graph plays.
+	/// music the music graph plays. A lost game's "NewGame" makes the game-flow graph restart the game.
 	/// </summary>
 	public void EndTurn()
 	{
+		List<string> flow = GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents;
+		int sent = flow.Count;
 		GameFlow.Instance.EndTurn();
 		Run(1);
 		RunUntil(() => { ClosePrompt(); return GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn; }, 600);
 		CloseMessages();
+		if (flow.IndexOf("NewGame", sent) >= 0)
+		{
+			GameFlowMC.Instance.RestartGame();
+			Run(1);
+			return;
+		}
 		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 	}
 

@@ -233,40 +233,27 @@ public class FlowTests : IDisposable
 		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
 	}
 
-	// J13: a party wipe (every hero waiting to respawn, the life pool empty) ends the run at the next turn: the wipe
-	// is counted, the first one reveals the stone table's lore, and the talker's failure message sends "NewGame".
+	// J13, J16, J12, J74: a party wipe (every hero waiting to respawn, the life pool empty) ends the run at the next
+	// turn: the wipe is counted, the first one reveals the stone table's lore, and the talker's failure message sends
+	// "NewGame", on which the game-flow graph restarts the game (as a won game's final click does): the scene starts
+	// over past the title, and Create Game -> character select -> new game makes a new room and plays only the new
+	// party on a new board.
 	[Fact]
-	public void PartyWipeCountsAndSendsNewGame()
+	public void PartyWipeCountsAndStartsANewGameAfresh()
 	{
 		Host host = Host.StartNewGame();
 		int wipes = LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES);
-		host.m_Hero.m_WaitForRespawn = true;
-		GameFlow.Instance.m_LifePool = 0;
-		host.EndTurn();
-		Assert.Equal(wipes + 1, LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES));
-		Assert.True(FTK_loreItemDB.Get(FTK_loreItem.ID.StoneTable).IsReveal());
-		Assert.Contains("NewGame", GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents);
-	}
-
-	// J16, J12, J74, issue 31: a game's end starts the scene over past the title: after a party wipe's "NewGame" (the
-	// game-flow graph restarts the game, as a won game's final click does), Create Game -> character select -> new game
-	// makes a new room and plays only the new party on a new board.
-	[Fact]
-	public void NewGameAfterAWipeStartsAfresh()
-	{
-		Host host = Host.StartNewGame();
 		HexInfo board = GameFlowMC.Instance.m_HexInfos[0];
+		PlayMakerFSM flow = GameFlowMC.Instance.m_GameFlowMCFSM;
 		host.m_Hero.m_WaitForRespawn = true;
 		GameFlow.Instance.m_LifePool = 0;
-		host.EndTurn();
-		Assert.Contains("NewGame", GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents);
 		System.IO.TextWriter console = Console.Out;
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		Console.SetOut(log);
 		try
 		{
-			GameFlowMC.Instance.RestartGame();
-			host.Run(1);
+			host.EndTurn();
+			Assert.Contains("NewGame", flow.SentEvents);
 			Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 			host.StartOfflineGame();
 			host.SelectCharacter();
@@ -276,6 +263,8 @@ public class FlowTests : IDisposable
 		{
 			Console.SetOut(console);
 		}
+		Assert.Equal(wipes + 1, LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES));
+		Assert.True(FTK_loreItemDB.Get(FTK_loreItem.ID.StoneTable).IsReveal());
 		Assert.DoesNotContain("already in a room", log.ToString());
 		Assert.DoesNotContain("[Exception]", log.ToString());
 		Assert.Equal("Second", Assert.Single(UnityEngine.Object.FindObjectsOfType<CharacterOverworld>()).m_PlayerName);
