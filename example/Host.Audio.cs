@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// The sound scene: the sound manager with its inspector data (the combat music FSM, the start music, the weapon
 /// impact and loot stinger tables, each event the Wwise id of a name), part of the main scene; builders for the bank
-/// loader, big hexes in view, particle, diorama and follower emitters.
+/// loader and big hexes in view.
 /// </summary>
 public partial class Host
 {
@@ -105,38 +105,5 @@ public partial class Host
 		AudioManager.Instance.PreUpdateOverworldSound();
 		OverworldCamera.Instance.m_Camera.Render();
 		AudioManager.Instance.UpdateOverworldSound();
-	}
-
-	/// <summary>A particle system whose particles spawn an emitter (the prefab: an AkGameObj) posting the event.</summary>
-	public ParticleSound BuildParticleSound(string _event, Vector3 _pos)
-	{
-		GameObject prefab = new GameObject("ParticleSoundEmitter");
-		prefab.AddComponent<AkGameObj>();
-		GameObject go = new GameObject("ParticleSound");
-		go.transform.position = _pos;
-		go.AddComponent<ParticleSystem>().Play();
-		ParticleSound sound = go.AddComponent<ParticleSound>();
-		sound.m_SoundObjPrefab = prefab;
-		sound.m_SoundEvent = AkEvent(_event);
-		return sound;
-	}
-
-	/// <summary>A diorama's ambience emitter with its start and stop events.</summary>
-	public DioramaSound BuildDioramaSound(string _start, string _stop)
-	{
-		DioramaSound sound = new GameObject("DioramaSound").AddComponent<DioramaSound>();
-		sound.m_StartEvent = AkEvent(_start);
-		sound.m_StopEvent = AkEvent(_stop);
-		return sound;
-	}
-
-	/// <summary>A Wwise emitter following the transform.</summary>
-	public FTKWwiseObject BuildWwiseFollower(Transform _follow)
-	{
-		GameObject go = new GameObject("WwiseObject");
-		go.AddComponent<AkGameObj>();
-		FTKWwiseObject follower = go.AddComponent<FTKWwiseObject>();
-		follower.m_FollowObject = _follow;
-		return follower;
 	}
 }

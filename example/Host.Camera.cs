@@ -3,9 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The camera and debug tools' scene objects: the offscreen camera pool (its camera prefab, the hub's mini dioramas),
-/// a hero avatar to photograph, the character-select camera under an OnOffManager, the frame grabber, the cheat
-/// object with the UI it hides, the diorama test rig and the hex-marker baker. Each builder reuses what the scene
-/// already has (FindObjectOfType) and makes the rest.
+/// a hero avatar to photograph, the cheat object with the UI it hides, the diorama test rig and the hex-marker baker.
+/// Each builder reuses what the scene already has (FindObjectOfType) and makes the rest.
 /// </summary>
 public partial class Host
 {
@@ -85,33 +84,6 @@ public partial class Host
 			CamChild(root.transform, "Portrait", new Vector3(0f, 1.5f, 3f)).transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
 		}
 		return avatar;
-	}
-
-	/// <summary>The character-select camera, registered by an OnOffManager as the scene did.</summary>
-	public SelectScreenCamera BuildSelectScreenCamera()
-	{
-		GameObject onOff = new GameObject("OnOffManager");
-		onOff.SetActive(false);
-		onOff.AddComponent<OnOffManager>();
-		GameObject go = CamChild(onOff.transform, "SelectScreenCamera", Vector3.zero);
-		go.AddComponent<Camera>();
-		SelectScreenCamera select = go.AddComponent<SelectScreenCamera>();
-		onOff.SetActive(true);
-		return select;
-	}
-
-	/// <summary>The frame grabber (dev tool) writing into <dataPath>/../_savePath.</summary>
-	public CaptureFrame BuildCaptureFrame(string _savePath, int _fps)
-	{
-		GameObject go = new GameObject("CaptureFrame");
-		go.SetActive(false);
-		CaptureFrame capture = go.AddComponent<CaptureFrame>();
-		capture.m_SavePath = _savePath;
-		capture.m_FPS = _fps;
-		capture.m_Width = 64;
-		capture.m_Height = 48;
-		go.SetActive(true);
-		return capture;
 	}
 
 	/// <summary>The scene's cheat object, in a development or a release build.</summary>

@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Combat: the scene pieces a fight uses (the master's encounter session, the combat diorama of each realm,
-/// the slot row, the battle stance bar, the enemy HUD, the enemies' and the heroes' weapon models) and the
+/// Combat: the scene pieces a fight uses (the master's encounter session, the combat diorama of each realm with
+/// its sound, the slot row, the battle stance bar, the enemy HUD, the enemies' and the heroes' weapon models) and the
 /// player's part in a fight. The dummy's PlayMaker graph is not rebuilt: the session puts the dummy in
 /// "Wait For Stance" for its turn, and when the slot roll has played out the host says what the graph would
 /// ("action over") through EncounterSessionMC.CombatTurnFinished.
@@ -59,7 +59,7 @@ public partial class Host
 		return Resources.Load<Weapon>(_name);
 	}
 
-	/// <summary>The combat diorama (three enemy stands with their attack slides), listed under every realm's diorama code.</summary>
+	/// <summary>The combat diorama (three enemy stands with their attack slides, its sound), listed under every realm's diorama code.</summary>
 	void BuildDiorama()
 	{
 		GameObject managerGo = new GameObject("DioramaManager");
@@ -81,6 +81,21 @@ public partial class Host
 			stand.AddComponent<DummyAttackSlide>().m_SlideTarget = stand.transform;
 			m_CombatDiorama.m_EnemyTargets.Add(stand.transform);
 		}
+		// The diorama's sound: its ambience; a particle effect whose particles each spawn an emitter (the prefab: an
+		// AkGameObj) posting its event; an emitter following the first enemy stand.
+		DioramaSound ambience = dioramaGo.AddComponent<DioramaSound>();
+		ambience.m_StartEvent = AkEvent("Play_amb_diorama_forest");
+		ambience.m_StopEvent = AkEvent("Stop_amb_diorama_forest");
+		Resources.RegisterPrefab("ParticleSoundEmitter", () => new GameObject("ParticleSoundEmitter", typeof(AkGameObj)));
+		GameObject particlesGo = new GameObject("ParticleSound");
+		particlesGo.transform.SetParent(dioramaGo.transform, false);
+		particlesGo.AddComponent<ParticleSystem>().Play();
+		ParticleSound particleSound = particlesGo.AddComponent<ParticleSound>();
+		particleSound.m_SoundObjPrefab = Resources.Load<GameObject>("ParticleSoundEmitter");
+		particleSound.m_SoundEvent = AkEvent("Play_sfx_lava_bubble");
+		GameObject followerGo = new GameObject("WwiseObject", typeof(AkGameObj));
+		followerGo.transform.SetParent(dioramaGo.transform, false);
+		followerGo.AddComponent<FTKWwiseObject>().m_FollowObject = m_CombatDiorama.m_EnemyTargets[0];
 		scene.m_Prefab = m_CombatDiorama;
 		dioramaGo.SetActive(false);
 		managerGo.SetActive(true);
@@ -241,12 +256,14 @@ public partial class Host
 
 	/// <summary>
 	/// The encounter graph's "fight" (or "ambush"): the combat session starts with the returned continuation,
-	/// which records the event it goes on with.
+	/// which records the event it goes on with; the combat graph's music plays, the encounter's, then the fight's.
 	/// </summary>
 	public List<string> StartFight(string _event = "fight")
 	{
 		List<string> done = new List<string>();
+		AudioManager.Instance.PlayEnemyEncounter();
 		GameFlow.Instance.LocalInitCombatSession(_event, new ContinueFSM((object o) => done.Add(o as string ?? "continue"), ContinueFSM.WaitClients.Self));
+		AudioManager.Instance.StartCombatMusic();
 		Run(2);
 		return done;
 	}

@@ -116,7 +116,8 @@ public partial class Host
 	/// <summary>
 	/// The system dialog under the system canvas (dialog root: title, message, warning, yes/no, input; bug-form root:
 	/// email, description, game mode and definition dropdowns, submit/close and the notice), the buttons wired to its
-	/// handlers as the scene did, registered by an OnOffManager; and SerializeGO, which opens the bug form.
+	/// handlers as the scene did, registered by an OnOffManager (with the character-select camera under it); and
+	/// SerializeGO, which opens the bug form.
 	/// </summary>
 	public uiSystemDialog BuildSystemDialog()
 	{
@@ -152,6 +153,10 @@ public partial class Host
 		GameObject onOff = new GameObject("OnOffManager");
 		onOff.SetActive(false);
 		onOff.AddComponent<OnOffManager>().m_Objects.Add(FTKUI.Instance.m_SystemCanvas);
+		// The character-select camera under it, registered with the dialog.
+		GameObject select = CamChild(onOff.transform, "SelectScreenCamera", Vector3.zero);
+		select.AddComponent<Camera>();
+		select.AddComponent<SelectScreenCamera>();
 		onOff.SetActive(true);
 		return dlg;
 	}

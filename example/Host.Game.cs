@@ -225,7 +225,6 @@ public partial class Host
 		cow.m_Avatar.m_CharacterOverworld = cow;
 		cow.m_Navigator = Child<RectTransform>(go, "Navigator");
 		cow.m_UIPlayMainHud.m_Portrait = Child<UnityEngine.UI.RawImage>(cow.m_UIPlayMainHud.gameObject, "Portrait");
-		cow.m_UIPlayMainHud.m_Portrait.texture = new Texture2D(64, 64, TextureFormat.ARGB32, false);
 		return go;
 	}
 

@@ -63,6 +63,8 @@ public partial class Host
 		m_MainCamera = new GameObject("Main Camera");
 		m_MainCamera.tag = "MainCamera";
 		m_MainCamera.AddComponent<Camera>();
+		// The frame grabber (a dev tool), off until m_StartCapture.
+		m_MainCamera.AddComponent<CaptureFrame>();
 		m_MainCamera.transform.position = new Vector3(0f, 20f, -10f);
 		new GameObject("CameraCutManager").AddComponent<CameraCutManager>();
 
@@ -95,6 +97,8 @@ public partial class Host
 			{ TownManager.ShopType.DropMagic, magic },
 			{ TownManager.ShopType.DropConsumables, consumables },
 		};
+		// The misc manager runs its POIs' turns before the volcanoes erupt, so a new fire is not counted in the turn it starts.
+		Net<MiscManager>("MiscManager");
 		Net<VolcanoManager>("VolcanoManager");
 		Net<SanctumManager>("SanctumManager");
 		GameObject events = new GameObject("GameEventManager");
@@ -103,7 +107,6 @@ public partial class Host
 		gem.m_QuestLoopFSM = events.AddComponent<PlayMakerFSM>();
 		gem.m_CheckQuestStatusFSM = events.AddComponent<PlayMakerFSM>();
 		Net<HauntManager>("HauntManager");
-		Net<MiscManager>("MiscManager");
 		Net<HazardHexManager>("HazardHexManager");
 		Net<MiniEncounterManager>("MiniEncounterManager");
 		Net<DayManager>("DayManager");

@@ -16,6 +16,8 @@ public class RtsCamera : MonoBehaviour
 	public Vector3 LookAt;
 	public float m_Tilt = 50f;
 	Transform m_FollowTarget;
+	Vector3 m_PlacedTarget;
+	float m_PlacedDistance;
 
 	public static RtsCamera Instance
 	{
@@ -61,7 +63,11 @@ public class RtsCamera : MonoBehaviour
 		{
 			LookAt = m_FollowTarget.position;
 		}
-		UpdatePosition();
+		// The camera is placed again only when its look point or distance moved, so a running shake is not undone.
+		if (LookAt + new Vector3(0f, 0f, m_TargetShift) != m_PlacedTarget || Distance != m_PlacedDistance)
+		{
+			UpdatePosition();
+		}
 	}
 
 	void UpdatePosition()
@@ -71,5 +77,7 @@ public class RtsCamera : MonoBehaviour
 		Vector3 target = LookAt + new Vector3(0f, 0f, m_TargetShift);
 		transform.position = target - rotation * Vector3.forward * Distance;
 		transform.rotation = rotation;
+		m_PlacedTarget = target;
+		m_PlacedDistance = Distance;
 	}
 }

@@ -148,6 +148,18 @@ public class AudioTests
 		Assert.Equal("dungeon_flooded_crypt", Music());
 	}
 
+	// J64 (issue 31): an overworld fight sets the combat music as the combat graph did: the encounter's, then the fight's.
+	[Fact]
+	public void OverworldFightSetsTheCombatMusic()
+	{
+		Host host = Host.StartNewGame();
+		host.MeetEnemy("batA");
+		AkSoundEngine.StateCalls.Clear();
+		host.StartFight();
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low" }, AkSoundEngine.StateCalls.Where(s => s.Key == "Music").Select(s => s.Value));
+		Assert.True(host.m_AudioManager.m_CombatFSM.enabled);
+	}
+
 	// J64: an enemy victory while a hero still stands is EnemyVictory (with dungeon music later); with every hero
 	// waiting to respawn it is TotalDefeat; outside a dungeon the defeat music stays.
 	[Fact]
@@ -308,13 +320,14 @@ public class AudioTests
 		Assert.False(AkBankManager.LoadedBanks.ContainsKey("Dev_Test"));
 	}
 
-	// J68: each new particle position gets an emitter there posting the event once; a destroyed emitter's place is
-	// taken again by the next particle there.
+	// J68 (issue 31): in the combat diorama, shown as a fight shows it, each new particle position gets an emitter there
+	// posting the event once; a destroyed emitter's place is taken again by the next particle there.
 	[Fact]
 	public void ParticlesSpawnOneEmitterPerPosition()
 	{
 		Host host = Host.Start();
-		ParticleSound sound = host.BuildParticleSound("Play_sfx_lava_bubble", new Vector3(10f, 0f, 0f));
+		host.m_CombatDiorama.gameObject.SetActive(true);
+		ParticleSound sound = host.m_CombatDiorama.GetComponentInChildren<ParticleSound>();
 		ParticleSystem ps = sound.GetComponent<ParticleSystem>();
 		ParticleSystem.Particle[] particles = new ParticleSystem.Particle[2];
 		particles[0].position = new Vector3(1f, 0f, 0f);
@@ -325,32 +338,35 @@ public class AudioTests
 		Assert.Equal(2, AkSoundEngine.PostedEvents.Count);
 		Assert.All(AkSoundEngine.PostedEvents, e => Assert.Equal(Id("Play_sfx_lava_bubble"), e.EventId));
 		GameObject first = AkSoundEngine.PostedEvents[0].Target;
-		Assert.Equal(new Vector3(11f, 0f, 0f), first.transform.position);
-		Assert.Equal(new Vector3(10f, 0f, 2f), AkSoundEngine.PostedEvents[1].Target.transform.position);
+		Vector3 at = sound.transform.position + new Vector3(1f, 0f, 0f);
+		Assert.Equal(at, first.transform.position);
+		Assert.Equal(sound.transform.position + new Vector3(0f, 0f, 2f), AkSoundEngine.PostedEvents[1].Target.transform.position);
 		Object.Destroy(first);
 		host.Run(3);
 		Assert.Equal(3, AkSoundEngine.PostedEvents.Count);
-		Assert.Equal(new Vector3(11f, 0f, 0f), AkSoundEngine.PostedEvents[2].Target.transform.position);
+		Assert.Equal(at, AkSoundEngine.PostedEvents[2].Target.transform.position);
 	}
 
-	// J68: a diorama's ambience starts and stops on the diorama; a follower emitter keeps to its followed object.
+	// J68 (issue 31): the combat diorama's ambience starts and stops on the diorama; its follower emitter keeps to its
+	// followed enemy stand.
 	[Fact]
 	public void DioramaAmbienceAndFollowerEmitter()
 	{
 		Host host = Host.Start();
-		DioramaSound diorama = host.BuildDioramaSound("Play_amb_diorama_forest", "Stop_amb_diorama_forest");
+		DioramaSound diorama = host.m_CombatDiorama.GetComponent<DioramaSound>();
 		AkSoundEngine.PostedEvents.Clear();
 		diorama.StartAmbient();
 		diorama.StopAmbient();
 		Assert.Equal(new[] { Id("Play_amb_diorama_forest"), Id("Stop_amb_diorama_forest") }, AkSoundEngine.PostedEvents.Select(e => e.EventId));
 		Assert.All(AkSoundEngine.PostedEvents, e => Assert.Same(diorama.gameObject, e.Target));
-		GameObject boat = new GameObject("Boat");
-		FTKWwiseObject follower = host.BuildWwiseFollower(boat.transform);
-		boat.transform.position = new Vector3(3f, 1f, 7f);
+		host.m_CombatDiorama.gameObject.SetActive(true);
+		FTKWwiseObject follower = host.m_CombatDiorama.GetComponentInChildren<FTKWwiseObject>();
+		Transform stand = follower.m_FollowObject;
+		stand.position = new Vector3(3f, 1f, 7f);
 		host.Run(1);
-		Assert.Equal(boat.transform.position, follower.transform.position);
+		Assert.Equal(stand.position, follower.transform.position);
 		follower.m_FollowObject = null;
-		boat.transform.position = Vector3.zero;
+		stand.position = Vector3.zero;
 		host.Run(1);
 		Assert.Equal(new Vector3(3f, 1f, 7f), follower.transform.position);
 	}

@@ -207,7 +207,8 @@ public class CameraTests
 		Assert.Equal(3, cam.RenderCount);
 	}
 
-	// J71: capturing caps the frame time at 1/FPS and writes the main camera to one numbered PNG per frame.
+	// J71 (issue 31): the main camera's frame grabber, off until started, caps the frame time at 1/FPS and writes the
+	// main camera to one numbered PNG per frame.
 	[Fact]
 	public void CaptureFrameWritesOnePngPerFrame()
 	{
@@ -217,7 +218,9 @@ public class CameraTests
 		try
 		{
 			string root = Path.GetFullPath(Path.Combine(Application.dataPath, ".."));
-			CaptureFrame capture = host.BuildCaptureFrame(Path.GetRelativePath(root, dir), 60);
+			CaptureFrame capture = host.m_MainCamera.GetComponent<CaptureFrame>();
+			capture.m_SavePath = Path.GetRelativePath(root, dir);
+			capture.m_FPS = 60;
 			host.Run(2);
 			Assert.Empty(Directory.GetFiles(dir));
 			capture.m_StartCapture = true;
@@ -234,8 +237,8 @@ public class CameraTests
 			{
 				Texture2D png = new Texture2D(1, 1, TextureFormat.RGB24, false);
 				Assert.True(png.LoadImage(File.ReadAllBytes(file)));
-				Assert.Equal(64, png.width);
-				Assert.Equal(48, png.height);
+				Assert.Equal(capture.m_Width, png.width);
+				Assert.Equal(capture.m_Height, png.height);
 			}
 		}
 		finally
@@ -244,13 +247,14 @@ public class CameraTests
 		}
 	}
 
-	// J72: the OnOffManager registers the select-screen camera (Instance and its Camera), and a renderer's
-	// WillRenderNotifier hands the render call on to its avatar.
+	// J72 (issue 31): the scene's OnOffManager registers the select-screen camera under it (Instance and its Camera), and
+	// a renderer's WillRenderNotifier hands the render call on to its avatar.
 	[Fact]
 	public void SelectCameraRegistersAndRenderIsForwardedToTheAvatar()
 	{
 		Host host = Host.Start();
-		SelectScreenCamera select = host.BuildSelectScreenCamera();
+		SelectScreenCamera select = UnityEngine.Object.FindObjectOfType<SelectScreenCamera>();
+		Assert.NotNull(select.GetComponentInParent<OnOffManager>());
 		Assert.Same(select, SelectScreenCamera.Instance);
 		Assert.Same(select.GetComponent<Camera>(), select.m_Camera);
 		CharacterEventListener hero = host.BuildHeroAvatar("Hero", true, new Vector3(0f, -1f, 5f));

@@ -512,8 +512,8 @@ public class FrontEndTests
 		Assert.Equal(hero.transform.position, RtsCamera.Instance.LookAt);
 	}
 
-	// J78, J70: a second hero from the same prefab shows its move points, off-screen portrait and name badge; the game's
-	// own hero's avatar is photographed for its portrait.
+	// J78, J70 (issue 31): a second hero from the same prefab shows its move points, off-screen portrait and name badge; the
+	// game's own hero's avatar is photographed for its portrait; each hero's streamed HUD portrait is its own texture.
 	[Fact]
 	public void SecondHeroShowsItsMovePointsAndTheHeroIsPhotographed()
 	{
@@ -532,6 +532,21 @@ public class FrontEndTests
 		OffscreenCamera osc = OffscreenCamManager.Instance.GetOSC("portrait", 64, 64);
 		osc.Snapshot(host.m_Hero.m_Avatar, new Texture2D(64, 64, TextureFormat.ARGB32, false), "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
 		Assert.Equal(1, osc.GetComponent<Camera>().RenderCount);
+		OffscreenCamera.ForceSnapShot = true;
+		try
+		{
+			foreach (CharacterOverworld cow in new[] { host.m_Hero, second })
+			{
+				osc.SetTargetObject(cow.m_Avatar, "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
+				osc.StartRenderStream(cow.m_UIPlayMainHud.m_Portrait);
+				host.Run(3);
+			}
+		}
+		finally
+		{
+			OffscreenCamera.ForceSnapShot = false;
+		}
+		Assert.NotSame(host.m_Hero.m_UIPlayMainHud.m_Portrait.texture, second.m_UIPlayMainHud.m_Portrait.texture);
 	}
 
 	// J80: a mouse player's prompt is the click/key text before the action; a pad player's shows its model's button

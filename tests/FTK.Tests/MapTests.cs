@@ -320,8 +320,9 @@ public class MapTests
 		Assert.True(Tod.IsItNight());
 	}
 
-	// J11: a volcano shakes the camera and blocks its tile; every m_Eruption new rounds it sets fire to free dry
-	// neighbours (about 60%); destroying all volcanoes decays them and frees the tile.
+	// J11, J69 (issue 31): a volcano shakes the overworld camera (the strategy camera does not undo it), which comes
+	// back where it was, and blocks its tile; every m_Eruption new rounds it sets fire to free dry neighbours (about
+	// 60%); destroying all volcanoes decays them and frees the tile.
 	[Fact]
 	public void VolcanoEruptsFireAndDecays()
 	{
@@ -330,13 +331,13 @@ public class MapTests
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 3;
 		HexLand tile = FreeLandTile();
 		Camera cam = FTKHub.Instance.m_OverworldCamera;
-		// The camera rig stands still (it would place the camera again each frame).
-		cam.GetComponent<RtsCamera>().enabled = false;
 		Vector3 camPos = cam.transform.position;
 		GameObject go = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index });
 		MiniHexVolcano volcano = go.GetComponent<MiniHexVolcano>();
 		host.Run(2);
 		Assert.NotEqual(camPos, cam.transform.position);
+		host.RunSeconds(1.5f);
+		Assert.Equal(camPos, cam.transform.position);
 		Assert.Same(volcano, tile.GetPOI());
 		Assert.False(tile.CanTravel());
 
@@ -355,15 +356,22 @@ public class MapTests
 		Assert.True(tile.CanTravel());
 	}
 
-	// J11, J48 (issue 27): a volcano's fire carries a lifetime of 3 to 5 turns and goes out when it ends.
+	// J11, J48 (issue 27, 31): a fire an eruption sets in a turn carries a lifetime of 3 to 5 turns and goes out when it
+	// ends, not a turn early.
 	[Fact]
 	public void VolcanoFireGoesOutAfterItsLifetime()
 	{
 		Host host = Host.StartNewGame();
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 1;
+		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 2;
 		HexLand tile = FreeLandTile();
-		MiniHexVolcano volcano = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index }).GetComponent<MiniHexVolcano>();
-		volcano.CreateFireHex(tile.m_Neighbors[0]);
-		MiniHexInfo fire = tile.m_Neighbors[0].GetPOI();
+		PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index });
+		List<MiniHexInfo> fires = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire);
+		for (int i = 0; i < 5 && fires.Count == 0; i++)
+		{
+			host.EndTurn();
+		}
+		MiniHexInfo fire = fires[0];
 		int life = fire.m_TimerLength;
 		Assert.InRange(life, 3, 5);
 		for (int i = 1; i < life; i++)
