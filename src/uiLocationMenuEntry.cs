@@ -21,7 +21,8 @@ public class uiLocationMenuEntry : MonoBehaviour
 		{ "OnDevote", "STR_buttonDevote" }, { "OnPayTribute", "STR_buttonTribute" }, { "OnEnterPortal", "STR_buttonEnter" },
 		{ "OnEnterPool", "STR_buttonEnter" }, { "OnEnterNightMarket", "STR_buttonEnter" }, { "OnLoadParty", "STR_buttonEnterParty" },
 		{ "OnLaunch", "STR_buttonLaunch" }, { "OnLand", "STR_buttonLand" }, { "OnRepairBoat", "STR_buttonRepair" },
-		{ "OnFight", "STR_buttonFight" },
+		{ "OnFight", "STR_buttonFight" }, { "OnPurchaseBoat", "STR_buttonBuy" }, { "OnUseStoneTable", "STR_buttonUse" },
+		{ "OnReadInscription", "STR_buttonDecipher" }, { "OnActivateKrakenWard", "STR_buttonUse" }, { "OnLoadPartyAndLaunch", "STR_buttonLaunch" },
 	};
 
 	public void Initialize(uiLocationMenuDisplay _owner, MethodInfo _method)
@@ -35,6 +36,11 @@ public class uiLocationMenuEntry : MonoBehaviour
 		if (!gLabels.TryGetValue(_method.Name, out key))
 		{
 			key = "STR_" + _method.Name;
+		}
+		// A boat or airship is boarded; only the dungeon's party enters.
+		if (_method.Name == "OnLoadParty" && _method.DeclaringType != typeof(MiniHexDungeon))
+		{
+			key = "STR_buttonEmbark";
 		}
 		m_Text.text = FTKHub.Localized<Google2u.TextMenu>(key) ?? key;
 		m_Button = gameObject.AddComponent<Button>();

@@ -589,4 +589,29 @@ public class PoiTests
 		Assert.Equal(1, GameFlow.Instance.m_Chaos);
 		Assert.Equal(new[] { "continue" }, done);
 	}
+
+	// J45-J47, J40 (issue 30): the port, stone table, stone hero, kraken ward, boat and airship entries read their
+	// TextMenu labels, in English and in French.
+	[Fact]
+	public void UtilityBoatAndAirShipEntriesReadTheirLabels()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand[] shore = Host.Shore();
+		GameFlowMC.Instance.SpawnBoatDockHex(shore[0].m_ParentIndex, shore[0].m_Index, "dock00");
+		GameFlowMC.Instance.SpawnBoatHex(shore[1].m_ParentIndex, shore[1].m_Index, (int)FTK_itembase.ID.boat, Color.blue);
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		MiniHexUtility table = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", host.FreeLandNear(hero.m_HexLand, 1).gameObject, new object[] { FTK_utility.ID.StoneTable }).GetComponent<MiniHexUtility>();
+		MiniHexUtility ward = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", host.FreeLandNear(hero.m_HexLand, 2).gameObject, new object[] { FTK_utility.ID.KrakenWard }).GetComponent<MiniHexUtility>();
+		MiniHexInfo[] pois = { shore[0].m_POI, table, Host.Poi<MiniHexStoneHero>(MiniHexInfo.MiniHexType.StoneHero), ward, shore[1].m_POI, hex.m_POI, hex.m_POI };
+		string[] entries = { "OnPurchaseBoat", "OnUseStoneTable", "OnReadInscription", "OnActivateKrakenWard", "OnLoadParty", "OnLoadParty", "OnLoadPartyAndLaunch" };
+		host.EnterHex(hero, hex);
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterHex(hero, shore[0]);
+		System.Func<string[]> labels = () => pois.Select((p, i) => { host.OpenLocationMenu(hero, p); return host.MenuEntry(entries[i]).m_Text.text; }).ToArray();
+		Assert.Equal(new[] { "Buy", "Use", "Decipher", "Use", "Embark", "Embark", "Launch" }, labels());
+		FTKHub.Instance.m_Language = FTKHub.LanguageCode.fr;
+		Assert.Equal(new[] { "Acheter", "Utiliser", "Déchiffrer", "Utiliser", "Embarquer", "Embarquer", "Lancer" }, labels());
+	}
 }
