@@ -759,10 +759,10 @@ public class Quest
 		return _events != null ? new List<StoryEvent.Event>(_events) : new List<StoryEvent.Event>();
 	}
 
-	/// <summary>{2} in the quest texts: the one speaking.</summary>
+	/// <summary>{2} in the quest texts: the one speaking (empty on a page without one).</summary>
 	public void SetMessageTalkerParam(FTK_talkingHead.ID _talker)
 	{
-		m_MessageParams[PARAM_TALKER] = Localize("STR_" + _talker);
+		m_MessageParams[PARAM_TALKER] = _talker != FTK_talkingHead.ID.None ? Localize("STR_" + _talker) : string.Empty;
 	}
 
 	/// <summary>Refreshes the parameters that change during play (before a message is shown).</summary>

@@ -632,6 +632,24 @@ public class FrontEndTests
 		Assert.Same(GameLogic.Instance.GetSpecificDungeon(GridEditor.FTK_dungeonEncounter.ID.Harazuel).m_FollowHelper, PoiFollowHelper.s_CameraTarget);
 	}
 
+	// J81 (issue 30): a story page with no talker leaves {2} empty: a new game logs no "STR_None" lookups.
+	[Fact]
+	public void NewGameLooksUpNoNoneTalker()
+	{
+		TextWriter console = System.Console.Out;
+		StringWriter log = new StringWriter();
+		System.Console.SetOut(log);
+		try
+		{
+			Host.StartNewGame();
+		}
+		finally
+		{
+			System.Console.SetOut(console);
+		}
+		Assert.DoesNotContain("STR_None", log.ToString());
+	}
+
 	// J81 (coordinator mended): a reward-choice message opens the choose-reward menu with the table's options; the pick
 	// closes the message and reaches its continuation, which applies it.
 	[Fact]
