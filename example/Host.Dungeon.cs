@@ -197,6 +197,8 @@ public partial class Host
 		DungeonDoor door = t.gameObject.AddComponent<DungeonDoor>();
 		door.m_Animator = t.gameObject.AddComponent<Animator>();
 		door.m_DoorType = _type;
+		door.m_BashOutput = FTK_slotOutput.ID.doorBash;
+		door.m_SkilledBashOutput = FTK_slotOutput.ID.skilledDoorBash;
 		return door;
 	}
 

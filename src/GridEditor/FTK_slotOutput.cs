@@ -18,6 +18,8 @@ namespace GridEditor
 			skilledProceed,
 			dungeonMerchant,
 			vexorGenerator,
+			doorBash,
+			skilledDoorBash,
 		}
 
 		/// <summary>

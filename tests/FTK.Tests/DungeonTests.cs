@@ -373,6 +373,41 @@ public class DungeonTests
 		}
 	}
 
+	// J32 (issue 31): the map's main dungeon's boss-floor door: a Knockdown vote rolls the door's bash (unskilled, then
+	// skilled with the door-bash skill), each passed roll is heard by the vote graph; the door opens and the party goes
+	// on to the boss.
+	[Fact]
+	public void BossFloorDoorIsKnockedDown()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexDungeon d = host.m_Dungeon;
+		CharacterOverworld hero = host.m_Hero;
+		host.EnterDungeon();
+		d.m_Level = d.MaxLevel;
+		d.m_RoomIndex = d.m_DungeonEncounters[d.MaxLevel].FindIndex(r => r.m_Type == MiniHexDungeon.EncounterType.Door);
+		host.ScrollToCurrentRoom();
+		DungeonDoor door = FTKHub.Instance.GetDioramaDungeon().m_DoorToBash;
+		Assert.Same(host.m_Scroller.m_SectionCurrent.m_BossDoor, door);
+		host.m_VoteButtons.Show(EncounterSessionMC.VoteType.LockedDoor);
+		host.m_VoteButtons.m_VoteButtonTable[VoteButton.VoteOption.Knockdown].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		List<string> vote = EncounterSessionMC.Instance.m_VoteFSM.SentEvents;
+		Assert.Equal("Knockdown", vote.Last());
+		foreach (bool skilled in new[] { false, true })
+		{
+			hero.m_CharacterStats.m_CharacterSkills.m_DoorBash = skilled;
+			FTK_slotOutput.ID bash = door.GetDoorBashOutput(hero);
+			uiSlotLegend.Instance.InitializeLegend(hero, bash, FTK_slotOutputDB.GetDB().GetEntry(bash).m_TestSkill);
+			hero.m_CharacterStats.SpentFocus = 3;
+			host.Roll(() => FTKUI.Instance.m_PlayerSlots.ComputeSkillTestResults(hero, FTK_slotOutputDB.GetDB().GetEntry(bash).m_TestSkill, SlotSystemBase.SlotType.doorbash, 3));
+			Assert.Equal("votePassed", vote.Last());
+		}
+		host.m_Scroller.DoorOpenProceed();
+		d.ClearedRoom();
+		host.ScrollToCurrentRoom();
+		Assert.Equal(MiniHexDungeon.EncounterType.Enemy, EncounterSessionMC.Instance.m_EncounterType);
+		Assert.True(EncounterSessionMC.Instance.m_IsInCombat);
+	}
+
 	// J32: a "dungeon back" outcome goes back over the floor's start to the last room of the floor before (left one
 	// short, so the next clear lands on it) and lays out the rooms anew from the session's seed.
 	[Fact]
