@@ -102,6 +102,27 @@ public class PoiTests
 		Assert.Null(hero.m_CharacterStats.m_DevotedSanctum);
 	}
 
+	// J39 (issue 31): Sanctum09, which the map can place, has its modifier rows: its hover (and a grand one's) shows
+	// what devoting gives, its menu offers devotion and devoting gives its modifier.
+	[Fact]
+	public void Sanctum09HoverMenuAndDevote()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		MiniHexSanctum sanctum = FTKHub.Instance.NetworkInstantisateMiniHex("MMsanctum", hex.gameObject, new object[] { FTK_sanctumStats.ID.Sanctum09, false }).GetComponent<MiniHexSanctum>();
+		MiniHexSanctum grand = FTKHub.Instance.NetworkInstantisateMiniHex("MMsanctum", host.FreeLandNear(hero.m_HexLand, 1).gameObject, new object[] { FTK_sanctumStats.ID.Sanctum09, true }).GetComponent<MiniHexSanctum>();
+		Assert.Contains(FTKHub.Localized<Google2u.TextMenu>("STR_FullHeal"), sanctum.GetPOIProfile().m_Effect);
+		Assert.Contains(FTKHub.Localized<Google2u.TextMenu>("STR_FullHeal"), grand.GetPOIProfile().m_Effect);
+		host.EnterHex(hero, hex);
+		host.OpenLocationMenu(hero, sanctum);
+		host.ClickEntry("OnDevote");
+		host.RunSeconds(1.5f);
+		host.CloseMessages();
+		Assert.Same(sanctum, hero.m_CharacterStats.m_DevotedSanctum);
+		Assert.Contains(FTK_characterModifier.ID.Sanctum09, Mods(hero.m_CharacterStats));
+	}
+
 	// J40: paying tribute to a stone hero fills focus, gives XP, counts the tribute and the statistic; the statue
 	// goes inactive and then only shows "already tributed". A Gold statue (its lore row read) adds one max focus.
 	[Fact]
