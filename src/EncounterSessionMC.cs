@@ -642,12 +642,14 @@ public class EncounterSessionMC : FTKNetworkMC
 	// Dungeon rooms
 
 	/// <summary>
-	/// The mimic shows itself: the room's session becomes a fight against it.
+	/// The mimic shows itself: the room's session becomes a fight against it (the room's objects
+	/// name only the chest's skin).
 	/// </summary>
 	[PunRPC]
 	public void CommenceRevealBattle(FTKPlayerID _player)
 	{
 		m_CurrentPlayer = _player;
+		m_EnemyCodes = new string[] { FTK_enemyCombat.ID.mimicA.ToString() };
 		StartCombat(m_EnemyCodes);
 	}
 

@@ -731,5 +731,10 @@ public class GameLogic : FTKNetworkNonMC
 	public void OnEnemyDie(EnemyDummy _enemy)
 	{
 		DebugLog(FTKLog.LogGroup.Combat, "Enemy died: " + _enemy.name);
+		// Every client runs the death, so each player's statistics count the kill.
+		foreach (string stat in _enemy.m_EnemyCombat.m_KilledStats)
+		{
+			StatsAchievements.FTKStatsAndAchievements.TryStatisticAddValue(FTK_statistic.GetEnum(stat), 1, true);
+		}
 	}
 }

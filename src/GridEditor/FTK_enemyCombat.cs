@@ -21,6 +21,7 @@ namespace GridEditor
 			krakenTentacleMirror,
 			scourgeE,
 			scourgeH,
+			mimicA,
 		}
 
 		/// <summary>
@@ -70,6 +71,10 @@ namespace GridEditor
 		/// </summary>
 		public FTK_enemyCrew.ID m_Crew = FTK_enemyCrew.ID.None;
 		public int m_Level = 1;
+		/// <summary>
+		/// The statistics a kill of this enemy counts (GameLogic.OnEnemyDie).
+		/// </summary>
+		public string[] m_KilledStats = new string[0];
 
 		/// <summary>
 		/// A haunt's lock on the level of its scourge and minions; -1 when unlocked.

@@ -452,4 +452,21 @@ public class DungeonTests
 		Assert.True(host.m_Scroller.m_SectionCurrent.m_EncounterProps.m_IsOpen);
 		Assert.True(stats.m_Gold > gold);
 	}
+
+	// J32 (issue 31): a mimic chest: opening it reveals a mimic, and the room turns into a fight against the mimic enemy;
+	// the fight is won and the kill counts STAT_KILLED_MIMICS.
+	[Fact]
+	public void MimicChestTurnsIntoAFightAgainstAMimic()
+	{
+		Host host = Host.StartNewGame();
+		int killed = FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_KILLED_MIMICS).Value;
+		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.UnlockedChestMimic, new[] { "Regular" }));
+		host.m_Scroller.EncounterOpen(host.m_Hero.m_FTKPlayerID);
+		host.RunSeconds(2f);
+		Assert.True(EncounterSessionMC.Instance.m_IsInCombat);
+		Assert.Equal(new[] { "mimicA" }, EncounterSession.Instance.m_EnemyDummies.Values.Select(e => e.m_EnemyType));
+		Assert.True(host.FightToTheEnd());
+		Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
+		Assert.Equal(killed + 1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_KILLED_MIMICS).Value);
+	}
 }
