@@ -102,6 +102,27 @@ public class PoiTests
 		Assert.Null(hero.m_CharacterStats.m_DevotedSanctum);
 	}
 
+	// J39 (issue 31): Sanctum09, which the map can place, has its modifier rows: its hover (and a grand one's) shows
+	// what devoting gives, its menu offers devotion and devoting gives its modifier.
+	[Fact]
+	public void Sanctum09HoverMenuAndDevote()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		MiniHexSanctum sanctum = FTKHub.Instance.NetworkInstantisateMiniHex("MMsanctum", hex.gameObject, new object[] { FTK_sanctumStats.ID.Sanctum09, false }).GetComponent<MiniHexSanctum>();
+		MiniHexSanctum grand = FTKHub.Instance.NetworkInstantisateMiniHex("MMsanctum", host.FreeLandNear(hero.m_HexLand, 1).gameObject, new object[] { FTK_sanctumStats.ID.Sanctum09, true }).GetComponent<MiniHexSanctum>();
+		Assert.Contains(FTKHub.Localized<Google2u.TextMenu>("STR_FullHeal"), sanctum.GetPOIProfile().m_Effect);
+		Assert.Contains(FTKHub.Localized<Google2u.TextMenu>("STR_FullHeal"), grand.GetPOIProfile().m_Effect);
+		host.EnterHex(hero, hex);
+		host.OpenLocationMenu(hero, sanctum);
+		host.ClickEntry("OnDevote");
+		host.RunSeconds(1.5f);
+		host.CloseMessages();
+		Assert.Same(sanctum, hero.m_CharacterStats.m_DevotedSanctum);
+		Assert.Contains(FTK_characterModifier.ID.Sanctum09, Mods(hero.m_CharacterStats));
+	}
+
 	// J40: paying tribute to a stone hero fills focus, gives XP, counts the tribute and the statistic; the statue
 	// goes inactive and then only shows "already tributed". A Gold statue (its lore row read) adds one max focus.
 	[Fact]
@@ -619,5 +640,30 @@ public class PoiTests
 		host.Run(2);
 		Assert.Equal(1, GameFlow.Instance.m_Chaos);
 		Assert.Equal(new[] { "continue" }, done);
+	}
+
+	// J45-J47, J40 (issue 30): the port, stone table, stone hero, kraken ward, boat and airship entries read their
+	// TextMenu labels, in English and in French.
+	[Fact]
+	public void UtilityBoatAndAirShipEntriesReadTheirLabels()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		HexLand[] shore = Host.Shore();
+		GameFlowMC.Instance.SpawnBoatDockHex(shore[0].m_ParentIndex, shore[0].m_Index, "dock00");
+		GameFlowMC.Instance.SpawnBoatHex(shore[1].m_ParentIndex, shore[1].m_Index, (int)FTK_itembase.ID.boat, Color.blue);
+		HexLand hex = host.FreeLandNear(hero.m_HexLand, 0);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		MiniHexUtility table = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", host.FreeLandNear(hero.m_HexLand, 1).gameObject, new object[] { FTK_utility.ID.StoneTable }).GetComponent<MiniHexUtility>();
+		MiniHexUtility ward = FTKHub.Instance.NetworkInstantisateMiniHex("MMutility", host.FreeLandNear(hero.m_HexLand, 2).gameObject, new object[] { FTK_utility.ID.KrakenWard }).GetComponent<MiniHexUtility>();
+		MiniHexInfo[] pois = { shore[0].m_POI, table, Host.Poi<MiniHexStoneHero>(MiniHexInfo.MiniHexType.StoneHero), ward, shore[1].m_POI, hex.m_POI, hex.m_POI };
+		string[] entries = { "OnPurchaseBoat", "OnUseStoneTable", "OnReadInscription", "OnActivateKrakenWard", "OnLoadParty", "OnLoadParty", "OnLoadPartyAndLaunch" };
+		host.EnterHex(hero, hex);
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterHex(hero, shore[0]);
+		System.Func<string[]> labels = () => pois.Select((p, i) => { host.OpenLocationMenu(hero, p); return host.MenuEntry(entries[i]).m_Text.text; }).ToArray();
+		Assert.Equal(new[] { "Buy", "Use", "Decipher", "Use", "Embark", "Embark", "Launch" }, labels());
+		FTKHub.Instance.m_Language = FTKHub.LanguageCode.fr;
+		Assert.Equal(new[] { "Acheter", "Utiliser", "Déchiffrer", "Utiliser", "Embarquer", "Embarquer", "Lancer" }, labels());
 	}
 }
