@@ -227,6 +227,11 @@ public class FTKHub : MonoBehaviour
 		cow.m_CharacterStats.m_ColorSkin = _colorSkin;
 		cow.m_CharacterStats.m_ColorHair = _colorHair;
 		go.SetActive(true);
+		// The HUD portrait is the hero's avatar streamed through an offscreen camera of its own.
+		UnityEngine.UI.RawImage portrait = cow.m_UIPlayMainHud.m_Portrait;
+		OffscreenCamera osc = OffscreenCamManager.Instance.GetOSC("Portrait" + _turnIndex, (int)portrait.rectTransform.rect.width * m_OffscreenAA, (int)portrait.rectTransform.rect.height * m_OffscreenAA);
+		osc.SetTargetObject(cow.m_Avatar, "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
+		portrait.texture = osc.StartRenderStream(portrait);
 		m_CharacterOverworlds.Add(cow);
 		m_CharacterOverworlds.Sort((a, b) => a.m_FTKPlayerID.TurnIndex.CompareTo(b.m_FTKPlayerID.TurnIndex));
 		if (PhotonNetwork.isMasterClient && !GameFlowMC.Instance.m_PlayerInfos.Exists(p => p.m_FTKPlayerID == cow.m_FTKPlayerID))

@@ -825,6 +825,7 @@ public class GameEventManager : GameLogicManagerBase {
             m_CurrentSideQuestID = 0;
             m_CurrentSideQuest = null;
         }
+        uiGameTrackerHUD.Instance.RefreshSideQuestDisplay();
         // The master already started the game definition in Initialize. Other clients start it
         // here from the loaded data.
         if (!IsMasterClient) {
@@ -840,6 +841,7 @@ public class GameEventManager : GameLogicManagerBase {
     [PunRPC]
     public void AcceptSideQuestRPC (int _questID) {
         m_SideQuestIDs.Add(_questID);
+        uiGameTrackerHUD.Instance.RefreshSideQuestDisplay();
     }
 
     System.Collections.IEnumerator RevealHarazuel () {

@@ -89,7 +89,6 @@ public class uiGetQuestMenu : GeneralMenuBase
 		{
 			GameEventManager.Instance.m_GiveDeliveryItems.Add(quest);
 		}
-		uiGameTrackerHUD.Instance.RefreshSideQuestDisplay();
 		m_CurrentCow.OnServiceUse();
 		DisableMenu();
 	}

@@ -512,8 +512,9 @@ public class FrontEndTests
 		Assert.Equal(hero.transform.position, RtsCamera.Instance.LookAt);
 	}
 
-	// J78, J70 (issue 31): a second hero from the same prefab shows its move points, off-screen portrait and name badge; the
-	// game's own hero's avatar is photographed for its portrait; each hero's streamed HUD portrait is its own texture.
+	// J78, J70 (issues 31, 35): a second hero from the same prefab shows its move points, off-screen portrait and name badge; the
+	// game's own hero's avatar is photographed for its portrait; each hero's HUD portrait is streamed by its own camera
+	// into its own texture, which the name badge shows.
 	[Fact]
 	public void SecondHeroShowsItsMovePointsAndTheHeroIsPhotographed()
 	{
@@ -532,21 +533,12 @@ public class FrontEndTests
 		OffscreenCamera osc = OffscreenCamManager.Instance.GetOSC("portrait", 64, 64);
 		osc.Snapshot(host.m_Hero.m_Avatar, new Texture2D(64, 64, TextureFormat.ARGB32, false), "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
 		Assert.Equal(1, osc.GetComponent<Camera>().RenderCount);
-		OffscreenCamera.ForceSnapShot = true;
-		try
-		{
-			foreach (CharacterOverworld cow in new[] { host.m_Hero, second })
-			{
-				osc.SetTargetObject(cow.m_Avatar, "Portrait", CharacterEventListener.DisplayLayer.Overlay, 0, true);
-				osc.StartRenderStream(cow.m_UIPlayMainHud.m_Portrait);
-				host.Run(3);
-			}
-		}
-		finally
-		{
-			OffscreenCamera.ForceSnapShot = false;
-		}
-		Assert.NotSame(host.m_Hero.m_UIPlayMainHud.m_Portrait.texture, second.m_UIPlayMainHud.m_Portrait.texture);
+		Texture first = host.m_Hero.m_UIPlayMainHud.m_Portrait.texture;
+		Assert.True(first.width > 0 && second.m_UIPlayMainHud.m_Portrait.texture.width > 0);
+		Assert.NotSame(first, second.m_UIPlayMainHud.m_Portrait.texture);
+		Assert.Same(second.m_UIPlayMainHud.m_Portrait.texture, host.m_PortraitAndName.m_RawImage.texture);
+		host.m_PortraitAndName.Show(host.m_Hero);
+		Assert.Same(first, host.m_PortraitAndName.m_RawImage.texture);
 	}
 
 	// J80: a mouse player's prompt is the click/key text before the action; a pad player's shows its model's button

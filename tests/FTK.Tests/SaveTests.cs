@@ -82,9 +82,9 @@ public class SaveTests
 			string.Join(",", GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town).SelectMany(t => t.m_ShopItemStockCurrent.m_CountDictionary.Select(kv => t.GetIDString() + kv.Key + kv.Value))));
 	}
 
-	// J54: the world managers' state is saved with the game: two heroes in Act II with a side quest, in the rain,
-	// a town's stock bought from, load in a fresh world with the story quest, act, side quest, rain and stock, and
-	// the quest loop and turns go on in Act II.
+	// J54, J49 (issue 35): the world managers' state is saved with the game: two heroes in Act II with a side quest (the
+	// tracker at 1), in the rain, a town's stock bought from, load in a fresh world with the story quest, act, side quest
+	// (the tracker at 1), rain and stock, and the quest loop and turns go on in Act II.
 	[Fact]
 	public void WorldManagersStateLoadsWithTheGame()
 	{
@@ -94,6 +94,7 @@ public class SaveTests
 		host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand());
 		host.RunSeconds(2f);
 		gem.AcceptSideQuest(FTKHub.Instance.m_StartTown.m_QuestList[0]);
+		Assert.Equal("1", uiGameTrackerHUD.Instance.m_SideQuestText.text);
 		GameLogic.Instance.m_WeatherManager.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
 		FTKHub.Instance.m_StartTown.m_ShopItemStockCurrent.Remove(FTK_itembase.ID.bladeCursed, 1);
 		string before = WorldSnapshot();
@@ -104,6 +105,7 @@ public class SaveTests
 		again.LoadGame(file);
 		Assert.Equal(2, FTKHub.Instance.m_CharacterOverworlds.Count);
 		Assert.Equal(before, WorldSnapshot());
+		Assert.Equal("1", uiGameTrackerHUD.Instance.m_SideQuestText.text);
 		Assert.Equal("Load Game", GameEventManager.Instance.m_QuestLoopFSM.SentEvents.Last());
 		again.EndTurn();
 		again.EndTurn();
