@@ -225,8 +225,9 @@ public class GameFlowMC : FTKNetworkMC {
 	public void SyncBoardFirst () {
 		FTKTutorial.Instance.PromptTutorial();
 		bool dungeonStarted = FTKHub.Instance.AnyPlayersInDungeon();
-		// A new round is flagged when the current player holds the starting turn index.
-		BeginTurn(m_PlayerCurrentTurn.TurnIndex == GameFlow.Instance.m_StartTurnIndex, dungeonStarted);
+		// A new round is flagged when the current player holds the starting turn index; a load goes on
+		// with the saved turn, so the event belt is not stepped again.
+		BeginTurn(!m_IsLoadGame && m_PlayerCurrentTurn.TurnIndex == GameFlow.Instance.m_StartTurnIndex, dungeonStarted);
 	}
 	
 	public void BeginTurn(bool newRound, bool _inDungeon) {

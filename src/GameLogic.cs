@@ -572,10 +572,11 @@ public class GameLogic : FTKNetworkNonMC
 		FTKGameStats.Inst.SendDisconnect(_cause.ToString());
 	}
 
-	/// <summary>Last step of a load: the game's random again from the loaded seed, the managers initialized as loaded, then the caller goes on.</summary>
+	/// <summary>Last step of a load: the game's random again from the loaded seed, the loaded round's time of day, the managers initialized as loaded, then the caller goes on.</summary>
 	public void DeserializeFinal(GameSerialize _gs, Action _onFinished)
 	{
 		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
+		FTKHub.Instance.m_TimeOfDayProperties.HardSetTimeOfDay(GameFlow.Instance.TimeIndex);
 		InitializeManagers(true);
 		_onFinished();
 	}

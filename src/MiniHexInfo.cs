@@ -141,6 +141,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	[FTKSerialize]
 	[NonSerialized]
 	public ItemContainer m_ShopItemStockCurrent = new ItemContainer();
+	[FTKSerialize]
 	[NonSerialized]
 	public bool m_Decaying;
 	[NonSerialized]
@@ -200,12 +201,16 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	{
 	}
 
-	/// <summary>Runs after StateDataDeserialize has restored the saved fields.</summary>
+	/// <summary>Runs after StateDataDeserialize has restored the saved fields; a POI saved while going out goes on out.</summary>
 	public virtual void Initialize()
 	{
 		if (m_Hidden && m_AttachedObject)
 		{
 			m_AttachedObject.SetActive(false);
+		}
+		if (m_Decaying)
+		{
+			StartCoroutine(ScaleAttached(1f, 0f, GetDecayTime(FTK_hexDecayTime.ID.Average), true));
 		}
 	}
 

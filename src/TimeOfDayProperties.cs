@@ -654,6 +654,7 @@ public class TimeOfDayProperties : FullInspector.BaseBehavior
     public void HardSetTimeOfDay(int _timeIndex)
     {
         _timeIndex = _timeIndex % GameFlow.Instance.RoundsPerDay;
+        m_TimeIndex = _timeIndex;
         m_CurrentTOD = m_TimeOfDayForRound[_timeIndex];
         m_LightingValuesEachRound[_timeIndex].ApplyToGame(this);
         if (m_CurrentTOD == TimeOfDay.Night)

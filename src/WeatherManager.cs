@@ -11,8 +11,11 @@ public class WeatherManager : GameLogicManagerBase
 	public override void Initialize(bool _isLoadGame)
 	{
 		// First weather change comes after 4 to 7 turns; Random.Range with ints excludes the upper
-		// bound.
-		this.m_GlobalWeatherClock = UnityEngine.Random.Range(4, 8);
+		// bound. A loaded game keeps its saved clock.
+		if (!_isLoadGame)
+		{
+			this.m_GlobalWeatherClock = UnityEngine.Random.Range(4, 8);
+		}
 		this.m_IsInTransition = false;
 		this.RPCAllSelf("SetNewGlobalWeather", new object[]
 		{

@@ -111,6 +111,85 @@ public class SaveTests
 		Assert.Equal("ActII", GameDefinition.Instance.StageID);
 	}
 
+	/// <summary>The event belt, front to back as queued: type@slot.</summary>
+	static string Belt()
+	{
+		return string.Join(",", GameLogic.Instance.m_ScheduledEvents.Select(e => e.m_Type + "@" + e.m_Slot));
+	}
+
+	// J54/J14/J41 (issue 35): a save made at a round's start loads with the event belt as saved, and the haunt
+	// wakes on the round it would have without the load.
+	[Fact]
+	public void RoundStartSaveLoadsWithTheBeltAsSaved()
+	{
+		Host host = Host.StartNewGame();
+		for (int i = 0; i < 10; i++)
+		{
+			host.EndTurn();
+		}
+		// A chaos rolled in the turn joins the scourge on the belt.
+		GameLogic.Instance.QueueEvent(GameLogic.EventType.Chaos, 2);
+		Assert.Equal("Scourge@5,Chaos@2", Belt());
+		string file = host.SaveGame("belt");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		Assert.Equal("Scourge@5,Chaos@2", Belt());
+		MiniHexHaunt haunt = Host.Poi<MiniHexHaunt>(MiniHexInfo.MiniHexType.Haunt);
+		while (GameFlow.Instance.m_RoundCount < 14)
+		{
+			again.EndTurn();
+		}
+		Assert.False(haunt.m_HauntActive);
+		again.EndTurn();
+		Assert.True(haunt.m_HauntActive);
+	}
+
+	// J54/J10/J9 (issue 35): a save made on the second hero's turn in the Morning loads in the Morning, with the
+	// saved weather clock.
+	[Fact]
+	public void MorningSaveLoadsAtMorningWithItsWeatherClock()
+	{
+		Host host = Host.StartNewGame();
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
+		for (int i = 0; i < 5; i++)
+		{
+			host.EndTurn();
+		}
+		Assert.Equal(2, GameFlow.Instance.m_RoundCount);
+		Assert.Equal("Second", GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_CharacterName);
+		Assert.Equal(TimeOfDayProperties.TimeOfDay.Morning, FTKHub.Instance.m_TimeOfDayProperties.m_CurrentTOD);
+		GameLogic.Instance.m_WeatherManager.m_GlobalWeatherClock = 11;
+		string file = host.SaveGame("morning");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		Assert.Equal(TimeOfDayProperties.TimeOfDay.Morning, FTKHub.Instance.m_TimeOfDayProperties.m_CurrentTOD);
+		Assert.Equal(2, FTKHub.Instance.m_TimeOfDayProperties.m_TimeIndex);
+		Assert.Equal(11, GameLogic.Instance.m_WeatherManager.m_GlobalWeatherClock);
+	}
+
+	// J54/J11 (issue 35): a fire whose timer ended at a turn's start is going out in that turn's autosave; loaded,
+	// it goes out within its decay.
+	[Fact]
+	public void FireGoingOutWhenSavedIsGoneAfterTheLoad()
+	{
+		Host host = Host.StartNewGame();
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		FTKHub.Instance.NetworkInstantisateMiniHex("MMfire", hex.gameObject, new object[] { 1 });
+		host.EndTurn();
+		Assert.True(Assert.Single(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire)).m_Decaying);
+		string auto = uiStartGame.Instance.m_ResumeFilename;
+
+		Host again = Host.Start();
+		again.LoadGame(auto);
+		MiniHexInfo fire = Assert.Single(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire));
+		HexLand tile = fire.m_HexLand;
+		again.RunSeconds(MiniHexInfo.GetDecayTime(FTK_hexDecayTime.ID.Average));
+		Assert.True(fire == null);
+		Assert.Null(tile.GetPOI());
+	}
+
 	/// <summary>The resume browser shown on a fresh front end.</summary>
 	static ResumeBrowser ShowBrowser(Host _host)
 	{
