@@ -448,8 +448,9 @@ public class GameLogic : FTKNetworkNonMC
 
 	/// <summary>
 	/// The enemies of one dungeon room on floor _floor: one per hero (at most the combat cap), drawn
-	/// with _rand among the ordinary enemies (no bosses, no scourges) whose level is nearest the
-	/// floor's difficulty.
+	/// with _rand among the ordinary enemies (no bosses, no scourges, not the mimic, which only a
+	/// mimic chest's reveal fights: EncounterSessionMC.CommenceRevealBattle) whose level is nearest
+	/// the floor's difficulty.
 	/// </summary>
 	public List<FTK_enemyCombat.ID> GetRandomDungeonEnemyEncounter(MiniHexDungeon _dungeon, int _floor, FTKRandom _rand)
 	{
@@ -458,7 +459,7 @@ public class GameLogic : FTKNetworkNonMC
 		int bestGap = int.MaxValue;
 		foreach (FTK_enemyCombat enemy in FTK_enemyCombatDB.GetDB().GetArray())
 		{
-			if (enemy.m_IsBoss || enemy.m_IsScourge)
+			if (enemy.m_IsBoss || enemy.m_IsScourge || enemy.m_ID == FTK_enemyCombat.ID.mimicA.ToString())
 			{
 				continue;
 			}

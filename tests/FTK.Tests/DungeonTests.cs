@@ -454,11 +454,15 @@ public class DungeonTests
 	}
 
 	// J32 (issue 31): a mimic chest: opening it reveals a mimic, and the room turns into a fight against the mimic enemy;
-	// the fight is won and the kill counts STAT_KILLED_MIMICS.
+	// the fight is won and the kill counts STAT_KILLED_MIMICS. J31 (issue 35): no ordinary room of 40 Crypt layouts draws it.
 	[Fact]
 	public void MimicChestTurnsIntoAFightAgainstAMimic()
 	{
 		Host host = Host.StartNewGame();
+		for (int seed = 0; seed < 40; seed++)
+		{
+			Assert.DoesNotContain(MiniHexDungeon.GenerateDungeonEncounters(host.m_Dungeon, seed).Values.SelectMany(f => f), r => r.m_EncounterObjects.Contains("mimicA"));
+		}
 		int killed = FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_KILLED_MIMICS).Value;
 		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.UnlockedChestMimic, new[] { "Regular" }));
 		host.m_Scroller.EncounterOpen(host.m_Hero.m_FTKPlayerID);
