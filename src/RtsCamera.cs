@@ -18,6 +18,8 @@ public class RtsCamera : MonoBehaviour
 	Transform m_FollowTarget;
 	Vector3 m_PlacedTarget;
 	float m_PlacedDistance;
+	Vector3 m_PlacedPosition;
+	Vector3 m_LastPosition;
 
 	public static RtsCamera Instance
 	{
@@ -63,11 +65,14 @@ public class RtsCamera : MonoBehaviour
 		{
 			LookAt = m_FollowTarget.position;
 		}
-		// The camera is placed again only when its look point or distance moved, so a running shake is not undone.
-		if (LookAt + new Vector3(0f, 0f, m_TargetShift) != m_PlacedTarget || Distance != m_PlacedDistance)
+		// The camera is placed again when its look point or distance moved, or when it stands still away from its place
+		// (a shake that ended puts back where it started, though the look point moved meanwhile); a running shake, which
+		// moves it every frame, is not undone.
+		if (LookAt + new Vector3(0f, 0f, m_TargetShift) != m_PlacedTarget || Distance != m_PlacedDistance || (transform.position == m_LastPosition && transform.position != m_PlacedPosition))
 		{
 			UpdatePosition();
 		}
+		m_LastPosition = transform.position;
 	}
 
 	void UpdatePosition()
@@ -79,5 +84,6 @@ public class RtsCamera : MonoBehaviour
 		transform.rotation = rotation;
 		m_PlacedTarget = target;
 		m_PlacedDistance = Distance;
+		m_PlacedPosition = transform.position;
 	}
 }

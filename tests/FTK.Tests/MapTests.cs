@@ -322,24 +322,29 @@ public class MapTests
 		Assert.True(Tod.IsItNight());
 	}
 
-	// J11, J69 (issue 31): a volcano shakes the overworld camera (the strategy camera does not undo it), which comes
-	// back where it was, and blocks its tile; every m_Eruption new rounds it sets fire to free dry neighbours (about
-	// 60%); destroying all volcanoes decays them and frees the tile.
+	// J11, J69 (issue 31, 35): a volcano shakes the overworld camera (the strategy camera does not undo it); the end turn
+	// meanwhile points it at the next hero, where it is once the shake ends. The volcano blocks its tile; every m_Eruption
+	// new rounds it sets fire to free dry neighbours (about 60%); destroying all volcanoes decays them and frees the tile.
 	[Fact]
 	public void VolcanoEruptsFireAndDecays()
 	{
 		Host host = Host.StartNewGame();
+		CharacterOverworld second = host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
+		second.SnapTo(host.FreeLandNear(host.m_Hero.m_HexLand));
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMin = 2;
 		GameLogic.Instance.m_VolcanoManager.m_EruptionMax = 3;
 		HexLand tile = FreeLandTile();
 		Camera cam = FTKHub.Instance.m_OverworldCamera;
+		RtsCamera rts = OverworldCamera.Instance.m_RtsCamera;
 		Vector3 camPos = cam.transform.position;
 		GameObject go = PhotonNetwork.InstantiateSceneObject("MMvolcano", tile.transform.position, Quaternion.identity, 0, new object[] { false, tile.m_ParentIndex, tile.m_Index });
 		MiniHexVolcano volcano = go.GetComponent<MiniHexVolcano>();
 		host.Run(2);
 		Assert.NotEqual(camPos, cam.transform.position);
-		host.RunSeconds(1.5f);
-		Assert.Equal(camPos, cam.transform.position);
+		host.EndTurn();
+		host.RunSeconds(3f);
+		Assert.Equal(second.transform.position, rts.LookAt);
+		Assert.Equal(rts.LookAt + new Vector3(0f, 0f, rts.m_TargetShift) - Quaternion.Euler(rts.m_Tilt, 0f, 0f) * Vector3.forward * rts.Distance, cam.transform.position);
 		Assert.Same(volcano, tile.GetPOI());
 		Assert.False(tile.CanTravel());
 

@@ -70,7 +70,8 @@ public class PoiTests
 	}
 
 	// J39: devoting at a sanctum gives its modifier, a full heal and the devote statistic; the sanctum is taken.
-	// Breaking it later shows the ruin and the crumble alert (naming the sanctum) and takes the modifier away.
+	// Breaking it later shows the ruin and the crumble alert (naming the sanctum) and takes the modifier away; the camera
+	// pointed elsewhere during its shake is there once the shake ends.
 	[Fact]
 	public void SanctumDevoteThenBreak()
 	{
@@ -94,7 +95,14 @@ public class PoiTests
 		Assert.False(sanctum.ShowLocationMenu());
 
 		sanctum.RPCAllSelf("BreakSanctum", true, false);
+		host.Run(1);
+		Transform cam = RtsCamera.Instance.transform;
+		Vector3 atSanctum = cam.position;
+		Assert.True(host.RunUntil(() => cam.position != atSanctum));
+		RtsCamera.Instance.FollowPosition(Vector3.zero, true, false);
+		Vector3 placed = cam.position;
 		host.RunSeconds(5f);
+		Assert.Equal(placed, cam.position);
 		Assert.True(sanctum.m_SanctumBroken);
 		Assert.StartsWith("BrokenSanctum", sanctum.m_AttachedObject.name);
 		Assert.Equal("STR_sanctumCrumbles " + sanctum.GetPOIDisplayValue(), FTKUI.Instance.m_MessageAlertTitle.text);
