@@ -156,7 +156,7 @@ public class EncounterSession : FTKNetworkNonMC
 		m_ActiveLogEntry = new List<string>();
 		TallyPartyBuffs();
 		// Outside a dungeon (whose scroller keeps its rooms) the enemies of this fight leave with it
-		// and the diorama is put away.
+		// and the diorama is put away, its sound stopped.
 		if (m_EncounterLocation != EncounterSessionMC.EncounterLocation.Dungeon)
 		{
 			foreach (EnemyDummy enemy in m_EnemyDummies.Values)
@@ -165,6 +165,10 @@ public class EncounterSession : FTKNetworkNonMC
 			}
 			if (FTKHub.Instance.m_ActiveDiorama)
 			{
+				foreach (DioramaSound sound in FTKHub.Instance.m_ActiveDiorama.GetComponentsInChildren<DioramaSound>())
+				{
+					sound.StopAmbient();
+				}
 				FTKHub.Instance.m_ActiveDiorama.gameObject.SetActive(false);
 			}
 		}

@@ -206,7 +206,7 @@ public class EncounterSessionMC : FTKNetworkMC
 
 	/// <summary>
 	/// Every client: the local session starts with the heroes' dummies (and the room's objects).
-	/// Outside a dungeon (whose scroller sets its rooms) the diorama of the code is shown.
+	/// Outside a dungeon (whose scroller sets its rooms) the diorama of the code is shown and its sound started.
 	/// </summary>
 	[PunRPC]
 	public void BeginSessionLocal(FTKPlayerID[] _players, string[] _encounterObjects, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed, string _diorama)
@@ -216,6 +216,10 @@ public class EncounterSessionMC : FTKNetworkMC
 		{
 			FTKHub.Instance.OnSetDiorama(diorama, true);
 			diorama.gameObject.SetActive(true);
+			foreach (DioramaSound sound in diorama.GetComponentsInChildren<DioramaSound>())
+			{
+				sound.StartAmbient();
+			}
 		}
 		EncounterSession session = EncounterSession.Instance;
 		session.BeginSession(_location, _encounterObjects, _seed);

@@ -347,18 +347,20 @@ public class AudioTests
 		Assert.Equal(at, AkSoundEngine.PostedEvents[2].Target.transform.position);
 	}
 
-	// J68 (issue 31): the combat diorama's ambience starts and stops on the diorama; its follower emitter keeps to its
-	// followed enemy stand.
+	// J68 (issue 31, 35): an overworld fight shows the combat diorama and starts its ambience on it; the fight's end
+	// stops it. Its follower emitter keeps to its followed enemy stand.
 	[Fact]
 	public void DioramaAmbienceAndFollowerEmitter()
 	{
-		Host host = Host.Start();
-		DioramaSound diorama = host.m_CombatDiorama.GetComponent<DioramaSound>();
+		Host host = Host.StartNewGame();
+		GameObject diorama = host.m_CombatDiorama.gameObject;
+		host.MeetEnemy("batA");
 		AkSoundEngine.PostedEvents.Clear();
-		diorama.StartAmbient();
-		diorama.StopAmbient();
-		Assert.Equal(new[] { Id("Play_amb_diorama_forest"), Id("Stop_amb_diorama_forest") }, AkSoundEngine.PostedEvents.Select(e => e.EventId));
-		Assert.All(AkSoundEngine.PostedEvents, e => Assert.Same(diorama.gameObject, e.Target));
+		host.StartFight();
+		Assert.Equal(new[] { Id("Play_amb_diorama_forest") }, AkSoundEngine.PostedEvents.Where(e => e.Target == diorama).Select(e => e.EventId));
+		Assert.True(host.FightToTheEnd());
+		Assert.False(diorama.activeSelf);
+		Assert.Equal(new[] { Id("Play_amb_diorama_forest"), Id("Stop_amb_diorama_forest") }, AkSoundEngine.PostedEvents.Where(e => e.Target == diorama).Select(e => e.EventId));
 		host.m_CombatDiorama.gameObject.SetActive(true);
 		FTKWwiseObject follower = host.m_CombatDiorama.GetComponentInChildren<FTKWwiseObject>();
 		Transform stand = follower.m_FollowObject;
