@@ -46,6 +46,28 @@ public partial class Host
 		return audio;
 	}
 
+	/// <summary>
+	/// The combat music graph after a combat turn: the update of the battle level it is in (the music steps up); once an
+	/// overworld fight is over, the exploration music comes back (a dungeon's music comes back by itself).
+	/// </summary>
+	void UpdateCombatMusic()
+	{
+		AudioManager audio = AudioManager.Instance;
+		if (EncounterSessionMC.Instance.m_IsInCombat)
+		{
+			switch (audio.m_BattleLevel)
+			{
+				case AudioManager.BattleLevel.Low: audio.CombatLowUpdate(); break;
+				case AudioManager.BattleLevel.Mid: audio.CombatMidUpdate(); break;
+				case AudioManager.BattleLevel.High: audio.CombatHiUpdate(); break;
+			}
+		}
+		else if (EncounterSession.Instance.m_EncounterLocation != EncounterSessionMC.EncounterLocation.Dungeon)
+		{
+			audio.PlayExplorationMusic();
+		}
+	}
+
 	/// <summary>The bank loader with its work units: two to load (sharing the "Common" bank) and a development one not to.</summary>
 	SoundBankBatch BuildSoundBanks()
 	{

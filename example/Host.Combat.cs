@@ -256,7 +256,8 @@ public partial class Host
 
 	/// <summary>
 	/// The encounter graph's "fight" (or "ambush"): the combat session starts with the returned continuation,
-	/// which records the event it goes on with; the combat graph's music plays, the encounter's, then the fight's.
+	/// which records the event it goes on with; the combat graph's music plays, the encounter's, then the fight's,
+	/// updated after the turns the enemies open with.
 	/// </summary>
 	public List<string> StartFight(string _event = "fight")
 	{
@@ -265,6 +266,7 @@ public partial class Host
 		GameFlow.Instance.LocalInitCombatSession(_event, new ContinueFSM((object o) => done.Add(o as string ?? "continue"), ContinueFSM.WaitClients.Self));
 		AudioManager.Instance.StartCombatMusic();
 		Run(2);
+		UpdateCombatMusic();
 		return done;
 	}
 
@@ -299,12 +301,16 @@ public partial class Host
 		Run(2);
 	}
 
-	/// <summary>The hero clicks a battle-stance button; the roll plays out and the dummy graph's "action over" moves the fight on.</summary>
+	/// <summary>
+	/// The hero clicks a battle-stance button; the roll plays out and the dummy graph's "action over" moves the fight on;
+	/// the combat music graph updates.
+	/// </summary>
 	public string[] CombatAction(uiBattleButton _button)
 	{
 		string[] shown = Roll(_button.m_Button.onClick.Invoke);
 		EncounterSessionMC.Instance.CombatTurnFinished();
 		Run(1);
+		UpdateCombatMusic();
 		return shown;
 	}
 

@@ -114,12 +114,15 @@ public partial class Host
 	/// <summary>
 	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step lets the
 	/// turn's change run a frame, then waits, closing what shows meanwhile, for the next hero's turn, whose realm's
-	/// music the music graph plays. A lost game's "NewGame" makes the game-flow graph restart the game.
+	/// music the music graph plays. A new round's lighting blends in over the time of day's transition (longer while
+	/// the weather changes), as a player's turn lasts: the step runs it in the engine's longest frames.
+	/// A lost game's "NewGame" makes the game-flow graph restart the game, up to the game configuration.
 	/// </summary>
 	public void EndTurn()
 	{
 		List<string> flow = GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents;
 		int sent = flow.Count;
+		int round = GameFlow.Instance.m_RoundCount;
 		GameFlow.Instance.EndTurn();
 		Run(1);
 		RunUntil(() => { ClosePrompt(); return GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn; }, 600);
@@ -127,8 +130,18 @@ public partial class Host
 		if (flow.IndexOf("NewGame", sent) >= 0)
 		{
 			GameFlowMC.Instance.RestartGame();
-			Run(1);
+			RunUntil(() => uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 			return;
+		}
+		if (GameFlow.Instance.m_RoundCount != round)
+		{
+			// The blend ends the frame after its time is up and the weather has settled.
+			float end = Time.time + FTKHub.Instance.m_TimeOfDayProperties.m_Transition;
+			while (Time.time <= end || GameLogic.Instance.m_WeatherManager.IsInTransition())
+			{
+				EngineLoop.Step(Time.maximumDeltaTime);
+			}
+			EngineLoop.Step(Time.maximumDeltaTime);
 		}
 		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using FTKHelp;
 using GridEditor;
@@ -49,7 +50,8 @@ public partial class Host
 
 	/// <summary>
 	/// The engine loads the main scene anew (a new language, a game's restart): its objects go and the host builds
-	/// them again; past the title, the front end's graph opens the game configuration.
+	/// them again; past the title, the front end's graph opens the game configuration once the platform's stats,
+	/// which the new front end asked for, are there (as at the first start, where they come while the title shows).
 	/// </summary>
 	static void OnSceneLoaded(Scene _scene, LoadSceneMode _mode)
 	{
@@ -60,8 +62,15 @@ public partial class Host
 		gHost.BuildScene();
 		if (!uiStartGame.gIsFirstTime)
 		{
-			uiStartGame.Instance.m_GameConfig.Show();
+			uiStartGame.Instance.StartCoroutine(ShowGameConfig());
 		}
+	}
+
+	/// <summary>The game configuration opens once no platform callback (the stats asked for) is left to come.</summary>
+	static IEnumerator ShowGameConfig()
+	{
+		yield return new WaitUntil(() => SteamStandIn.PendingCallbacks == 0);
+		uiStartGame.Instance.m_GameConfig.Show();
 	}
 
 	/// <summary>A scene object holding a PhotonView (where the scene had one) and the component.</summary>

@@ -27,6 +27,11 @@ public class AudioTests
 		return AkSoundEngine.States["Music"];
 	}
 
+	static IEnumerable<string> MusicCalls()
+	{
+		return AkSoundEngine.StateCalls.Where(s => s.Key == "Music").Select(s => s.Value);
+	}
+
 	// J62: the volumes come from the prefs (default 100), reach Wwise as RTPCs and are saved, then only a change is sent
 	// and saved again; every realm has its tables; the start music plays.
 	[Fact]
@@ -148,7 +153,9 @@ public class AudioTests
 		Assert.Equal("dungeon_flooded_crypt", Music());
 	}
 
-	// J64 (issue 31): an overworld fight sets the combat music as the combat graph did: the encounter's, then the fight's.
+	// J64 (issues 31, 34): an overworld fight sets the combat music as the combat graph did: the encounter's, then the
+	// fight's, updated after each combat turn (the bat's attack on the hero steps it up); won, or lost, the fight ends on
+	// its end music and the realm's exploration music comes back.
 	[Fact]
 	public void OverworldFightSetsTheCombatMusic()
 	{
@@ -156,8 +163,16 @@ public class AudioTests
 		host.MeetEnemy("batA");
 		AkSoundEngine.StateCalls.Clear();
 		host.StartFight();
-		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low" }, AkSoundEngine.StateCalls.Where(s => s.Key == "Music").Select(s => s.Value));
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low" }, MusicCalls());
 		Assert.True(host.m_AudioManager.m_CombatFSM.enabled);
+		Assert.True(host.FightToTheEnd());
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_med", "combat_2_end", "explore_guardianforest" }, MusicCalls());
+		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
+		host.MeetEnemy("batA");
+		AkSoundEngine.StateCalls.Clear();
+		host.StartFight();
+		Assert.True(host.FightToTheEnd());
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_end_defeat", "explore_guardianforest" }, MusicCalls());
 	}
 
 	// J64: an enemy victory while a hero still stands is EnemyVictory (with dungeon music later); with every hero

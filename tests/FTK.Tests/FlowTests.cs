@@ -233,15 +233,18 @@ public class FlowTests : IDisposable
 		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
 	}
 
-	// J13, J16, J12, J74: a party wipe (every hero waiting to respawn, the life pool empty) ends the run at the next
+	// J13, J16, J12, J74, J76: a party wipe (every hero waiting to respawn, the life pool empty) ends the run at the next
 	// turn: the wipe is counted, the first one reveals the stone table's lore, and the talker's failure message sends
 	// "NewGame", on which the game-flow graph restarts the game (as a won game's final click does): the scene starts
-	// over past the title, and Create Game -> character select -> new game makes a new room and plays only the new
-	// party on a new board.
+	// over past the title, at the game configuration, whose trophies (a game won on Medium earlier: Low's and Medium's
+	// crowns) show once the platform's stats are there, as at a first start; and Create Game -> character select -> new
+	// game makes a new room and plays only the new party on a new board.
 	[Fact]
 	public void PartyWipeCountsAndStartsANewGameAfresh()
 	{
 		Host host = Host.StartNewGame();
+		GameFlow.Instance.m_GameDifficulty = FTK_gameDifficulty.ID.Medium;
+		GameEventManager.Instance.FinalQuestCompleted();
 		int wipes = LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES);
 		HexInfo board = GameFlowMC.Instance.m_HexInfos[0];
 		PlayMakerFSM flow = GameFlowMC.Instance.m_GameFlowMCFSM;
@@ -255,6 +258,7 @@ public class FlowTests : IDisposable
 			host.EndTurn();
 			Assert.Contains("NewGame", flow.SentEvents);
 			Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
+			Assert.Equal(new[] { true, true, false }, uiStartGame.Instance.m_GameConfig.m_Trophies.Select(t => t.m_Crown.gameObject.activeSelf));
 			host.StartOfflineGame();
 			host.SelectCharacter();
 			host.NewGame("Second");

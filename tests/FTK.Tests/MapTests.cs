@@ -235,14 +235,19 @@ public class MapTests
 		Assert.Equal(100 - dawn.DaySoundAmount, AkSoundEngine.RTPCValues["AMB_EVENING_VOLUME"], 3);
 	}
 
-	// J10, J09, J13, J63, issue 31: the program's own game: thirty quick end turns (each runs a frame of the turn's change,
-	// then waits for the next hero's turn, while rain's lightning may hold the round) never jam; each new round moves the
-	// time of day on at once, to night and back to day, the music at nightfall by night and the hero's realm's by day (a
-	// move into another realm plays that realm's); the rain comes. The town lights are on at night and off at midday.
-	[Fact]
-	public void ThirtyRoundsGoThroughNightAndRain()
+	// J10, J09, J13, J63, issues 31, 34: the program's own game, its day starting at dawn or (the table worked out again at
+	// Start) in the morning: thirty end turns in a row (each runs a frame of the turn's change, waits for the next hero's
+	// turn, while rain's lightning may hold the round, then lets the new round's lighting blend in) never jam; each new
+	// round moves the time of day on at once, to night and back to day, the music at nightfall by night and the hero's
+	// realm's by day (a move into another realm plays that realm's); the rain comes. The town lights are on at night and
+	// off at midday, the sun brighter at midday than at night.
+	[Theory]
+	[InlineData(TimeOfDayProperties.TimeOfDay.Dawn)]
+	[InlineData(TimeOfDayProperties.TimeOfDay.Morning)]
+	public void ThirtyRoundsGoThroughNightAndRain(TimeOfDayProperties.TimeOfDay _start)
 	{
-		Host host = Host.StartNewGame();
+		Host host = Host.StartNewGame("Hero", _h => { Tod.m_GameLevelStartTime = _start; Tod.SendMessage("Start"); });
+		Assert.Equal(_start, Tod.m_TimeOfDayForRound[0]);
 		GameDefinition.Instance.m_ChanceOfRain = 1f;
 		Light townLight = FTKHub.Instance.m_StartTown.m_NightLight;
 		Assert.Equal("explore_guardianforest", Music());
@@ -253,6 +258,7 @@ public class MapTests
 		System.Console.SetOut(log);
 		int firstNight = -1, dayAgain = -1;
 		bool rained = false;
+		List<float> middaySun = new List<float>(), nightSun = new List<float>();
 		try
 		{
 			for (int i = 0; i < 30; i++)
@@ -263,7 +269,11 @@ public class MapTests
 				if ((firstNight < 0 && Tod.IsItNight()) || (firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight()))
 				{
 					Assert.Equal(Weather.IsItChaosWeather() ? "explore_high_chaos" : Tod.IsItNight() ? "explore_nightfall" : "explore_poisonbog", Music());
-					Assert.True(townLight.enabled || !Tod.IsItNight());
+				}
+				if (Tod.IsItNight() || Tod.m_CurrentTOD == TimeOfDayProperties.TimeOfDay.MidDay)
+				{
+					Assert.Equal(Tod.IsItNight(), townLight.enabled);
+					(Tod.IsItNight() ? nightSun : middaySun).Add(Tod.m_Sun.intensity);
 				}
 				firstNight = firstNight < 0 && Tod.IsItNight() ? GameFlow.Instance.TimeIndex : firstNight;
 				dayAgain = firstNight >= 0 && dayAgain < 0 && !Tod.IsItNight() ? i : dayAgain;
@@ -279,6 +289,7 @@ public class MapTests
 		Assert.Equal(Tod.GetFirstNightIndex(), firstNight);
 		Assert.True(dayAgain > 0);
 		Assert.True(rained);
+		Assert.True(middaySun.Min() > nightSun.Max());
 		Tod.HardSetTimeOfDay(firstNight);
 		Assert.True(townLight.enabled);
 		Tod.HardSetTimeOfDay(System.Array.IndexOf(Tod.m_TimeOfDayForRound, TimeOfDayProperties.TimeOfDay.MidDay));

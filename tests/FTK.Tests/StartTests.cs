@@ -156,7 +156,7 @@ public class StartTests
 		GameLogic.Instance.RPCAllSelf("MergeSharedUnlocks", member);
 		Assert.True(pools.IsUnlockShared());
 		GameFlowMC.Instance.RestartGame();
-		host.Run(1);
+		host.Run(2);
 		Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 		LorePersistence.Instance.SetLore(100);
 		FTK_loreItemDB.Get(FTK_loreItem.ID.Busker).Unlock();
