@@ -179,7 +179,9 @@ public class SaveTests
 		Host host = Host.StartNewGame();
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		FTKHub.Instance.NetworkInstantisateMiniHex("MMfire", hex.gameObject, new object[] { 1 });
-		host.EndTurn();
+		// The autosave at the next turn's start, before the round's lighting blend has run (while the fire goes out).
+		GameFlow.Instance.EndTurn();
+		host.RunUntil(() => GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn);
 		Assert.True(Assert.Single(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Fire)).m_Decaying);
 		string auto = uiStartGame.Instance.m_ResumeFilename;
 
