@@ -257,12 +257,13 @@ public class CharacterOverworld : FTKNetworkNonMC
 		m_HexLandID = m_HexLand ? new HexLandID(m_HexLand) : HexLandID.NullHexLandID;
 	}
 
-	/// <summary>A loaded hero stands again on the hex it was saved on.</summary>
+	/// <summary>A loaded hero stands again on the hex it was saved on, among the hex's players.</summary>
 	public override void StateDataDeserializeDone()
 	{
 		if (m_IsDeserializing && m_HexLandID != HexLandID.NullHexLandID)
 		{
 			SnapTo(m_HexLandID.GetHexLand());
+			m_HexLand.m_PlayersInHex.Add(this);
 		}
 	}
 

@@ -41,9 +41,11 @@ public class WeatherManager : GameLogicManagerBase
 	/// <summary>
 	/// Fades m_TransitionAlpha over m_TransitionTimeTotal seconds, updating the lighting each
 	/// frame. Fading out clears the previous weather's rain and stops the sound.
+	/// A weather change that comes while a fade runs takes over from it: the older fade stops where it is.
 	/// </summary>
 	private IEnumerator TransitionRain(bool _toggle, WeatherManager.GlobalWeatherType _fromWeatherType)
 	{
+		int transition = ++this.m_TransitionCount;
 		if (_toggle)
 		{
 			bool playRainSound = true;
@@ -65,6 +67,10 @@ public class WeatherManager : GameLogicManagerBase
 				this.m_TransitionAlpha = Mathf.Clamp01(this.m_TransitionTime / this.m_TransitionTimeTotal);
 				FTKHub.Instance.m_TimeOfDayProperties.CheckUpdateLighting();
 				yield return null;
+				if (transition != this.m_TransitionCount)
+				{
+					yield break;
+				}
 			}
 		}
 		else
@@ -77,6 +83,10 @@ public class WeatherManager : GameLogicManagerBase
 				this.m_TransitionAlpha = Mathf.Clamp01(this.m_TransitionTime / this.m_TransitionTimeTotal);
 				FTKHub.Instance.m_TimeOfDayProperties.CheckUpdateLighting();
 				yield return null;
+				if (transition != this.m_TransitionCount)
+				{
+					yield break;
+				}
 			}
 			// The rain visuals are turned off only after the fade out ends, so the lighting fades
 			// before the rain goes away.
@@ -384,6 +394,8 @@ public class WeatherManager : GameLogicManagerBase
 	public float m_TransitionAlpha;
 
 	private float m_TransitionTime;
+
+	private int m_TransitionCount;
 
 	[NonSerialized]
 	public bool m_IsInTransition;

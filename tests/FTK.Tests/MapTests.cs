@@ -120,6 +120,32 @@ public class MapTests
 		Assert.False(Weather.m_IsRainSoundOn);
 	}
 
+	// J09/J10/J13 (issue 38): two heroes, full chaos lowered: the first hero's end turn starts the chaos's fade out, the
+	// second's at once rolls a new round's rain, which takes over the fade: the end turn returns, the light settles on
+	// the rain's, the chaos rain is put away and the rain sound plays.
+	[Fact]
+	public void RainComingWhileTheChaosFadesTakesOver()
+	{
+		Host host = Host.StartNewGame();
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
+		GameFlow.Instance.m_Chaos = GameFlow.Instance.MaxChaos;
+		host.EndTurn();
+		host.EndTurn();
+		Assert.Equal(WeatherManager.GlobalWeatherType.Chaos, Weather.m_CurrentGlobalWeather);
+		GameFlow.Instance.m_Chaos = 4;
+		GameDefinition.Instance.m_ChanceOfRain = 1f;
+		host.EndTurn();
+		Assert.True(Weather.IsInTransition());
+		host.EndTurn();
+		Assert.True(Weather.IsItRaining());
+		Assert.False(Weather.IsInTransition());
+		Assert.Equal(1f, Weather.m_TransitionAlpha);
+		Assert.Equal(Weather.m_DaytimeRainLighting.Intensity, Tod.m_Sun.intensity, 3);
+		Assert.Equal(Weather.m_DaytimeRainLighting.m_TownLightIntensity, Tod.m_TownLightIntensity, 3);
+		Assert.All(GameFlowMC.Instance.m_HexInfos, h => Assert.False(Children(h, "ChaosRainFX")[0].activeSelf));
+		Assert.True(Weather.m_IsRainSoundOn);
+	}
+
 	// J09: while it rains, lightning holds the round and strikes 1-3 times near the heroes, then lets the round go on.
 	[Fact]
 	public void LightningStrikesNearThePlayersWhileItRains()

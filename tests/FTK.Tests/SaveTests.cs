@@ -171,6 +171,64 @@ public class SaveTests
 		Assert.Equal(11, GameLogic.Instance.m_WeatherManager.m_GlobalWeatherClock);
 	}
 
+	// J54/J09 (issue 38): a save made in the rain with the weather clock at 1 loads (its rain fading in again); an end
+	// turn at once rolls sun, which takes over the fade: the end turn returns, the light settles on the round's sun and
+	// the rain sound is stopped.
+	[Fact]
+	public void RainSaveTurnsToSunAtOnceAfterTheLoad()
+	{
+		Host host = Host.StartNewGame();
+		GameLogic.Instance.m_WeatherManager.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
+		host.RunSeconds(6f);
+		GameLogic.Instance.m_WeatherManager.m_GlobalWeatherClock = 1;
+		string file = host.SaveGame("rain");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		WeatherManager weather = GameLogic.Instance.m_WeatherManager;
+		Assert.True(weather.m_TransitionAlpha < 1f);
+		GameDefinition.Instance.m_ChanceOfRain = 0f;
+		again.EndTurn();
+		TimeOfDayProperties tod = FTKHub.Instance.m_TimeOfDayProperties;
+		Assert.Equal(WeatherManager.GlobalWeatherType.Sun, weather.m_CurrentGlobalWeather);
+		Assert.False(weather.IsInTransition());
+		Assert.Equal(0f, weather.m_TransitionAlpha);
+		Assert.Equal(tod.m_LightingValuesEachRound[tod.m_TimeIndex].Intensity, tod.m_Sun.intensity, 3);
+		Assert.Equal(tod.m_LightingValuesEachRound[tod.m_TimeIndex].m_TownLightIntensity, tod.m_TownLightIntensity, 3);
+		Assert.False(weather.m_IsRainSoundOn);
+	}
+
+	// J54/J55/J31 (issue 38): a game saved in the Crypt loads knowing the dungeon and who entered it: its end turns go
+	// on in the dungeon (no new round), a room is fought there, and clearing the dungeon takes the party out.
+	[Fact]
+	public void GameSavedInTheCryptGoesOnInTheDungeon()
+	{
+		Host host = Host.StartNewGame();
+		host.EnterDungeon();
+		string file = host.SaveGame("crypt");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		MiniHexDungeon d = again.m_Dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
+		Assert.Same(d, GameFlow.Instance.m_DungeonEntered);
+		Assert.Same(again.m_Hero, GameFlow.Instance.m_DungeonEnterCow);
+		again.EndTurn();
+		again.EndTurn();
+		Assert.Equal(0, GameFlow.Instance.m_RoundCount);
+		d.m_DungeonEncounters[0][0] = new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" });
+		again.ScrollToCurrentRoom();
+		Assert.True(again.FightToTheEnd());
+		d.m_Level = d.MaxLevel;
+		d.m_RoomIndex = d.m_DungeonEncounters[d.MaxLevel].Count - 1;
+		d.ClearedRoom();
+		d.RPCAllSelf("SetClear");
+		again.Run(1);
+		Assert.True(d.m_Deactivated);
+		Assert.False(again.m_Hero.m_EnteredDungeon);
+		again.EndTurn();
+		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
+	}
+
 	// J54/J11 (issue 35): a fire whose timer ended at a turn's start is going out in that turn's autosave; loaded,
 	// it goes out within its decay.
 	[Fact]
