@@ -47,22 +47,28 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// The combat music graph after a combat turn: the update of the battle level it is in (the music steps up); once an
+	/// The combat music graph after a combat turn: the update of the battle level it is in (the music steps up, or the
+	/// fight's end is told: the graph's end state plays the victory's, the defeat's or the total defeat's music); once an
 	/// overworld fight is over, the exploration music comes back (a dungeon's music comes back by itself).
 	/// </summary>
 	void UpdateCombatMusic()
 	{
 		AudioManager audio = AudioManager.Instance;
-		if (EncounterSessionMC.Instance.m_IsInCombat)
+		List<string> sent = audio.m_CombatFSM.SentEvents;
+		int count = sent.Count;
+		switch (audio.m_BattleLevel)
 		{
-			switch (audio.m_BattleLevel)
-			{
-				case AudioManager.BattleLevel.Low: audio.CombatLowUpdate(); break;
-				case AudioManager.BattleLevel.Mid: audio.CombatMidUpdate(); break;
-				case AudioManager.BattleLevel.High: audio.CombatHiUpdate(); break;
-			}
+			case AudioManager.BattleLevel.Low: audio.CombatLowUpdate(); break;
+			case AudioManager.BattleLevel.Mid: audio.CombatMidUpdate(); break;
+			case AudioManager.BattleLevel.High: audio.CombatHiUpdate(); break;
 		}
-		else if (EncounterSession.Instance.m_EncounterLocation != EncounterSessionMC.EncounterLocation.Dungeon)
+		switch (sent.Count > count ? sent[sent.Count - 1] : null)
+		{
+			case "PlayerVictory": audio.CombatPlayerVictory(); break;
+			case "EnemyVictory": audio.CombatEnemyVictory(); break;
+			case "TotalDefeat": audio.CombatTotalDefeat(); break;
+		}
+		if (!EncounterSessionMC.Instance.m_IsInCombat && EncounterSession.Instance.m_EncounterLocation != EncounterSessionMC.EncounterLocation.Dungeon)
 		{
 			audio.PlayExplorationMusic();
 		}

@@ -238,7 +238,7 @@ public partial class Host
 		votes.SetActive(true);
 	}
 
-	/// <summary>The hero stands on the dungeon's tile and the party goes in (what the location menu entry does).</summary>
+	/// <summary>The hero stands on the dungeon's tile and the party goes in (what the location menu entry does); the dungeon's music plays.</summary>
 	public void EnterDungeon()
 	{
 		EnterHex(m_Hero, m_Dungeon.m_HexLand);
@@ -248,6 +248,9 @@ public partial class Host
 		GameFlowMC.Instance.m_JustEnderDungeon = true;
 		m_Dungeon.OnLoadParty(m_Hero);
 		Run(3);
+		// The dungeon graph on the party's entry: the music of the dungeon (the session's, which the first room's would set).
+		EncounterSession.Instance.m_CurrentDungeon = m_Dungeon.m_ID;
+		AudioManager.Instance.PlayDungeonMusic();
 	}
 
 	/// <summary>The party goes in and the room at the party's place is set to _room (the test's layout); the scroll goes there.</summary>

@@ -228,7 +228,7 @@ public partial class Host
 		return go;
 	}
 
-	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView, the turn graph, its HUD (portrait, vote buttons), navigator and avatar.</summary>
+	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView, the turn graph, its HUD (portrait, vote buttons), navigator and avatar (with its portrait camera point).</summary>
 	static GameObject BuildHeroPrefab()
 	{
 		GameObject go = new GameObject("CharacterOverworld");
@@ -246,6 +246,8 @@ public partial class Host
 		cow.m_Avatar.m_Animator = cow.m_Avatar.gameObject.AddComponent<Animator>();
 		cow.m_Avatar.m_Animator.runtimeAnimatorController = new RuntimeAnimatorController();
 		cow.m_Avatar.m_CharacterOverworld = cow;
+		GameObject cameraRoot = CamChild(cow.m_Avatar.transform, "CameraRoot", Vector3.zero);
+		CamChild(cameraRoot.transform, "Portrait", new Vector3(0f, 1.5f, 3f)).transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
 		cow.m_Navigator = Child<RectTransform>(go, "Navigator");
 		cow.m_UIPlayMainHud.m_Portrait = Child<UnityEngine.UI.RawImage>(cow.m_UIPlayMainHud.gameObject, "Portrait");
 		return go;

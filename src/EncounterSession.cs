@@ -345,7 +345,8 @@ public class EncounterSession : FTKNetworkNonMC
 
 	/// <summary>
 	/// The music level: a boss for the Vexor kill fight (the Music states have its Vexor-defeated end
-	/// only in the boss set, combat_3) and for the featured enemy of the dungeon, else a normal fight.
+	/// only in the boss set, combat_3) and for a fight against a boss or a scourge (a dungeon's boss
+	/// room holds its boss set), else a normal fight.
 	/// </summary>
 	public void InitializeCombatMusicInfo()
 	{
@@ -356,12 +357,11 @@ public class EncounterSession : FTKNetworkNonMC
 		{
 			m_CombatMusicLevel = AudioManager.CombatLevel.Boss;
 		}
-		else if (m_CurrentDungeon != FTK_dungeonEncounter.ID.None)
+		else
 		{
-			FTK_enemyCombat.ID featured = FTK_dungeonEncounterDB.GetDB().GetEntry(m_CurrentDungeon).m_FeaturedEnemy;
 			foreach (EnemyDummy enemy in m_EnemyDummies.Values)
 			{
-				if (enemy.m_EnemyType == featured.ToString())
+				if (enemy.m_EnemyCombat.m_IsBoss || enemy.m_EnemyCombat.m_IsScourge)
 				{
 					m_CombatMusicLevel = AudioManager.CombatLevel.Boss;
 				}

@@ -493,7 +493,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		EncounterSession.Instance.AddCombatEventToActiveLogEntry(_victory ? "Combat won" : "Combat lost", true);
 		if (_victory)
 		{
-			AudioManager.Instance.CombatPlayerVictory();
+			AudioManager.Instance.SetCombatPlayerVictory();
 			List<string> stolen = new List<string>();
 			foreach (EnemyDummy enemy in EncounterSession.Instance.m_EnemyDummies.Values)
 			{
@@ -518,7 +518,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		}
 		else
 		{
-			AudioManager.Instance.CombatEnemyVictory();
+			AudioManager.Instance.SetCombatEnemyVictory();
 			RPCAllSelf("EndSessionLocal");
 			FinishSession();
 		}
@@ -655,6 +655,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		m_CurrentPlayer = _player;
 		m_EnemyCodes = new string[] { FTK_enemyCombat.ID.mimicA.ToString() };
 		StartCombat(m_EnemyCodes);
+		AudioManager.Instance.StartCombatMusic();
 	}
 
 	public void CommenceMiniEncounterBattle(FTKPlayerID _player, FTK_enemyCombat.ID _enemy)
@@ -662,6 +663,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		m_CurrentPlayer = _player;
 		m_EnemyCodes = new string[] { _enemy.ToString() };
 		StartCombat(m_EnemyCodes);
+		AudioManager.Instance.StartCombatMusic();
 	}
 
 	public void CommenceMiniEncounterFinished(FTKPlayerID _player)

@@ -153,9 +153,10 @@ public class AudioTests
 		Assert.Equal("dungeon_flooded_crypt", Music());
 	}
 
-	// J64 (issues 31, 34): an overworld fight sets the combat music as the combat graph did: the encounter's, then the
-	// fight's, updated after each combat turn (the bat's attack on the hero steps it up); won, or lost, the fight ends on
-	// its end music and the realm's exploration music comes back.
+	// J64 (issues 31, 34, 39): an overworld fight sets the combat music as the combat graph did: the encounter's, then the
+	// fight's, updated after each combat turn (the bat's attack on the hero steps it up); the graph's update tells the end:
+	// won, "end"; lost with every hero of the game waiting to respawn, "end_total_defeat"; lost with a hero left (elsewhere),
+	// "end_defeat"; then the realm's exploration music comes back.
 	[Fact]
 	public void OverworldFightSetsTheCombatMusic()
 	{
@@ -167,12 +168,79 @@ public class AudioTests
 		Assert.True(host.m_AudioManager.m_CombatFSM.enabled);
 		Assert.True(host.FightToTheEnd());
 		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_med", "combat_2_end", "explore_guardianforest" }, MusicCalls());
-		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
-		host.MeetEnemy("batA");
+		LoseToABat(host);
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_end_total_defeat", "explore_guardianforest" }, MusicCalls());
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally").SnapTo(GameLogic.Instance.m_AllLandHexes.Last(h => h.m_HexInfo != host.m_Hero.m_HexLand.m_HexInfo));
+		host.m_Hero.RespawnRPC(new HexLandID(host.m_Hero.m_HexLand), CharacterOverworld.ResurrectionType.Normal, null);
+		LoseToABat(host);
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_med", "combat_2_end_defeat", "explore_guardianforest" }, MusicCalls());
+	}
+
+	static void LoseToABat(Host _host)
+	{
+		_host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
+		_host.MeetEnemy("batA");
 		AkSoundEngine.StateCalls.Clear();
-		host.StartFight();
+		_host.StartFight();
+		Assert.True(_host.FightToTheEnd());
+	}
+
+	// J64, J32, J34 (issue 39): a mimic chest's fight and the dungeon merchant's "Fight" (its bat) play the combat music
+	// as an enemy room's: from low it steps up, ends on the victory's and hands back to the Crypt's music.
+	[Fact]
+	public void MimicAndMerchantFightsPlayTheCombatMusic()
+	{
+		Host host = Host.StartNewGame();
+		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.UnlockedChestMimic, new[] { "Regular" }));
+		AkSoundEngine.StateCalls.Clear();
+		host.m_Scroller.EncounterOpen(host.m_Hero.m_FTKPlayerID);
+		host.RunSeconds(2f);
+		Assert.Equal(new[] { "combat_2_low" }, MusicCalls());
 		Assert.True(host.FightToTheEnd());
-		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_end_defeat", "explore_guardianforest" }, MusicCalls());
+		host.RunSeconds(5.1f);
+		Assert.Equal(new[] { "combat_2_low", "combat_2_med", "combat_2_high", "combat_2_end", "dungeon_flooded_crypt" }, MusicCalls());
+		host.m_Dungeon.ClearedRoom();
+		host.m_Dungeon.m_DungeonEncounters[0][1] = new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.DungeonMiniEncounter, new[] { "DungeonMerchant" });
+		host.ScrollToCurrentRoom();
+		DungeonEncounterReceiver receiver = FTKHub.Instance.GetDioramaDungeon().m_DungeonEncounter;
+		receiver.m_SlotOutput = new uiSlotLegend.SlotOutput { m_Meaning = FTK_slotOutputMeaning.ID.Fight };
+		AkSoundEngine.StateCalls.Clear();
+		receiver.AttemptCallBack(host.m_Hero);
+		Assert.Equal(new[] { "combat_2_low" }, MusicCalls());
+		Assert.True(host.FightToTheEnd());
+		host.RunSeconds(5.1f);
+		Assert.Equal(new[] { "combat_2_low", "combat_2_med", "combat_2_end", "dungeon_flooded_crypt" }, MusicCalls());
+	}
+
+	// J64, J31 (issue 39): in the Crypt an ordinary room's fight (bats) plays the normal fight's music, the boss room's
+	// (its boss set's scourge) the boss's.
+	[Fact]
+	public void CryptBossRoomPlaysTheBossMusic()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexDungeon d = host.m_Dungeon;
+		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" }));
+		Assert.Equal("combat_2_low", Music());
+		Assert.True(host.FightToTheEnd());
+		host.RunSeconds(6f);
+		d.m_Level = d.MaxLevel;
+		d.m_RoomIndex = d.m_DungeonEncounters[d.MaxLevel].FindIndex(r => r.m_Context == (int)FTK_enemySet.ID.Haunt06);
+		host.ScrollToCurrentRoom();
+		Assert.Equal(new[] { "scourgeH" }, EncounterSession.Instance.m_EnemyDummies.Values.Select(e => e.m_EnemyType));
+		Assert.Equal("combat_3_low", Music());
+	}
+
+	// J63, J31 (issue 39): entering the Crypt plays its music before any fight; once the party has left (the dungeon
+	// cleared), the turn's end brings the realm's exploration music back.
+	[Fact]
+	public void EnteringTheCryptPlaysItsMusicUntilThePartyLeaves()
+	{
+		Host host = Host.StartNewGame();
+		host.EnterDungeon();
+		Assert.Equal("dungeon_flooded_crypt", Music());
+		host.m_Dungeon.RPCAllSelf("SetClear");
+		host.EndTurn();
+		Assert.Equal("explore_guardianforest", Music());
 	}
 
 	// J64: an enemy victory while a hero still stands is EnemyVictory (with dungeon music later); with every hero

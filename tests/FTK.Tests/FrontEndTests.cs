@@ -541,6 +541,35 @@ public class FrontEndTests
 		Assert.Same(first, host.m_PortraitAndName.m_RawImage.texture);
 	}
 
+	// J78, J70 (issue 39): each hero's HUD portrait is filmed from its avatar's portrait point (the point on the portrait
+	// camera, the avatar's copy under it), with no "No camera transform found" line.
+	[Fact]
+	public void HeroPortraitsAreFilmedFromTheirPortraitPoints()
+	{
+		TextWriter console = System.Console.Out;
+		StringWriter log = new StringWriter();
+		System.Console.SetOut(log);
+		Host host;
+		CharacterOverworld second;
+		try
+		{
+			host = Host.StartNewGame();
+			second = host.AddHero(GridEditor.FTK_playerGameStart.ID.minstrel, "Second");
+		}
+		finally
+		{
+			System.Console.SetOut(console);
+		}
+		Assert.DoesNotContain("No camera transform found", log.ToString());
+		foreach (CharacterOverworld cow in new[] { host.m_Hero, second })
+		{
+			OffscreenCamera osc = System.Linq.Enumerable.Single(OffscreenCamManager.Instance.GetComponentsInChildren<OffscreenCamera>(), o => o.m_TargetObject && o.m_TargetObject.GetComponent<CharacterEventListener>().m_CharacterOverworld == cow);
+			Transform point = osc.m_TargetObject.transform.parent;
+			Assert.Equal("Portrait", point.name);
+			Assert.Same(osc.transform, point.parent);
+		}
+	}
+
 	// J80: a mouse player's prompt is the click/key text before the action; a pad player's shows its model's button
 	// picture; the start prompt has no mouse form; in multiplayer a message the current character must close shows "wait".
 	[Fact]
