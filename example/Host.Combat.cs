@@ -248,9 +248,7 @@ public partial class Host
 		}
 		GameFlowMC.Instance.SpawnEnemyHex(hex.m_ParentIndex, hex.m_Index, _enemy);
 		Run(1);
-		m_Hero.m_HexLand.m_PlayersInHex.Remove(m_Hero);
 		m_Hero.SnapTo(hex);
-		hex.m_PlayersInHex.Add(m_Hero);
 		return (MiniHexEnemy)hex.m_POI;
 	}
 

@@ -128,19 +128,11 @@ public partial class Host
 	public void EnterHex(CharacterOverworld _cow, HexLand _hex)
 	{
 		HexLand old = _cow.m_HexLand;
-		if (old)
+		if (old && old.m_POI && old != _hex)
 		{
-			old.m_PlayersInHex.Remove(_cow);
-			if (old.m_POI && old != _hex)
-			{
-				old.m_POI.OnPlayerExit(_cow);
-			}
+			old.m_POI.OnPlayerExit(_cow);
 		}
 		_cow.SnapTo(_hex);
-		if (!_hex.m_PlayersInHex.Contains(_cow))
-		{
-			_hex.m_PlayersInHex.Add(_cow);
-		}
 		if (_hex.m_POI)
 		{
 			_hex.m_POI.OnPlayerEnter(_cow);

@@ -242,11 +242,17 @@ public class CharacterOverworld : FTKNetworkNonMC
 		}
 	}
 
+	/// <summary>The hero stands on _hex: off the players of the hex it left, among those of _hex.</summary>
 	public void SnapTo(HexLand _hex)
 	{
 		if (m_HexLand != _hex)
 		{
 			m_LastHexLand = m_HexLand;
+			if (m_HexLand)
+			{
+				m_HexLand.m_PlayersInHex.Remove(this);
+			}
+			_hex.m_PlayersInHex.Add(this);
 		}
 		m_HexLand = _hex;
 		transform.position = _hex.transform.position;
@@ -263,7 +269,6 @@ public class CharacterOverworld : FTKNetworkNonMC
 		if (m_IsDeserializing && m_HexLandID != HexLandID.NullHexLandID)
 		{
 			SnapTo(m_HexLandID.GetHexLand());
-			m_HexLand.m_PlayersInHex.Add(this);
 		}
 	}
 

@@ -166,6 +166,8 @@ public class DungeonScroller : MonoBehaviour
                     m_SectionCurrent = temp;
                 }
 
+                m_SectionCurrent.gameObject.SetActive(true);
+
                 DioramaDungeonHarazuel2 harazuel = m_SectionCurrent as DioramaDungeonHarazuel2;
                 // On the last level the Harazuel2 room shows a portal instead of a stair.
                 if (dungeon.IsAtLastLevel())

@@ -11,12 +11,12 @@ public class WeatherManager : GameLogicManagerBase
 	public override void Initialize(bool _isLoadGame)
 	{
 		// First weather change comes after 4 to 7 turns; Random.Range with ints excludes the upper
-		// bound. A loaded game keeps its saved clock.
+		// bound. A loaded game keeps its saved clock and the fade its load started.
 		if (!_isLoadGame)
 		{
 			this.m_GlobalWeatherClock = UnityEngine.Random.Range(4, 8);
+			this.m_IsInTransition = false;
 		}
-		this.m_IsInTransition = false;
 		this.RPCAllSelf("SetNewGlobalWeather", new object[]
 		{
 			this.m_CurrentGlobalWeather,

@@ -373,6 +373,37 @@ public class DungeonTests
 		}
 	}
 
+	// J31, J32 (issue 43): Harazuel's rooms, alternating its two dioramas, play floor by floor (fights, stairs, royal
+	// chest), and clearing its last fight takes the party out.
+	[Fact]
+	public void HarazuelRoomsFightsAndExitPlay()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexDungeon d = host.m_Dungeon;
+		d.m_ID = FTK_dungeonEncounter.ID.Harazuel;
+		host.EnterDungeon();
+		// Bats stand in for its bosses, which one new hero does not beat.
+		foreach (List<MiniHexDungeon.RoomInfo> floor in d.m_DungeonEncounters.Values)
+		{
+			floor[floor.FindIndex(r => r.m_Type == MiniHexDungeon.EncounterType.Enemy)] = Room(MiniHexDungeon.EncounterType.Enemy, "batA");
+		}
+		while (!d.IsDungeonCleared())
+		{
+			host.ScrollToCurrentRoom();
+			if (d.m_EncounterType == MiniHexDungeon.EncounterType.Enemy)
+			{
+				Assert.True(host.FightToTheEnd());
+				Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
+			}
+			d.ClearedRoom();
+		}
+		d.RPCAllSelf("SetClear");
+		host.m_Scroller.DungeonExit();
+		host.Run(1);
+		Assert.True(d.m_Deactivated);
+		Assert.False(host.m_Hero.m_EnteredDungeon);
+	}
+
 	// J32 (issue 31): the map's main dungeon's boss-floor door: a Knockdown vote rolls the door's bash (unskilled, then
 	// skilled with the door-bash skill), each passed roll is heard by the vote graph; the door opens and the party goes
 	// on to the boss.
@@ -430,17 +461,23 @@ public class DungeonTests
 		Assert.Equal(MiniHexDungeon.EncounterType.Stair, d.m_DungeonEncounters[0][d.m_RoomIndex].m_Type);
 	}
 
-	// J32, J28: the program's own game: the party enters the map's dungeon, wins its first (enemy) room, and opens
-	// the chest of the next: the chest prop stands with its message and opening it pays the reward.
+	// J32, J28 (issue 43): the program's own game: the party's entry pulls in an ally of the realm, and the two win the
+	// dungeon's first (enemy) room, each rewarded; the hero opens the chest of the next: the chest prop stands with its
+	// message and opening it pays the reward.
 	[Fact]
 	public void MapDungeonEnemyRoomThenChestRoom()
 	{
 		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
 		CharacterStats stats = host.m_Hero.m_CharacterStats;
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		ally.SnapTo(host.FreeLandNear(d.m_HexLand));
 		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" }));
+		Assert.True(ally.m_EnteredDungeon);
+		Assert.Equal(new[] { host.m_Hero.m_FTKPlayerID, ally.m_FTKPlayerID }, EncounterSessionMC.Instance.m_Players);
 		Assert.True(host.FightToTheEnd());
 		Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
+		Assert.Equal(20, ally.m_CharacterStats.m_PlayerXP);
 		d.ClearedRoom();
 		d.m_DungeonEncounters[0][d.m_RoomIndex] = new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.UnlockedChest, new[] { "Regular" });
 		host.ScrollToCurrentRoom();

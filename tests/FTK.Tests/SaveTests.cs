@@ -198,26 +198,48 @@ public class SaveTests
 		Assert.False(weather.m_IsRainSoundOn);
 	}
 
-	// J54/J55/J31 (issue 38): a game saved in the Crypt loads knowing the dungeon and who entered it: its end turns go
-	// on in the dungeon (no new round), a room is fought there, and clearing the dungeon takes the party out.
+	// J54/J09/J66 (issue 43): a game saved in the rain loads with its rain fading in again, at full volume once the fade ends.
+	[Fact]
+	public void RainSaveLoadsWithItsRainAtFullVolume()
+	{
+		Host host = Host.StartNewGame();
+		GameLogic.Instance.m_WeatherManager.RPCAllSelf("SetNewGlobalWeather", WeatherManager.GlobalWeatherType.Rain, false);
+		host.RunSeconds(6f);
+		string file = host.SaveGame("rain");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		again.RunSeconds(6f);
+		Assert.False(GameLogic.Instance.m_WeatherManager.IsInTransition());
+		Assert.True(GameLogic.Instance.m_WeatherManager.m_IsRainSoundOn);
+		Assert.Equal(100f, AkSoundEngine.RTPCValues["Amb_Rain_Volume"]);
+	}
+
+	// J54/J55/J31 (issue 38, 43): a game saved in the Crypt by two heroes loads knowing the dungeon and who entered it,
+	// each hero once among the tile's players: its end turns go on in the dungeon (no new round), a bat room is fought
+	// there paying each hero +20 XP, clearing the dungeon takes the party out, and a hero walking off leaves the tile.
 	[Fact]
 	public void GameSavedInTheCryptGoesOnInTheDungeon()
 	{
 		Host host = Host.StartNewGame();
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Second");
 		host.EnterDungeon();
 		string file = host.SaveGame("crypt");
 
 		Host again = Host.Start();
 		again.LoadGame(file);
 		MiniHexDungeon d = again.m_Dungeon = Host.Poi<MiniHexDungeon>(MiniHexInfo.MiniHexType.Dungeon);
+		Assert.Equal(FTKHub.Instance.m_CharacterOverworlds, d.m_HexLand.m_PlayersInHex);
 		Assert.Same(d, GameFlow.Instance.m_DungeonEntered);
 		Assert.Same(again.m_Hero, GameFlow.Instance.m_DungeonEnterCow);
 		again.EndTurn();
 		again.EndTurn();
 		Assert.Equal(0, GameFlow.Instance.m_RoundCount);
 		d.m_DungeonEncounters[0][0] = new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" });
+		int[] xp = FTKHub.Instance.m_CharacterOverworlds.Select(c => c.m_CharacterStats.m_PlayerXP + 20).ToArray();
 		again.ScrollToCurrentRoom();
 		Assert.True(again.FightToTheEnd());
+		Assert.Equal(xp, FTKHub.Instance.m_CharacterOverworlds.Select(c => c.m_CharacterStats.m_PlayerXP));
 		d.m_Level = d.MaxLevel;
 		d.m_RoomIndex = d.m_DungeonEncounters[d.MaxLevel].Count - 1;
 		d.ClearedRoom();
@@ -225,6 +247,10 @@ public class SaveTests
 		again.Run(1);
 		Assert.True(d.m_Deactivated);
 		Assert.False(again.m_Hero.m_EnteredDungeon);
+		CharacterOverworld second = FTKHub.Instance.m_CharacterOverworlds[1];
+		again.EnterHex(second, again.FreeLandNear(d.m_HexLand));
+		Assert.Equal(new[] { again.m_Hero }, d.m_HexLand.m_PlayersInHex);
+		again.EndTurn();
 		again.EndTurn();
 		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
 	}
