@@ -256,15 +256,14 @@ public partial class Host
 
 	/// <summary>
 	/// The encounter graph's "fight" (or "ambush"): the combat session starts with the returned continuation,
-	/// which records the event it goes on with; the combat graph's music plays, the encounter's, then the fight's,
-	/// updated after the turns the enemies open with.
+	/// which records the event it goes on with; the combat graph's music plays, the encounter's, then the fight's (which
+	/// the session starts), updated after the turns the enemies open with.
 	/// </summary>
 	public List<string> StartFight(string _event = "fight")
 	{
 		List<string> done = new List<string>();
 		AudioManager.Instance.PlayEnemyEncounter();
 		GameFlow.Instance.LocalInitCombatSession(_event, new ContinueFSM((object o) => done.Add(o as string ?? "continue"), ContinueFSM.WaitClients.Self));
-		AudioManager.Instance.StartCombatMusic();
 		Run(2);
 		UpdateCombatMusic();
 		return done;

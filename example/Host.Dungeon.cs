@@ -248,9 +248,8 @@ public partial class Host
 		GameFlowMC.Instance.m_JustEnderDungeon = true;
 		m_Dungeon.OnLoadParty(m_Hero);
 		Run(3);
-		// The dungeon graph on the party's entry: the music of the dungeon (the session's, which the first room's would set).
-		EncounterSession.Instance.m_CurrentDungeon = m_Dungeon.m_ID;
-		AudioManager.Instance.PlayDungeonMusic();
+		// The music graph on the enterer's turn (the entry ended the turn): the dungeon's music.
+		PlayRealmMusic(m_Hero);
 	}
 
 	/// <summary>The party goes in and the room at the party's place is set to _room (the test's layout); the scroll goes there.</summary>
@@ -264,7 +263,8 @@ public partial class Host
 	/// <summary>
 	/// What the dungeon graph does on its way to the next room: the room's encounter starts (Encounter), the
 	/// scroller is told the room and goes (PrepareScroll, StartScrolling), the scroll runs out ("scrollDone"),
-	/// ScrollComplete and FinishScrolling.
+	/// ScrollComplete and FinishScrolling; an enemy room's fight starts on arriving, and the combat music graph updates
+	/// after the turns the enemies open with.
 	/// </summary>
 	public void ScrollToCurrentRoom(bool _playCameraCut = true)
 	{
@@ -288,5 +288,6 @@ public partial class Host
 		m_Scroller.FinishScrolling();
 		m_Scroller.TransitionComplete();
 		Run(1);
+		UpdateCombatMusic();
 	}
 }

@@ -92,12 +92,17 @@ public partial class Host
 		CloseMessages();
 	}
 
-	/// <summary>The music graph: the exploration music of the realm the hero is in (chaos and night weigh in).</summary>
+	/// <summary>The music graph: the exploration music of the realm the hero is in (chaos and night weigh in), or the music of the dungeon it entered (the session's).</summary>
 	static void PlayRealmMusic(CharacterOverworld _cow)
 	{
 		if (!_cow.IsInDungeon())
 		{
 			AudioManager.Instance.ChangeRealm(_cow.m_HexLand.GetRealm());
+		}
+		else
+		{
+			EncounterSession.Instance.m_CurrentDungeon = GameFlow.Instance.m_DungeonEntered.m_ID;
+			AudioManager.Instance.PlayDungeonMusic();
 		}
 	}
 

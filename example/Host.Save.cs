@@ -111,7 +111,7 @@ public partial class Host
 
 	/// <summary>
 	/// The load of uiStartGame's resume file: the map and states (rebuilt over frames), each saved hero made again
-	/// with its state, the last step (turn and managers), then the game goes on from the saved turn.
+	/// with its state, the last step (turn and managers), then the game goes on from the saved turn, with its hero's music.
 	/// </summary>
 	void LoadResumedGame()
 	{
@@ -137,6 +137,9 @@ public partial class Host
 		// The game-flow graph on "ContinueGame": the board's first sync, the saved player's turn.
 		GameFlowMC.Instance.SyncBoardFirst();
 		Run(3);
+		// The music graph at the start of play: the music of the saved turn's hero.
+		AudioManager.Instance.SetInGameMusic(true);
+		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 		CloseMessages();
 	}
 }

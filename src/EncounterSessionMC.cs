@@ -322,7 +322,8 @@ public class EncounterSessionMC : FTKNetworkMC
 	}
 
 	/// <summary>
-	/// Every client: the heroes' and the enemies' dummies are set up for the fight.
+	/// Every client: the heroes' and the enemies' dummies are set up for the fight, and its music starts before the
+	/// first turns (the enemies' opening turns may end the fight, whose end the music keeps).
 	/// </summary>
 	[PunRPC]
 	public void InitCombatLocal(FTKPlayerID[] _players, string[] _enemies, EncounterLocation _location, FTK_dungeonEncounter.ID _dungeon, int _seed, string _diorama)
@@ -331,7 +332,7 @@ public class EncounterSessionMC : FTKNetworkMC
 		EncounterSession session = EncounterSession.Instance;
 		session.InitEnemyDummyForCombat(_enemies);
 		session.InitPlayerDummyForCombat();
-		session.InitializeCombatMusicInfo();
+		AudioManager.Instance.StartCombatMusic();
 	}
 
 	[PunRPC]
@@ -655,7 +656,6 @@ public class EncounterSessionMC : FTKNetworkMC
 		m_CurrentPlayer = _player;
 		m_EnemyCodes = new string[] { FTK_enemyCombat.ID.mimicA.ToString() };
 		StartCombat(m_EnemyCodes);
-		AudioManager.Instance.StartCombatMusic();
 	}
 
 	public void CommenceMiniEncounterBattle(FTKPlayerID _player, FTK_enemyCombat.ID _enemy)
@@ -663,7 +663,6 @@ public class EncounterSessionMC : FTKNetworkMC
 		m_CurrentPlayer = _player;
 		m_EnemyCodes = new string[] { _enemy.ToString() };
 		StartCombat(m_EnemyCodes);
-		AudioManager.Instance.StartCombatMusic();
 	}
 
 	public void CommenceMiniEncounterFinished(FTKPlayerID _player)

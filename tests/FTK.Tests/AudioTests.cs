@@ -176,6 +176,30 @@ public class AudioTests
 		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_med", "combat_2_end_defeat", "explore_guardianforest" }, MusicCalls());
 	}
 
+	// J64, J25 (issue 43): a 1-health hero slower than the bat falls to its opening turn: the fight's music, started
+	// before the turns, ends on the total defeat (the hero alone), then the realm's; with an ally elsewhere, a Crypt
+	// room's bat ends it on the defeat, then the Crypt's music.
+	[Fact]
+	public void HeroFelledByTheOpeningTurnsHearsTheDefeat()
+	{
+		Host host = Host.StartNewGame();
+		host.m_Hero.m_CharacterStats.SetNewCurse(CharacterStats.CurseType.Lethargic);
+		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
+		host.MeetEnemy("batA");
+		AkSoundEngine.StateCalls.Clear();
+		host.StartFight();
+		Assert.False(EncounterSessionMC.Instance.m_IsInCombat);
+		Assert.Equal(new[] { "combat_2_encounter", "combat_2_low", "combat_2_end_total_defeat", "explore_guardianforest" }, MusicCalls());
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally").SnapTo(GameLogic.Instance.m_AllLandHexes.Last(h => h.m_HexInfo != host.m_Hero.m_HexLand.m_HexInfo));
+		host.m_Hero.RespawnRPC(new HexLandID(host.m_Hero.m_HexLand), CharacterOverworld.ResurrectionType.Normal, null);
+		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
+		AkSoundEngine.StateCalls.Clear();
+		host.EnterAndScrollTo(new MiniHexDungeon.RoomInfo(MiniHexDungeon.EncounterType.Enemy, new[] { "batA" }));
+		Assert.False(EncounterSessionMC.Instance.m_IsInCombat);
+		host.RunSeconds(5.1f);
+		Assert.Equal(new[] { "dungeon_flooded_crypt", "combat_2_low", "combat_2_end_defeat", "dungeon_flooded_crypt" }, MusicCalls());
+	}
+
 	static void LoseToABat(Host _host)
 	{
 		_host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
@@ -230,17 +254,45 @@ public class AudioTests
 		Assert.Equal("combat_3_low", Music());
 	}
 
-	// J63, J31 (issue 39): entering the Crypt plays its music before any fight; once the party has left (the dungeon
-	// cleared), the turn's end brings the realm's exploration music back.
+	// J63, J31 (issues 39, 43): entering the Crypt by its location menu plays its music before any fight; with an ally
+	// outside (in the bog), each hero's turn plays its own music (the ally's the bog's, the hero's the Crypt's); once the
+	// party has left (the dungeon cleared), the hero's turn brings the realm's exploration music back.
 	[Fact]
 	public void EnteringTheCryptPlaysItsMusicUntilThePartyLeaves()
 	{
 		Host host = Host.StartNewGame();
-		host.EnterDungeon();
+		MiniHexDungeon d = host.m_Dungeon;
+		d.UnlockMiniHex();
+		host.EnterHex(host.m_Hero, d.m_HexLand);
+		host.OpenLocationMenu(host.m_Hero, d);
+		host.ClickEntry("OnLoadParty");
 		Assert.Equal("dungeon_flooded_crypt", Music());
-		host.m_Dungeon.RPCAllSelf("SetClear");
+		host.EnterHex(host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally"), GameLogic.Instance.m_AllLandHexes.First(h => h.GetRealm() == FTK_realm.ID.PoisonBog));
 		host.EndTurn();
+		Assert.Equal("explore_poisonbog", Music());
+		host.EndTurn();
+		Assert.Equal("dungeon_flooded_crypt", Music());
+		d.RPCAllSelf("SetClear");
+		host.EndTurn();
+		host.EndTurn();
+		Assert.Same(host.m_Hero, GameLogic.Instance.GetCurrentCOW());
 		Assert.Equal("explore_guardianforest", Music());
+	}
+
+	// J63, J54 (issue 43): a loaded game plays the music a new game starts with: an overworld save its realm's, a save
+	// made in the Crypt the Crypt's.
+	[Fact]
+	public void LoadedGamePlaysItsMusic()
+	{
+		Host host = Host.StartNewGame();
+		string field = host.SaveGame("field");
+		host.EnterDungeon();
+		string crypt = host.SaveGame("crypt");
+		Host.Start().LoadGame(field);
+		Assert.Equal("Play_Music", PostedNames(AudioManager.Instance.gameObject).Last());
+		Assert.Equal(new[] { "new_game_start", "explore_guardianforest" }, MusicCalls());
+		Host.Start().LoadGame(crypt);
+		Assert.Equal(new[] { "new_game_start", "dungeon_flooded_crypt" }, MusicCalls());
 	}
 
 	// J64: an enemy victory while a hero still stands is EnemyVictory (with dungeon music later); with every hero
