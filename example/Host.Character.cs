@@ -1,9 +1,11 @@
+using System;
+using System.Collections.Generic;
 using GridEditor;
 using UnityEngine;
 
 /// <summary>
 /// The hero's scene pieces of the main scene: the overlay camera, the yes/no message box and the end-turn
-/// button; a second hero, and the hero's combat dummy.
+/// button; the hero's turn graph; a second hero, and the hero's combat dummy.
 /// </summary>
 public partial class Host
 {
@@ -44,5 +46,59 @@ public partial class Host
 		m_Hero.m_CurrentDummy = dummy;
 		m_Hero.m_CharacterStats.m_IsInCombat = true;
 		return dummy;
+	}
+
+	/// <summary>
+	/// The hero's turn graph (m_TurnEngage, an asset, not rebuilt): each state calls its step and goes on with the
+	/// event the step sends. "beginTurn": the start of the turn; its "endTurn" (a stay, a skipped turn) leads to
+	/// the end of the turn — class abilities, then upkeep, then a sanctum's resurrection — after which the turn
+	/// passes; so do "endTurnNoDisplay" and the respawn choice's "respawnNo". "Continue", "respawnYes" (and the
+	/// choice itself) leave the turn to the player.
+	/// </summary>
+	class TurnGraph : MonoBehaviour
+	{
+		public CharacterOverworld m_Cow;
+		int m_Seen;
+
+		void Update()
+		{
+			List<string> sent = m_Cow.m_TurnEngage.SentEvents;
+			CharacterStats stats = m_Cow.m_CharacterStats;
+			// What a step sends is taken up the next frame, as a graph's transition is.
+			int count = sent.Count;
+			while (m_Seen < count)
+			{
+				switch (sent[m_Seen++])
+				{
+					case "beginTurn":
+						stats.CheckStartTurnAction(new ContinueFSM(FTKUtil.GetCurrentSubFSM(m_Cow.m_TurnEngage), "Continue", ContinueFSM.WaitClients.Self));
+						break;
+					case "endTurn":
+						stats.CheckEndTurnAbilities();
+						break;
+					case "abilityComplete":
+						stats.CheckEndTurnAction();
+						break;
+					case "actionComplete":
+						stats.CheckEndTurnResurrection();
+						break;
+					case "resurrectionComplete":
+					case "endTurnNoDisplay":
+					case "respawnNo":
+						GameFlow.Instance.EndTurn();
+						break;
+				}
+			}
+		}
+	}
+
+	static readonly string[] gTurnSteps = { "beginTurn", "Continue", "endTurn", "endTurnNoDisplay", "respawnOption", "respawnYes", "respawnNo" };
+
+	/// <summary>The current hero's turn is the player's: its graph went on with "Continue" or "respawnYes", or shows the respawn choice.</summary>
+	static bool TurnPlayed()
+	{
+		CharacterOverworld cow = GameLogic.Instance.GetCurrentCOW();
+		string step = cow.m_TurnEngage.SentEvents.FindLast(e => Array.IndexOf(gTurnSteps, e) >= 0);
+		return cow.m_CharacterStats.m_IsMyTurn && (step == "Continue" || step == "respawnYes" || step == "respawnOption" && FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
 	}
 }

@@ -112,20 +112,21 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// The hero ends the turn (the end-turn button). A player can end only a turn that has begun: the step lets the
-	/// turn's change run a frame, then waits, closing what shows meanwhile, for the next hero's turn, whose realm's
-	/// music the music graph plays. A new round's lighting blends in over the time of day's transition (longer while
-	/// the weather changes), as a player's turn lasts: the step runs it in the engine's longest frames.
-	/// A lost game's "NewGame" makes the game-flow graph restart the game, up to the game configuration.
+	/// The hero ends the turn (the end-turn button): its turn graph plays the end of the turn (class abilities, upkeep,
+	/// a sanctum's resurrection), then the turn passes. The step waits, closing what shows meanwhile, until a hero's
+	/// turn is the player's (turns the graph passes over at their start go by; a fallen hero's respawn choice stays
+	/// up for the player), whose realm's music the music graph plays. A new round's lighting blends in over the time
+	/// of day's transition (longer while the weather changes), as a player's turn lasts: the step runs it in the
+	/// engine's longest frames. A lost game's "NewGame" makes the game-flow graph restart the game, up to the game configuration.
 	/// </summary>
 	public void EndTurn()
 	{
 		List<string> flow = GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents;
 		int sent = flow.Count;
 		int round = GameFlow.Instance.m_RoundCount;
-		GameFlow.Instance.EndTurn();
-		Run(1);
-		RunUntil(() => { ClosePrompt(); return GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_IsMyTurn; }, 600);
+		int turns = GameFlowMC.Instance.m_EndTurnCount;
+		GameLogic.Instance.GetCurrentCOW().m_CharacterStats.CheckEndTurnAbilities();
+		RunUntil(() => { ClosePrompt(); return GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
 		CloseMessages();
 		if (flow.IndexOf("NewGame", sent) >= 0)
 		{
@@ -228,7 +229,7 @@ public partial class Host
 		return go;
 	}
 
-	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView, the turn graph, its HUD (portrait, vote buttons), navigator and avatar (with its portrait camera point).</summary>
+	/// <summary>The hero: CharacterOverworld, CharacterStats, a PhotonView, the turn graph (and the host's part of it), its HUD (portrait, vote buttons), navigator and avatar (with its portrait camera point).</summary>
 	static GameObject BuildHeroPrefab()
 	{
 		GameObject go = new GameObject("CharacterOverworld");
@@ -237,6 +238,7 @@ public partial class Host
 		CharacterOverworld cow = go.AddComponent<CharacterOverworld>();
 		cow.m_CharacterStats = go.AddComponent<CharacterStats>();
 		cow.m_TurnEngage = turn;
+		go.AddComponent<TurnGraph>().m_Cow = cow;
 		cow.m_UIPlayMainHud = Child<uiPlayerMainHud>(go, "PlayerMainHud");
 		cow.m_UIPlayMainHud.m_Cow = cow;
 		BuildVoteButtons(cow.m_UIPlayMainHud);

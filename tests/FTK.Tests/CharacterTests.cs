@@ -100,21 +100,21 @@ public class CharacterTests
 		Assert.False(host.m_Hero.m_WaitForRespawn);
 	}
 
-	// J19: at the turn's end a dead hero with a devoted sanctum respawns there with part of its health.
+	// J19: a fallen hero devoted to a sanctum is raised where it fell at its turn's end, with part of its health, and plays its next turn.
 	[Fact]
-	public void DeadHeroWithSanctumRespawns()
+	public void FallenHeroDevotedToASanctumIsRaisedAtTurnEnd()
 	{
 		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
-		MiniHexSanctum sanctum = (MiniHexSanctum)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Sanctum)[0];
-		s.m_DevotedSanctum = sanctum;
+		HexLand fell = host.m_Hero.m_HexLand;
+		s.m_DevotedSanctum = (MiniHexSanctum)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Sanctum)[0];
 		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
-		Assert.True(host.m_Hero.m_WaitForRespawn);
-		s.CheckEndTurnResurrection();
-		host.Run(2);
+		host.EndTurn();
 		Assert.False(host.m_Hero.m_WaitForRespawn);
+		Assert.Same(fell, host.m_Hero.m_HexLand);
 		Assert.Equal(FTKUtil.RoundToInt(s.MaxHealth * GameLogic.Instance.m_ReviveMaxHealthGain), s.m_HealthCurrent);
-		Assert.Equal("resurrectionComplete", host.m_Hero.m_TurnEngage.Fsm.SentEvents.Last());
+		Assert.Contains("resurrectionComplete", host.m_Hero.m_TurnEngage.SentEvents);
+		Assert.Equal("Continue", host.m_Hero.m_TurnEngage.SentEvents.Last());
 	}
 
 	// J20: focus stays within 0..MaxFocus and is recorded; spent focus is refunded.
@@ -213,22 +213,21 @@ public class CharacterTests
 		Assert.True(full.IsAchieved);
 	}
 
-	// J23: a minstrel next to a town by day entertains for 2..4 x (level+1) gold; the turn graph hears "abilityComplete" after the pause.
+	// J23: two heroes' turns alternate; a minstrel next to a town by day entertains at its turn's end for 2..4 x (level+1) gold.
 	[Fact]
-	public void EndTurnAbilitiesEntertainNearTown()
+	public void MinstrelEntertainsAtItsTurnsEnd()
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld bard = host.AddHero(FTK_playerGameStart.ID.minstrel, "Bard");
 		CharacterStats s = bard.m_CharacterStats;
-		Assert.True(s.m_CharacterSkills.m_Entertain);
 		Assert.True(bard.HasInventoryItem(FTK_itembase.ID.conLockpicks));
 		int gold = s.m_Gold;
-		s.CheckEndTurnAbilities();
-		host.Run(1);
+		host.EndTurn();
+		Assert.Same(bard, GameLogic.Instance.GetCurrentCOW());
+		Assert.Equal(gold, s.m_Gold);
+		host.EndTurn();
+		Assert.Same(host.m_Hero, GameLogic.Instance.GetCurrentCOW());
 		Assert.InRange(s.m_Gold - gold, 2, 4);
-		Assert.DoesNotContain("abilityComplete", bard.m_TurnEngage.Fsm.SentEvents);
-		host.RunSeconds(1f);
-		Assert.Equal("abilityComplete", bard.m_TurnEngage.Fsm.SentEvents.Last());
 	}
 
 	// J23: refocus gives one focus while below the maximum, nothing when full.
@@ -250,7 +249,7 @@ public class CharacterTests
 		Assert.Equal(0, CharacterAbility.GetEnergyBoost(hero));
 	}
 
-	// J24: the start of a turn refunds spent focus, counts ghost points and auras down, and lets the turn go on;
+	// J20, J24: a new turn has spent focus refunded, ghost points and auras counted down, and goes on to the player;
 	// the turn's end disables the move label and the end-turn button.
 	[Fact]
 	public void StartTurnRefundsAndCountsDown()
@@ -261,9 +260,8 @@ public class CharacterTests
 		s.SpentFocus = 2;
 		s.UpdateGhostPoints(1);
 		s.SetNewAura(CharacterStats.AuraType.InfiniteFocus, 1);
-		string next = null;
-		s.CheckStartTurnAction(new ContinueFSM(o => next = (string)o, ContinueFSM.WaitClients.Self));
-		Assert.Equal("Continue", next);
+		host.EndTurn();
+		Assert.Equal("Continue", host.m_Hero.m_TurnEngage.SentEvents.Last());
 		Assert.Equal(s.MaxFocus, s.m_FocusPoints);
 		Assert.False(s.IsGhost);
 		Assert.Empty(s.m_ActiveAuras);
@@ -275,39 +273,49 @@ public class CharacterTests
 		Assert.False(uiEndTurnButton.Instance.interactable);
 	}
 
-	// J24: at the turn's end regen, poison and the rest are netted into one hit; poison wears off after two rounds.
+	// J21, J24: a poisoned hero loses its poison's damage at each of its turns' ends; after two, the next turn's start
+	// takes a level off.
 	[Fact]
-	public void EndTurnNetsHealthAndPoisonDecays()
+	public void PoisonHurtsAtTurnEndsAndWearsOff()
 	{
 		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		s.SetPoison(1);
 		int hp = s.m_HealthCurrent;
-		for (int round = 0; round < 2; round++)
-		{
-			s.CheckEndTurnAction();
-			host.RunSeconds(1f);
-			Assert.Equal("actionComplete", host.m_Hero.m_TurnEngage.Fsm.SentEvents.Last());
-		}
+		host.EndTurn();
+		Assert.Equal(hp - GameLogic.Instance.m_PoisonDmgPerLvl, s.m_HealthCurrent);
+		Assert.Equal(1, s.m_PoisonLvl);
+		host.EndTurn();
 		Assert.Equal(hp - 2 * GameLogic.Instance.m_PoisonDmgPerLvl, s.m_HealthCurrent);
-		s.CheckStartTurnAction(new ContinueFSM(o => { }, ContinueFSM.WaitClients.Self));
 		Assert.Equal(0, s.m_PoisonLvl);
 	}
 
-	// J24: a dead hero's start of turn asks about a town respawn.
+	// J19, J24: a hero fallen on the overworld is asked at its next turn's start: No leaves it fallen and passes the
+	// turn (it is asked again); Yes opens the town-respawn menu, and the town picked there has it stand there alive.
 	[Fact]
-	public void DeadHeroGetsRespawnOption()
+	public void FallenHeroIsAskedToRespawnInATown()
 	{
 		Host host = Host.StartNewGame();
-		CharacterStats s = host.m_Hero.m_CharacterStats;
-		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
-		string next = null;
-		s.CheckStartTurnAction(new ContinueFSM(o => next = (string)o, ContinueFSM.WaitClients.Self));
-		Assert.Equal("respawnOption", next);
-		Assert.Equal(1, s.m_RoundsAbandoned);
-		host.RunSeconds(1f);
-		Assert.True(FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
-		Assert.StartsWith("STR_RespawnInTown", FTKUI.Instance.m_GlobalMessage.m_Message.text);
+		CharacterOverworld hero = host.m_Hero;
+		MiniHexInfo town = FTKHub.Instance.m_StartTown;
+		host.EnterHex(hero, host.FreeLandNear(hero.m_HexLand));
+		hero.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		host.EndTurn();
+		uiGlobalMessage choice = FTKUI.Instance.m_GlobalMessage;
+		Assert.True(choice.m_Root.activeSelf);
+		Assert.StartsWith("STR_RespawnInTown", choice.m_Message.text);
+		int round = GameFlow.Instance.m_RoundCount;
+		choice.OnNo();
+		host.RunUntil(() => choice.m_Root.activeSelf);
+		Assert.Equal(round + 1, GameFlow.Instance.m_RoundCount);
+		Assert.True(hero.m_WaitForRespawn);
+		Assert.Equal(2, hero.m_CharacterStats.m_RoundsAbandoned);
+		choice.OnYes();
+		host.ClickReward(town.GetPOIDisplayValue());
+		Assert.False(hero.m_WaitForRespawn);
+		Assert.Same(town.m_HexLand, hero.m_HexLand);
+		Assert.Equal(hero.m_CharacterStats.MaxHealth, hero.m_CharacterStats.m_HealthCurrent);
+		Assert.Equal("respawnYes", hero.m_TurnEngage.SentEvents.Last());
 	}
 
 	// J20: in combat an Illuminated dummy reads as all focus spent, a Darkened one as none; neither can focus, and

@@ -473,4 +473,19 @@ public class DungeonTests
 		Assert.Contains("Combat won", EncounterSession.Instance.m_CombatLog);
 		Assert.Equal(killed + 1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_KILLED_MIMICS).Value);
 	}
+
+	// J24: a hero fallen in a dungeon has its turns passed over: the other hero's end turn comes back to that hero.
+	[Fact]
+	public void FallenHeroInADungeonIsPassedOver()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterDungeon();
+		Assert.True(ally.m_EnteredDungeon);
+		ally.DieRPC();
+		host.EndTurn();
+		Assert.Same(host.m_Hero, GameLogic.Instance.GetCurrentCOW());
+		Assert.Equal("endTurnNoDisplay", ally.m_TurnEngage.SentEvents.Last());
+		Assert.True(ally.m_WaitForRespawn);
+	}
 }

@@ -248,7 +248,7 @@ public class FlowTests : IDisposable
 		int wipes = LorePersistence.Instance.GetCounterValue(FTK_statistic.ID.STAT_PARTY_WIPES);
 		HexInfo board = GameFlowMC.Instance.m_HexInfos[0];
 		PlayMakerFSM flow = GameFlowMC.Instance.m_GameFlowMCFSM;
-		host.m_Hero.m_WaitForRespawn = true;
+		host.m_Hero.DieRPC();
 		GameFlow.Instance.m_LifePool = 0;
 		System.IO.TextWriter console = Console.Out;
 		System.IO.StringWriter log = new System.IO.StringWriter();

@@ -191,7 +191,8 @@ public class PoiTests
 	}
 
 	// J43: a safe camp is tinted with its owner's colour and decays on a timer; its menu shows its name, the decay in
-	// its info and its entries' keys; resting queues an inn heal and meditating fills focus, each ending the turn.
+	// its info and its entries' keys; resting queues an inn heal and meditating fills focus, each ending the turn (the
+	// rest's next turn is passed over and heals the hero at its end).
 	[Fact]
 	public void SafeCampRestAndMeditate()
 	{
@@ -212,12 +213,18 @@ public class PoiTests
 		Assert.Equal("STR_SafeCamp", uiLocationMenuDisplay.Instance.m_TitleText.text);
 		Assert.Equal("STR_SafeCampInfo " + GameLogic.Instance.m_MiscManager.m_SafeCampDecay, uiLocationMenuDisplay.Instance.m_BottomText.text);
 		Assert.Equal("Rest", host.MenuEntry("OnRest").m_Text.text);
+		hero.m_CharacterStats.m_HealthCurrent = 1;
 		host.ClickEntry("OnRest");
 		host.Run(3);
 		host.CloseMessages();
 		Assert.Equal(inn + 1, hero.m_CharacterStats.m_InnQue);
 		Assert.Single(done);
 		Assert.Equal(1, GameFlow.Instance.m_RoundCount);
+		// The rest's turn, passed over, heals the hero at its end.
+		host.RunSeconds(2f);
+		Assert.Equal(hero.m_CharacterStats.MaxHealth, hero.m_CharacterStats.m_HealthCurrent);
+		Assert.Equal(inn, hero.m_CharacterStats.m_InnQue);
+		Assert.Equal(2, GameFlow.Instance.m_RoundCount);
 
 		hero.m_CharacterStats.UpdateFocusPoints(0, false, true);
 		host.OpenLocationMenu(hero, camp);
@@ -225,7 +232,7 @@ public class PoiTests
 		host.Run(3);
 		host.CloseMessages();
 		Assert.Equal(hero.m_CharacterStats.MaxFocus, hero.m_CharacterStats.m_FocusPoints);
-		Assert.Equal(2, GameFlow.Instance.m_RoundCount);
+		Assert.Equal(3, GameFlow.Instance.m_RoundCount);
 	}
 
 	// J48: a fire tile burns the hero who enters (low-tier damage) and fades; a poison tile poisons (level 1) and

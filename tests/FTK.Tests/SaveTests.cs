@@ -346,7 +346,7 @@ public class SaveTests
 		again.ResumeFromConfig();
 		Assert.Equal(before, Snapshot());
 
-		again.m_Hero.m_WaitForRespawn = true;
+		again.m_Hero.DieRPC();
 		GameFlow.Instance.RPCAllSelf("SetLifePool", 0);
 		again.EndTurn();
 		Assert.False(File.Exists(auto));

@@ -157,7 +157,8 @@ public class TownTests
 		Assert.Equal(4, hero.m_ServicesUsed);
 	}
 
-	// J50: the inn takes its price, books the night and ends the hero's turn; the turn's end heals the hero fully.
+	// J50: the inn takes its price, books the night and ends the hero's turn; its next turn, the night, is passed over,
+	// and at that turn's end the hero is healed fully; then the hero plays on.
 	[Fact]
 	public void InnEndsTheTurn()
 	{
@@ -171,13 +172,13 @@ public class TownTests
 		ServiceButton(uiTownServiceMenu.Instance.m_InnRoot).onClick.Invoke();
 		host.Run(3);
 		Assert.Equal(gold - Host.InnCost, stats.m_Gold);
-		Assert.Equal(1, stats.m_InnQue);
 		Assert.Equal(round + 1, GameFlow.Instance.m_RoundCount);
-		// The turn-end graph's step.
-		stats.CheckEndTurnAction();
-		host.RunSeconds(1f);
+		Assert.Contains("endTurn", host.m_Hero.m_TurnEngage.SentEvents);
+		host.RunSeconds(2f);
 		Assert.Equal(stats.MaxHealth, stats.m_HealthCurrent);
 		Assert.Equal(0, stats.m_InnQue);
+		Assert.Equal(round + 2, GameFlow.Instance.m_RoundCount);
+		Assert.Equal("Continue", host.m_Hero.m_TurnEngage.SentEvents.Last());
 	}
 
 	// J50: a service the hero can't afford is shown greyed and disabled; the last pipe hides the pipe smith; a peek
