@@ -50,7 +50,7 @@ public partial class Host
 
 	/// <summary>
 	/// The hero's turn graph (m_TurnEngage, an asset, not rebuilt): each state calls its step and goes on with the
-	/// event the step sends. "beginTurn": the start of the turn; its "endTurn" (a stay, a skipped turn) leads to
+	/// event the step sends. "beginTurn": the start of the turn; its "endTurn" (a stay, a skipped turn), as the end-turn button's, leads to
 	/// the end of the turn — class abilities, then upkeep, then a sanctum's resurrection — after which the turn
 	/// passes; so do "endTurnNoDisplay" and the respawn choice's "respawnNo". "Continue", "respawnYes" (and the
 	/// choice itself) leave the turn to the player.

@@ -117,8 +117,8 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// The hero ends the turn (the end-turn button): its turn graph plays the end of the turn (class abilities, upkeep,
-	/// a sanctum's resurrection), then the turn passes. The step waits, closing what shows meanwhile, until a hero's
+	/// The hero ends the turn (the end-turn button): its turn graph plays the end of the turn (class abilities,
+	/// upkeep, a sanctum's resurrection), then the turn passes. The step waits, closing what shows meanwhile, until a hero's
 	/// turn is the player's (turns the graph passes over at their start go by; a fallen hero's respawn choice stays
 	/// up for the player), whose realm's music the music graph plays. A new round's lighting blends in over the time
 	/// of day's transition (longer while the weather changes), as a player's turn lasts: the step runs it in the
@@ -130,7 +130,7 @@ public partial class Host
 		int sent = flow.Count;
 		int round = GameFlow.Instance.m_RoundCount;
 		int turns = GameFlowMC.Instance.m_EndTurnCount;
-		GameLogic.Instance.GetCurrentCOW().m_CharacterStats.CheckEndTurnAbilities();
+		uiEndTurnButton.Instance.OnEndTurn();
 		RunUntil(() => { ClosePrompt(); return GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
 		CloseMessages();
 		if (flow.IndexOf("NewGame", sent) >= 0)

@@ -37,6 +37,7 @@ public class uiEndTurnButton : MonoBehaviour
 
 	public void OnEndTurn()
 	{
-		FTKHub.Instance.EndTurn();
+		// The current character's turn graph plays the end of the turn, then the turn passes.
+		GameLogic.Instance.GetCurrentCOW().m_TurnEngage.SendEvent("endTurn");
 	}
 }
