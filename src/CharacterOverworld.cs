@@ -263,12 +263,16 @@ public class CharacterOverworld : FTKNetworkNonMC
 		m_HexLandID = m_HexLand ? new HexLandID(m_HexLand) : HexLandID.NullHexLandID;
 	}
 
-	/// <summary>A loaded hero stands again on the hex it was saved on, among the hex's players.</summary>
+	/// <summary>A loaded hero stands again on the hex it was saved on, among the hex's players; a fallen one lies there, its "Death" played out.</summary>
 	public override void StateDataDeserializeDone()
 	{
 		if (m_IsDeserializing && m_HexLandID != HexLandID.NullHexLandID)
 		{
 			SnapTo(m_HexLandID.GetHexLand());
+		}
+		if (m_IsDeserializing && m_WaitForRespawn)
+		{
+			m_Avatar.m_Animator.Play("Death", 0, 1f);
 		}
 	}
 
@@ -536,7 +540,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 	}
 
 	/// <summary>
-	/// Brings a fallen hero back on a hex: a sanctum revive restores part of its health, a town or
+	/// Brings a fallen hero back on a hex: a sanctum revive restores part of its health (and uses the sanctum up), a town or
 	/// normal respawn full health (a town respawn costs the level's XP), then the FSM goes on.
 	/// </summary>
 	[PunRPC]
@@ -547,7 +551,13 @@ public class CharacterOverworld : FTKNetworkNonMC
 		SnapTo(FTKHub.Instance.GetHexLand(_hexID));
 		if (_type == ResurrectionType.Sanctum)
 		{
+			// What a fight's revive gives (DioramaSanctumRevive, less the dummy's part): health, focus, no poison or
+			// curses, and the sanctum used up, which ends the devotion.
 			m_CharacterStats.SetSpecificHealthRPC(FTKUtil.RoundToInt(m_CharacterStats.MaxHealth * GameLogic.Instance.m_ReviveMaxHealthGain));
+			m_CharacterStats.UpdateFocusPoints(GameLogic.Instance.m_ReviveFocusGain, true, false);
+			m_CharacterStats.SetPoison(-3, false);
+			m_CharacterStats.RemoveAllActiveCurses(false);
+			m_CharacterStats.m_DevotedSanctum.BreakSanctum(true, false);
 		}
 		else
 		{

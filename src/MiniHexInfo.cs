@@ -154,6 +154,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 	public List<CharacterOverworld> m_CarryingPlayers = new List<CharacterOverworld>();
 	[NonSerialized]
 	public List<GameObject> m_QuestMarkers = new List<GameObject>();
+	[FTKSerialize]
 	[NonSerialized]
 	public List<FTKPlayerID> m_VisitedBy = new List<FTKPlayerID>();
 

@@ -100,21 +100,36 @@ public class CharacterTests
 		Assert.False(host.m_Hero.m_WaitForRespawn);
 	}
 
-	// J19: a fallen hero devoted to a sanctum is raised where it fell at its turn's end, with part of its health, and plays its next turn.
+	// J19, J40: a hero devoted to a sanctum, felled by poison, is raised where it fell at its turn's end with what a
+	// fight's revive gives (part of its health, focus, the poison gone) and plays its next turn; the sanctum is used up,
+	// the devotion ends, and a second fall is not raised.
 	[Fact]
 	public void FallenHeroDevotedToASanctumIsRaisedAtTurnEnd()
 	{
 		Host host = Host.StartNewGame();
 		CharacterStats s = host.m_Hero.m_CharacterStats;
 		HexLand fell = host.m_Hero.m_HexLand;
-		s.m_DevotedSanctum = (MiniHexSanctum)GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Sanctum)[0];
-		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		MiniHexSanctum sanctum = Host.Poi<MiniHexSanctum>(MiniHexInfo.MiniHexType.Sanctum);
+		sanctum.ClaimSanctum(host.m_Hero.m_FTKPlayerID, true);
+		host.RunSeconds(1f);
+		s.m_HealthCurrent = 1;
+		s.m_FocusPoints = 0;
+		s.SetPoison(1);
 		host.EndTurn();
 		Assert.False(host.m_Hero.m_WaitForRespawn);
 		Assert.Same(fell, host.m_Hero.m_HexLand);
 		Assert.Equal(FTKUtil.RoundToInt(s.MaxHealth * GameLogic.Instance.m_ReviveMaxHealthGain), s.m_HealthCurrent);
+		Assert.Equal(GameLogic.Instance.m_ReviveFocusGain, s.m_FocusPoints);
+		Assert.Equal(0, s.m_PoisonLvl);
 		Assert.Contains("resurrectionComplete", host.m_Hero.m_TurnEngage.SentEvents);
 		Assert.Equal("Continue", host.m_Hero.m_TurnEngage.SentEvents.Last());
+		host.RunSeconds(3f);
+		Assert.True(sanctum.m_SanctumBroken);
+		Assert.Null(s.m_DevotedSanctum);
+		s.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		host.EndTurn();
+		Assert.True(host.m_Hero.m_WaitForRespawn);
+		Assert.True(FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
 	}
 
 	// J20: focus stays within 0..MaxFocus and is recorded; spent focus is refunded.

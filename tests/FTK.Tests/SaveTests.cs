@@ -278,6 +278,59 @@ public class SaveTests
 		Assert.Null(tile.GetPOI());
 	}
 
+	// J54/J19/J24 (issue 46): a hero devoted to a sanctum, saved fallen, loads lying down: Yes then Cancel in the town
+	// menu, its end turn finishes, it is raised at the turn's end and the rounds go on.
+	[Fact]
+	public void FallenHeroSavedLoadsLyingDownAndIsRaised()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexSanctum sanctum = Host.Poi<MiniHexSanctum>(MiniHexInfo.MiniHexType.Sanctum);
+		host.EnterHex(host.m_Hero, sanctum.m_HexLand);
+		host.OpenLocationMenu(host.m_Hero, sanctum);
+		host.ClickEntry("OnDevote");
+		host.RunSeconds(1.5f);
+		host.CloseMessages();
+		host.m_Hero.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		string file = host.SaveGame("fallen");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		Assert.True(again.m_Hero.m_WaitForRespawn);
+		FTKUI.Instance.m_GlobalMessage.OnYes();
+		again.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
+		int round = GameFlow.Instance.m_RoundCount;
+		again.EndTurn();
+		Assert.False(again.m_Hero.m_WaitForRespawn);
+		Assert.Same(Host.Poi<MiniHexSanctum>(MiniHexInfo.MiniHexType.Sanctum), again.m_Hero.m_HexLand.GetPOI());
+		again.EndTurn();
+		Assert.Equal(round + 2, GameFlow.Instance.m_RoundCount);
+	}
+
+	// J54/J52/J53 (issue 46): towns visited before a save are visited after its load: fast travel and, once the hero
+	// falls, the town-respawn menu offer them.
+	[Fact]
+	public void TownsVisitedBeforeASaveAreOfferedAfterItsLoad()
+	{
+		Host host = Host.StartNewGame();
+		MiniHexInfo bog = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town).First(t => t.m_HexLand.GetRealm() == FTK_realm.ID.PoisonBog);
+		host.EnterHex(host.m_Hero, bog.m_HexLand);
+		host.EnterHex(host.m_Hero, FTKHub.Instance.m_StartTown.m_HexLand);
+		string[] towns = { FTKHub.Instance.m_StartTown.GetPOIDisplayValue(), bog.GetPOIDisplayValue(), FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel") };
+		string file = host.SaveGame("towns");
+
+		Host again = Host.Start();
+		again.LoadGame(file);
+		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		start.OnFastTravel(again.m_Hero);
+		Assert.Equal(towns[1], Assert.Single(uiFastTravelMenu.Instance.m_Buttons).m_LocationText.text);
+		uiFastTravelMenu.Instance.DisableMenu();
+		again.EnterHex(again.m_Hero, again.FreeLandNear(start.m_HexLand));
+		again.m_Hero.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		again.EndTurn();
+		FTKUI.Instance.m_GlobalMessage.OnYes();
+		Assert.Equal(towns, again.RewardOptions());
+	}
+
 	/// <summary>The resume browser shown on a fresh front end.</summary>
 	static ResumeBrowser ShowBrowser(Host _host)
 	{
