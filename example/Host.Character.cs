@@ -85,6 +85,13 @@ public partial class Host
 					case "resurrectionComplete":
 					case "endTurnNoDisplay":
 					case "respawnNo":
+						// The dungeon's graph as the turn passes: with nobody inside standing, everyone on its tile goes out
+						// (a fallen hero is then asked at its turn's start to respawn in a town).
+						MiniHexDungeon dungeon = m_Cow.GetPOI() as MiniHexDungeon;
+						if (m_Cow.IsInDungeon() && dungeon.GetAlivePlayersInside().Count == 0)
+						{
+							dungeon.RPCAllSelf("SetAllEnteredDungeon", false);
+						}
 						GameFlow.Instance.EndTurn();
 						break;
 				}

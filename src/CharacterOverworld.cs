@@ -105,10 +105,17 @@ public class CharacterOverworld : FTKNetworkNonMC
 		return m_EnteredDungeon;
 	}
 
-	/// <summary>Marks the hero inside (or out of) the dungeon on its hex; callers run it on every client (RPC).</summary>
+	/// <summary>
+	/// Marks the hero inside (or out of) the dungeon on its hex; callers run it on every client (RPC). Inside, the
+	/// dungeon's rooms show the hero by its combat dummy (the end of its turns reads it).
+	/// </summary>
 	public void SetEnteredDungeon(bool _entered)
 	{
 		m_EnteredDungeon = _entered;
+		if (_entered)
+		{
+			m_CurrentDummy = EncounterSessionMC.Instance.GetPlayerDummy(this);
+		}
 	}
 
 	public bool IsInBoat()

@@ -235,7 +235,7 @@ public class EncounterSessionMC : FTKNetworkMC
 	/// The hero's combat dummy: the one it already has, else a new one (with its PhotonView, its
 	/// dummy FSM and its animation listener) kept in FTKHub's dummy list.
 	/// </summary>
-	CharacterDummy GetPlayerDummy(CharacterOverworld _cow)
+	public CharacterDummy GetPlayerDummy(CharacterOverworld _cow)
 	{
 		if (_cow.m_CurrentDummy != null)
 		{

@@ -573,11 +573,13 @@ public class GameLogic : FTKNetworkNonMC
 		FTKGameStats.Inst.SendDisconnect(_cause.ToString());
 	}
 
-	/// <summary>Last step of a load: the game's random again from the loaded seed, the dungeon the party is in and who entered it (from
-	/// the loaded heroes), the loaded round's time of day, the managers initialized as loaded, then the caller goes on.</summary>
+	/// <summary>Last step of a load: the game's random again from the loaded seed, the loaded party inside again (with its dummies), the
+	/// dungeon the party is in and who entered it (from the loaded heroes), the loaded round's time of day, the managers initialized as
+	/// loaded, then the caller goes on.</summary>
 	public void DeserializeFinal(GameSerialize _gs, Action _onFinished)
 	{
 		GameFlow.Instance.m_Random = new FTKRandom(GameFlow.Instance.m_RandomSeed);
+		FTKHub.Instance.m_CharacterOverworlds.FindAll(cow => cow.m_EnteredDungeon).ForEach(cow => cow.SetEnteredDungeon(true));
 		GameFlow.Instance.m_DungeonEnterCow = FTKHub.Instance.m_CharacterOverworlds.Find(cow => cow.m_EnteredDungeon);
 		GameFlow.Instance.m_DungeonEntered = GameFlow.Instance.m_DungeonEnterCow ? GameFlow.Instance.m_DungeonEnterCow.GetPOI() as MiniHexDungeon : null;
 		FTKHub.Instance.m_TimeOfDayProperties.HardSetTimeOfDay(GameFlow.Instance.TimeIndex);

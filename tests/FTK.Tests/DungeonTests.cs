@@ -511,7 +511,8 @@ public class DungeonTests
 		Assert.Equal(killed + 1, FTKStatsAndAchievements.GetStatistic(FTK_statistic.ID.STAT_KILLED_MIMICS).Value);
 	}
 
-	// J24: a hero fallen in a dungeon has its turns passed over: the other hero's end turn comes back to that hero.
+	// J24: a hero fallen in a dungeon has its turns passed over: the other hero's end turn comes back to that hero
+	// (issue 47: with it standing inside, the fallen one stays inside).
 	[Fact]
 	public void FallenHeroInADungeonIsPassedOver()
 	{
@@ -524,5 +525,57 @@ public class DungeonTests
 		Assert.Same(host.m_Hero, GameLogic.Instance.GetCurrentCOW());
 		Assert.Equal("endTurnNoDisplay", ally.m_TurnEngage.SentEvents.Last());
 		Assert.True(ally.m_WaitForRespawn);
+		Assert.True(ally.m_EnteredDungeon);
+	}
+
+	// J24, J31, J54 (issue 47): a poisoned hero ends its first dungeon turn right after the party's entry, and again in
+	// the game saved there and loaded: each time it loses its poison's damage and the turn passes.
+	[Fact]
+	public void PoisonedHeroEndsItsFirstDungeonTurn()
+	{
+		Host host = Host.StartNewGame();
+		host.EnterDungeon();
+		string file = host.SaveGame("poisoned");
+		for (int i = 0; i < 2; i++)
+		{
+			if (i == 1)
+			{
+				host = Host.Start();
+				host.LoadGame(file);
+			}
+			CharacterStats s = FTKHub.Instance.m_CharacterOverworlds[0].m_CharacterStats;
+			s.SetPoison(1);
+			int hp = s.m_HealthCurrent;
+			int turns = GameFlowMC.Instance.m_EndTurnCount;
+			host.EndTurn();
+			Assert.Equal(hp - GameLogic.Instance.m_PoisonDmgPerLvl, s.m_HealthCurrent);
+			Assert.Equal(turns + 1, GameFlowMC.Instance.m_EndTurnCount);
+		}
+	}
+
+	// J31, J19, J13 (issue 47): with nobody standing inside, everyone on the tile is taken out: a lone hero felled by a
+	// Crypt room's bat, and a two-hero party felled inside, are asked at their next turn's start to respawn in a town.
+	[Fact]
+	public void PartyFelledInsideIsTakenOutToRespawn()
+	{
+		Host host = Host.StartNewGame();
+		host.m_Hero.m_CharacterStats.SetNewCurse(CharacterStats.CurseType.Lethargic);
+		host.m_Hero.m_CharacterStats.m_HealthCurrent = 1;
+		host.EnterAndScrollTo(Room(MiniHexDungeon.EncounterType.Enemy, "batA"));
+		for (int i = 0; i < 2; i++)
+		{
+			if (i == 1)
+			{
+				host = Host.StartNewGame();
+				host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+				host.EnterDungeon();
+				FTKHub.Instance.m_CharacterOverworlds.ForEach(c => c.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default));
+			}
+			Assert.All(FTKHub.Instance.m_CharacterOverworlds, c => Assert.True(c.m_EnteredDungeon && c.m_WaitForRespawn));
+			host.EndTurn();
+			Assert.DoesNotContain(FTKHub.Instance.m_CharacterOverworlds, c => c.m_EnteredDungeon);
+			Assert.StartsWith("STR_RespawnInTown", FTKUI.Instance.m_GlobalMessage.m_Message.text);
+			Assert.True(FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
+		}
 	}
 }
