@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public partial class Host
 {
-	/// <summary>The overlay camera, message box and end-turn button (with its tooltip).</summary>
+	/// <summary>The overlay camera, message box (its Yes and No buttons) and end-turn button (with its tooltip).</summary>
 	void BuildCharacterScene()
 	{
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
@@ -17,11 +17,27 @@ public partial class Host
 		message.m_Root = Child<RectTransform>(message.gameObject, "Root").gameObject;
 		message.m_Root.SetActive(false);
 		message.m_Message = Child<UnityEngine.UI.Text>(message.m_Root, "Message");
+		UIButton("Yes", message.m_Root.transform, message.OnYes);
+		UIButton("No", message.m_Root.transform, message.OnNo);
 		FTKUI.Instance.m_GlobalMessage = message;
 		uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
 		endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
 		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);
 		endTurn.gameObject.AddComponent<uiToolTipEndTurn>().m_EndTurnButton = endTurn;
+	}
+
+	/// <summary>The player clicks the message box's "Yes" or "No" button.</summary>
+	public void ClickChoice(string _button)
+	{
+		FTKUI.Instance.m_GlobalMessage.m_Root.transform.Find(_button).GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		Run(1);
+	}
+
+	/// <summary>The player clicks the end-turn button (nothing happens while it is off).</summary>
+	public void ClickEndTurn()
+	{
+		uiEndTurnButton.Instance.m_Button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+		Run(1);
 	}
 
 	/// <summary>A second hero of that class on the first hero's hex (the next turn index).</summary>
@@ -50,10 +66,10 @@ public partial class Host
 
 	/// <summary>
 	/// The hero's turn graph (m_TurnEngage, an asset, not rebuilt): each state calls its step and goes on with the
-	/// event the step sends. "beginTurn": the start of the turn; its "endTurn" (a stay, a skipped turn), as the end-turn button's, leads to
-	/// the end of the turn — class abilities, then upkeep, then a sanctum's resurrection — after which the turn
-	/// passes; so do "endTurnNoDisplay" and the respawn choice's "respawnNo". "Continue", "respawnYes" (and the
-	/// choice itself) leave the turn to the player.
+	/// event the step sends. "beginTurn": the start of the turn (the end-turn button off); its "endTurn" (a stay, a skipped turn), as the
+	/// end-turn button's, leads to the end of the turn — the player's HUD put away (the button off), class abilities, then upkeep, then a
+	/// sanctum's resurrection — after which the turn passes; so do "endTurnNoDisplay" and the respawn choice's "respawnNo".
+	/// "Continue", "respawnYes" leave the turn to the player, the end-turn button on (the choice itself leaves it off).
 	/// </summary>
 	class TurnGraph : MonoBehaviour
 	{
@@ -73,7 +89,12 @@ public partial class Host
 					case "beginTurn":
 						stats.CheckStartTurnAction(new ContinueFSM(FTKUtil.GetCurrentSubFSM(m_Cow.m_TurnEngage), "Continue", ContinueFSM.WaitClients.Self));
 						break;
+					case "Continue":
+					case "respawnYes":
+						FTKUI.Instance.EnableEndTurnButton(true, m_Cow);
+						break;
 					case "endTurn":
+						stats.DisablePlayerUiElements();
 						stats.CheckEndTurnAbilities();
 						break;
 					case "abilityComplete":
@@ -94,11 +115,11 @@ public partial class Host
 
 	static readonly string[] gTurnSteps = { "beginTurn", "Continue", "endTurn", "endTurnNoDisplay", "respawnOption", "respawnYes", "respawnNo" };
 
-	/// <summary>The current hero's turn is the player's: its graph went on with "Continue" or "respawnYes", or shows the respawn choice.</summary>
+	/// <summary>The current hero's turn is the player's: its graph, gone on with "Continue" or "respawnYes", switched the End Turn button on, or it shows the respawn choice.</summary>
 	static bool TurnPlayed()
 	{
 		CharacterOverworld cow = GameLogic.Instance.GetCurrentCOW();
 		string step = cow.m_TurnEngage.SentEvents.FindLast(e => Array.IndexOf(gTurnSteps, e) >= 0);
-		return cow.m_CharacterStats.m_IsMyTurn && (step == "Continue" || step == "respawnYes" || step == "respawnOption" && FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
+		return cow.m_CharacterStats.m_IsMyTurn && (uiEndTurnButton.Instance.interactable || step == "respawnOption" && FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
 	}
 }

@@ -117,21 +117,24 @@ public partial class Host
 	}
 
 	/// <summary>
-	/// The hero ends the turn (the end-turn button): its turn graph plays the end of the turn (class abilities,
-	/// upkeep, a sanctum's resurrection), then the turn passes. The step waits, closing what shows meanwhile, until a hero's
-	/// turn is the player's (turns the graph passes over at their start go by; a fallen hero's respawn choice stays
-	/// up for the player), whose realm's music the music graph plays. A new round's lighting blends in over the time
-	/// of day's transition (longer while the weather changes), as a player's turn lasts: the step runs it in the
-	/// engine's longest frames. A lost game's "NewGame" makes the game-flow graph restart the game, up to the game configuration.
+	/// The player clicks the end-turn button once the turn is theirs (waiting, closing what shows meanwhile, while turns
+	/// the graph passes over or end steps go by): its turn graph plays the end of the turn (class abilities, upkeep, a
+	/// sanctum's resurrection), then the turn passes. A click on the button off (a fallen hero's respawn choice is up for
+	/// the player) does nothing. The step waits the same way until a hero's turn is the player's, whose realm's music
+	/// the music graph plays. A new round's lighting blends in over the time of day's transition (longer while the
+	/// weather changes), as a player's turn lasts: the step runs it in the engine's longest frames. A lost game's
+	/// "NewGame" makes the game-flow graph restart the game, up to the game configuration.
 	/// </summary>
 	public void EndTurn()
 	{
 		List<string> flow = GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents;
 		int sent = flow.Count;
 		int round = GameFlow.Instance.m_RoundCount;
+		RunUntil(() => { ClosePrompt(); return TurnPlayed(); }, 600);
 		int turns = GameFlowMC.Instance.m_EndTurnCount;
-		uiEndTurnButton.Instance.OnEndTurn();
-		RunUntil(() => { ClosePrompt(); return GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
+		bool ends = uiEndTurnButton.Instance.interactable;
+		ClickEndTurn();
+		RunUntil(() => { ClosePrompt(); return !ends || GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
 		CloseMessages();
 		if (flow.IndexOf("NewGame", sent) >= 0)
 		{

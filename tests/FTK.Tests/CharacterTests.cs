@@ -290,8 +290,9 @@ public class CharacterTests
 		Assert.Equal(0, s.m_PoisonLvl);
 	}
 
-	// J19, J24: a hero fallen on the overworld is asked at its next turn's start: No leaves it fallen and passes the
-	// turn (it is asked again); Yes opens the town-respawn menu, and the town picked there has it stand there alive.
+	// J19, J24: a hero fallen on the overworld is asked at its next turn's start (End Turn does nothing meanwhile): No
+	// leaves it fallen and passes the turn (it is asked again); Yes opens the town-respawn menu, and the town picked there
+	// has it stand there alive, its End Turn on.
 	[Fact]
 	public void FallenHeroIsAskedToRespawnInATown()
 	{
@@ -305,17 +306,49 @@ public class CharacterTests
 		Assert.True(choice.m_Root.activeSelf);
 		Assert.StartsWith("STR_RespawnInTown", choice.m_Message.text);
 		int round = GameFlow.Instance.m_RoundCount;
-		choice.OnNo();
+		host.ClickEndTurn();
+		Assert.Equal("respawnOption", hero.m_TurnEngage.SentEvents.Last());
+		host.ClickChoice("No");
 		host.RunUntil(() => choice.m_Root.activeSelf);
 		Assert.Equal(round + 1, GameFlow.Instance.m_RoundCount);
 		Assert.True(hero.m_WaitForRespawn);
 		Assert.Equal(2, hero.m_CharacterStats.m_RoundsAbandoned);
-		choice.OnYes();
+		host.ClickChoice("Yes");
 		host.ClickReward(town.GetPOIDisplayValue());
 		Assert.False(hero.m_WaitForRespawn);
 		Assert.Same(town.m_HexLand, hero.m_HexLand);
 		Assert.Equal(hero.m_CharacterStats.MaxHealth, hero.m_CharacterStats.m_HealthCurrent);
 		Assert.Equal("respawnYes", hero.m_TurnEngage.SentEvents.Last());
+		Assert.True(uiEndTurnButton.Instance.interactable);
+	}
+
+	// J13, J24 (issue 46): the player's click on End Turn ends a played turn (the first, after a fight, after a load); a
+	// click while the turn's end steps run, or while a stay's passed-over turn goes by, does nothing.
+	[Fact]
+	public void EndTurnClickEndsOnlyAPlayedTurn()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		System.Func<int> ends = () => hero.m_TurnEngage.SentEvents.Count(e => e == "endTurn");
+		// An inn stay of two: this turn's end takes one, the next turn is passed over.
+		hero.m_CharacterStats.m_InnQue = 2;
+		Assert.True(uiEndTurnButton.Instance.interactable);
+		host.ClickEndTurn();
+		host.ClickEndTurn();
+		host.RunUntil(() => ends() == 2);
+		host.ClickEndTurn();
+		host.RunUntil(() => uiEndTurnButton.Instance.interactable);
+		Assert.Equal(2, ends());
+		Assert.Equal(2, GameFlowMC.Instance.m_EndTurnCount);
+		host.MeetEnemy("batA");
+		host.StartFight();
+		Assert.True(host.FightToTheEnd());
+		Assert.True(uiEndTurnButton.Instance.interactable);
+		host.EndTurn();
+		Assert.Equal(3, ends());
+		string file = host.SaveGame("endturn");
+		Host.Start().LoadGame(file);
+		Assert.True(uiEndTurnButton.Instance.interactable);
 	}
 
 	// J20: in combat an Illuminated dummy reads as all focus spent, a Darkened one as none; neither can focus, and
