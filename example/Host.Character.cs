@@ -26,9 +26,10 @@ public partial class Host
 		endTurn.gameObject.AddComponent<uiToolTipEndTurn>().m_EndTurnButton = endTurn;
 	}
 
-	/// <summary>The player clicks the message box's "Yes" or "No" button.</summary>
+	/// <summary>The player clicks the message box's "Yes" or "No" button once the box shows.</summary>
 	public void ClickChoice(string _button)
 	{
+		RunUntil(() => FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf, 600);
 		FTKUI.Instance.m_GlobalMessage.m_Root.transform.Find(_button).GetComponent<UnityEngine.UI.Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 		Run(1);
 	}

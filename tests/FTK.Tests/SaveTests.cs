@@ -296,7 +296,7 @@ public class SaveTests
 		Host again = Host.Start();
 		again.LoadGame(file);
 		Assert.True(again.m_Hero.m_WaitForRespawn);
-		FTKUI.Instance.m_GlobalMessage.OnYes();
+		again.ClickChoice("Yes");
 		again.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
 		int round = GameFlow.Instance.m_RoundCount;
 		again.EndTurn();
@@ -327,7 +327,7 @@ public class SaveTests
 		again.EnterHex(again.m_Hero, again.FreeLandNear(start.m_HexLand));
 		again.m_Hero.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
 		again.EndTurn();
-		FTKUI.Instance.m_GlobalMessage.OnYes();
+		again.ClickChoice("Yes");
 		Assert.Equal(towns, again.RewardOptions());
 	}
 
