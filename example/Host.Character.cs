@@ -70,7 +70,8 @@ public partial class Host
 	/// event the step sends. "beginTurn": the start of the turn (the end-turn button off); its "endTurn" (a stay, a skipped turn), as the
 	/// end-turn button's, leads to the end of the turn — the player's HUD put away (the button off), class abilities, then upkeep, then a
 	/// sanctum's resurrection — after which the turn passes; so do "endTurnNoDisplay" and the respawn choice's "respawnNo".
-	/// "Continue", "respawnYes" leave the turn to the player, the end-turn button on (the choice itself leaves it off).
+	/// "Continue", "respawnYes" leave the turn to the player, the end-turn button on (the choice itself leaves it off), and the
+	/// music graph plays the hero's music.
 	/// </summary>
 	class TurnGraph : MonoBehaviour
 	{
@@ -93,6 +94,7 @@ public partial class Host
 					case "Continue":
 					case "respawnYes":
 						FTKUI.Instance.EnableEndTurnButton(true, m_Cow);
+						PlayRealmMusic(m_Cow);
 						break;
 					case "endTurn":
 						stats.DisablePlayerUiElements();

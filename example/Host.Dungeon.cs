@@ -248,8 +248,6 @@ public partial class Host
 		GameFlowMC.Instance.m_JustEnderDungeon = true;
 		m_Dungeon.OnLoadParty(m_Hero);
 		Run(3);
-		// The music graph on the enterer's turn (the entry ended the turn): the dungeon's music.
-		PlayRealmMusic(m_Hero);
 	}
 
 	/// <summary>The party goes in and the room at the party's place is set to _room (the test's layout); the scroll goes there.</summary>

@@ -81,13 +81,13 @@ public partial class Host
 		m_VoteButtons = m_Hero.GetComponentInChildren<VoteButtonContainer>(true);
 		GameLogic.Instance.InitializeManagers(false);
 		GameFlowMC.Instance.BeginGame(false);
+		// The music graph at the start of play (the first turn's hero's music follows).
+		AudioManager.Instance.SetInGameMusic(true);
 		// The game-flow graph on "BeginNewGame": the first player's turn, then the board's first sync.
 		GameFlowMC.Instance.RPCAllSelf("SetPlayerCurrentTurn", GameFlowMC.Instance.m_IngamePlayerIDs[GameFlow.Instance.m_StartTurnIndex]);
 		GameFlowMC.Instance.SyncBoardFirst();
 		Run(3);
-		// The music graph at the start of play; the quest loop's graph on "Start Game": the first story quest.
-		AudioManager.Instance.SetInGameMusic(true);
-		PlayRealmMusic(m_Hero);
+		// The quest loop's graph on "Start Game": the first story quest.
 		StartStory();
 		CloseMessages();
 	}
@@ -152,7 +152,6 @@ public partial class Host
 			}
 			EngineLoop.Step(Time.maximumDeltaTime);
 		}
-		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 	}
 
 	// ---- scene pieces ----

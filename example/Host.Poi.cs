@@ -169,16 +169,11 @@ public partial class Host
 		return uiLocationMenuDisplay.Instance.m_Entries.Find(e => e.m_MethodInfo.Name == _name);
 	}
 
-	/// <summary>The player clicks a location-menu entry; on the turn an entry ends (a party's entry into a dungeon), the music graph plays the music of the next turn's hero.</summary>
+	/// <summary>The player clicks a location-menu entry.</summary>
 	public void ClickEntry(string _name)
 	{
-		int turns = GameFlowMC.Instance.m_EndTurnCount;
 		MenuEntry(_name).m_Button.onClick.Invoke();
 		Run(1);
-		if (GameFlowMC.Instance.m_EndTurnCount != turns)
-		{
-			PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
-		}
 	}
 
 	/// <summary>A free land tile (no POI, nobody on it) near the hero, in its realm's land.</summary>

@@ -134,12 +134,11 @@ public partial class Host
 		RunUntil(() => done);
 		uiStartGame.Instance.m_GameStarted = true;
 		GameFlowMC.Instance.BeginGame(true);
+		// The music graph at the start of play (the saved turn's hero's music follows).
+		AudioManager.Instance.SetInGameMusic(true);
 		// The game-flow graph on "ContinueGame": the board's first sync, the saved player's turn.
 		GameFlowMC.Instance.SyncBoardFirst();
 		Run(3);
-		// The music graph at the start of play: the music of the saved turn's hero.
-		AudioManager.Instance.SetInGameMusic(true);
-		PlayRealmMusic(GameLogic.Instance.GetCurrentCOW());
 		CloseMessages();
 	}
 }

@@ -586,7 +586,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		m_HexLand.m_AirPOI = this;
 	}
 
-	/// <summary>Puts the POI back on the ground slot of its hex.</summary>
+	/// <summary>Puts the POI back on the ground slot of its hex; the heroes on the hex show again (a flight hides its passengers).</summary>
 	public void Land()
 	{
 		if (m_HexLand.m_AirPOI == this)
@@ -594,6 +594,10 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 			m_HexLand.m_AirPOI = null;
 		}
 		m_HexLand.m_POI = this;
+		foreach (CharacterOverworld cow in m_HexLand.m_PlayersInHex)
+		{
+			cow.m_Avatar.SetVisible(true);
+		}
 	}
 
 	/// <summary>Called when the hero leaves the menu or ends its turn after a paid action.</summary>

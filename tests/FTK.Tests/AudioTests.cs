@@ -254,11 +254,13 @@ public class AudioTests
 		Assert.Equal("combat_3_low", Music());
 	}
 
-	// J63, J31 (issues 39, 43): entering the Crypt by its location menu plays its music before any fight; with an ally
-	// outside (in the bog), each hero's turn plays its own music (the ally's the bog's, the hero's the Crypt's); once the
-	// party has left (the dungeon cleared), the hero's turn brings the realm's exploration music back.
+	// J63, J31 (issues 39, 43, 50): entering the Crypt by its location menu plays its music before any fight; with an
+	// ally outside (in the bog), each turn the player's click on End Turn ends plays the next hero's own music (the
+	// ally's the bog's, the hero's the Crypt's); once the party has left (the dungeon cleared), the hero's turn brings the
+	// realm's music back; the ally felled in the forest and respawned in the bog's town hears the bog's; night, then full
+	// chaos, weigh in.
 	[Fact]
-	public void EnteringTheCryptPlaysItsMusicUntilThePartyLeaves()
+	public void EachPlayedTurnPlaysItsHerosMusic()
 	{
 		Host host = Host.StartNewGame();
 		MiniHexDungeon d = host.m_Dungeon;
@@ -266,17 +268,43 @@ public class AudioTests
 		host.EnterHex(host.m_Hero, d.m_HexLand);
 		host.OpenLocationMenu(host.m_Hero, d);
 		host.ClickEntry("OnLoadParty");
+		host.RunUntil(() => uiEndTurnButton.Instance.interactable);
 		Assert.Equal("dungeon_flooded_crypt", Music());
-		host.EnterHex(host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally"), GameLogic.Instance.m_AllLandHexes.First(h => h.GetRealm() == FTK_realm.ID.PoisonBog));
-		host.EndTurn();
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		MiniHexInfo bogTown = GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town).First(t => t.m_HexLand.GetRealm() == FTK_realm.ID.PoisonBog);
+		host.EnterHex(ally, bogTown.m_HexLand);
+		host.EnterHex(ally, host.FreeLandNear(bogTown.m_HexLand));
+		PlayNextTurn(host);
 		Assert.Equal("explore_poisonbog", Music());
-		host.EndTurn();
+		PlayNextTurn(host);
 		Assert.Equal("dungeon_flooded_crypt", Music());
 		d.RPCAllSelf("SetClear");
-		host.EndTurn();
-		host.EndTurn();
+		PlayNextTurn(host);
+		host.EnterHex(ally, host.FreeLandNear(FTKHub.Instance.m_StartTown.m_HexLand));
+		ally.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		PlayNextTurn(host);
 		Assert.Same(host.m_Hero, GameLogic.Instance.GetCurrentCOW());
 		Assert.Equal("explore_guardianforest", Music());
+		host.ClickEndTurn();
+		host.ClickChoice("Yes");
+		host.ClickReward(bogTown.GetPOIDisplayValue());
+		Assert.Same(bogTown.m_HexLand, ally.m_HexLand);
+		Assert.Equal("explore_poisonbog", Music());
+		while (!FTKHub.Instance.m_TimeOfDayProperties.IsItNight())
+		{
+			PlayNextTurn(host);
+		}
+		Assert.Equal("explore_nightfall", Music());
+		GameFlow.Instance.m_Chaos = GameFlow.Instance.GetGameDifficulty().m_MaxChaos;
+		PlayNextTurn(host);
+		Assert.Equal("explore_high_chaos", Music());
+	}
+
+	/// <summary>The player clicks End Turn and closes what shows until the next hero's turn is theirs (its End Turn on).</summary>
+	static void PlayNextTurn(Host _host)
+	{
+		_host.ClickEndTurn();
+		Assert.True(_host.RunUntil(() => { _host.ClosePrompt(); return uiEndTurnButton.Instance.interactable; }, 600));
 	}
 
 	// J63, J54 (issue 43): a loaded game plays the music a new game starts with: an overworld save its realm's, a save

@@ -522,7 +522,7 @@ public class PoiTests
 
 	// J46: an airship spawned by the game flow stands landed; the hero boards it and loads the party beside
 	// it; the launch takes off to cruising height with the passengers hidden and the acks back to 0
-	// (ACH_FLY_BALLOON); landing brings it down to the ground slot.
+	// (ACH_FLY_BALLOON); landing brings it down to the ground slot, the passengers shown again, on it and walking off.
 	[Fact]
 	public void AirShipLoadLaunchLand()
 	{
@@ -560,6 +560,10 @@ public class PoiTests
 		Assert.Equal(0f, ship.m_AttachedObject.transform.localPosition.y, 3);
 		Assert.Same(ship, hex.m_POI);
 		Assert.Equal(0, LandAck(ship));
+		Assert.True(hero.m_Avatar.gameObject.activeSelf);
+		host.EnterHex(ally, host.FreeLandNear(hex));
+		Assert.Equal(new[] { hero }, ship.m_CarryingPlayers);
+		Assert.True(ally.m_Avatar.gameObject.activeSelf);
 	}
 
 	static int LandAck(MiniHexAirShip _ship)
