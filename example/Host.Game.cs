@@ -122,8 +122,8 @@ public partial class Host
 	/// sanctum's resurrection), then the turn passes. A click on the button off (a fallen hero's respawn choice is up for
 	/// the player) does nothing. The step waits the same way until a hero's turn is the player's, whose realm's music
 	/// the music graph plays. A new round's lighting blends in over the time of day's transition (longer while the
-	/// weather changes), as a player's turn lasts: the step runs it in the engine's longest frames. A lost game's
-	/// "NewGame" makes the game-flow graph restart the game, up to the game configuration.
+	/// weather changes), as a player's turn lasts: the step runs it in the engine's longest frames. After a lost game's
+	/// "NewGame" it waits for the game-flow graph's restart, up to the game configuration.
 	/// </summary>
 	public void EndTurn()
 	{
@@ -138,7 +138,6 @@ public partial class Host
 		CloseMessages();
 		if (flow.IndexOf("NewGame", sent) >= 0)
 		{
-			GameFlowMC.Instance.RestartGame();
 			RunUntil(() => uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 			return;
 		}
@@ -151,6 +150,24 @@ public partial class Host
 				EngineLoop.Step(Time.maximumDeltaTime);
 			}
 			EngineLoop.Step(Time.maximumDeltaTime);
+		}
+	}
+
+	/// <summary>The game-flow graph (an asset, not rebuilt): a lost game's "NewGame" (its failure message closed) restarts the game.</summary>
+	class GameFlowGraph : MonoBehaviour
+	{
+		int m_Seen;
+
+		void Update()
+		{
+			List<string> sent = GameFlowMC.Instance.m_GameFlowMCFSM.SentEvents;
+			while (m_Seen < sent.Count)
+			{
+				if (sent[m_Seen++] == "NewGame")
+				{
+					GameFlowMC.Instance.RestartGame();
+				}
+			}
 		}
 	}
 

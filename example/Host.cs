@@ -146,7 +146,7 @@ public partial class Host
 		GameLogic logic = Net<GameLogic>("GameLogic");
 		logic.m_DamageCalculator = new GameObject("DamageCalculator").AddComponent<DamageCalculator>();
 		BuildGameFlow();
-		NetFsm<GameFlowMC>("GameFlowMC");
+		NetFsm<GameFlowMC>("GameFlowMC").gameObject.AddComponent<GameFlowGraph>();
 		uiStartGame startGame = NetFsm<uiStartGame>("uiStartGame");
 		startGame.m_FSM = startGame.GetComponent<PlayMakerFSM>();
 

@@ -52,8 +52,9 @@ public class CharacterOverworld : FTKNetworkNonMC
 	public List<string> m_SkipTurnHistory = new List<string>();
 	[FTKSerialize]
 	public HexLandID m_HexLandID = HexLandID.NullHexLandID;
-
+	[FTKSerialize]
 	public bool m_IsInAir;
+
 	public bool m_IsUseMouse = true;
 	public bool m_IsUseController;
 	public bool m_IsLoading;
@@ -125,7 +126,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 
 	public bool IsInAirShip()
 	{
-		return GetPOI() is MiniHexAirShip;
+		return GetPOI() is MiniHexAirShip || m_HexLand && m_HexLand.m_AirPOI is MiniHexAirShip;
 	}
 
 	public bool IsInAir()
@@ -270,12 +271,19 @@ public class CharacterOverworld : FTKNetworkNonMC
 		m_HexLandID = m_HexLand ? new HexLandID(m_HexLand) : HexLandID.NullHexLandID;
 	}
 
-	/// <summary>A loaded hero stands again on the hex it was saved on, among the hex's players; a fallen one lies there, its "Death" played out.</summary>
+	/// <summary>A loaded hero stands again on the hex it was saved on, among the hex's players, aboard the boat or airship there
+	/// (hidden in a flying one); a fallen one lies there, its "Death" played out.</summary>
 	public override void StateDataDeserializeDone()
 	{
 		if (m_IsDeserializing && m_HexLandID != HexLandID.NullHexLandID)
 		{
 			SnapTo(m_HexLandID.GetHexLand());
+			MiniHexInfo ship = m_IsInAir ? m_HexLand.m_AirPOI : m_HexLand.m_POI;
+			if (ship is MiniHexBoat || ship is MiniHexAirShip)
+			{
+				ship.OnPlayerEnter(this);
+				m_Avatar.SetVisible(!m_IsInAir);
+			}
 		}
 		if (m_IsDeserializing && m_WaitForRespawn)
 		{

@@ -702,7 +702,7 @@ public class GameLogic : FTKNetworkNonMC
 
 	public List<FTKPlayerID> GetActivePlayersInAreaInAir(HexLand _center, int _radius)
 	{
-		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.All);
+		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.All).FindAll(fid => FTKHub.Instance.GetCharacterOverworldByFID(fid).IsInAir());
 	}
 
 	/// <summary>The heroes on the map (not waiting to respawn, not in a dungeon) within the radius of the centre.</summary>

@@ -576,7 +576,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		return players;
 	}
 
-	/// <summary>Takes the POI into the air slot of its hex.</summary>
+	/// <summary>Takes the POI into the air slot of its hex, its passengers in the air.</summary>
 	public void Launch()
 	{
 		if (m_HexLand.m_POI == this)
@@ -584,9 +584,13 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 			m_HexLand.m_POI = null;
 		}
 		m_HexLand.m_AirPOI = this;
+		foreach (CharacterOverworld cow in m_CarryingPlayers)
+		{
+			cow.m_IsInAir = true;
+		}
 	}
 
-	/// <summary>Puts the POI back on the ground slot of its hex; the heroes on the hex show again (a flight hides its passengers).</summary>
+	/// <summary>Puts the POI back on the ground slot of its hex; the heroes on the hex show again, on the ground (a flight hides its passengers).</summary>
 	public void Land()
 	{
 		if (m_HexLand.m_AirPOI == this)
@@ -597,6 +601,7 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 		foreach (CharacterOverworld cow in m_HexLand.m_PlayersInHex)
 		{
 			cow.m_Avatar.SetVisible(true);
+			cow.m_IsInAir = false;
 		}
 	}
 

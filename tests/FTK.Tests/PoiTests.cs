@@ -566,6 +566,42 @@ public class PoiTests
 		Assert.True(ally.m_Avatar.gameObject.activeSelf);
 	}
 
+	// J23/J46 (issue 53): a minstrel aboard a flying airship beside a town is in the air: one more find radius, no
+	// entertaining at its turn's end, and an airborne Load Party and Launch for nobody (the hero on the ground beside
+	// is not taken); landed, it entertains again.
+	[Fact]
+	public void HeroAboardAFlyingAirShipIsInTheAir()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld bard = host.AddHero(FTK_playerGameStart.ID.minstrel, "Bard");
+		CharacterStats s = bard.m_CharacterStats;
+		List<HexLand> near = new List<HexLand>();
+		FTKHub.Instance.m_StartTown.m_HexLand.GetRange(1, HexLand.SelectType.Land, near);
+		HexLand hex = near.First(h => !h.m_POI && h.m_PlayersInHex.Count == 0);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		MiniHexAirShip ship = (MiniHexAirShip)hex.m_POI;
+		int radius = s.FindRadius;
+		host.EndTurn();
+		host.EnterHex(bard, hex);
+		host.OpenLocationMenu(bard, ship);
+		host.ClickEntry("OnLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		Assert.True(bard.IsInAir());
+		Assert.Equal(radius + 1, s.FindRadius);
+		int gold = s.m_Gold;
+		host.EndTurn();
+		host.EndTurn();
+		Assert.Equal(gold, s.m_Gold);
+
+		host.OpenLocationMenu(bard, ship);
+		Assert.Equal(new[] { "OnLand" }, host.MenuEntries());
+		host.ClickEntry("OnLand");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		Assert.False(bard.IsInAir());
+		host.EndTurn();
+		Assert.InRange(s.m_Gold - gold, 2, 4);
+	}
+
 	static int LandAck(MiniHexAirShip _ship)
 	{
 		return (int)typeof(MiniHexAirShip).GetField("m_LandAck", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_ship);

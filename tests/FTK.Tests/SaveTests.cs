@@ -331,6 +331,50 @@ public class SaveTests
 		Assert.Equal(towns, again.RewardOptions());
 	}
 
+	// J45/J46/J54 (issue 53): heroes saved aboard a flying airship load aboard it, hidden and in the air, and Land shows
+	// them; a hero saved on a landed airship loads aboard, and Load Party and Launch takes it up with the one beside;
+	// a hero saved on a boat loads aboard it.
+	[Fact]
+	public void HeroesSavedAboardShipsLoadAboard()
+	{
+		Host host = Host.StartNewGame();
+		host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		CharacterOverworld sailor = host.AddHero(FTK_playerGameStart.ID.minstrel, "Sailor");
+		HexLand water = GameFlowMC.Instance.m_HexInfoWater[0].m_HexLands[0];
+		GameFlowMC.Instance.SpawnBoatHex(water.m_ParentIndex, water.m_Index, (int)FTK_itembase.ID.boat, Color.blue);
+		host.EnterHex(sailor, water);
+		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		host.EnterHex(host.m_Hero, hex);
+		string landed = host.SaveGame("landed");
+		host.OpenLocationMenu(host.m_Hero, hex.m_POI);
+		host.ClickEntry("OnLoadPartyAndLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		string flying = host.SaveGame("flying");
+
+		foreach (string file in new[] { landed, flying })
+		{
+			Host again = Host.Start();
+			again.LoadGame(file);
+			List<CharacterOverworld> cows = FTKHub.Instance.m_CharacterOverworlds;
+			MiniHexAirShip ship = Host.Poi<MiniHexAirShip>(MiniHexInfo.MiniHexType.AirShip);
+			Assert.Equal(new[] { cows[2] }, Host.Poi<MiniHexBoat>(MiniHexInfo.MiniHexType.Boat).m_CarryingPlayers);
+			if (file == landed)
+			{
+				Assert.Equal(new[] { cows[0] }, ship.m_CarryingPlayers);
+				again.OpenLocationMenu(cows[0], ship);
+				again.ClickEntry("OnLoadPartyAndLaunch");
+				again.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+			}
+			Assert.Equal(new[] { cows[0], cows[1] }, ship.m_CarryingPlayers);
+			Assert.All(ship.m_CarryingPlayers, cow => Assert.True(cow.IsInAir() && !cow.m_Avatar.gameObject.activeSelf));
+			again.OpenLocationMenu(cows[0], ship);
+			again.ClickEntry("OnLand");
+			again.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+			Assert.All(ship.m_CarryingPlayers, cow => Assert.True(!cow.IsInAir() && cow.m_Avatar.gameObject.activeSelf));
+		}
+	}
+
 	/// <summary>The resume browser shown on a fresh front end.</summary>
 	static ResumeBrowser ShowBrowser(Host _host)
 	{
