@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public partial class Host
 {
-	/// <summary>The overlay camera, message box (its Yes and No buttons) and end-turn button (with its tooltip).</summary>
+	/// <summary>The overlay camera, message box (its Yes and No buttons) and end-turn button (with its tooltip), off until a turn graph switches it on.</summary>
 	void BuildCharacterScene()
 	{
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
@@ -22,6 +22,7 @@ public partial class Host
 		FTKUI.Instance.m_GlobalMessage = message;
 		uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
 		endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
+		endTurn.interactable = false;
 		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);
 		endTurn.gameObject.AddComponent<uiToolTipEndTurn>().m_EndTurnButton = endTurn;
 	}

@@ -134,9 +134,10 @@ public partial class Host
 		int turns = GameFlowMC.Instance.m_EndTurnCount;
 		bool ends = uiEndTurnButton.Instance.interactable;
 		ClickEndTurn();
-		RunUntil(() => { ClosePrompt(); return !ends || GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
+		Func<bool> lost = () => flow.IndexOf("NewGame", sent) >= 0;
+		RunUntil(() => { ClosePrompt(); return lost() || !ends || GameFlowMC.Instance.m_EndTurnCount != turns && TurnPlayed(); }, 600);
 		CloseMessages();
-		if (flow.IndexOf("NewGame", sent) >= 0)
+		if (lost())
 		{
 			RunUntil(() => uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 			return;

@@ -136,7 +136,7 @@ public class CharacterOverworld : FTKNetworkNonMC
 
 	public bool IsVisible()
 	{
-		return gameObject.activeInHierarchy;
+		return m_Avatar.gameObject.activeInHierarchy;
 	}
 
 	public bool ShouldShrinkPlayer()
@@ -250,7 +250,8 @@ public class CharacterOverworld : FTKNetworkNonMC
 		}
 	}
 
-	/// <summary>The hero stands on _hex: off the players of the hex it left, among those of _hex.</summary>
+	/// <summary>The hero stands on _hex: off the players of the hex it left (and off the boat or airship carrying it there, on
+	/// the ground and shown), among those of _hex.</summary>
 	public void SnapTo(HexLand _hex)
 	{
 		if (m_HexLand != _hex)
@@ -259,6 +260,13 @@ public class CharacterOverworld : FTKNetworkNonMC
 			if (m_HexLand)
 			{
 				m_HexLand.m_PlayersInHex.Remove(this);
+				MiniHexInfo ship = m_IsInAir ? m_HexLand.m_AirPOI : m_HexLand.m_POI;
+				if (ship && ship.m_CarryingPlayers.Contains(this))
+				{
+					ship.OnPlayerExit(this);
+					m_IsInAir = false;
+					m_Avatar.SetVisible(true);
+				}
 			}
 			_hex.m_PlayersInHex.Add(this);
 		}

@@ -697,7 +697,7 @@ public class GameLogic : FTKNetworkNonMC
 
 	public List<FTKPlayerID> GetActivePlayersInAreaOnLand(HexLand _center, int _radius)
 	{
-		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.Land);
+		return GetActivePlayersInArea(_center, _radius, HexLand.SelectType.Land).FindAll(fid => !FTKHub.Instance.GetCharacterOverworldByFID(fid).IsInAir());
 	}
 
 	public List<FTKPlayerID> GetActivePlayersInAreaInAir(HexLand _center, int _radius)

@@ -238,7 +238,8 @@ public class FlowTests : IDisposable
 	// "NewGame", on which the game-flow graph restarts the game (as a won game's final click does): the scene starts
 	// over past the title, at the game configuration, whose trophies (a game won on Medium earlier: Low's and Medium's
 	// crowns) show once the platform's stats are there, as at a first start; and Create Game -> character select -> new
-	// game makes a new room and plays only the new party on a new board.
+	// game makes a new room and plays only the new party on a new board. End Turn stays off (and its click does nothing)
+	// until a turn; the player's End Turn click on a lost game, the first turn or a later one, returns at the configuration.
 	[Fact]
 	public void PartyWipeCountsAndStartsANewGameAfresh()
 	{
@@ -255,9 +256,13 @@ public class FlowTests : IDisposable
 		Console.SetOut(log);
 		try
 		{
+			int frame = Time.frameCount;
 			host.EndTurn();
+			Assert.InRange(Time.frameCount - frame, 1, 599);
 			Assert.Contains("NewGame", flow.SentEvents);
 			Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
+			Assert.False(uiEndTurnButton.Instance.interactable);
+			host.ClickEndTurn();
 			Assert.Equal(new[] { true, true, false }, uiStartGame.Instance.m_GameConfig.m_Trophies.Select(t => t.m_Crown.gameObject.activeSelf));
 			host.StartOfflineGame();
 			host.SelectCharacter();
@@ -275,6 +280,11 @@ public class FlowTests : IDisposable
 		Assert.Equal(new[] { host.m_Hero.m_FTKPlayerID }, GameFlowMC.Instance.m_IngamePlayerIDs);
 		Assert.True(board == null);
 		Assert.True(host.m_Hero.m_CharacterStats.m_IsMyTurn);
+		host.EndTurn();
+		host.m_Hero.DieRPC();
+		GameFlow.Instance.m_LifePool = 0;
+		host.EndTurn();
+		Assert.True(uiStartGame.Instance.m_GameConfig.gameObject.activeSelf);
 	}
 
 	// J15: story quest ids are the same in every run (they go into saves and network messages): a stable hash of

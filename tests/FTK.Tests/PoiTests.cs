@@ -602,6 +602,48 @@ public class PoiTests
 		Assert.InRange(s.m_Gold - gold, 2, 4);
 	}
 
+	// J46/J19/J78 (issue 56): a landed airship's Load Party beside a flying one takes nobody in the air; a hero hidden
+	// aboard shows its off-screen portrait, and fallen there and respawned in a town it is off the ship, on the ground and shown.
+	[Fact]
+	public void HeroInTheAirLeavesItsShipOnlyWhenMovedOff()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		List<HexLand> near = new List<HexLand>();
+		hero.m_HexLand.GetRange(1, HexLand.SelectType.Land, near);
+		HexLand hex = near.First(h => !h.m_POI && h.m_PlayersInHex.Count == 0);
+		near.Clear();
+		hex.GetRange(1, HexLand.SelectType.Land, near);
+		HexLand other = near.First(h => !h.m_POI && h.m_PlayersInHex.Count == 0 && h != hex && h != hero.m_HexLand);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(other.m_ParentIndex, other.m_Index, Color.blue, MiniHexAirShip.State.Landed);
+		MiniHexAirShip ship = (MiniHexAirShip)hex.m_POI;
+		MiniHexAirShip landed = (MiniHexAirShip)other.m_POI;
+		host.EnterHex(hero, hex);
+		host.OpenLocationMenu(hero, ship);
+		host.ClickEntry("OnLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterHex(ally, other);
+		host.OpenLocationMenu(ally, landed);
+		Assert.DoesNotContain("OnLoadParty", host.MenuEntries());
+		Assert.Equal(new[] { hero }, ship.m_CarryingPlayers);
+		uiPortraitActionPoint portrait = host.m_PortraitActionPoint;
+		portrait.Show(null, false, hero);
+		Assert.True(portrait.gameObject.activeSelf);
+
+		hero.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		host.EndTurn();
+		host.EndTurn();
+		host.ClickChoice("Yes");
+		host.ClickReward(FTKHub.Instance.m_StartTown.GetPOIDisplayValue());
+		Assert.Empty(ship.m_CarryingPlayers);
+		Assert.False(hero.IsInAir());
+		Assert.True(hero.m_Avatar.gameObject.activeSelf);
+		portrait.Show(null, false, hero);
+		Assert.False(portrait.gameObject.activeSelf);
+	}
+
 	static int LandAck(MiniHexAirShip _ship)
 	{
 		return (int)typeof(MiniHexAirShip).GetField("m_LandAck", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_ship);
