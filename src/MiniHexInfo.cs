@@ -558,6 +558,12 @@ public class MiniHexInfo : FTKNetworkNonMC, ISeller
 			else
 			{
 				OnPlayerEnter(cow);
+				if (m_HexLand.m_AirPOI == this)
+				{
+					// Picked up in flight: in the air, hidden.
+					cow.m_IsInAir = true;
+					cow.m_Avatar.SetVisible(false);
+				}
 			}
 		}
 	}

@@ -602,8 +602,9 @@ public class PoiTests
 		Assert.InRange(s.m_Gold - gold, 2, 4);
 	}
 
-	// J46/J19/J78 (issue 56): a landed airship's Load Party beside a flying one takes nobody in the air; a hero hidden
-	// aboard shows its off-screen portrait, and fallen there and respawned in a town it is off the ship, on the ground and shown.
+	// J46/J19/J78 (issue 56): a landed airship's Load Party beside a flying one takes nobody in the air; launched, its
+	// airborne pickup takes the hero off the other ship, in the air and hidden (its off-screen portrait shows); fallen
+	// there and respawned in a town the hero is off the ship, on the ground and shown.
 	[Fact]
 	public void HeroInTheAirLeavesItsShipOnlyWhenMovedOff()
 	{
@@ -628,6 +629,14 @@ public class PoiTests
 		host.OpenLocationMenu(ally, landed);
 		Assert.DoesNotContain("OnLoadParty", host.MenuEntries());
 		Assert.Equal(new[] { hero }, ship.m_CarryingPlayers);
+		host.ClickEntry("OnLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		host.OpenLocationMenu(ally, landed);
+		host.ClickEntry("OnLoadPartyAndLaunch");
+		host.Run(3);
+		Assert.Empty(ship.m_CarryingPlayers);
+		Assert.Equal(new[] { ally, hero }, landed.m_CarryingPlayers);
+		Assert.True(hero.IsInAir());
 		uiPortraitActionPoint portrait = host.m_PortraitActionPoint;
 		portrait.Show(null, false, hero);
 		Assert.True(portrait.gameObject.activeSelf);
@@ -637,7 +646,7 @@ public class PoiTests
 		host.EndTurn();
 		host.ClickChoice("Yes");
 		host.ClickReward(FTKHub.Instance.m_StartTown.GetPOIDisplayValue());
-		Assert.Empty(ship.m_CarryingPlayers);
+		Assert.Equal(new[] { ally }, landed.m_CarryingPlayers);
 		Assert.False(hero.IsInAir());
 		Assert.True(hero.m_Avatar.gameObject.activeSelf);
 		portrait.Show(null, false, hero);
