@@ -238,13 +238,19 @@ public partial class Host
 	public MiniHexEnemy MeetEnemy(string _enemy)
 	{
 		HexLand hex = null;
-		foreach (HexLand hl in m_Hero.m_HexLand.m_HexInfo.m_HexLands)
+		List<HexLand> near = new List<HexLand>(m_Hero.m_HexLand.m_HexInfo.m_HexLands);
+		// The hero's own big hex first; one all sea (aboard a boat) gives the nearest free land around the hero.
+		for (int radius = 1; hex == null && radius < 100; radius++)
 		{
-			if (hl.m_Type == HexLand.Type.Land && !hl.m_POI && !hl.m_AirPOI && hl.m_PlayersInHex.Count == 0)
+			foreach (HexLand hl in near)
 			{
-				hex = hl;
-				break;
+				if (hl.m_Type == HexLand.Type.Land && !hl.m_POI && !hl.m_AirPOI && hl.m_PlayersInHex.Count == 0)
+				{
+					hex = hl;
+					break;
+				}
 			}
+			m_Hero.m_HexLand.GetRange(radius, HexLand.SelectType.Land, near);
 		}
 		GameFlowMC.Instance.SpawnEnemyHex(hex.m_ParentIndex, hex.m_Index, _enemy);
 		Run(1);

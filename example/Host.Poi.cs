@@ -141,6 +141,11 @@ public partial class Host
 		{
 			PlayRealmMusic(_cow);
 		}
+		if (_hex.m_PlayersInHex.Exists(c => c != _cow && c.m_WaitForRespawn))
+		{
+			// The movement's arrival on a fallen ally's tile: the revive menu (its pick revives, Cancel walks on).
+			FTKUI.Instance.m_ChooseRewardMenu.InitializeRevive(_cow, new ContinueFSM((object o) => { }, ContinueFSM.WaitClients.Self));
+		}
 		Run(1);
 	}
 

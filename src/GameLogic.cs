@@ -727,7 +727,7 @@ public class GameLogic : FTKNetworkNonMC
 		List<FTKPlayerID> players = new List<FTKPlayerID>();
 		foreach (CharacterOverworld cow in FTKHub.Instance.m_CharacterOverworlds)
 		{
-			if (cow != _source && !cow.m_WaitForRespawn && cow.m_HexLand && cow.m_HexLand.m_HexInfo.m_Realm == _source.m_HexLand.m_HexInfo.m_Realm)
+			if (cow != _source && !cow.m_WaitForRespawn && !cow.IsInAir() && cow.m_HexLand && cow.m_HexLand.m_HexInfo.m_Realm == _source.m_HexLand.m_HexInfo.m_Realm)
 			{
 				players.Add(cow.m_FTKPlayerID);
 			}

@@ -355,8 +355,8 @@ public class PoiTests
 		Assert.True(host.MenuEntry("OnVisitShop").IsEnabled());
 	}
 
-	// J45: a bought boat is spawned on the sea with its sail colour and full HP; its menu loads the
-	// party aboard; kraken immunity counts down by turns; a repair restores full HP.
+	// J45, J25: a bought boat is spawned on the sea with its sail colour and full HP; its menu loads the
+	// party aboard; kraken immunity counts down by turns; a repair restores full HP; an enemy met aboard is fought ashore.
 	[Fact]
 	public void BoatBoardsKrakenTimerAndRepair()
 	{
@@ -384,6 +384,15 @@ public class PoiTests
 		boat.m_Health = 10f;
 		boat.RPCAllSelf("RepairBoat");
 		Assert.Equal(boat.m_FullHealth, boat.m_Health);
+
+		// An enemy met aboard (issue 59) stands on the nearest free land; the hero goes there, off the boat, and fights.
+		MiniHexEnemy bat = host.MeetEnemy("batA");
+		Assert.Contains(bat.m_HexLand, water.m_Neighbors);
+		Assert.Same(bat.m_HexLand, hero.m_HexLand);
+		Assert.DoesNotContain(hero, boat.m_CarryingPlayers);
+		Assert.True(hero.IsVisible());
+		host.StartFight();
+		Assert.True(host.FightToTheEnd());
 	}
 
 	// J41: a haunt from "MMhaunt" shows its art with its FX off; activating it shows the FX, reveals the tiles
@@ -651,6 +660,44 @@ public class PoiTests
 		Assert.True(hero.m_Avatar.gameObject.activeSelf);
 		portrait.Show(null, false, hero);
 		Assert.False(portrait.gameObject.activeSelf);
+	}
+
+	// J37, J46 (issue 59): an ordinary dungeon's party takes nobody in the air: with an ally aboard a flying airship beside
+	// the Crypt, its entry waits (the message naming the realm), the ally aboard, in the air and hidden; once the ship has
+	// landed, both go in.
+	[Fact]
+	public void DungeonPartyWaitsForHeroesInTheAir()
+	{
+		Host host = Host.StartNewGame();
+		CharacterOverworld hero = host.m_Hero;
+		MiniHexDungeon dungeon = host.m_Dungeon;
+		dungeon.UnlockMiniHex();
+		HexLand hex = host.FreeLandNear(dungeon.m_HexLand);
+		GameFlowMC.Instance.SpawnAirShipMiniHex(hex.m_ParentIndex, hex.m_Index, Color.red, MiniHexAirShip.State.Landed);
+		MiniHexAirShip ship = (MiniHexAirShip)hex.m_POI;
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterHex(ally, hex);
+		host.OpenLocationMenu(ally, ship);
+		host.ClickEntry("OnLaunch");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+
+		host.EnterHex(hero, dungeon.m_HexLand);
+		host.OpenLocationMenu(hero, dungeon);
+		Assert.False(uiLocationMenuDisplay.Instance.IsShowing());
+		Assert.StartsWith("STR_EntirePartyReady", (string)MessageCoordinator.Instance.m_Current.m_Params[0]);
+		Assert.Equal(new[] { ally }, ship.m_CarryingPlayers);
+		Assert.True(ally.IsInAir());
+		Assert.False(ally.IsVisible());
+		host.CloseMessages();
+
+		host.OpenLocationMenu(ally, ship);
+		host.ClickEntry("OnLand");
+		host.RunSeconds(VisualParams.Instance.m_AirShipLaunchTime + 0.5f);
+		host.OpenLocationMenu(hero, dungeon);
+		host.ClickEntry("OnLoadParty");
+		host.Run(3);
+		Assert.True(hero.m_EnteredDungeon);
+		Assert.True(ally.m_EnteredDungeon);
 	}
 
 	static int LandAck(MiniHexAirShip _ship)

@@ -456,29 +456,38 @@ public class TownTests
 		Assert.Equal(1, continued);
 	}
 
-	// J53: a hero on a tile with a fallen ally may revive it (the ally respawns, the flow gets "reviveFinished") or
-	// cancel ("continueMove"); under permadeath the menu is skipped.
+	// J19, J53 (issue 59): the walk onto the tile where an ally lies fallen (its player answered No) opens the revive
+	// menu: Cancel walks on, the ally still fallen; the pick of the ally revives it there, and its next turn plays.
 	[Fact]
 	public void ReviveAnAllyOrCancel()
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
-		host.EnterHex(ally, hero.m_HexLand);
-		ally.DieRPC();
-		List<string> events = new List<string>();
-		System.Func<ContinueFSM> flow = () => new ContinueFSM((object o) => events.Add(o as string ?? "done"), ContinueFSM.WaitClients.Self);
+		HexLand start = hero.m_HexLand;
+		HexLand tile = host.FreeLandNear(start);
+		host.EnterHex(ally, tile);
+		ally.m_CharacterStats.TakeSecondaryDamageNonCombat(1000, CharacterStats.SecondayDamageType.Default);
+		host.EndTurn();
+		host.ClickChoice("No");
+		host.RunUntil(() => uiEndTurnButton.Instance.interactable);
+		Assert.Same(hero, GameLogic.Instance.GetCurrentCOW());
 
-		FTKUI.Instance.m_ChooseRewardMenu.InitializeRevive(hero, flow());
+		host.EnterHex(hero, tile);
 		Assert.Equal(new[] { "Ally", FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel") }, host.RewardOptions());
+		host.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
+		Assert.True(ally.m_WaitForRespawn);
+		host.EnterHex(hero, start);
+		Assert.Empty(host.RewardOptions());
+		host.EnterHex(hero, tile);
 		host.ClickReward("Ally");
 		Assert.False(ally.m_WaitForRespawn);
+		Assert.Same(tile, ally.m_HexLand);
 		Assert.Equal(ally.m_CharacterStats.MaxHealth, ally.m_CharacterStats.m_HealthCurrent);
-		Assert.Equal(new[] { "done" }, events);
-
-		FTKUI.Instance.m_ChooseRewardMenu.InitializeRevive(hero, flow());
-		host.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
-		Assert.Equal("continueMove", events.Last());
+		host.EndTurn();
+		Assert.Same(ally, GameLogic.Instance.GetCurrentCOW());
+		Assert.False(FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
+		Assert.True(uiEndTurnButton.Instance.interactable);
 	}
 
 	// J36: the town menu's entries read their TextMenu labels, in English and in French.
