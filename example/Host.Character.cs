@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public partial class Host
 {
-	/// <summary>The overlay camera, message box (its Yes and No buttons) and end-turn button (with its tooltip), off until a turn graph switches it on.</summary>
+	/// <summary>The overlay camera, message box (its Yes and No buttons) and end-turn button (with its tooltip, in the main HUD group), off until a turn graph switches it on.</summary>
 	void BuildCharacterScene()
 	{
 		FTKHub.Instance.m_OverlayCamera.gameObject.AddComponent<OverlayCamera>();
@@ -20,7 +20,7 @@ public partial class Host
 		UIButton("Yes", message.m_Root.transform, message.OnYes);
 		UIButton("No", message.m_Root.transform, message.OnNo);
 		FTKUI.Instance.m_GlobalMessage = message;
-		uiEndTurnButton endTurn = Child<uiEndTurnButton>(FTKUI.Instance.m_MainCanvas.gameObject, "EndTurnButton");
+		uiEndTurnButton endTurn = Child<uiEndTurnButton>(uiCanvasGroupGameMain.Instance.gameObject, "EndTurnButton");
 		endTurn.m_Button = endTurn.gameObject.AddComponent<UnityEngine.UI.Button>();
 		endTurn.interactable = false;
 		endTurn.m_Button.onClick.AddListener(endTurn.OnEndTurn);

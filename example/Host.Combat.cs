@@ -255,6 +255,10 @@ public partial class Host
 		GameFlowMC.Instance.SpawnEnemyHex(hex.m_ParentIndex, hex.m_Index, _enemy);
 		Run(1);
 		m_Hero.SnapTo(hex);
+		if (hex.GetRealm() != AudioManager.Instance.m_Realm)
+		{
+			PlayRealmMusic(m_Hero);
+		}
 		return (MiniHexEnemy)hex.m_POI;
 	}
 

@@ -88,6 +88,7 @@ public partial class Host
 		uiChooseRewardMenu choose = Child<uiChooseRewardMenu>(canvas, "ChooseRewardMenu");
 		choose.gameObject.AddComponent<CanvasGroup>();
 		choose.gameObject.AddComponent<FTKInputFocus>();
+		choose.gameObject.AddComponent<uiWorldSpaceZoom>();
 		choose.m_DisplayTitle = Child<Text>(choose.gameObject, "Title");
 		choose.gameObject.SetActive(false);
 		ui.m_ChooseRewardMenu = choose;

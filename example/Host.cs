@@ -265,7 +265,7 @@ public partial class Host
 		tracker.m_SideQuestText = Child<Text>(tracker.gameObject, "SideQuest");
 		tracker.m_FlagAlert.m_Text = Child<Text>(tracker.gameObject, "FlagAlert");
 		Child<uiHudButtonRoot>(canvas, "HudButtonRoot").m_ChatBoxTarget = canvas.transform;
-		uiCanvasGroupGameMain main = Child<uiCanvasGroupGameMain>(canvas, "GameMain");
+		uiCanvasGroupGameMain main = Child<uiCanvasGroupGameMain>(canvas, "uiGameMain");
 		main.m_CanvasGroup = main.gameObject.AddComponent<CanvasGroup>();
 		Child<uiToolTipManager>(canvas, "ToolTipManager").gameObject.AddComponent<CanvasGroup>();
 		uiToolTipChaosLevel chaosTip = tracker.m_ChaosText.gameObject.AddComponent<uiToolTipChaosLevel>();

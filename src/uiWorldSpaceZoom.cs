@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Zooms a world-space menu in; when the zoom is done, the IWorldSpaceZoom components on the same
+/// Zooms a world-space menu in each time it is shown; when the zoom is done, the IWorldSpaceZoom components on the same
 /// object hear ZoomInFinished.
 /// </summary>
 public class uiWorldSpaceZoom : MonoBehaviour
@@ -13,6 +13,11 @@ public class uiWorldSpaceZoom : MonoBehaviour
 
 	public float m_ZoomTime = 0.25f;
 	float m_Timer = -1f;
+
+	void OnEnable()
+	{
+		ZoomIn();
+	}
 
 	public void ZoomIn()
 	{

@@ -385,7 +385,10 @@ public class PoiTests
 		boat.RPCAllSelf("RepairBoat");
 		Assert.Equal(boat.m_FullHealth, boat.m_Health);
 
-		// An enemy met aboard (issue 59) stands on the nearest free land; the hero goes there, off the boat, and fights.
+		// An enemy met aboard (issue 59) stands on the nearest free land; the hero goes there, off the boat, and fights;
+		// after it the music is that land's realm's, not the sea's that the turn aboard began (issue 62).
+		host.EndTurn();
+		Assert.Equal("explore_waterrealm", AkSoundEngine.States["Music"]);
 		MiniHexEnemy bat = host.MeetEnemy("batA");
 		Assert.Contains(bat.m_HexLand, water.m_Neighbors);
 		Assert.Same(bat.m_HexLand, hero.m_HexLand);
@@ -393,6 +396,8 @@ public class PoiTests
 		Assert.True(hero.IsVisible());
 		host.StartFight();
 		Assert.True(host.FightToTheEnd());
+		Assert.Equal(hero.m_HexLand.GetRealm(), AudioManager.Instance.m_Realm);
+		Assert.NotEqual("explore_waterrealm", AkSoundEngine.States["Music"]);
 	}
 
 	// J41: a haunt from "MMhaunt" shows its art with its FX off; activating it shows the FX, reveals the tiles

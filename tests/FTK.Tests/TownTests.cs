@@ -458,10 +458,13 @@ public class TownTests
 
 	// J19, J53 (issue 59): the walk onto the tile where an ally lies fallen (its player answered No) opens the revive
 	// menu: Cancel walks on, the ally still fallen; the pick of the ally revives it there, and its next turn plays.
+	// Issue 62: while the menu is up the End Turn click does nothing; the menu zooms in, then its sound and (once)
+	// the Reviving tutorial.
 	[Fact]
 	public void ReviveAnAllyOrCancel()
 	{
 		Host host = Host.StartNewGame();
+		PlayerPrefs.DeleteKey("Tutorial_Reviving");
 		CharacterOverworld hero = host.m_Hero;
 		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
 		HexLand start = hero.m_HexLand;
@@ -475,16 +478,28 @@ public class TownTests
 
 		host.EnterHex(hero, tile);
 		Assert.Equal(new[] { "Ally", FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel") }, host.RewardOptions());
+		host.ClickEndTurn();
+		Assert.DoesNotContain(AkSoundEngine.PostedEvents, e => e.Name == "Play_gui_ex_choose_reward_menu");
+		host.RunSeconds(0.3f);
+		Assert.Same(hero, GameLogic.Instance.GetCurrentCOW());
+		Assert.Equal(Vector3.one, FTKUI.Instance.m_ChooseRewardMenu.transform.localScale);
+		Assert.Single(AkSoundEngine.PostedEvents, e => e.Name == "Play_gui_ex_choose_reward_menu");
+		Assert.Single(FTKHelp.FTKTutorial.Instance.m_Shown, t => t == FTKHelp.FTKTutorial.Type.Reviving);
 		host.ClickReward(FTKHub.Localized<Google2u.TextMenu>("STR_buttonCancel"));
 		Assert.True(ally.m_WaitForRespawn);
 		host.EnterHex(hero, start);
 		Assert.Empty(host.RewardOptions());
 		host.EnterHex(hero, tile);
+		host.RunSeconds(0.3f);
+		Assert.Equal(2, AkSoundEngine.PostedEvents.Count(e => e.Name == "Play_gui_ex_choose_reward_menu"));
+		Assert.Single(FTKHelp.FTKTutorial.Instance.m_Shown, t => t == FTKHelp.FTKTutorial.Type.Reviving);
 		host.ClickReward("Ally");
 		Assert.False(ally.m_WaitForRespawn);
 		Assert.Same(tile, ally.m_HexLand);
 		Assert.Equal(ally.m_CharacterStats.MaxHealth, ally.m_CharacterStats.m_HealthCurrent);
-		host.EndTurn();
+		host.ClosePrompt();
+		host.ClickEndTurn();
+		host.RunUntil(() => GameLogic.Instance.GetCurrentCOW() == ally && uiEndTurnButton.Instance.interactable, 600);
 		Assert.Same(ally, GameLogic.Instance.GetCurrentCOW());
 		Assert.False(FTKUI.Instance.m_GlobalMessage.m_Root.activeSelf);
 		Assert.True(uiEndTurnButton.Instance.interactable);
