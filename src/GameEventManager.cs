@@ -1116,6 +1116,7 @@ public class GameEventManager : GameLogicManagerBase {
     void FinalClickContinue () {
         FTKHelp.CreditScreen.Instance.Close();
         FTKUI.Instance.m_MainCanvas.GetComponent<UnityEngine.CanvasGroup>().alpha = 1f;
+        uiCanvasGroupGameMain.Instance.m_CanvasGroup.alpha = 1f;
         if (uiChatBox.Instance) {
             // Puts the chat box back under the HUD after RollCredit moved it away while the
             // credits played.

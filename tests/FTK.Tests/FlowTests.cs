@@ -118,7 +118,7 @@ public class FlowTests : IDisposable
 
 	// J16: the last quest completed through the pipeline ends the game: the EndGame tutorial, the finish-early
 	// achievement, Harazuel's explode clip, the credit music, the credits cycling the camera over the towns with
-	// fades, and the final click back to the HUD (the story is over).
+	// fades, and the final click back to the HUD (the story is over) whose End Turn plays on.
 	[Fact]
 	public void LastQuestRollsTheCreditsAndReturnsToTheHud()
 	{
@@ -135,6 +135,11 @@ public class FlowTests : IDisposable
 		Assert.Equal(GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town).Last(), host.m_CreditTowns[1]);
 		Assert.False(FTKHelp.CreditScreen.Instance != null && FTKHelp.CreditScreen.Instance.gameObject.activeSelf);
 		Assert.Equal(1f, FTKUI.Instance.m_MainCanvas.GetComponent<CanvasGroup>().alpha);
+		CanvasGroup hud = uiCanvasGroupGameMain.Instance.m_CanvasGroup;
+		Assert.True(hud.alpha == 1f && hud.interactable);
+		int round = GameFlow.Instance.m_RoundCount;
+		host.ClickEndTurn();
+		Assert.True(host.RunUntil(() => GameFlow.Instance.m_RoundCount == round + 1, 600));
 		Assert.True(GameDefinition.Instance.m_Stages["ActII"].IsCompleted);
 		Assert.Null(gem.m_CurrentQuest);
 		Assert.Equal(string.Empty, GameLogic.gAction);
