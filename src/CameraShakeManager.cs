@@ -19,14 +19,33 @@ public class CameraShakeManager : MonoBehaviour
 
 	public bool m_IsEnabled = true;
 
+	private Dictionary<Camera, Coroutine> m_ActiveShakes = new Dictionary<Camera, Coroutine>();
+
+	private Dictionary<Camera, Vector3> m_ShakeBasePositions = new Dictionary<Camera, Vector3>();
+
 	public void CameraShake(int _level, Camera _cam)
 	{
+		Coroutine running;
+		if (m_ActiveShakes.TryGetValue(_cam, out running))
+		{
+			if (running != null)
+			{
+				base.StopCoroutine(running);
+			}
+			_cam.transform.position = m_ShakeBasePositions[_cam];
+		}
 		Vector3 position = _cam.transform.position;
 		Matrix4x4 localToWorldMatrix = _cam.transform.localToWorldMatrix;
 		Quaternion rotation = _cam.transform.rotation;
 		// _level must be a valid index into m_CameraShakeLevels. The shake ends at the current
 		// time plus that level's duration.
-		base.StartCoroutine(this.CameraShakeCoroutine(Time.time + m_CameraShakeLevels[_level].m_Duration, _level, _cam, position, localToWorldMatrix, rotation));
+		m_ShakeBasePositions[_cam] = position;
+		m_ActiveShakes[_cam] = null;
+		Coroutine routine = base.StartCoroutine(this.CameraShakeCoroutine(Time.time + m_CameraShakeLevels[_level].m_Duration, _level, _cam, position, localToWorldMatrix, rotation));
+		if (m_ActiveShakes.ContainsKey(_cam))
+		{
+			m_ActiveShakes[_cam] = routine;
+		}
 	}
 
 	public IEnumerator CameraShakeCoroutine(float _finishTime, int _level, Camera _cam, Vector3 _pos, Matrix4x4 _rot, Quaternion _quat)
@@ -59,6 +78,7 @@ public class CameraShakeManager : MonoBehaviour
 		}
 		// The saved position is restored, which overrides any other movement made during the
 		// shake.
+		m_ActiveShakes.Remove(_cam);
 		_cam.transform.position = _pos;
 		yield break;
 	}

@@ -3,7 +3,8 @@ using Xunit;
 
 public class CameraShakeTests
 {
-	// J69: the camera is jittered for the level's duration, then put back where it was.
+	// J69: the camera is jittered for the level's duration, then put back where it was, also when a second shake
+	// starts during the first.
 	[Fact]
 	public void ShakeMovesTheCameraThenRestoresIt()
 	{
@@ -15,6 +16,13 @@ public class CameraShakeTests
 		Assert.NotEqual(start, cam.transform.position);
 		Assert.True(Vector3.Distance(start, cam.transform.position) <= 0.2f * 1.5f);
 		host.RunSeconds(0.6f);
+		Assert.Equal(start, cam.transform.position);
+
+		// A second shake started while the first still moves the camera ends at the same place.
+		host.m_CameraShakeManager.CameraShake(0, cam);
+		host.Run(3);
+		host.m_CameraShakeManager.CameraShake(1, cam);
+		host.RunSeconds(1.2f);
 		Assert.Equal(start, cam.transform.position);
 	}
 
