@@ -410,9 +410,10 @@ public class GameDefinition : BaseBehavior
             // The upper bound is raised by one because the int form of Random.Range excludes its
             // maximum. For example, min 1 and max 3 gives 1, 2 or 3 dungeons.
             var dc = UnityEngine.Random.Range(m_MinDungeon, m_MaxDungeon + 1);
-            // This only ends when enough distinct realms have a main dungeon. If dc is more than
-            // the number of such realms, the loop never returns. It also needs every realm to
-            // resolve in GetRealmProperties, because a null result throws here.
+            dc = Math.Min(dc, m_Realms.FindAll(x => GetRealmProperties(x).m_MainDungeon != FTK_dungeonEncounter.ID.None).Count);
+            // dc is capped at the number of distinct realms that have a main dungeon, so the loop
+            // always ends. It also needs every realm to resolve in GetRealmProperties, because a
+            // null result throws here.
             while (m_GenerateRealmDungeons.Count < dc) {
                 var idx = UnityEngine.Random.Range(0, m_Realms.Count);
                 var r = m_Realms[idx];
