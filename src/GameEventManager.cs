@@ -321,6 +321,7 @@ public class GameEventManager : GameLogicManagerBase {
 
     void QuestCompleteMessageDelivered () {
         if (m_QuestCompleteMessageDelivered.m_IsLastQuest) {
+            FinalQuestCompleted();
             m_CheckQuestStatusFSM.SendEvent("complete");
         } else {
             m_CheckQuestStatusFSM.SendEvent("Continue");

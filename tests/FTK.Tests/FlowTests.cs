@@ -145,6 +145,21 @@ public class FlowTests : IDisposable
 		Assert.Equal(string.Empty, GameLogic.gAction);
 	}
 
+	// J16: a last quest with a complete message grants the end-game achievements once the message is closed.
+	[Fact]
+	public void LastQuestWithACompleteMessageGrantsTheEndAchievements()
+	{
+		Host host = Host.StartFlowGame();
+		StoryEvent.Event page = new StoryEvent.Event();
+		page.m_Dialogues.Add(new StoryEvent.Dialogue("STR_KV_Act1QueenStart1"));
+		GameDefinition.Instance.m_Stages["ActII"].GetComponentInChildren<StoryQuest>().m_Data.m_CompleteEvents = new List<StoryEvent.Event> { page };
+		GameEventManager gem = GameEventManager.Instance;
+		host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand());
+		Assert.True(host.StopAtHex(gem.m_CurrentQuest.m_Destination.GetHexLand()));
+		Assert.Equal(MessageCoordinator.MessageType.StoryQuestMessage, MessageCoordinator.Instance.m_Shown.Last().m_Type);
+		Assert.True(StatsAchievements.FTKStatsAndAchievements.GetAchievement(FTK_achievement.ID.ACH_STORY_COMPLETE_DAY_T1).IsAchieved);
+	}
+
 	// J14: chaos set over RPC stays within 0..max; draining past zero removes scheduled Chaos events one per point
 	// and banks what is left as one chaos save; without a chaos cap the calls do nothing.
 	[Fact]
