@@ -191,6 +191,10 @@ public class GameStage : BaseBehavior
 			}
 		}
 		m_BaseRealm = m_PreferredStartRealm;
+		if ((m_BaseRealm == FTK_realm.ID.None || !m_ActualRealms.Contains(m_BaseRealm)) && m_ActualRealms.Count > 0)
+		{
+			m_BaseRealm = m_ActualRealms[UnityEngine.Random.Range(0, m_ActualRealms.Count)];
+		}
 		foreach (StoryQuest value in m_StoryQuests.Values)
 		{
 			value.ComputeMapInfo();
