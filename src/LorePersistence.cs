@@ -51,9 +51,18 @@ public class LorePersistence : MonoBehaviour
             foreach (string item in m_LoreDataOld.m_UnlockedItems)
             {
                 string stats_idString = "STAT_LU_" + item.ToUpper();
-                // Enum.Parse throws on an item with no matching STAT_LU_ entry, which aborts the
-                // remaining migration steps before the file is renamed.
-                GridEditor.FTK_statistic.ID statsID = (GridEditor.FTK_statistic.ID)Enum.Parse(typeof(GridEditor.FTK_statistic.ID), stats_idString);
+                // Enum.Parse throws on an item with no matching STAT_LU_ entry; such an item is
+                // skipped so the remaining migration steps still run.
+                GridEditor.FTK_statistic.ID statsID;
+                try
+                {
+                    statsID = (GridEditor.FTK_statistic.ID)Enum.Parse(typeof(GridEditor.FTK_statistic.ID), stats_idString);
+                }
+                catch (ArgumentException)
+                {
+                    Debug.LogFormat("LorePersistence::MigrateOldLore - Cannot convert {0} to FTK_statistic.ID", stats_idString);
+                    continue;
+                }
                 StatsAchievements.FTKStatsAndAchievements.TryStatisticSetValue(statsID, 1, true);
             }
             foreach (string progress in m_LoreDataOld.m_UnlockedProgress)

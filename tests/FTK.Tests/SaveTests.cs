@@ -574,8 +574,9 @@ public class LoreTests
 		File.WriteAllBytes(uiStartGame.GetSavePathSlash() + "lore.bin", GameSerialize.Compress(json));
 	}
 
-	// J56: the legacy lore.bin is merged into the statistics (the larger of file and statistic kept), renamed to
-	// lore_old.bin so it runs once; SaveLoreData writes the data again as a gzip file that reads back the same.
+	// J56: the legacy lore.bin is merged into the statistics (the larger of file and statistic kept; an item with no
+	// statistic skipped), renamed to lore_old.bin so it runs once; SaveLoreData writes the data again as a gzip file
+	// that reads back the same.
 	[Fact]
 	public void LegacyLoreFileIsMergedOnceAndWrittenBack()
 	{
@@ -587,6 +588,7 @@ public class LoreTests
 		lore.SaveCounter(FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES, 9);
 		LorePersistence.LoreData old = new LorePersistence.LoreData { m_LorePoints = 80 };
 		old.m_UnlockedItems.Add("Busker");
+		old.m_UnlockedItems.Add("NoSuchItem");
 		old.m_UnlockedItems.Add("KrakenWards");
 		old.m_UnlockedProgress.Add("ActI");
 		old.m_Counters[LorePersistence.HOBO_CHARITY] = 4;
@@ -600,7 +602,7 @@ public class LoreTests
 		Assert.True(lore.IsUnlockProgress("ActI"));
 		Assert.Equal(4, lore.GetCounterValue(FTK_statistic.ID.STAT_LU_HOBO_CHARITY));
 		Assert.Equal(9, lore.GetCounterValue(FTK_statistic.ID.STAT_LU_STONE_HERO_TRIBUTES));
-		Assert.Equal(2, lore.GetCounterValue(FTK_statistic.ID.STAT_LORE_ENTRIES_UNLOCKED));
+		Assert.Equal(3, lore.GetCounterValue(FTK_statistic.ID.STAT_LORE_ENTRIES_UNLOCKED));
 		Assert.False(File.Exists(folder + "lore.bin"));
 		Assert.True(File.Exists(folder + "lore_old.bin"));
 
@@ -613,7 +615,7 @@ public class LoreTests
 		Assert.Equal(10, lore.GetLore());
 		lore.LoadLoreData();
 		Assert.Equal(80, lore.m_LoreDataOld.m_LorePoints);
-		Assert.Equal(new[] { "Busker", "KrakenWards" }, lore.m_LoreDataOld.m_UnlockedItems);
+		Assert.Equal(new[] { "Busker", "NoSuchItem", "KrakenWards" }, lore.m_LoreDataOld.m_UnlockedItems);
 		Assert.Equal(4, lore.m_LoreDataOld.m_Counters[LorePersistence.HOBO_CHARITY]);
 	}
 }
