@@ -630,7 +630,7 @@ public class MessagePresenter : MonoBehaviour
 		}
 		
         string title = FTKHub.Localized<Google2u.TextMisc>("STR_partyquest");
-		if(m_Quest.m_StoryQuest.m_NoQuestConfirmMsg)
+		if(m_Quest.m_StoryQuest != null && m_Quest.m_StoryQuest.m_NoQuestConfirmMsg)
 		{
 			OverworldCamera.Instance.m_RtsCamera.m_TargetShift = 0f;
 			OverworldCamera.Instance.m_RtsCamera.m_TargetShiftAlpha = 1f;
