@@ -44,6 +44,10 @@ public class MiniHexCurse : MiniHexHazard
 	{
 		base.OnPlayerEnter(_cow);
 
+        // A decaying curse has already fired, so further entries do nothing.
+        if (m_Decaying)
+            return;
+
         // Only the master client tracks the live curse count, so it is lowered exactly once.
         if (GameLogic.Instance.IsMasterClient)
             GameLogic.Instance.m_HazardHexManager.m_CurrentCurseCount--;

@@ -236,7 +236,7 @@ public class PoiTests
 	}
 
 	// J48: a fire tile burns the hero who enters (low-tier damage) and fades; a poison tile poisons (level 1) and
-	// fades; a curse tile curses; a chaos tile does one bad thing.
+	// fades; a curse tile curses once; a chaos tile does one bad thing.
 	[Fact]
 	public void HazardsHurtTheHeroAndDecay()
 	{
@@ -261,8 +261,14 @@ public class PoiTests
 
 		HexLand curseHex = host.FreeLandNear(hero.m_HexLand, 2);
 		FTKHub.Instance.NetworkInstantisateMiniHex("MMcurse", curseHex.gameObject);
+		int curses = GameLogic.Instance.m_HazardHexManager.m_CurrentCurseCount;
 		host.EnterHex(hero, curseHex);
 		Assert.NotEmpty(stats.m_ActiveCurses);
+		// A second hero on the decaying curse is neither cursed nor counted again.
+		CharacterOverworld ally = host.AddHero(FTK_playerGameStart.ID.minstrel, "Ally");
+		host.EnterHex(ally, curseHex);
+		Assert.Empty(ally.m_CharacterStats.m_ActiveCurses);
+		Assert.Equal(curses - 1, GameLogic.Instance.m_HazardHexManager.m_CurrentCurseCount);
 
 		HexLand chaosHex = host.FreeLandNear(hero.m_HexLand, 3);
 		MiniHexChaos chaos = FTKHub.Instance.NetworkInstantisateMiniHex("MMchaos", chaosHex.gameObject).GetComponent<MiniHexChaos>();
