@@ -294,6 +294,8 @@ public class MiniHexEnemy : MiniHexInfo
 			// The chaos beast fights alone with the whole party, so any enemies gathered earlier
 			// are discarded.
 			nearbyEnemiesList.Clear();
+			hexLandIDList.Clear();
+			_enemyPOI.Clear();
 			nearbyEnemiesList.Add(this.m_EnemyType);
 			hexLandIDList.Add(new HexLandID(this.m_HexLand));
 			enemyCount = 0;
