@@ -55,6 +55,7 @@ public class MiniHexPoison : MiniHexHazard
         // Update our own data
         m_PhotonView.instantiationData[(int)InstantiationDataSpawn.BigIndex] = m_HexLand.m_ParentIndex;
         m_PhotonView.instantiationData[(int)InstantiationDataSpawn.SmallIndex] = m_HexLand.m_Index;
+        m_PhotonView.instantiationData[(int)InstantiationDataPoison.LifeTime] = m_LifeTime;
     }
 
     //------------------------------------------------------------------

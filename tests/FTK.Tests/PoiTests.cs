@@ -276,7 +276,8 @@ public class PoiTests
 		Assert.True(chaos.m_Decaying);
 	}
 
-	// J48: a poison tile ages one a round, two in the rain; it moves with MoveTo and takes the new life.
+	// J48: a poison tile ages one a round, two in the rain, and a save keeps what is left; it moves with MoveTo and
+	// takes the new life.
 	[Fact]
 	public void PoisonAgesFasterInRainAndMoves()
 	{
@@ -288,6 +289,9 @@ public class PoiTests
 		GameLogic.Instance.m_WeatherManager.m_CurrentGlobalWeather = WeatherManager.GlobalWeatherType.Rain;
 		poison.UpdateRound();
 		Assert.Equal(2, poison.m_LifeTime);
+		// A save keeps the life left.
+		poison.StateDataSerializePrepare();
+		Assert.Equal(2, poison.GetInstantiationData()[(int)MiniHexPoison.InstantiationDataPoison.LifeTime]);
 		HexLand to = host.FreeLandNear(host.m_Hero.m_HexLand, 1);
 		poison.RPCAllSelf("MoveTo", to.m_ParentIndex, to.m_Index, 6);
 		Assert.Same(poison, to.m_POI);
