@@ -676,6 +676,9 @@ public class SlotSystemBase : FTKNetworkNonMC
                         EncounterSessionMC.Instance.CommenceMiniEncounterBattle(_cow.m_FTKPlayerID, featuredEnemy);
                     }
                     break;
+                case FTK_slotOutputMeaning.ID.DungeonForward:
+                case FTK_slotOutputMeaning.ID.DungeonBack:
+                    break;
                 default:
                     EncounterSessionMC.Instance.CommenceMiniEncounterFinished(_cow.m_FTKPlayerID);
                     break;
