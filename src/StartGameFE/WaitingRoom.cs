@@ -235,6 +235,10 @@ namespace StartGameFE
 				// Join info packs room name, region and full game version so invited players can
 				// join the same Photon room.
 				string value = FTKUtil.EncodeJoinSecret(PhotonNetwork.room.Name, PhotonHandler.BestRegionCodeInPreferences, FTKVersion.Instance.GetVersionFull());
+				if (uiStartGame.Instance.m_ConnectToSpecifcServer)
+				{
+					value = FTKUtil.EncodeJoinSecret(PhotonNetwork.room.Name, uiStartGame.Instance.m_SpecificServer, FTKVersion.Instance.GetVersionFull());
+				}
 				uiStartGame.Instance.m_SteamLobbyID = result.m_ulSteamIDLobby;
 				SteamMatchmaking.SetLobbyData(new CSteamID(result.m_ulSteamIDLobby), "joininfo", value);
 			}
