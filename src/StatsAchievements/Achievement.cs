@@ -91,8 +91,7 @@ namespace StatsAchievements
 
 				// Handle the achievement stat specific to the Achievements
 				if (pAchieved && !wasAchieved && OnAchievementStatistic != null && OnAchievementStatistic != string.Empty && OnAchievementStatistic != "None") {
-					var statistic = FTKStatsAndAchievements.GetStatistic (FTK_statistic.GetEnum (OnAchievementStatistic));
-					statistic.AddValue (1);
+					FTKStatsAndAchievements.TryStatisticAddValue (FTK_statistic.GetEnum (OnAchievementStatistic), 1);
 				}
 			}
 			return sOperationalResult;
