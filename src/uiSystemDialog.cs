@@ -326,6 +326,10 @@ public class uiSystemDialog : FTKInputFocus, OnOffManager.ISingleton {
 
 		m_InputRoot.gameObject.SetActive(false);
 
+        m_CFSMYes = null;
+        m_CFSMNo = null;
+        m_OnCloseCallback = null;
+
         FTKInput.Instance.SetFocus(this, null, true, OnClosed);
     }
 
