@@ -208,9 +208,7 @@ namespace StatsAchievements
             // Only an unlock not yet counted (by SetAchieved) bumps the linked statistic by 1. A
             // progress report arrives with pAchieved false and changes nothing.
             if (subjectAchievement.IsAchieved && !wasAchieved && subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
-                FTK_statistic.ID statID = FTK_statistic.GetEnum(subjectAchievement.OnAchievementStatistic);
-                Statistic statistic = m_AllStatistics[statID];
-                statistic.AddValue(1);
+                TryStatisticAddValue(FTK_statistic.GetEnum(subjectAchievement.OnAchievementStatistic), 1);
             }
             
         }
@@ -223,8 +221,8 @@ namespace StatsAchievements
             foreach (Achievement subjectAchievement in m_AllAchievements.Values) {
                 if (subjectAchievement.IsAchieved && subjectAchievement.OnAchievementStatistic != null && subjectAchievement.OnAchievementStatistic != string.Empty && subjectAchievement.OnAchievementStatistic != "None") {
                     FTK_statistic.ID statID = FTK_statistic.GetEnum(subjectAchievement.OnAchievementStatistic);
-                    Statistic statistic = m_AllStatistics[statID];
-                    if (statistic.Value == 0) {
+                    Statistic statistic = GetStatistic(statID);
+                    if (statistic != null && statistic.Value == 0) {
                         statistic.AddValue(1);
                     }
                 }
