@@ -60,7 +60,7 @@ public class DiscordController : MonoBehaviour
 			presence.partyId = PhotonNetwork.room.Name;
 			presence.partySize = PhotonNetwork.playerList.Length;
 			presence.partyMax = GameFlowMC.gMaxPlayers;
-			presence.joinSecret = FTKUtil.EncodeJoinSecret(PhotonNetwork.room.Name, PhotonHandler.BestRegionCodeInPreferences, FTKVersion.Instance.GetVersionFull());
+			presence.joinSecret = FTKUtil.EncodeJoinSecret(PhotonNetwork.room.Name, uiStartGame.Instance.m_ConnectToSpecifcServer ? uiStartGame.Instance.m_SpecificServer : PhotonHandler.BestRegionCodeInPreferences, FTKVersion.Instance.GetVersionFull());
 		}
 		DiscordRpc.UpdatePresence(presence);
 	}
