@@ -236,7 +236,7 @@ public class FrontEndTests
 		Assert.Equal("3", texts[0].text);
 	}
 
-	// J79 (slip mended): a new value while one is animating replaces it (one step when started, one per frame)
+	// J79: a new value while one is animating replaces it (one step when started, one per frame)
 	// instead of running beside it, and the bar ends on the newest number, not on a stale one from the earlier call.
 	[Fact]
 	public void TransitionBarNewValueReplacesTheRunningOne()
@@ -686,7 +686,7 @@ public class FrontEndTests
 		Assert.DoesNotContain("STR_None", log.ToString());
 	}
 
-	// J81 (coordinator mended): a reward-choice message opens the choose-reward menu with the table's options; the pick
+	// J81: a reward-choice message opens the choose-reward menu with the table's options; the pick
 	// closes the message and reaches its continuation, which applies it.
 	[Fact]
 	public void RewardChoiceMessageOpensTheMenu()
