@@ -41,7 +41,7 @@ public class CaptureFrame : MonoBehaviour
 			{
 				// Capping the delta time makes each captured frame cover at most 1/m_FPS seconds,
 				// for example 1/30 s at 30 FPS.
-				Time.maximumDeltaTime = 1f / (float)m_FPS;
+				Time.maximumDeltaTime = 1f / m_FPS;
 				m_StartCapturePrev = true;
 				if (m_ScreenTexture == null || m_ScreenTexture.width != m_Width || m_ScreenTexture.height != m_Height)
 				{
@@ -60,7 +60,7 @@ public class CaptureFrame : MonoBehaviour
 			main.targetTexture = targetTexture;
 			targetTexture = RenderTexture.active;
 			RenderTexture.active = m_RenderTexture;
-			m_ScreenTexture.ReadPixels(new Rect(0f, 0f, (float)m_Width, (float)m_Height), 0, 0);
+			m_ScreenTexture.ReadPixels(new Rect(0f, 0f, m_Width, m_Height), 0, 0);
 			RenderTexture.active = targetTexture;
 			byte[] bytes = m_ScreenTexture.EncodeToPNG();
 			string text = frameNo.ToString("0000");

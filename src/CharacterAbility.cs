@@ -81,7 +81,7 @@ public class CharacterAbility : MonoBehaviour
 			// The random multiplier is 2 to 4 (the int upper bound is excluded). For example, 3 ×
 			// (level 2 + 1) = 9 gold before GoldModifier.
 			int num = Random.Range(2, 5) * (_cow.m_CharacterStats.m_PlayerLevel + 1);
-			num = FTKUtil.RoundToInt((float)num * _cow.m_CharacterStats.GoldModifier);
+			num = FTKUtil.RoundToInt(num * _cow.m_CharacterStats.GoldModifier);
 			_cow.m_CharacterStats.ChangeGold(num, false, true);
 			return true;
 		}
@@ -180,7 +180,7 @@ public class CharacterAbility : MonoBehaviour
 						// 21%. It needs a two-handed melee-type weapon and at least one splash
 						// target.
 						float num = 0.15f;
-						num += 0.03f * (float)_cow.m_CharacterStats.SpentFocus;
+						num += 0.03f * _cow.m_CharacterStats.SpentFocus;
 						if (Random.value < num)
 						{
 							_cow.m_CurrentDummy.m_SpecialAttack = CharacterDummy.SpecialAttack.Justice;
@@ -304,7 +304,7 @@ public class CharacterAbility : MonoBehaviour
 		{
 			num = _dummy.m_CharacterOverworld.m_CharacterStats.ChanceToCrit;
 			// Each spent focus point adds 5% to the player's crit chance.
-			num += 0.05f * (float)_dummy.m_CharacterOverworld.m_CharacterStats.SpentFocus;
+			num += 0.05f * _dummy.m_CharacterOverworld.m_CharacterStats.SpentFocus;
 		}
 		if (Random.value < num)
 		{

@@ -2315,7 +2315,7 @@ public class CharacterStats : FTKNetworkNonMC
         }
         xpCursor = m_PlayerXP - minVal;
 
-        return (float)xpCursor / (float)maxVal;
+        return xpCursor / (float)maxVal;
     }
 
     #endregion

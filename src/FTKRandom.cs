@@ -47,7 +47,7 @@ public class FTKRandom
 	public int Next(int _min, int _max)
 	{
 		float num = NextFloat();
-		return _min + (int)(num * (float)(_max - _min));
+		return _min + (int)(num * (_max - _min));
 	}
 
 	public bool CheckLast(int _last)

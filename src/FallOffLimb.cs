@@ -43,7 +43,7 @@ public class FallOffLimb : MonoBehaviour
 		}
 		// Averages the rigidbody positions to get a center; with an empty array this divides by
 		// zero.
-		vector /= (float)m_Rigidbodies.Length;
+		vector /= m_Rigidbodies.Length;
 		Rigidbody[] rigidbodies2 = m_Rigidbodies;
 		foreach (Rigidbody rigidbody2 in rigidbodies2)
 		{

@@ -63,14 +63,14 @@ public class GameCheat : BaseBehavior
 			if (Input.GetKeyDown (KeyCode.F5)) {
 				FTKUI.Instance.m_MainCanvas.GetComponent<CanvasGroup> ().alpha = 0;
 				uiToolTipManager.Instance.GetComponent<CanvasGroup> ().alpha = 0;
-				((MonoBehaviour)MouseVisibility.Instance).enabled = false;
+				MouseVisibility.Instance.enabled = false;
 				Cursor.visible = false;
 
 			}
 			if (Input.GetKeyDown (KeyCode.F6)) {
 				FTKUI.Instance.m_MainCanvas.GetComponent<CanvasGroup> ().alpha = 1;
 				uiToolTipManager.Instance.GetComponent<CanvasGroup> ().alpha = 1;
-				((MonoBehaviour)MouseVisibility.Instance).enabled = true;
+				MouseVisibility.Instance.enabled = true;
 				Cursor.visible = true;
 
 			}

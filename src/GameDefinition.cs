@@ -555,7 +555,7 @@ public class GameDefinition : BaseBehavior
         } else {
             // Scale by character level
             var roundStageSize = 3;
-            var w = (float)GameFlow.Instance.m_MaxCharacterLevels / (float) roundStageSize;
+            var w = GameFlow.Instance.m_MaxCharacterLevels / (float) roundStageSize;
             var level = (int)((float)GameFlow.Instance.AveragePlayerLevel * w);
             return level;
         }

@@ -151,7 +151,7 @@ public class GameFlow : FTKNetworkNonMC
 		{
 			// Integer division by RoundsPerDay (15) gives the day: rounds 0-14 are day 0, round 15
 			// starts day 1, round 31 is day 2.
-			float tCurrentGameDayFloat = ((float)m_RoundCount / (float)RoundsPerDay);
+			float tCurrentGameDayFloat = (m_RoundCount / (float)RoundsPerDay);
 			int tGameDay = (int)tCurrentGameDayFloat;
 			return tGameDay;
 		}
@@ -820,7 +820,7 @@ public class GameFlow : FTKNetworkNonMC
             // During a game the sender is the local character, found from the current turn or by
             // search, so at least one local character must exist. Before the game starts, the
             // Photon player and user name are sent instead.
-            Instance.RPCAllSelf("Chat", new object[]{tLocalCharOver.m_FTKPlayerID, _s, (string)null});
+            Instance.RPCAllSelf("Chat", new object[]{tLocalCharOver.m_FTKPlayerID, _s, null });
         }
         else
         {

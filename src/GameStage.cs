@@ -255,7 +255,7 @@ public class GameStage : BaseBehavior
 			// Rounds are counted since the last completed act, so 15 rounds out of 30 allocated
 			// gives 0.5; zero allocated rounds divides by zero.
 			int num2 = GameFlow.Instance.m_RoundCount - GameEventManager.Instance.m_LastActCompletedOnRound;
-			num = (float)num2 / (float)m_AllocatedRounds;
+			num = num2 / (float)m_AllocatedRounds;
 		}
 		return Mathf.Clamp(num, 0f, 1f);
 	}
@@ -314,7 +314,7 @@ public class GameStage : BaseBehavior
 			break;
 		}
 		float goldMultiplier = GameDefinition.Instance.m_GoldMultiplier;
-		return FTKUtil.RoundToInt((float)num * goldMultiplier);
+		return FTKUtil.RoundToInt(num * goldMultiplier);
 	}
 
 	public int GetXpReward(GenericRewardTier _tier, FTK_progressionTier.ID _override = FTK_progressionTier.ID.None)
@@ -349,7 +349,7 @@ public class GameStage : BaseBehavior
 			break;
 		}
 		float xpMultiplier = GameDefinition.Instance.m_XpMultiplier;
-		return FTKUtil.RoundToInt((float)num * xpMultiplier);
+		return FTKUtil.RoundToInt(num * xpMultiplier);
 	}
 
 	/// <summary>
@@ -376,7 +376,7 @@ public class GameStage : BaseBehavior
 		}
 		float loreMultiplier = GameDefinition.Instance.m_LoreMultiplier;
 		float loreMultiplier2 = GameFlow.Instance.GetGameDifficulty().m_LoreMultiplier;
-		return FTKUtil.RoundToInt((float)num * loreMultiplier2 * loreMultiplier);
+		return FTKUtil.RoundToInt(num * loreMultiplier2 * loreMultiplier);
 	}
 
 	/// <summary>

@@ -346,7 +346,7 @@ public class HexGenerator : MonoBehaviour
     /// </summary>
     public void SpawnBorderHex(Vector3 _pos, float _rotY)
     {
-        GameObject zzz = (GameObject)GameObject.Instantiate(Instance.m_BorderMountainPrefab, _pos, Quaternion.Euler(0, _rotY, 0));
+        GameObject zzz = GameObject.Instantiate(Instance.m_BorderMountainPrefab, _pos, Quaternion.Euler(0, _rotY, 0));
         HexInfo HI = zzz.GetComponent<HexInfo>();
         HI.PostAwake();
     }

@@ -144,7 +144,7 @@ public class HexInfo : FTKNetworkNonMC
 
                     // The 0.8333 factor scales master-layout positions into this hex's local
                     // space. The same factor is applied to the town position.
-                    GameObject spawHex = Instantiate(HexPrefab, hexmasterpos * 0.8333f, Quaternion.identity) as GameObject;
+                    GameObject spawHex = Instantiate(HexPrefab, hexmasterpos * 0.8333f, Quaternion.identity);
                     spawHex.transform.parent = transform;
                     spawHex.transform.localScale = Vector3.one;
                     spawHex.transform.localPosition = hexmasterpos * 0.8333f;
@@ -206,7 +206,7 @@ public class HexInfo : FTKNetworkNonMC
                 //make townHex
                 Vector3 townPos = transform.TransformPoint(m_TargetArray.m_mmTown_pos * 0.8333f);
 
-                GameObject spawTown = Instantiate(HexPrefab, townPos, Quaternion.identity) as GameObject;
+                GameObject spawTown = Instantiate(HexPrefab, townPos, Quaternion.identity);
                 m_TownHexLand = spawTown.GetComponent<HexLand>();
                 GameLogic.Instance.m_AllLandHexes.Add(m_TownHexLand);
 
@@ -230,7 +230,7 @@ public class HexInfo : FTKNetworkNonMC
     {
         Vector3 clouds_pos = transform.position;
         clouds_pos +=cloudOffset_pos;
-        m_Clouds = Instantiate(FTKHex.Instance.m_Clouds, clouds_pos, transform.rotation) as GameObject;
+        m_Clouds = Instantiate(FTKHex.Instance.m_Clouds, clouds_pos, transform.rotation);
         m_Clouds.transform.parent = transform;
         m_Clouds.GetComponent<BigCloud>().m_StartPos = clouds_pos;
 
@@ -238,7 +238,7 @@ public class HexInfo : FTKNetworkNonMC
 
         if (rainPrefab)
         {
-            m_Rain = Instantiate(rainPrefab, transform.position, Quaternion.identity) as GameObject;
+            m_Rain = Instantiate(rainPrefab, transform.position, Quaternion.identity);
             m_Rain.transform.parent = transform;
             m_Rain.SetActive(false);
         }
@@ -246,7 +246,7 @@ public class HexInfo : FTKNetworkNonMC
         // Chaos rain is only created when the difficulty allows chaos above zero.
         if (GameFlow.Instance.GetGameDifficulty().m_MaxChaos > 0)
         {
-            m_ChaosRain = Instantiate(FTKHex.Instance.m_ChaosRainFX, transform.position, Quaternion.identity) as GameObject;
+            m_ChaosRain = Instantiate(FTKHex.Instance.m_ChaosRainFX, transform.position, Quaternion.identity);
             m_ChaosRain.transform.parent = transform;
             m_ChaosRain.SetActive(false);
         }
@@ -255,7 +255,7 @@ public class HexInfo : FTKNetworkNonMC
 
         if (stormPrefab)
         {
-            m_Storm = Instantiate(stormPrefab, transform.position, Quaternion.identity) as GameObject;
+            m_Storm = Instantiate(stormPrefab, transform.position, Quaternion.identity);
             m_Storm.transform.parent = transform;
             m_Storm.SetActive(false);
         }
@@ -267,7 +267,7 @@ public class HexInfo : FTKNetworkNonMC
             // is Snow.
             if(GameDefinition.Instance.m_RainType == WeatherManager.RainType.Snow || FTK_realmDB.Get(m_Realm).m_RainType == WeatherManager.RainType.Snow)
             {
-                GameObject snow = Instantiate(FTKHex.Instance.m_AmbientSnowFX, transform.position, Quaternion.identity) as GameObject;
+                GameObject snow = Instantiate(FTKHex.Instance.m_AmbientSnowFX, transform.position, Quaternion.identity);
                 snow.transform.parent = transform;
             }            
         }

@@ -111,7 +111,7 @@ public class MiniHexBoat : MiniHexInfo
 		AudioManager.Instance.AudioEvent("Play_sfx_ship_destroy", null);
 		FTK_itembase m_it = FTK_itembase.GetItemBase(m_BoatType);
 
-		GameObject m_ShipPiece = GameObject.Instantiate(m_it.m_BrokenPrefab) as GameObject;
+		GameObject m_ShipPiece = GameObject.Instantiate(m_it.m_BrokenPrefab);
 
 		Quaternion rot = m_AttachedObject.transform.localRotation;
 

@@ -26,7 +26,7 @@ public class MiniHexDeadAdventurer : MiniHexInfo
         // The corpse ID is read at index 3, matching CorpseID in the enum above; it must be set
         // before GetDBEntry on the next line, which looks the entry up by this ID.
         m_CorpseID = (string)m_PhotonView.instantiationData[3];
-        AttachGameObject(UnityEngine.Object.Instantiate(GetDBEntry().m_ArtAsset, ((Component)this).transform.position, Quaternion.identity), false);
+        AttachGameObject(UnityEngine.Object.Instantiate(GetDBEntry().m_ArtAsset, this.transform.position, Quaternion.identity), false);
         AppearHex(FTK_hexDecayTime.ID.Average, false);
     }
 

@@ -249,7 +249,7 @@ public class MiniHexEnemy : MiniHexInfo
 			float num = 1f;
 			if (roundsTillNight > 0)
 			{
-				num = 1f / (float)roundsTillNight;
+				num = 1f / roundsTillNight;
 			}
 			// Enemies below the stage's minimum difficulty are always removed.
 			if (this.m_EnemyCombat.GetEnemyLevel() < GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_OverworldMinDifficulty)

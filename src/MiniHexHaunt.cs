@@ -274,10 +274,10 @@ public class MiniHexHaunt : MiniHexInfo
 		foreach (FTKPlayerID current in loadPartyPlayers)
 		{
 			CharacterOverworld characterOverworldByFID = FTKHub.Instance.GetCharacterOverworldByFID(current);
-			num += (float)characterOverworldByFID.m_CharacterStats.m_PlayerLevel;
+			num += characterOverworldByFID.m_CharacterStats.m_PlayerLevel;
 		}
 		// An empty party divides by zero here and gives NaN.
-		num /= (float)loadPartyPlayers.Count;
+		num /= loadPartyPlayers.Count;
 		int num2 = FTKUtil.RoundToInt(num);
 		// Warns when the party's rounded average level is below the scourge's displayed level; for
 		// example levels 3 and 4 average 3.5.

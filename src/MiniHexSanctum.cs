@@ -200,7 +200,7 @@ public class MiniHexSanctum : MiniHexInfo
                 yield return new WaitForSeconds(1f);
         }
 
-        m_BrokenSanctum = Instantiate(m_Grand ? FTKHex.Instance.m_BrokenSanctumGrand : FTKHex.Instance.m_BrokenSanctum, transform.position, Quaternion.identity) as GameObject;
+        m_BrokenSanctum = Instantiate(m_Grand ? FTKHex.Instance.m_BrokenSanctumGrand : FTKHex.Instance.m_BrokenSanctum, transform.position, Quaternion.identity);
         AttachGameObject(m_BrokenSanctum, false);
         m_UnbrokenSanctum.SetActive(false);
 
@@ -424,7 +424,7 @@ public class MiniHexSanctum : MiniHexInfo
         FTK_characterModifier sanctumMod = FTK_characterModifierDB.GetDB().GetEntry(GetSanctumModifierID());
         string sanctumMessageEffect = FTK_characterModifier.GetModDisplay(sanctumMod, false);
 
-        FTK_talkingHead.ID portraitID = (FTK_talkingHead.ID)FTK_talkingHead.GetEnum(GetIDString());
+        FTK_talkingHead.ID portraitID = FTK_talkingHead.GetEnum(GetIDString());
         // The menu shuts down only after this portrait message finishes, through DevoteFinished.
         MessageCoordinator.Instance.CoordinateMsg(new ContinueFSM(DevoteFinished, ContinueFSM.WaitClients.Self), MessageCoordinator.MessageType.GeneralPortraitMsg, portraitID, FTKUI.GetPortraitMessageObjectiveString(sanctumMessage1, sanctumPlayerInform, sanctumMessageEffect), false);
     }

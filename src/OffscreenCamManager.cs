@@ -48,7 +48,7 @@ public class OffscreenCamManager : MonoBehaviour
 		offscreenCamera.transform.localRotation = Quaternion.identity;
 		// Each camera is placed 1000 units further along x so targets don't appear in each other's
 		// shots. The first one sits at 1000.
-		offscreenCamera.transform.localPosition = new Vector3((float)(m_CameraTable.Count * 1000), 0f, 0f);
+		offscreenCamera.transform.localPosition = new Vector3(m_CameraTable.Count * 1000, 0f, 0f);
 		offscreenCamera.Init(_width, _height);
 		return offscreenCamera;
 	}

@@ -105,7 +105,7 @@ public class OffscreenCamera : MonoBehaviour
 		// streaming case.
 		if (m_Texture2D)
 		{
-			m_Texture2D.ReadPixels(new Rect(0f, 0f, (float)m_Texture2D.width, (float)m_Texture2D.height), 0, 0);
+			m_Texture2D.ReadPixels(new Rect(0f, 0f, m_Texture2D.width, m_Texture2D.height), 0, 0);
 			m_Texture2D.Apply();
 		}
 		RenderTexture.active = active;
@@ -134,11 +134,11 @@ public class OffscreenCamera : MonoBehaviour
 		{
 			MiniHexTown miniHexTown = (MiniHexTown)((object)_poi);
 			// Towns are shown with their database render asset, not the hex's attached object.
-			m_TargetObject = (GameObject)UnityEngine.Object.Instantiate(miniHexTown.GetTownDBEntry().m_RenderAsset);
+			m_TargetObject = UnityEngine.Object.Instantiate(miniHexTown.GetTownDBEntry().m_RenderAsset);
 		}
 		else
 		{
-			m_TargetObject = (GameObject)UnityEngine.Object.Instantiate(_poi.m_AttachedObject);
+			m_TargetObject = UnityEngine.Object.Instantiate(_poi.m_AttachedObject);
 			if (_poi.m_MiniHexType == MiniHexInfo.MiniHexType.Enemy || _poi.m_MiniHexType == MiniHexInfo.MiniHexType.EnemyCamp)
 			{
 				CharacterEventListener component = m_TargetObject.GetComponent<CharacterEventListener>();
@@ -167,7 +167,7 @@ public class OffscreenCamera : MonoBehaviour
 			while (!done && nextEvent < _clip.events.Length)
 			{
 				AnimationEvent animEvent = _clip.events[nextEvent];
-				if ((double)animEvent.time > (double)playTime)
+				if (animEvent.time > (double)playTime)
 				{
 					done = true;
 				}

@@ -139,7 +139,7 @@ public class RealmCaster : MonoBehaviour
                 {
                     avgCenter += target.transform.position;
                 }
-                avgCenter /= (float)curRealmTargets.Count;
+                avgCenter /= curRealmTargets.Count;
                 
                 float nearestDist = float.PositiveInfinity;
                 foreach (RaycastHit rHit in hitList)

@@ -668,7 +668,7 @@ public class SlotControl : SlotSystemBase
                     }
                 }
 
-                if ( (float)king > (float)slotResults.Length * 0.5f )
+                if (king > slotResults.Length * 0.5f )
                     break;
 
                 float playerSkill = FTKUtil.CalcSkillValue( _cow.m_CharacterStats.GetSkillValue( skillType, true, prog ), slotResults.Length, king );
@@ -784,14 +784,14 @@ public class SlotControl : SlotSystemBase
         }
         
         RPCAllSelf( "SetSlotResults",
-                    (object)false,
-                    (object)_cow.m_FTKPlayerID,
-                    (object)_spentFocus,
-                    (object)_results,
-                    (object)_slotSuccess,
-                    (object)_skillIcon,
-                    (object)_slotType,
-                    (object)_proficiency );
+                    false,
+                    _cow.m_FTKPlayerID,
+                    _spentFocus,
+                    _results,
+                    _slotSuccess,
+                    _skillIcon,
+                    _slotType,
+                    _proficiency);
       
     }
 
@@ -882,14 +882,14 @@ public class SlotControl : SlotSystemBase
         }
 
         RPCAllSelf( "SetSlotResults",
-                        (object)false,
-                        (object)_cow.m_FTKPlayerID,
-                        (object)spentFocus,
-                        (object)slotResults,
-                        (object)successes,
-                        (object)fleeSkill.ToString(),
-                        (object)SlotType.flee,
-                        (object)-1 );
+                        false,
+                        _cow.m_FTKPlayerID,
+                        spentFocus,
+                        slotResults,
+                        successes,
+                        fleeSkill.ToString(),
+                        SlotType.flee,
+                        -1);
     }
 
     //taunt
@@ -947,14 +947,14 @@ public class SlotControl : SlotSystemBase
         }
 
         RPCAllSelf( "SetSlotResults",
-                    (object)false,
-                    (object)_cow.m_FTKPlayerID,
-                    (object)_cow.m_CharacterStats.SpentFocus,
-                    (object)slotResults,
-                    (object)successes,
-                    (object)skillToUse.ToString(),
-                    (object)SlotType.shieldtaunt,
-                    (object)-1 );
+                    false,
+                    _cow.m_FTKPlayerID,
+                    _cow.m_CharacterStats.SpentFocus,
+                    slotResults,
+                    successes,
+                    skillToUse.ToString(),
+                    SlotType.shieldtaunt,
+                    -1);
     }
 
     //general
@@ -1005,14 +1005,14 @@ public class SlotControl : SlotSystemBase
         m_CallEventsByName( "AfterSkillRoll", null );
 
         RPCAllSelf( "SetSlotResults",
-                (object)false,
-                (object)_cow.m_FTKPlayerID,
-                (object)_cow.m_CharacterStats.SpentFocus,
-                (object)slotResults,
-                (object)successes,
-                (object)_skill.ToString(),
-                (object)_slotType,
-                (object)-1 );
+                false,
+                _cow.m_FTKPlayerID,
+                _cow.m_CharacterStats.SpentFocus,
+                slotResults,
+                successes,
+                _skill.ToString(),
+                _slotType,
+                -1);
     }
 
     /// <summary>
@@ -1069,7 +1069,7 @@ public class SlotControl : SlotSystemBase
         }
 
         // Example: 3 of 5 gives 0.6 for the damage calculator.
-        float avg = (float)_slotSuccess / (float)_slotAmount;
+        float avg = _slotSuccess / (float)_slotAmount;
 
         GameLogic.Instance.m_DamageCalculator.StartEngageAttack( target, source, avg, focus, _prof, false, m_CheatAttack );
     }

@@ -336,7 +336,7 @@ public class TimeOfDayProperties : FullInspector.BaseBehavior
             {
                 // Reaches 1 on the last round of each span, so every span ends exactly on its
                 // table value. With a span of 4, alpha runs 0.25, 0.5, 0.75, 1.
-                float alpha = (float)intervalCounter / (float)m_TODLightingValues[currentToD].m_LightingDuration.RoundSpan;
+                float alpha = intervalCounter / (float)m_TODLightingValues[currentToD].m_LightingDuration.RoundSpan;
                 m_LightingValuesEachRound[i].Lerp(prevLightingValue, m_TODLightingValues[currentToD].m_LightingValues, alpha);
                 if ((int)currentToD <= (int)TimeOfDay.MidDay)
                 {
@@ -365,7 +365,7 @@ public class TimeOfDayProperties : FullInspector.BaseBehavior
                 }
                 else
                 {
-                    currentToD = (TimeOfDay)currentToD + 1;
+                    currentToD = currentToD + 1;
                 }
             }
 
@@ -426,13 +426,13 @@ public class TimeOfDayProperties : FullInspector.BaseBehavior
                 {
                     // Colour rises linearly from dawn colour at round 0 to midday colour at the
                     // peak.
-                    float alpha = 1f - ((float)(toDMidDay - i) / (float)toDMidDay) ;
+                    float alpha = 1f - ((toDMidDay - i) / (float)toDMidDay) ;
                     Color gradientC = Color.Lerp(VisualParams.Instance.m_DawnColor, VisualParams.Instance.m_MidDayColor, alpha);
                     m_RoundColor[i] = gradientC;
                 }
                 else
                 {
-                    float alpha = (float)(i - toDMidDay) / (float)toDEve;
+                    float alpha = (i - toDMidDay) / (float)toDEve;
                     Color gradientC = Color.Lerp(VisualParams.Instance.m_MidDayColor, VisualParams.Instance.m_DawnColor, alpha);
                     m_RoundColor[i] = gradientC;
                 }
@@ -448,7 +448,7 @@ public class TimeOfDayProperties : FullInspector.BaseBehavior
                 }
                 else
                 {
-                    currentToD = (TimeOfDay)currentToD + 1;
+                    currentToD = currentToD + 1;
                 }
             }
 

@@ -262,7 +262,7 @@ public class TownManager : GameLogicManagerBase
 		}
 		else
 		{
-			num = FTKUtil.RoundToInt((float)num * _poi.GetCostMultiplier(_cow));
+			num = FTKUtil.RoundToInt(num * _poi.GetCostMultiplier(_cow));
 		}
 		_cow.m_CharacterStats.ChangeGold(-num, true, true);
 		// Sent as an RPC so every client sets the new pipe.

@@ -75,8 +75,8 @@ public class uiBattleStanceButtons : MonoBehaviour, IFocusSlotCallBack
         m_DebugPanel.SetActive(false);
         // Inventory add and remove both set a rebuild request; the IDs are kept so OnDestroy can
         // unregister them.
-        m_AddEventID = FTKHub.Instance.m_Events.RegisterEvent("oncowinvadd", (System.Action<FTKEventManager.EventPayload>)this.RefreshBattleButtons);
-        m_RemoveEventID = FTKHub.Instance.m_Events.RegisterEvent("oncowinvremove", (System.Action<FTKEventManager.EventPayload>)this.RefreshBattleButtons);
+        m_AddEventID = FTKHub.Instance.m_Events.RegisterEvent("oncowinvadd", RefreshBattleButtons);
+        m_RemoveEventID = FTKHub.Instance.m_Events.RegisterEvent("oncowinvremove", RefreshBattleButtons);
     }
 
     void OnDestroy() 
@@ -325,7 +325,7 @@ public class uiBattleStanceButtons : MonoBehaviour, IFocusSlotCallBack
             {
                 // A frozen target scales the previewed max damage by the frozen percent, e.g. 10 *
                 // 0.5 = 5.
-                damage = FTKUtil.RoundToInt((float)damage * GameFlow.Instance.m_FrozenDmgPercent);
+                damage = FTKUtil.RoundToInt(damage * GameFlow.Instance.m_FrozenDmgPercent);
             }
             float accuracy = 0;
             int slots = 0;
@@ -473,7 +473,7 @@ public class uiBattleStanceButtons : MonoBehaviour, IFocusSlotCallBack
                         }
                         // The proficiency multiplier scales the max damage after the frozen
                         // scaling, e.g. 10 frozen to 5, then x1.5 gives 7.5 and rounds to 8.
-                        damage = FTKUtil.RoundToInt((float)damage * profEntry.m_DmgMultiplier);
+                        damage = FTKUtil.RoundToInt(damage * profEntry.m_DmgMultiplier);
                         if (profEntry.m_DmgTypeOverride != FTK_weaponStats2.DamageType.none)
                         {
                             dmgType = profEntry.m_DmgTypeOverride;

@@ -44,7 +44,7 @@ public class uiButtonPromptPrefab : MonoBehaviour
 				if ((bool)miniHexInfo)
 				{
 					MiniHexTown miniHexTown;
-					if ((object)miniHexInfo is MiniHexTown)
+					if (miniHexInfo is MiniHexTown)
 					{
 						miniHexTown = (MiniHexTown)(object)miniHexInfo;
 						// Spectators can inspect any town someone has visited, but never get the

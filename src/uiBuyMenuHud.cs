@@ -105,7 +105,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 		}
 		_itemIcon.m_NameText.text = _itemIcon.m_ItemInfo.GetLocalizedName();
 		// The icon table must hold an entry for every item id shown.
-		_itemIcon.m_Image.sprite = (Sprite)FTKHub.Instance.m_ItemIconTable[_itemIcon.m_ItemName];
+		_itemIcon.m_Image.sprite = FTKHub.Instance.m_ItemIconTable[_itemIcon.m_ItemName];
 	}
 
 	public Transform GetListRootTransform()

@@ -18,7 +18,7 @@ public class uiToolTipChaosLevel : uiToolTipGeneral
 		{
 			string format = FTKHub.Localized<TextMisc>(list[i]);
 			// Argument 0 is enemy health as a percent: 0.1 per chaos at chaos 3 gives 130.
-			format = string.Format(format, (1f + GameFlow.Instance.GetGameDifficulty().m_EnemyHealthPerChaos * (float)chaos) * 100f, GameFlow.Instance.GetGameDifficulty().m_ChaosHexesMultiplier * chaos);
+			format = string.Format(format, (1f + GameFlow.Instance.GetGameDifficulty().m_EnemyHealthPerChaos * chaos) * 100f, GameFlow.Instance.GetGameDifficulty().m_ChaosHexesMultiplier * chaos);
 			text += FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, _isBad: true, format) + "\n";
 		}
 		if (!string.IsNullOrEmpty(text))

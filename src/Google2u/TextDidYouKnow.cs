@@ -896,7 +896,7 @@ namespace Google2u
                 // list's range check. A null or empty string, an unknown name and an out-of-range
                 // number all throw exceptions derived from ArgumentException. All of them land in
                 // the catch below, so this method returns null rather than throwing.
-                row = (IGoogle2uRow) this.Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
+                row = this.Rows[(int)System.Enum.Parse(typeof(rowIds), in_RowString)];
             }
             catch (System.ArgumentException )
             {
@@ -918,7 +918,7 @@ namespace Google2u
                 // As in GetRow(rowIds), the enum value is the list index. A value cast from an int
                 // outside 0 to 42 makes the List indexer throw ArgumentOutOfRangeException, which
                 // reaches the caller rather than producing a null row.
-                row = (IGoogle2uRow)this.Rows[(int)in_RowID];
+                row = this.Rows[(int)in_RowID];
             }
             catch (KeyNotFoundException e)
             {

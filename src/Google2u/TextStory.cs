@@ -571,7 +571,7 @@ namespace Google2u
                 // Enum.Parse also accepts a numeric string. For example, "1" resolves to
                 // STR_queenNightTimeWarning. A number past the last row makes the list indexer
                 // throw ArgumentOutOfRangeException, which is caught below as well.
-                aRow = (IGoogle2uRow)Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
+                aRow = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
             }
             catch (ArgumentException ae)
             {

@@ -31,7 +31,7 @@ namespace GridEditor
 		{
 			try
 			{
-				return (FTK_items)GetEntryByInt((int)_enumID);
+				return GetEntryByInt((int)_enumID);
 			}
 			catch(ArgumentException)
 			{

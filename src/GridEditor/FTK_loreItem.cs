@@ -198,12 +198,12 @@ namespace GridEditor
         {
             // In the shared flag, bit 1 means unlocked and bit 2 means revealed. m_ID must parse
             // to a member of ID, because its enum value is the index.
-            return ((int)GameLogic.Instance.m_SharedUnlocks[(int)GetEnum(m_ID)] & 1) > 0;
+            return (GameLogic.Instance.m_SharedUnlocks[(int)GetEnum(m_ID)] & 1) > 0;
         }
         
         public bool IsRevealShared()
         {
-            return ((int)GameLogic.Instance.m_SharedUnlocks[(int)GetEnum(m_ID)] & 2) > 0;
+            return (GameLogic.Instance.m_SharedUnlocks[(int)GetEnum(m_ID)] & 2) > 0;
         }
 
         

@@ -35,7 +35,7 @@ namespace GridEditor
 		{
 			try
 			{
-				return (FTK_sanctumStats)GetEntryByInt((int)_enumID);
+				return GetEntryByInt((int)_enumID);
 			}
 			catch(ArgumentException)
 			{

@@ -35,7 +35,7 @@ namespace GridEditor
 		{
 			try
 			{
-				return (FTK_townStats)GetEntryByInt((int)_enumID);
+				return GetEntryByInt((int)_enumID);
 			}
 			catch(ArgumentException)
 			{

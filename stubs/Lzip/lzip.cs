@@ -53,7 +53,7 @@ public static class lzip
 			using (MemoryStream input = hasHeader && hasFooter
 				? new MemoryStream(source)
 				: new MemoryStream(source, hasHeader ? HeaderSize : 0, source.Length - (hasHeader ? HeaderSize : 0)))
-			using (Stream z = hasHeader && hasFooter ? (Stream)new GZipStream(input, CompressionMode.Decompress) : new DeflateStream(input, CompressionMode.Decompress))
+			using (Stream z = hasHeader && hasFooter ? new GZipStream(input, CompressionMode.Decompress) : new DeflateStream(input, CompressionMode.Decompress))
 			using (MemoryStream output = new MemoryStream())
 			{
 				z.CopyTo(output);

@@ -91,7 +91,7 @@ namespace UnityEngine
 				float ex, ey, ez;
 				if (Math.Abs(sinX) >= 0.99999f)
 				{
-					ex = (float)Math.Sign(sinX) * 90f;
+					ex = Math.Sign(sinX) * 90f;
 					ez = 0f;
 					// gimbal lock: fold the remaining rotation into y
 					ey = (float)Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z)) * Mathf.Rad2Deg;

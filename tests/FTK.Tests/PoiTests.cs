@@ -13,7 +13,7 @@ public class PoiTests
 	public void TownMenuOpensShopQuestsAndServices()
 	{
 		Host host = Host.StartNewGame();
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		Assert.Same(town, host.m_Hero.m_HexLand.m_POI);
 		Assert.Equal(town.m_ID.ToString(), town.m_HexLand.name);
 		Assert.Same(town, town.m_NameTag.m_Town);
@@ -350,7 +350,7 @@ public class PoiTests
 	public void TownPricesUnderBanditKingAndDemoQuests()
 	{
 		Host host = Host.StartNewGame();
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		float normal = town.GetCostMultiplier(host.m_Hero);
 		HexLand hex = host.FreeLandNear(host.m_Hero.m_HexLand);
 		MiniHexHaunt haunt = FTKHub.Instance.NetworkInstantisateMiniHex("MMhaunt", hex.gameObject, new object[] { FTK_hauntStats.ID.Haunt06 }).GetComponent<MiniHexHaunt>();

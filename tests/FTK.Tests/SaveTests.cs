@@ -320,7 +320,7 @@ public class SaveTests
 
 		Host again = Host.Start();
 		again.LoadGame(file);
-		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown start = FTKHub.Instance.m_StartTown;
 		start.OnFastTravel(again.m_Hero);
 		Assert.Equal(towns[1], Assert.Single(uiFastTravelMenu.Instance.m_Buttons).m_LocationText.text);
 		uiFastTravelMenu.Instance.DisableMenu();

@@ -23,7 +23,7 @@ public class TownTests
 	public void MarketRestocksOnRoundZeroAndTierRise()
 	{
 		Host host = Host.StartNewGame();
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		Assert.Equal(1, town.m_MarketRefreshHistory);
 		Assert.Equal(1, town.m_ShopItemStockCurrent.GetItemCount(FTK_itembase.ID.herbPanax1));
 		Assert.Equal(1, town.m_ShopItemStockCurrent.GetItemCount(FTK_itembase.ID.bladeCursed));
@@ -51,7 +51,7 @@ public class TownTests
 	public void QuestRefreshStopsAtItsUseCap()
 	{
 		Host host = Host.StartNewGame();
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		GameDefinition.Instance.m_QuestRefresh.m_MaxUse = 1;
 		town.RemoveQuest(town.m_QuestList[0]);
 		Assert.Empty(town.m_QuestList);
@@ -69,7 +69,7 @@ public class TownTests
 	public void SideQuestTakenFromTheBoardIsCarriedOut()
 	{
 		Host host = Host.StartNewGame();
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		host.OpenLocationMenu(host.m_Hero, town, true);
 		host.ClickEntry("OnGetQuest");
 		uiGetQuestMenu board = uiGetQuestMenu.Instance;
@@ -123,7 +123,7 @@ public class TownTests
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
 		CharacterStats stats = hero.m_CharacterStats;
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		uiTownServiceMenu menu = uiTownServiceMenu.Instance;
 		stats.m_HealthCurrent = 1;
 		stats.m_FocusPoints = 0;
@@ -215,7 +215,7 @@ public class TownTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		MiniHexTown town = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown town = FTKHub.Instance.m_StartTown;
 		host.OpenLocationMenu(hero, town, true);
 		host.ClickEntry("OnVisitShop");
 		host.Run(1);
@@ -336,7 +336,7 @@ public class TownTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown start = FTKHub.Instance.m_StartTown;
 		MiniHexTown other = Town(FTK_realm.ID.PoisonBog);
 		host.EnterHex(hero, other.m_HexLand);
 		host.EnterHex(hero, start.m_HexLand);
@@ -363,7 +363,7 @@ public class TownTests
 	{
 		Host host = Host.StartNewGame();
 		CharacterOverworld hero = host.m_Hero;
-		MiniHexTown start = (MiniHexTown)FTKHub.Instance.m_StartTown;
+		MiniHexTown start = FTKHub.Instance.m_StartTown;
 		Town(FTK_realm.ID.PoisonBog).m_VisitedBy.Add(hero.m_FTKPlayerID);
 		hero.m_CharacterStats.ChangeGold(-hero.m_CharacterStats.m_Gold);
 		start.OnFastTravel(hero);
