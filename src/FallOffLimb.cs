@@ -14,8 +14,7 @@ public class FallOffLimb : MonoBehaviour
 
 	public void Awake()
 	{
-		Rigidbody[] rigidbodies = m_Rigidbodies;
-		foreach (Rigidbody rigidbody in rigidbodies)
+		foreach (Rigidbody rigidbody in m_Rigidbodies)
 		{
 			rigidbody.gameObject.SetActive(false);
 		}
@@ -34,26 +33,24 @@ public class FallOffLimb : MonoBehaviour
 		Material[] materials = m_Renderer.materials;
 		materials[m_FallOffMaterialIndex] = m_InvisibleMaterial;
 		m_Renderer.materials = materials;
-		Vector3 vector = Vector3.zero;
-		Rigidbody[] rigidbodies = m_Rigidbodies;
-		foreach (Rigidbody rigidbody in rigidbodies)
+		Vector3 center = Vector3.zero;
+		foreach (Rigidbody rigidbody in m_Rigidbodies)
 		{
 			rigidbody.gameObject.SetActive(true);
-			vector += rigidbody.transform.position;
+			center += rigidbody.transform.position;
 		}
 		// Averages the rigidbody positions to get a center; with an empty array this divides by
 		// zero.
-		vector /= m_Rigidbodies.Length;
-		Rigidbody[] rigidbodies2 = m_Rigidbodies;
-		foreach (Rigidbody rigidbody2 in rigidbodies2)
+		center /= m_Rigidbodies.Length;
+		foreach (Rigidbody rigidbody in m_Rigidbodies)
 		{
 			// Each piece is pushed away from the center, biased toward the strike direction.
 			// VelocityChange ignores mass.
-			Vector3 vector2 = rigidbody2.transform.position - vector;
-			vector2.Normalize();
-			vector2 += _struckDir;
-			vector2.Normalize();
-			rigidbody2.AddForce(vector2 * VisualParams.Instance.m_FallOffForce, ForceMode.VelocityChange);
+			Vector3 push = rigidbody.transform.position - center;
+			push.Normalize();
+			push += _struckDir;
+			push.Normalize();
+			rigidbody.AddForce(push * VisualParams.Instance.m_FallOffForce, ForceMode.VelocityChange);
 		}
 		if ((bool)m_HideWhenFallOff)
 		{

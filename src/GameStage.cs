@@ -161,8 +161,7 @@ public class GameStage : BaseBehavior
 
 	public bool ContainRealm(FTK_realm.ID _realmID)
 	{
-		FTK_realm.ID[] realms = m_Realms;
-		foreach (FTK_realm.ID iD in realms)
+		foreach (FTK_realm.ID iD in m_Realms)
 		{
 			if (iD == _realmID)
 			{
@@ -181,8 +180,7 @@ public class GameStage : BaseBehavior
 		m_ActualRealms = new List<FTK_realm.ID>();
 		foreach (FTK_realm.ID key in GameLogic.Instance.m_BigHexInRealm.Keys)
 		{
-			FTK_realm.ID[] realms = m_Realms;
-			foreach (FTK_realm.ID iD in realms)
+			foreach (FTK_realm.ID iD in m_Realms)
 			{
 				if (key == iD && !m_ActualRealms.Contains(key))
 				{
@@ -208,12 +206,11 @@ public class GameStage : BaseBehavior
 	{
 		GameDefinition.Instance.m_GameDefData.m_StageCompleted[m_StageIndex] = true;
 		GameEventManager.Instance.m_LastActCompletedOnRound = GameFlow.Instance.m_RoundCount;
-		GameDefinition instance = GameDefinition.Instance;
 		// Progress for the next stage is unlocked and new lore set only the first time, guarded by
 		// IsUnlockProgress.
 		if (GameDefinition.Instance.m_UnlockProgress && !string.IsNullOrEmpty(m_NextStageID))
 		{
-			GameStage gameStage = instance.m_Stages[m_NextStageID];
+			GameStage gameStage = GameDefinition.Instance.m_Stages[m_NextStageID];
 			if (!gameStage.IsUnlockProgress())
 			{
 				gameStage.UnlockProgress();
