@@ -74,13 +74,13 @@ public class MiniHexEnemy : MiniHexInfo
 		{
 			UnityEngine.Object.Destroy(this.m_AttachedObject);
 		}
-		bool flag = true;
+		bool showRealModel = true;
 		this.m_IsDemisVisual = false;
 		// While Demis is active, randomizable enemies show a placeholder instead of their real
 		// model, and the placeholder gets no animator or listener setup.
 		if (HauntManager.IsDemisActive(false) && this.m_EnemyCombat.CanBeRandomized())
 		{
-			flag = false;
+			showRealModel = false;
 			this.m_IsDemisVisual = true;
 			this.AttachGameObject(UnityEngine.Object.Instantiate<GameObject>(FTKHex.Instance.m_DemisEnemyPlaceHolderPrefab), false);
 		}
@@ -88,7 +88,7 @@ public class MiniHexEnemy : MiniHexInfo
 		{
 			this.AttachGameObject(UnityEngine.Object.Instantiate<GameObject>(FTKHub.Instance.GetEnemyPrefab(this.m_EnemyCombat.m_ID)), false);
 		}
-		if (flag)
+		if (showRealModel)
 		{
 			this.m_Controller = this.m_AttachedObject.GetComponent<Animator>();
 			CharacterEventListener component = this.m_AttachedObject.GetComponent<CharacterEventListener>();
@@ -246,17 +246,17 @@ public class MiniHexEnemy : MiniHexInfo
 			// Spreads removal over the remaining time; for example 2 rounds till night gives 6 and
 			// a 1 in 6 chance per call, and 0 falls back to certain removal.
 			int roundsTillNight = FTKHub.Instance.m_TimeOfDayProperties.GetRoundsTillNight() * 3;
-			float num = 1f;
+			float decayChance = 1f;
 			if (roundsTillNight > 0)
 			{
-				num = 1f / roundsTillNight;
+				decayChance = 1f / roundsTillNight;
 			}
 			// Enemies below the stage's minimum difficulty are always removed.
 			if (this.m_EnemyCombat.GetEnemyLevel() < GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_OverworldMinDifficulty)
 			{
-				num = 1f;
+				decayChance = 1f;
 			}
-			if (UnityEngine.Random.value < num)
+			if (UnityEngine.Random.value < decayChance)
 			{
 				base.RPCAllSelf("DecayHexRPC", new object[]
 				{
@@ -272,24 +272,24 @@ public class MiniHexEnemy : MiniHexInfo
 	/// </summary>
 	public virtual void GetEnemiesForCombat(GameFlow.CombatType _initiatives, List<HexLand> nearbyHex, ref int enemyCount, List<MiniHexEnemy> _enemyPOI, List<string> nearbyEnemiesList, List<HexLandID> hexLandIDList, bool _hideCrew, ref string _encounterBase, out bool _includeParty, out bool _includeAllParty)
 	{
-		bool flag = false;
+		bool isKraken = false;
 		_includeParty = false;
 		_includeAllParty = false;
-		bool flag2 = false;
+		bool isChaosBeast = false;
 		// The kraken head always brings its two tentacles on its own hex and uses up all extra
 		// slots.
 		if (this.m_EnemyCombat.m_ID == FTK_enemyCombat.ID.krakenHead.ToString())
 		{
-			flag = true;
+			isKraken = true;
 		}
 		else if (this.m_EnemyCombat.m_ID == FTK_enemyCombat.ID.chaosBeast.ToString())
 		{
 			_encounterBase = "baseCH";
 			_includeParty = true;
 			_includeAllParty = true;
-			flag2 = true;
+			isChaosBeast = true;
 		}
-		if (flag2)
+		if (isChaosBeast)
 		{
 			// The chaos beast fights alone with the whole party, so any enemies gathered earlier
 			// are discarded.
@@ -301,7 +301,7 @@ public class MiniHexEnemy : MiniHexInfo
 			enemyCount = 0;
 			_enemyPOI.Add(this);
 		}
-		else if (flag)
+		else if (isKraken)
 		{
 			nearbyEnemiesList.Add(this.m_EnemyType);
 			hexLandIDList.Add(new HexLandID(this.m_HexLand));
@@ -331,50 +331,50 @@ public class MiniHexEnemy : MiniHexInfo
 					}
 				}
 			}
-			bool flag3 = HauntManager.IsHangManActive(false);
+			bool isHangManActive = HauntManager.IsHangManActive(false);
 			if (enemyCount != 0)
 			{
-				int num = 0;
+				int extrasToSummon = 0;
 				List<FTK_enemyCombat.ID> list = new List<FTK_enemyCombat.ID>();
 				if (this.m_EnemyCombat.m_OverworldCrew)
 				{
-					num = 2;
+					extrasToSummon = 2;
 					// Crew enemies are drawn from one level below to this enemy's level.
 					list = this.m_EnemyCombat.GetCrew(3, this.m_EnemyCombat.GetEnemyLevel() - 1, this.m_EnemyCombat.GetEnemyLevel());
 				}
-				else if (flag3)
+				else if (isHangManActive)
 				{
-					num = 1;
+					extrasToSummon = 1;
 					int overworldMaxDifficulty = GameDefinition.Instance.GetGameStage().GetProgressionTierDB().m_OverworldMaxDifficulty;
 					list = GameLogic.Instance.m_HauntManager.GetHangManEnemiesToSpawn(overworldMaxDifficulty, overworldMaxDifficulty + 1);
 				}
-				if (num > 0)
+				if (extrasToSummon > 0)
 				{
-					while (enemyCount != 0 && num != 0)
+					while (enemyCount != 0 && extrasToSummon != 0)
 					{
-						bool flag4 = _hideCrew;
+						bool hideExtra = _hideCrew;
 						// An empty list here would make the index fail; the draw picks with
 						// repetition.
-						FTK_enemyCombat.ID id = list[UnityEngine.Random.Range(0, list.Count)];
+						FTK_enemyCombat.ID extraID = list[UnityEngine.Random.Range(0, list.Count)];
 						// Hangman-summoned enemies are always shown, even when crew would be
 						// hidden.
-						if (_hideCrew && flag3 && GameLogic.Instance.m_HauntManager.m_HangManEnemies.Contains(id))
+						if (_hideCrew && isHangManActive && GameLogic.Instance.m_HauntManager.m_HangManEnemies.Contains(extraID))
 						{
-							flag4 = false;
+							hideExtra = false;
 						}
-						if (flag4)
+						if (hideExtra)
 						{
 							nearbyEnemiesList.Add(FTK_enemyCombat.ID.None.ToString());
 						}
 						else
 						{
-							nearbyEnemiesList.Add(id.ToString());
+							nearbyEnemiesList.Add(extraID.ToString());
 						}
 						// Summoned extras reuse the first hex entry, so the list must already hold
 						// one.
 						hexLandIDList.Add(hexLandIDList[0]);
 						enemyCount--;
-						num--;
+						extrasToSummon--;
 					}
 				}
 			}

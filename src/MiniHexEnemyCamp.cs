@@ -15,11 +15,11 @@ public class MiniHexEnemyCamp : MiniHexEnemy
 		base.Awake();
 		// Every variant is switched off first so only the one matching the camp type stays
 		// visible; a missing key there throws.
-		foreach (GameObject current in this.m_CampAssets.Values)
+		foreach (GameObject campAsset in this.m_CampAssets.Values)
 		{
-			if (current.activeSelf)
+			if (campAsset.activeSelf)
 			{
-				current.SetActive(false);
+				campAsset.SetActive(false);
 			}
 		}
 		this.m_CampAssets[this.m_EnemyCombat.m_Camp].SetActive(true);
@@ -29,21 +29,21 @@ public class MiniHexEnemyCamp : MiniHexEnemy
 	{
 		_includeParty = false;
 		_includeAllParty = false;
-		bool flag = false;
+		bool foundBounty = false;
 		Quest quest = null;
 		// A bounty quest targeting this camp replaces the usual roster with the quest's enemy
 		// list; the first bounty found wins.
-		foreach (int current in this.m_DestForQuests)
+		foreach (int questID in this.m_DestForQuests)
 		{
-			Quest quest2 = GameLogic.Instance.m_QuestTable[current];
-			if (quest2.m_Type == Quest.Type.Bounty)
+			Quest destQuest = GameLogic.Instance.m_QuestTable[questID];
+			if (destQuest.m_Type == Quest.Type.Bounty)
 			{
-				quest = quest2;
-				flag = true;
+				quest = destQuest;
+				foundBounty = true;
 				break;
 			}
 		}
-		if (flag)
+		if (foundBounty)
 		{
 			for (int i = 0; i < quest.m_Enemies.Length; i++)
 			{

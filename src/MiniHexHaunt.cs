@@ -199,10 +199,10 @@ public class MiniHexHaunt : MiniHexInfo
 	{
 		List<string> list = new List<string>();
 		FTK_enemyCombat.ID[] enemySet = FTK_enemySetDB.Get(this.GetHauntDBEntry().m_EnemySet).GetEnemySet();
-		FTK_enemyCombat.ID[] array = enemySet;
-		for (int i = 0; i < array.Length; i++)
+		FTK_enemyCombat.ID[] enemyIDs = enemySet;
+		for (int i = 0; i < enemyIDs.Length; i++)
 		{
-			FTK_enemyCombat.ID id = array[i];
+			FTK_enemyCombat.ID id = enemyIDs[i];
 			FTK_enemyCombat fTK_enemyCombat = FTK_enemyCombatDB.Get(id);
 			if (_lock)
 			{
@@ -227,15 +227,15 @@ public class MiniHexHaunt : MiniHexInfo
 	{
 		if (this.m_HauntSealed)
 		{
-			string[] array = new string[1];
-			int num = 0;
+			string[] messageArgs = new string[1];
+			int messageArgIndex = 0;
 			Color storyQuestColor = VisualParams.Instance.m_ColorTints.m_StoryQuestColor;
-			string[] array2 = new string[1];
-			int num2 = 0;
-			array2[num2] = this.GetPOIDisplayValue();
-			array[num] = FTKUI.GetKeyInfoRichText(storyQuestColor, true, array2);
+			string[] richTextArgs = new string[1];
+			int richTextArgIndex = 0;
+			richTextArgs[richTextArgIndex] = this.GetPOIDisplayValue();
+			messageArgs[messageArgIndex] = FTKUI.GetKeyInfoRichText(storyQuestColor, true, richTextArgs);
 			// Sealed sites only show a global message naming the site instead of the menu.
-			string message = string.Format(FTKHub.Localized<TextMisc>("STR_GameAlert10"), array);
+			string message = string.Format(FTKHub.Localized<TextMisc>("STR_GameAlert10"), messageArgs);
 			MessageCoordinator.Instance.CoordinateMsg(_cfsm, MessageCoordinator.MessageType.GlobalMessageCOW, new object[]
 			{
 				message,
@@ -269,19 +269,19 @@ public class MiniHexHaunt : MiniHexInfo
 	
 	public bool DisplayHauntWarning(CharacterOverworld _source)
 	{
-		float num = 0f;
+		float averageLevel = 0f;
 		List<FTKPlayerID> loadPartyPlayers = this.GetLoadPartyPlayers(_source);
-		foreach (FTKPlayerID current in loadPartyPlayers)
+		foreach (FTKPlayerID playerID in loadPartyPlayers)
 		{
-			CharacterOverworld characterOverworldByFID = FTKHub.Instance.GetCharacterOverworldByFID(current);
-			num += characterOverworldByFID.m_CharacterStats.m_PlayerLevel;
+			CharacterOverworld characterOverworldByFID = FTKHub.Instance.GetCharacterOverworldByFID(playerID);
+			averageLevel += characterOverworldByFID.m_CharacterStats.m_PlayerLevel;
 		}
 		// An empty party divides by zero here and gives NaN.
-		num /= loadPartyPlayers.Count;
-		int num2 = FTKUtil.RoundToInt(num);
+		averageLevel /= loadPartyPlayers.Count;
+		int roundedAverageLevel = FTKUtil.RoundToInt(averageLevel);
 		// Warns when the party's rounded average level is below the scourge's displayed level; for
 		// example levels 3 and 4 average 3.5.
-		return num2 < this.GetHauntDifficultyLevelDisplay();
+		return roundedAverageLevel < this.GetHauntDifficultyLevelDisplay();
 	}
 	
 	public override void OnShowLocationMenu(CharacterOverworld _cow)

@@ -262,62 +262,62 @@ public class OffscreenCamera : MonoBehaviour
 
 	private void SetTargetPosition(string _camName)
 	{
-		bool flag = false;
-		Transform x = null;
-		// flag2 is true when the camera transform was found anywhere under the target by the
-		// recursive search. In that case the target is re-parented under that transform so the
-		// transform sits at the camera origin.
-		bool flag2 = true;
+		bool foundCamTransform = false;
+		Transform camTransform = null;
+		// foundByRecursiveSearch is true when the camera transform was found anywhere under the
+		// target by the recursive search. In that case the target is re-parented under that
+		// transform so the transform sits at the camera origin.
+		bool foundByRecursiveSearch = true;
 		if (!string.IsNullOrEmpty(_camName))
 		{
-			x = FTKUtil.FindTransformRecursive(m_TargetObject.transform, _camName);
-			if (x == null)
+			camTransform = FTKUtil.FindTransformRecursive(m_TargetObject.transform, _camName);
+			if (camTransform == null)
 			{
-				flag2 = false;
+				foundByRecursiveSearch = false;
 				// Fallback lookup only under CameraRoot. The pose is moved onto the target, and
 				// the found transform is put back under its old parent.
-				x = m_TargetObject.transform.Find("CameraRoot/" + _camName);
+				camTransform = m_TargetObject.transform.Find("CameraRoot/" + _camName);
 			}
 		}
-		if (x == null)
+		if (camTransform == null)
 		{
 			CharacterEventListener component = m_TargetObject.GetComponent<CharacterEventListener>();
 			if (component && component.m_CharacterOverworld && component.m_CharacterOverworld.m_WaitForRespawn)
 			{
-				x = m_TargetObject.transform.Find("CameraRoot/DeadCam");
-				flag2 = false;
+				camTransform = m_TargetObject.transform.Find("CameraRoot/DeadCam");
+				foundByRecursiveSearch = false;
 			}
 		}
-		if (x)
+		if (camTransform)
 		{
-			if (flag2)
+			if (foundByRecursiveSearch)
 			{
-				x.parent = null;
-				m_TargetObject.transform.parent = x;
-				x.transform.parent = base.transform;
-				x.localPosition = Vector3.zero;
-				x.localRotation = Quaternion.identity;
+				camTransform.parent = null;
+				m_TargetObject.transform.parent = camTransform;
+				camTransform.transform.parent = base.transform;
+				camTransform.localPosition = Vector3.zero;
+				camTransform.localRotation = Quaternion.identity;
 			}
 			else
 			{
-				Transform parent = x.transform.parent;
-				x.transform.parent = null;
-				m_TargetObject.transform.parent = x;
+				Transform parent = camTransform.transform.parent;
+				camTransform.transform.parent = null;
+				m_TargetObject.transform.parent = camTransform;
 				// The target's local pose relative to the found transform is read, then applied
 				// under the camera. This puts the target where it would appear if the camera were
 				// at that transform.
-				Vector3 localPosition2 = m_TargetObject.transform.localPosition;
-				Quaternion localRotation2 = m_TargetObject.transform.localRotation;
-				Vector3 localScale2 = m_TargetObject.transform.localScale;
+				Vector3 targetLocalPosition = m_TargetObject.transform.localPosition;
+				Quaternion targetLocalRotation = m_TargetObject.transform.localRotation;
+				Vector3 targetLocalScale = m_TargetObject.transform.localScale;
 				m_TargetObject.transform.parent = base.transform;
-				m_TargetObject.transform.localPosition = localPosition2;
-				m_TargetObject.transform.localRotation = localRotation2;
-				m_TargetObject.transform.localScale = localScale2;
-				x.transform.parent = parent;
+				m_TargetObject.transform.localPosition = targetLocalPosition;
+				m_TargetObject.transform.localRotation = targetLocalRotation;
+				m_TargetObject.transform.localScale = targetLocalScale;
+				camTransform.transform.parent = parent;
 			}
-			flag = true;
+			foundCamTransform = true;
 		}
-		if (!flag)
+		if (!foundCamTransform)
 		{
 			UnityEngine.Debug.Log("No camera transform found for " + m_TargetObject.name);
 			// With no camera transform, the target is placed 3 units in front of the camera.

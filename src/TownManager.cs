@@ -17,9 +17,9 @@ public class TownManager : GameLogicManagerBase
 		// Rebuilt from the keys of m_ShopDictionarys on every init, so each shop type gets a fresh
 		// shuffled deck and none are left from a previous game.
 		m_ShuffleDictionarys.Clear();
-		foreach (TownManager.ShopType i in m_ShopDictionarys.Keys)
+		foreach (TownManager.ShopType shopType in m_ShopDictionarys.Keys)
 		{
-			m_ShuffleDictionarys.Add(i, new TownManager.ShuffleLootDrop(this, i));
+			m_ShuffleDictionarys.Add(shopType, new TownManager.ShuffleLootDrop(this, shopType));
 		}
 	}
 
@@ -27,15 +27,15 @@ public class TownManager : GameLogicManagerBase
 	{
 		// True only on a new round while the round count is still zero, so the first round always
 		// restocks.
-		bool flag = (GameFlow.Instance.m_RoundCount != 0) ? false : _isNewRound;
+		bool isFirstRound = (GameFlow.Instance.m_RoundCount != 0) ? false : _isNewRound;
 		foreach (MiniHexTown miniHexTown in GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town))
 		{
 			miniHexTown.UpdateTurn(_isNewRound);
 		}
-		bool flag2 = false;
-		if (flag)
+		bool restockTowns = false;
+		if (isFirstRound)
 		{
-			flag2 = true;
+			restockTowns = true;
 		}
 		else
 		{
@@ -44,26 +44,26 @@ public class TownManager : GameLogicManagerBase
 			FTK_progressionTier.ID currentProgressionTier = GameDefinition.Instance.GetGameStage().GetCurrentProgressionTier();
 			if ((int)currentProgressionTier > GameDefinition.Instance.m_GameDefData.m_ProgressionTier)
 			{
-				flag2 = true;
+				restockTowns = true;
 				GameDefinition.Instance.m_GameDefData.m_ProgressionTier = (int)currentProgressionTier;
 			}
 		}
-		if (flag2)
+		if (restockTowns)
 		{
-			foreach (MiniHexTown miniHexTown2 in GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town))
+			foreach (MiniHexTown townToRestock in GameLogic.Instance.GetPOIList(MiniHexInfo.MiniHexType.Town))
 			{
 				// Unused here; the realm cap is applied again inside CreateShopInventory for
 				// towns.
-				GameStage cappedStage = GameDefinition.Instance.GetCappedStage(miniHexTown2.m_HexLand.GetRealm());
+				GameStage cappedStage = GameDefinition.Instance.GetCappedStage(townToRestock.m_HexLand.GetRealm());
 				// Market and quest refreshes are tested apart, so one town can refresh one without
 				// the other.
-				if (GameDefinition.Instance.m_MarketRefresh.IsActive(miniHexTown2, miniHexTown2.m_MarketRefreshHistory, 0))
+				if (GameDefinition.Instance.m_MarketRefresh.IsActive(townToRestock, townToRestock.m_MarketRefreshHistory, 0))
 				{
-					miniHexTown2.UpdateMarketItems();
+					townToRestock.UpdateMarketItems();
 				}
-				if (GameDefinition.Instance.m_QuestRefresh.IsActive(miniHexTown2, miniHexTown2.m_QuestRefreshHistory, miniHexTown2.m_QuestTaken))
+				if (GameDefinition.Instance.m_QuestRefresh.IsActive(townToRestock, townToRestock.m_QuestRefreshHistory, townToRestock.m_QuestTaken))
 				{
-					miniHexTown2.UpdateSideQuest();
+					townToRestock.UpdateSideQuest();
 				}
 			}
 		}
@@ -93,22 +93,22 @@ public class TownManager : GameLogicManagerBase
 		}
 		foreach (FTK_itembase.ID id in GameDefinition.Instance.m_PortInventory)
 		{
-			int num = 0;
-			int item_count = 0;
+			int shopStock = 0;
+			int goldValue = 0;
 			if (FTK_itemsDB.GetDB().IsContainID(id.ToString()))
 			{
-				num = FTK_itemsDB.GetDB().GetEntry(id)._shopStock;
-				item_count = FTK_itemsDB.GetDB().GetEntry(id)._goldValue;
+				shopStock = FTK_itemsDB.GetDB().GetEntry(id)._shopStock;
+				goldValue = FTK_itemsDB.GetDB().GetEntry(id)._goldValue;
 			}
 			else
 			{
-				num = FTK_weaponStats2DB.GetDB().GetEntry(id)._shopStock;
-				item_count = FTK_weaponStats2DB.GetDB().GetEntry(id)._goldValue;
+				shopStock = FTK_weaponStats2DB.GetDB().GetEntry(id)._shopStock;
+				goldValue = FTK_weaponStats2DB.GetDB().GetEntry(id)._goldValue;
 			}
 			// Indexer assignment overwrites a repeated id in the stock map, but the container Add
 			// runs for each occurrence.
-			_poi.m_ShopItemStock[id] = num;
-			_poi.m_ShopItemStockCurrent.Add(id, num);
+			_poi.m_ShopItemStock[id] = shopStock;
+			_poi.m_ShopItemStockCurrent.Add(id, shopStock);
 		}
 	}
 
@@ -126,23 +126,23 @@ public class TownManager : GameLogicManagerBase
 		{
 			_poi.m_ShopItemStockCurrent = new ItemContainer();
 		}
-		int num = GameDefinition.Instance.GetGameStage().GetItemLevel();
+		int itemLevel = GameDefinition.Instance.GetGameStage().GetItemLevel();
 		if (_poi is MiniHexDungeon)
 		{
 			MiniHexDungeon miniHexDungeon = (MiniHexDungeon)_poi;
 			// Dungeon shops take half the dungeon difficulty, with integer division: difficulty 7
 			// gives item level 3.
-			num = GameDefinition.Instance.GetDungeonDifficultyLevel(miniHexDungeon, miniHexDungeon.m_Level) / 2;
+			itemLevel = GameDefinition.Instance.GetDungeonDifficultyLevel(miniHexDungeon, miniHexDungeon.m_Level) / 2;
 		}
 		else if (_poi is MiniHexTown)
 		{
 			// Towns never stock above their realm's capped item level, even when the game stage is
 			// further on.
-			num = Mathf.Min(num, GameDefinition.Instance.GetCappedStage(_poi.m_HexLand.GetRealm()).GetItemLevel());
+			itemLevel = Mathf.Min(itemLevel, GameDefinition.Instance.GetCappedStage(_poi.m_HexLand.GetRealm()).GetItemLevel());
 		}
 		for (int i = 0; i < _maxItems; i++)
 		{
-			if (!this.GenerateUniqueShopItem(_shop, num, _poi, _townMarket, _nightMarket, _dungeonMerch))
+			if (!this.GenerateUniqueShopItem(_shop, itemLevel, _poi, _townMarket, _nightMarket, _dungeonMerch))
 			{
 				break;
 			}
@@ -156,13 +156,13 @@ public class TownManager : GameLogicManagerBase
 	/// </summary>
 	private bool GenerateUniqueShopItem(TownManager.ShopType _shop, int _level, MiniHexInfo _poi, bool _townMarket, bool _nightMarket, bool _dungeonMerch)
 	{
-		List<FTK_itembase> list = new List<FTK_itembase>();
-		List<FTK_itembase> list2 = new List<FTK_itembase>();
+		List<FTK_itembase> categoryItems = new List<FTK_itembase>();
+		List<FTK_itembase> eligibleItems = new List<FTK_itembase>();
 		foreach (FTK_itembase.ObjectType key in this.m_ShopDictionarys[_shop])
 		{
-			list.AddRange(FTKHub.Instance.m_ItemsByCategory[key]);
+			categoryItems.AddRange(FTKHub.Instance.m_ItemsByCategory[key]);
 		}
-		foreach (FTK_itembase ftk_itembase in list)
+		foreach (FTK_itembase ftk_itembase in categoryItems)
 		{
 			if (_level >= ftk_itembase.m_MinLevel && _level <= ftk_itembase.m_MaxLevel)
 			{
@@ -172,47 +172,47 @@ public class TownManager : GameLogicManagerBase
 				{
 					if (FTK_itemsDB.GetDB().IsItemUnlocked(id))
 					{
-						bool flag = false;
+						bool inEnabledMarket = false;
 						if (_townMarket && ftk_itembase.m_TownMarket)
 						{
-							flag = true;
+							inEnabledMarket = true;
 						}
 						if (_nightMarket && ftk_itembase.m_NightMarket)
 						{
-							flag = true;
+							inEnabledMarket = true;
 						}
 						if (_dungeonMerch && ftk_itembase.m_DungeonMerchant)
 						{
-							flag = true;
+							inEnabledMarket = true;
 						}
-						if (flag)
+						if (inEnabledMarket)
 						{
-							list2.Add(ftk_itembase);
+							eligibleItems.Add(ftk_itembase);
 						}
 					}
 				}
 			}
 		}
-		if (list2.Count > 0)
+		if (eligibleItems.Count > 0)
 		{
-			int index = UnityEngine.Random.Range(0, list2.Count);
-			FTK_itembase.ID id2 = FTK_itembase.GetEnum(list2[index].m_ID);
-			int item_count = 0;
-			int item_count2 = 0;
-			if (FTK_itemsDB.GetDB().IsContainID(id2.ToString()))
+			int index = UnityEngine.Random.Range(0, eligibleItems.Count);
+			FTK_itembase.ID pickedID = FTK_itembase.GetEnum(eligibleItems[index].m_ID);
+			int shopStock = 0;
+			int goldValue = 0;
+			if (FTK_itemsDB.GetDB().IsContainID(pickedID.ToString()))
 			{
-				item_count = FTK_itemsDB.GetDB().GetEntry(id2)._shopStock;
-				item_count2 = FTK_itemsDB.GetDB().GetEntry(id2)._goldValue;
+				shopStock = FTK_itemsDB.GetDB().GetEntry(pickedID)._shopStock;
+				goldValue = FTK_itemsDB.GetDB().GetEntry(pickedID)._goldValue;
 			}
 			else
 			{
-				item_count = FTK_weaponStats2DB.GetDB().GetEntry(id2)._shopStock;
-				item_count2 = FTK_weaponStats2DB.GetDB().GetEntry(id2)._goldValue;
+				shopStock = FTK_weaponStats2DB.GetDB().GetEntry(pickedID)._shopStock;
+				goldValue = FTK_weaponStats2DB.GetDB().GetEntry(pickedID)._goldValue;
 			}
 			// Stock comes from the item database, or from the weapon stats database when the id is
 			// not an item.
-			_poi.m_ShopItemStock[id2] = item_count;
-			_poi.m_ShopItemStockCurrent.Add(id2, item_count);
+			_poi.m_ShopItemStock[pickedID] = shopStock;
+			_poi.m_ShopItemStockCurrent.Add(pickedID, shopStock);
 			return true;
 		}
 		return false;
@@ -251,24 +251,24 @@ public class TownManager : GameLogicManagerBase
 	{
 		// The next pipe is the enum value after the current one, so the pipe enum order must
 		// follow the upgrade order.
-		FTK_pipe.ID id = (FTK_pipe.ID)((int)_cow.m_CharacterStats.m_Pipe + 1);
-		int num = FTK_pipeDB.GetDB().GetEntry(id).m_UpgradeToCost;
+		FTK_pipe.ID nextPipeID = (FTK_pipe.ID)((int)_cow.m_CharacterStats.m_Pipe + 1);
+		int upgradeCost = FTK_pipeDB.GetDB().GetEntry(nextPipeID).m_UpgradeToCost;
 		if (_poi is MiniHexTown)
 		{
 			MiniHexTown miniHexTown = (MiniHexTown)_poi;
 			// Towns use their own service pricing; other POIs scale the base cost by the POI
 			// multiplier and round.
-			num = miniHexTown.GetTownServiceCost(_cow, num, false);
+			upgradeCost = miniHexTown.GetTownServiceCost(_cow, upgradeCost, false);
 		}
 		else
 		{
-			num = FTKUtil.RoundToInt(num * _poi.GetCostMultiplier(_cow));
+			upgradeCost = FTKUtil.RoundToInt(upgradeCost * _poi.GetCostMultiplier(_cow));
 		}
-		_cow.m_CharacterStats.ChangeGold(-num, true, true);
+		_cow.m_CharacterStats.ChangeGold(-upgradeCost, true, true);
 		// Sent as an RPC so every client sets the new pipe.
 		_cow.m_CharacterStats.RPCAllSelf("SetNewPipe", new object[]
 		{
-			id
+			nextPipeID
 		});
 		_cow.OnServiceUse();
 	}

@@ -114,10 +114,10 @@ namespace Google2u
 		public string GetStringData(string colID)
 		{
 			string text = string.Empty;
-			string text2 = colID.ToLower();
-			if (text2 != null)
+			string lowerColID = colID.ToLower();
+			if (lowerColID != null)
 			{
-				int num;
+				int columnIndex;
 				// The code table is built on the first call and then shared by all rows.
 				if (tn == null)
 				{
@@ -161,9 +161,9 @@ namespace Google2u
 						}
 					};
 				}
-				if (tn.TryGetValue(text2, out num))
+				if (tn.TryGetValue(lowerColID, out columnIndex))
 				{
-					switch (num)
+					switch (columnIndex)
 					{
 					case 0:
 						text = this._en.ToString();
