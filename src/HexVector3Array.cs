@@ -17,18 +17,18 @@ public class HexVector3Array : MonoBehaviour
         if (isUpdate)
         {
             isUpdate = false;
-            int i = 0;
-            // Sized to all children because only some will be "regHex" markers. Only the first i
-            // entries are used.
-            GameObject[] tmp0 = new GameObject[transform.childCount];
+            int regHexCount = 0;
+            // Sized to all children because only some will be "regHex" markers. Only the first
+            // regHexCount entries are used.
+            GameObject[] regHexMarkers = new GameObject[transform.childCount];
             GameObject town = null;
 
             foreach (Transform t in transform)
             {
                 if (t.name == "regHex")
                 {
-                    tmp0[i] = t.transform.gameObject;
-                    i++;
+                    regHexMarkers[regHexCount] = t.transform.gameObject;
+                    regHexCount++;
                 }
                 else if (t.name == "townHex")
                 {
@@ -40,18 +40,18 @@ public class HexVector3Array : MonoBehaviour
 
             // With no regHex markers, m_mmHexArrayVector3 is left as it was. A townHex marker
             // found in this pass is still removed.
-            if (i == 0)
+            if (regHexCount == 0)
             {
                 Debug.Log("No hex targets!");
                 return;
             }
 
-            m_mmHexArrayVector3 = new Vector3[i];
+            m_mmHexArrayVector3 = new Vector3[regHexCount];
 
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < regHexCount; j++)
             {
-                m_mmHexArrayVector3[j] = tmp0[j].transform.localPosition;
-                DestroyImmediate(tmp0[j]);
+                m_mmHexArrayVector3[j] = regHexMarkers[j].transform.localPosition;
+                DestroyImmediate(regHexMarkers[j]);
             }
             Debug.Log("Vector3 array created!");
         }

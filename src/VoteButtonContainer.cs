@@ -35,9 +35,9 @@ public class VoteButtonContainer : MonoBehaviour
 		// still found. One button per option: a later duplicate option overwrites the earlier in
 		// the table.
 		this.m_VoteButtons = this.GetComponentsInChildren<VoteButton>(true);
-		foreach (VoteButton item in this.m_VoteButtons)
+		foreach (VoteButton voteButton in this.m_VoteButtons)
 		{
-			this.m_VoteButtonTable[item.m_Option] = item;
+			this.m_VoteButtonTable[voteButton.m_Option] = voteButton;
 		}
 		// Inventory and equipment changes can add or remove options such as Identify or Unlocked,
 		// so each event rebuilds the current vote. The ids are kept so OnDestroy can unregister
@@ -114,86 +114,86 @@ public class VoteButtonContainer : MonoBehaviour
 			this.m_Prompt.text = FTKHub.Localized<TextMenu>("STR_voteButtonsChooseAnAction");
 			this.m_Prompt.gameObject.SetActive(true);
 		}
-		System.Collections.Generic.List<VoteButton.VoteOption> list = new System.Collections.Generic.List<VoteButton.VoteOption>();
+		System.Collections.Generic.List<VoteButton.VoteOption> voteOptions = new System.Collections.Generic.List<VoteButton.VoteOption>();
 		CharacterOverworld cow = this.m_PlayerHud.m_Cow;
 		if (_voteType == EncounterSessionMC.VoteType.Loot)
 		{
-			string text = EncounterSession.Instance.m_LootItem;
+			string lootItem = EncounterSession.Instance.m_LootItem;
 			// Loot is classified by substrings of its name: gold, xp, lore, chaos and life are
 			// never looked up as items. Share only appears with more than one character in the
 			// session.
-			if (text.Contains("_gold_"))
+			if (lootItem.Contains("_gold_"))
 			{
-				list.Add(VoteButton.VoteOption.Collect);
+				voteOptions.Add(VoteButton.VoteOption.Collect);
 				if (EncounterSession.Instance.GetActiveSessionCows().Count > 1)
 				{
-					list.Add(VoteButton.VoteOption.Share);
+					voteOptions.Add(VoteButton.VoteOption.Share);
 				}
-				list.Add(VoteButton.VoteOption.Pass);
+				voteOptions.Add(VoteButton.VoteOption.Pass);
 			}
-			else if (text.Contains("_xp_"))
+			else if (lootItem.Contains("_xp_"))
 			{
-				list.Add(VoteButton.VoteOption.Collect);
+				voteOptions.Add(VoteButton.VoteOption.Collect);
 			}
-			else if (text.Contains("_lore_") || text.Contains("_chaos_") || text.Contains("_life_"))
+			else if (lootItem.Contains("_lore_") || lootItem.Contains("_chaos_") || lootItem.Contains("_life_"))
 			{
-				list.Add(VoteButton.VoteOption.Collect);
+				voteOptions.Add(VoteButton.VoteOption.Collect);
 			}
 			else
 			{
-				FTK_itembase.ID @enum = FTK_itembase.GetEnum(text);
-				FTK_itembase itemBase = FTK_itembase.GetItemBase(@enum);
+				FTK_itembase.ID lootItemID = FTK_itembase.GetEnum(lootItem);
+				FTK_itembase itemBase = FTK_itembase.GetItemBase(lootItemID);
 				if (itemBase.m_ObjectType == FTK_itembase.ObjectType.armor || itemBase.m_ObjectType == FTK_itembase.ObjectType.boots || itemBase.m_ObjectType == FTK_itembase.ObjectType.helmet || itemBase.m_ObjectType == FTK_itembase.ObjectType.weapon || itemBase.m_ObjectType == FTK_itembase.ObjectType.trinket || itemBase.m_ObjectType == FTK_itembase.ObjectType.necklace)
 				{
-					list.Add(VoteButton.VoteOption.Collect);
-					list.Add(VoteButton.VoteOption.Equip);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Collect);
+					voteOptions.Add(VoteButton.VoteOption.Equip);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 				}
 				else if (itemBase.m_ObjectType == FTK_itembase.ObjectType.shield)
 				{
-					FTK_weaponStats2 fTK_weaponStats = FTK_weaponStats2DB.Get(cow.m_WeaponID);
+					FTK_weaponStats2 weaponStats = FTK_weaponStats2DB.Get(cow.m_WeaponID);
 					// A shield cannot be equipped next to a two-handed weapon, so Equip is
 					// withheld.
-					if (fTK_weaponStats.m_ObjectSlot == FTK_itembase.ObjectSlot.twoHands)
+					if (weaponStats.m_ObjectSlot == FTK_itembase.ObjectSlot.twoHands)
 					{
-						list.Add(VoteButton.VoteOption.Collect);
-						list.Add(VoteButton.VoteOption.Pass);
+						voteOptions.Add(VoteButton.VoteOption.Collect);
+						voteOptions.Add(VoteButton.VoteOption.Pass);
 					}
 					else
 					{
-						list.Add(VoteButton.VoteOption.Collect);
-						list.Add(VoteButton.VoteOption.Equip);
-						list.Add(VoteButton.VoteOption.Pass);
+						voteOptions.Add(VoteButton.VoteOption.Collect);
+						voteOptions.Add(VoteButton.VoteOption.Equip);
+						voteOptions.Add(VoteButton.VoteOption.Pass);
 					}
 				}
-				else if (itemBase.m_Beltable && cow.m_PlayerInventory.m_ContainerBelt.CanAdd(@enum))
+				else if (itemBase.m_Beltable && cow.m_PlayerInventory.m_ContainerBelt.CanAdd(lootItemID))
 				{
-					if (itemBase.m_Useable && FTKItemName.FTKItem.Get(@enum).CanUse(cow, true))
+					if (itemBase.m_Useable && FTKItemName.FTKItem.Get(lootItemID).CanUse(cow, true))
 					{
-						list.Add(VoteButton.VoteOption.Collect);
-						list.Add(VoteButton.VoteOption.Use);
-						list.Add(VoteButton.VoteOption.Pass);
+						voteOptions.Add(VoteButton.VoteOption.Collect);
+						voteOptions.Add(VoteButton.VoteOption.Use);
+						voteOptions.Add(VoteButton.VoteOption.Pass);
 					}
 					else
 					{
-						list.Add(VoteButton.VoteOption.Collect);
-						list.Add(VoteButton.VoteOption.Pass);
+						voteOptions.Add(VoteButton.VoteOption.Collect);
+						voteOptions.Add(VoteButton.VoteOption.Pass);
 					}
 				}
-				else if (itemBase.m_ItemRarity == FTK_itemRarityLevel.ID.quest || GameLogic.Instance.m_CantSellOrDiscardItems.Contains(@enum))
+				else if (itemBase.m_ItemRarity == FTK_itemRarityLevel.ID.quest || GameLogic.Instance.m_CantSellOrDiscardItems.Contains(lootItemID))
 				{
-					list.Add(VoteButton.VoteOption.Collect);
+					voteOptions.Add(VoteButton.VoteOption.Collect);
 				}
-				else if (itemBase.m_Useable && FTKItemName.FTKItem.Get(@enum).CanUse(cow, true))
+				else if (itemBase.m_Useable && FTKItemName.FTKItem.Get(lootItemID).CanUse(cow, true))
 				{
-					list.Add(VoteButton.VoteOption.Collect);
-					list.Add(VoteButton.VoteOption.Use);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Collect);
+					voteOptions.Add(VoteButton.VoteOption.Use);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 				}
 				else
 				{
-					list.Add(VoteButton.VoteOption.Collect);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Collect);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 				}
 			}
 		}
@@ -204,21 +204,21 @@ public class VoteButtonContainer : MonoBehaviour
 			this.m_RequiredItemAssociation[VoteButton.VoteOption.Unlocked] = FTK_itembase.ID.conLockpicks;
 			if (cow.HasInventoryItem(FTK_itembase.ID.scrollidentify))
 			{
-				list.Add(VoteButton.VoteOption.Identify);
-				list.Add(VoteButton.VoteOption.Unlocked);
-				list.Add(VoteButton.VoteOption.Pass);
+				voteOptions.Add(VoteButton.VoteOption.Identify);
+				voteOptions.Add(VoteButton.VoteOption.Unlocked);
+				voteOptions.Add(VoteButton.VoteOption.Pass);
 				this.m_RequiredItemAssociation[VoteButton.VoteOption.Identify] = FTK_itembase.ID.scrollidentify;
 			}
 			else
 			{
-				list.Add(VoteButton.VoteOption.Unlocked);
-				list.Add(VoteButton.VoteOption.Pass);
+				voteOptions.Add(VoteButton.VoteOption.Unlocked);
+				voteOptions.Add(VoteButton.VoteOption.Pass);
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.NPC)
 		{
-			bool flag = true;
-			bool flag2 = true;
+			bool allowIdentify = true;
+			bool allowPass = true;
 			// A royal chest removes both Identify and Pass, leaving Open as the only choice.
 			if (cow.m_HexLand.GetPOI())
 			{
@@ -227,20 +227,20 @@ public class VoteButtonContainer : MonoBehaviour
 					MiniHexDungeon miniHexDungeon = (MiniHexDungeon)cow.m_HexLand.GetPOI();
 					if (miniHexDungeon.m_EncounterType == MiniHexDungeon.EncounterType.RoyalChest)
 					{
-						flag = false;
-						flag2 = false;
+						allowIdentify = false;
+						allowPass = false;
 					}
 				}
 			}
-			if (flag && cow.HasInventoryItem(FTK_itembase.ID.scrollidentify))
+			if (allowIdentify && cow.HasInventoryItem(FTK_itembase.ID.scrollidentify))
 			{
-				list.Add(VoteButton.VoteOption.Identify);
+				voteOptions.Add(VoteButton.VoteOption.Identify);
 				this.m_RequiredItemAssociation[VoteButton.VoteOption.Identify] = FTK_itembase.ID.scrollidentify;
 			}
-			list.Add(VoteButton.VoteOption.Open);
-			if (flag2)
+			voteOptions.Add(VoteButton.VoteOption.Open);
+			if (allowPass)
 			{
-				list.Add(VoteButton.VoteOption.Pass);
+				voteOptions.Add(VoteButton.VoteOption.Pass);
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.LockedDoor)
@@ -250,26 +250,26 @@ public class VoteButtonContainer : MonoBehaviour
 			{
 				if (cow.HasInventoryItem(FTK_itembase.ID.conLockpicks))
 				{
-					list.Add(VoteButton.VoteOption.Unlocked);
-					list.Add(VoteButton.VoteOption.Knockdown);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Unlocked);
+					voteOptions.Add(VoteButton.VoteOption.Knockdown);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 					this.m_RequiredItemAssociation[VoteButton.VoteOption.Unlocked] = FTK_itembase.ID.conLockpicks;
 				}
 				else
 				{
-					list.Add(VoteButton.VoteOption.Knockdown);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Knockdown);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 				}
 			}
 			else if (cow.HasInventoryItem(FTK_itembase.ID.conLockpicks))
 			{
-				list.Add(VoteButton.VoteOption.Unlocked);
-				list.Add(VoteButton.VoteOption.Knockdown);
+				voteOptions.Add(VoteButton.VoteOption.Unlocked);
+				voteOptions.Add(VoteButton.VoteOption.Knockdown);
 				this.m_RequiredItemAssociation[VoteButton.VoteOption.Unlocked] = FTK_itembase.ID.conLockpicks;
 			}
 			else
 			{
-				list.Add(VoteButton.VoteOption.Knockdown);
+				voteOptions.Add(VoteButton.VoteOption.Knockdown);
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.Trap)
@@ -278,80 +278,80 @@ public class VoteButtonContainer : MonoBehaviour
 			{
 				if (cow.HasInventoryItem(FTK_itembase.ID.conGolfwaxit))
 				{
-					list.Add(VoteButton.VoteOption.Destroy);
-					list.Add(VoteButton.VoteOption.Disarm);
-					list.Add(VoteButton.VoteOption.Proceed);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Destroy);
+					voteOptions.Add(VoteButton.VoteOption.Disarm);
+					voteOptions.Add(VoteButton.VoteOption.Proceed);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 					this.m_RequiredItemAssociation[VoteButton.VoteOption.Destroy] = FTK_itembase.ID.conGolfwaxit;
 				}
 				else
 				{
-					list.Add(VoteButton.VoteOption.Disarm);
-					list.Add(VoteButton.VoteOption.Proceed);
-					list.Add(VoteButton.VoteOption.Pass);
+					voteOptions.Add(VoteButton.VoteOption.Disarm);
+					voteOptions.Add(VoteButton.VoteOption.Proceed);
+					voteOptions.Add(VoteButton.VoteOption.Pass);
 				}
 			}
 			else if (cow.HasInventoryItem(FTK_itembase.ID.conGolfwaxit))
 			{
-				list.Add(VoteButton.VoteOption.Destroy);
-				list.Add(VoteButton.VoteOption.Disarm);
-				list.Add(VoteButton.VoteOption.Proceed);
+				voteOptions.Add(VoteButton.VoteOption.Destroy);
+				voteOptions.Add(VoteButton.VoteOption.Disarm);
+				voteOptions.Add(VoteButton.VoteOption.Proceed);
 				this.m_RequiredItemAssociation[VoteButton.VoteOption.Destroy] = FTK_itembase.ID.conGolfwaxit;
 			}
 			else
 			{
-				list.Add(VoteButton.VoteOption.Disarm);
-				list.Add(VoteButton.VoteOption.Proceed);
+				voteOptions.Add(VoteButton.VoteOption.Disarm);
+				voteOptions.Add(VoteButton.VoteOption.Proceed);
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.Attempt)
 		{
-			list.Add(VoteButton.VoteOption.Attempt);
-			bool flag3 = false;
+			voteOptions.Add(VoteButton.VoteOption.Attempt);
+			bool allowPass = false;
 			if (GameLogic.Instance.IsMultiplayer() || GameLogic.Instance.IsLocalMultiplayer())
 			{
-				flag3 = true;
+				allowPass = true;
 			}
 			else if (cow.m_HexLand.GetPOI() && cow.m_HexLand.GetPOI() is MiniHexDungeon)
 			{
-				MiniHexDungeon miniHexDungeon2 = (MiniHexDungeon)cow.m_HexLand.GetPOI();
-				if (miniHexDungeon2.m_EncounterType == MiniHexDungeon.EncounterType.DungeonMiniEncounter)
+				MiniHexDungeon miniHexDungeon = (MiniHexDungeon)cow.m_HexLand.GetPOI();
+				if (miniHexDungeon.m_EncounterType == MiniHexDungeon.EncounterType.DungeonMiniEncounter)
 				{
-					FTK_dungeonMiniEncounter entry = FTK_dungeonMiniEncounterDB.GetDB().GetEntry(miniHexDungeon2.m_CurrentDungeonMiniEncounter);
-					flag3 = entry.m_CanPass;
+					FTK_dungeonMiniEncounter entry = FTK_dungeonMiniEncounterDB.GetDB().GetEntry(miniHexDungeon.m_CurrentDungeonMiniEncounter);
+					allowPass = entry.m_CanPass;
 				}
 			}
-			if (flag3)
+			if (allowPass)
 			{
-				list.Add(VoteButton.VoteOption.Pass);
+				voteOptions.Add(VoteButton.VoteOption.Pass);
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.Ready)
 		{
-			list.Add(VoteButton.VoteOption.Ready);
+			voteOptions.Add(VoteButton.VoteOption.Ready);
 			if (cow.CanPartyHeal())
 			{
 				// Insert at 0 puts extra actions ahead of Ready. DungeonRest is inserted after
 				// PartyHeal, so it ends up first.
-				list.Insert(0, VoteButton.VoteOption.PartyHeal);
+				voteOptions.Insert(0, VoteButton.VoteOption.PartyHeal);
 				this.m_RequiredItemAssociation[VoteButton.VoteOption.PartyHeal] = FTK_itembase.ID.herbGodsbeard1;
 			}
 			if (cow.m_HexLand.GetPOI() && cow.m_HexLand.GetPOI() is MiniHexDungeon)
 			{
-				MiniHexDungeon miniHexDungeon3 = (MiniHexDungeon)cow.m_HexLand.GetPOI();
-				if (miniHexDungeon3.m_EncounterType == MiniHexDungeon.EncounterType.Stair && cow.HasInventoryItem(FTK_itembase.ID.conTinderbox))
+				MiniHexDungeon miniHexDungeon = (MiniHexDungeon)cow.m_HexLand.GetPOI();
+				if (miniHexDungeon.m_EncounterType == MiniHexDungeon.EncounterType.Stair && cow.HasInventoryItem(FTK_itembase.ID.conTinderbox))
 				{
-					list.Insert(0, VoteButton.VoteOption.DungeonRest);
+					voteOptions.Insert(0, VoteButton.VoteOption.DungeonRest);
 					this.m_RequiredItemAssociation[VoteButton.VoteOption.DungeonRest] = FTK_itembase.ID.conTinderbox;
 				}
 			}
 		}
 		else if (_voteType == EncounterSessionMC.VoteType.Shop)
 		{
-			list.Add(VoteButton.VoteOption.Shop);
-			list.Add(VoteButton.VoteOption.Pass);
+			voteOptions.Add(VoteButton.VoteOption.Shop);
+			voteOptions.Add(VoteButton.VoteOption.Pass);
 		}
-		this.Show(list, _voteType, cow);
+		this.Show(voteOptions, _voteType, cow);
 	}
 
 	public void Show(System.Collections.Generic.List<VoteButton.VoteOption> options, EncounterSessionMC.VoteType _voteype, CharacterOverworld _cow)
@@ -359,7 +359,7 @@ public class VoteButtonContainer : MonoBehaviour
 		FTKInputFocus voteInputFocus = EncounterSession.Instance.m_VoteInputFocus;
 		foreach (System.Collections.Generic.KeyValuePair<VoteButton.VoteOption, VoteButton> keyValuePair in this.m_VoteButtonTable)
 		{
-			bool flag = false;
+			bool isOffered = false;
 			foreach (VoteButton.VoteOption voteOption in options)
 			{
 				// Reset on every inner loop pass; this only matters for buttons with no match,
@@ -367,14 +367,14 @@ public class VoteButtonContainer : MonoBehaviour
 				keyValuePair.Value.m_AssociatedItem = FTK_itembase.ID.None;
 				if (keyValuePair.Value.m_Option == voteOption)
 				{
-					flag = true;
+					isOffered = true;
 					break;
 				}
 			}
-			keyValuePair.Value.gameObject.SetActive(flag);
+			keyValuePair.Value.gameObject.SetActive(isOffered);
             {
                 bool isCharacterAbility = false;
-                if (flag)
+                if (isOffered)
 				{
 					if (this.m_RequiredItemAssociation.ContainsKey(keyValuePair.Key))
 					{
@@ -404,30 +404,30 @@ public class VoteButtonContainer : MonoBehaviour
 					}
 					else if (keyValuePair.Key == VoteButton.VoteOption.Pass)
 					{
-						string text = FTKHub.Localized<TextMenu>("STR_buttonPass").ToUpper();
+						string passLabel = FTKHub.Localized<TextMenu>("STR_buttonPass").ToUpper();
 						if (this.m_VoteType == EncounterSessionMC.VoteType.Loot)
 						{
-							string text2 = FTKHub.Localized<TextMenu>("STR_buttonDiscard").ToUpper();
+							string discardLabel = FTKHub.Localized<TextMenu>("STR_buttonDiscard").ToUpper();
 							if (GameLogic.Instance.m_GameMode == GameLogic.GameMode.kNormal)
 							{
-								text = text2;
+								passLabel = discardLabel;
 							}
 							else
 							{
 								// Outside normal mode, Pass reads as Discard only for the last
 								// player in the vote queue; with the character absent, FindIndex
 								// gives -1 and the label stays Pass.
-								int num = EncounterSessionMC.Instance.m_VoteQueue.FindIndex((FTKPlayerID t) => t == _cow.m_FTKPlayerID);
-								if (num == EncounterSessionMC.Instance.m_VoteQueue.Count - 1)
+								int queueIndex = EncounterSessionMC.Instance.m_VoteQueue.FindIndex((FTKPlayerID t) => t == _cow.m_FTKPlayerID);
+								if (queueIndex == EncounterSessionMC.Instance.m_VoteQueue.Count - 1)
 								{
-									text = text2;
+									passLabel = discardLabel;
 								}
 							}
-							this.m_VoteButtonTable[keyValuePair.Key].GetComponentInChildren<Text>().text = text;
+							this.m_VoteButtonTable[keyValuePair.Key].GetComponentInChildren<Text>().text = passLabel;
 						}
 						else
 						{
-							this.m_VoteButtonTable[keyValuePair.Key].GetComponentInChildren<Text>().text = text;
+							this.m_VoteButtonTable[keyValuePair.Key].GetComponentInChildren<Text>().text = passLabel;
 						}
 					}
 					else if (keyValuePair.Key == VoteButton.VoteOption.Shop)
@@ -439,35 +439,35 @@ public class VoteButtonContainer : MonoBehaviour
 		}
 		// Without an include-inactive argument only the buttons just enabled are collected, in
 		// hierarchy order, which sets the up/down navigation chain.
-		Button[] componentsInChildren = this.GetComponentsInChildren<Button>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Button[] shownButtons = this.GetComponentsInChildren<Button>();
+		for (int i = 0; i < shownButtons.Length; i++)
 		{
-			VoteButton component = componentsInChildren[i].GetComponent<VoteButton>();
-			voteInputFocus.AddSelectables(component);
+			VoteButton voteButton = shownButtons[i].GetComponent<VoteButton>();
+			voteInputFocus.AddSelectables(voteButton);
 			// Default focus goes to the first button that needs no item, and only for the
 			// attacking player.
-			if (EncounterSessionMC.Instance.m_PlayerAttacker == _cow.m_FTKPlayerID && voteInputFocus.m_FirstSelected == null && component.m_AssociatedItem == FTK_itembase.ID.None)
+			if (EncounterSessionMC.Instance.m_PlayerAttacker == _cow.m_FTKPlayerID && voteInputFocus.m_FirstSelected == null && voteButton.m_AssociatedItem == FTK_itembase.ID.None)
 			{
-				voteInputFocus.m_FirstSelected = component;
+				voteInputFocus.m_FirstSelected = voteButton;
 			}
 			if (i == 0)
 			{
-				EncounterSession.Instance.m_VoteInputFocusFirstButtons[_cow] = component;
+				EncounterSession.Instance.m_VoteInputFocusFirstButtons[_cow] = voteButton;
 			}
-			Button button = componentsInChildren[i];
+			Button button = shownButtons[i];
 			Navigation navigation = default(Navigation);
 			navigation.mode = Navigation.Mode.Explicit;
 			if (i > 0)
 			{
-				navigation.selectOnUp = componentsInChildren[i - 1];
+				navigation.selectOnUp = shownButtons[i - 1];
 			}
 			else
 			{
 				navigation.selectOnUp = null;
 			}
-			if (i < componentsInChildren.Length - 1)
+			if (i < shownButtons.Length - 1)
 			{
-				navigation.selectOnDown = componentsInChildren[i + 1];
+				navigation.selectOnDown = shownButtons[i + 1];
 			}
 			else
 			{

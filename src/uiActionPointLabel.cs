@@ -62,67 +62,67 @@ public class uiActionPointLabel : MonoBehaviour
 
     private void LateUpdate()
     {
-        int num = 0;
+        int movePoints = 0;
         if (!FTKUI.Instance.m_MovementSlots.m_HasSlotRolled)
         {
             if (FTKUI.Instance.m_MovementSlots.m_SlotRolling)
             {
                 if (FTKUI.Instance.m_MovementSlots.m_SlotRolling2)
                 {
-                    int num2 = FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
-                    num = FTKUI.Instance.m_MovementSlots.m_CurrentSuccess + num2;
+                    int baseSlots = FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
+                    movePoints = FTKUI.Instance.m_MovementSlots.m_CurrentSuccess + baseSlots;
                 }
                 else
                 {
-                    int num3 = FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
-                    num = num3;
+                    int baseSlots = FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
+                    movePoints = baseSlots;
                 }
             }
         }
         else
         {
-            num = this.m_Cow.m_CharacterStats.m_ActionPoints;
+            movePoints = this.m_Cow.m_CharacterStats.m_ActionPoints;
         }
-        this.m_ActionPointText.text = num.ToString();
+        this.m_ActionPointText.text = movePoints.ToString();
         // The Z offset scales with camera height, so the label keeps its place above the character
         // as the camera zooms.
         Vector3 position = this.m_Cow.transform.position + new Vector3(0f, this.m_HeightOffset, this.m_ZOffset * OverworldCamera.Instance.NormalizedHeight());
-        Vector3 vector = FTKHub.Instance.m_OverworldCamera.WorldToViewportPoint(position);
-        Vector3 zero = Vector3.zero;
+        Vector3 viewportPoint = FTKHub.Instance.m_OverworldCamera.WorldToViewportPoint(position);
+        Vector3 canvasPosition = Vector3.zero;
         // Viewport coordinates run 0..1; these convert them to canvas space centred on the middle.
         // For example x=0.75 on a 1920 wide canvas gives 480.
-        zero.x = FTKUI.Instance.m_MainCanvas.rect.width * vector.x - FTKUI.Instance.m_MainCanvas.rect.width / 2f;
-        zero.y = FTKUI.Instance.m_MainCanvas.rect.height * vector.y - FTKUI.Instance.m_MainCanvas.rect.height / 2f;
-        zero.z = 0f;
-        float num4 = FTKUI.Instance.m_MainCanvas.rect.width * 0.5f;
-        float num5 = FTKUI.Instance.m_MainCanvas.rect.height * 0.5f;
-        bool flag = false;
-        bool flag2 = false;
+        canvasPosition.x = FTKUI.Instance.m_MainCanvas.rect.width * viewportPoint.x - FTKUI.Instance.m_MainCanvas.rect.width / 2f;
+        canvasPosition.y = FTKUI.Instance.m_MainCanvas.rect.height * viewportPoint.y - FTKUI.Instance.m_MainCanvas.rect.height / 2f;
+        canvasPosition.z = 0f;
+        float halfWidth = FTKUI.Instance.m_MainCanvas.rect.width * 0.5f;
+        float halfHeight = FTKUI.Instance.m_MainCanvas.rect.height * 0.5f;
+        bool clampedX = false;
+        bool clampedY = false;
         // The x/y of each boundary vector are the margins kept from the right/top and left/bottom
         // edges.
-        if (zero.x > num4 - VisualParams.Instance.m_ActionPointHBoundary.x)
+        if (canvasPosition.x > halfWidth - VisualParams.Instance.m_ActionPointHBoundary.x)
         {
-            flag = true;
-            zero.x = num4 - VisualParams.Instance.m_ActionPointHBoundary.x;
+            clampedX = true;
+            canvasPosition.x = halfWidth - VisualParams.Instance.m_ActionPointHBoundary.x;
         }
-        else if (zero.x < -num4 + VisualParams.Instance.m_ActionPointHBoundary.y)
+        else if (canvasPosition.x < -halfWidth + VisualParams.Instance.m_ActionPointHBoundary.y)
         {
-            flag = true;
-            zero.x = -num4 + VisualParams.Instance.m_ActionPointHBoundary.y;
+            clampedX = true;
+            canvasPosition.x = -halfWidth + VisualParams.Instance.m_ActionPointHBoundary.y;
         }
-        if (zero.y > num5 - VisualParams.Instance.m_ActionPointVBoundary.x)
+        if (canvasPosition.y > halfHeight - VisualParams.Instance.m_ActionPointVBoundary.x)
         {
-            flag2 = true;
-            zero.y = num5 - VisualParams.Instance.m_ActionPointVBoundary.x;
+            clampedY = true;
+            canvasPosition.y = halfHeight - VisualParams.Instance.m_ActionPointVBoundary.x;
         }
-        else if (zero.y < -num5 + VisualParams.Instance.m_ActionPointVBoundary.y)
+        else if (canvasPosition.y < -halfHeight + VisualParams.Instance.m_ActionPointVBoundary.y)
         {
-            flag2 = true;
-            zero.y = -num5 + VisualParams.Instance.m_ActionPointVBoundary.y;
+            clampedY = true;
+            canvasPosition.y = -halfHeight + VisualParams.Instance.m_ActionPointVBoundary.y;
         }
         // The label takes clicks only while it is pinned to an edge, so it does not block clicks
         // on the world when it sits over the character.
-        if (flag || flag2)
+        if (clampedX || clampedY)
         {
             this.m_CanvasGroup.blocksRaycasts = true;
         }
@@ -130,7 +130,7 @@ public class uiActionPointLabel : MonoBehaviour
         {
             this.m_CanvasGroup.blocksRaycasts = false;
         }
-        base.transform.localPosition = zero;
+        base.transform.localPosition = canvasPosition;
     }
 
     public void Hide()

@@ -93,19 +93,19 @@ public class uiButtonPromptPrefab : MonoBehaviour
 				break;
 			case uiButtonPromptTag.PromptType.MoreInfo:
 			{
-				FTKInput.RemapKeyInfo remapKeyInfo2 = FTKInput.Instance.GetRemapKeyInfo("KeyMoreInfo");
-				if (remapKeyInfo2 != null)
+				FTKInput.RemapKeyInfo moreInfoKey = FTKInput.Instance.GetRemapKeyInfo("KeyMoreInfo");
+				if (moreInfoKey != null)
 				{
-					keyText = remapKeyInfo2.GetFullDisplayString();
+					keyText = moreInfoKey.GetFullDisplayString();
 				}
 				break;
 			}
 			case uiButtonPromptTag.PromptType.WeaponInfo:
 			{
-				FTKInput.RemapKeyInfo remapKeyInfo = FTKInput.Instance.GetRemapKeyInfo("WeaponInfo");
-				if (remapKeyInfo != null)
+				FTKInput.RemapKeyInfo weaponInfoKey = FTKInput.Instance.GetRemapKeyInfo("WeaponInfo");
+				if (weaponInfoKey != null)
 				{
-					keyText = remapKeyInfo.GetFullDisplayString();
+					keyText = weaponInfoKey.GetFullDisplayString();
 				}
 				break;
 			}

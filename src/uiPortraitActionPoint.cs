@@ -16,29 +16,29 @@ public class uiPortraitActionPoint : MonoBehaviour
         {
             // Same move-point rule as uiActionPointLabel: before a roll 0, while rolling the base
             // slots plus any successes, after it the character's action points.
-            int num = 0;
+            int movePoints = 0;
             if (!FTKUI.Instance.m_MovementSlots.m_HasSlotRolled)
             {
                 if (FTKUI.Instance.m_MovementSlots.m_SlotRolling)
                 {
                     if (FTKUI.Instance.m_MovementSlots.m_SlotRolling2)
                     {
-                        int num2 = GridEditor.FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
-                        num = FTKUI.Instance.m_MovementSlots.m_CurrentSuccess + num2;
+                        int baseSlots = GridEditor.FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
+                        movePoints = FTKUI.Instance.m_MovementSlots.m_CurrentSuccess + baseSlots;
                     }
                     else
                     {
-                        int num3 = GridEditor.FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
-                        num = num3;
+                        int baseSlots = GridEditor.FTK_realmDB.Get(this.m_Cow.m_HexLand.m_HexInfo.m_Realm).m_BaseSlots;
+                        movePoints = baseSlots;
                     }
                 }
             }
             else
             {
-                num = this.m_Cow.m_CharacterStats.m_ActionPoints;
+                movePoints = this.m_Cow.m_CharacterStats.m_ActionPoints;
             }
             // The tint uses the current turn character's colour, not that of _cow.
-            this.m_ActionPoint.Show(num, VisualParams.Instance.m_ColorTints.GetColorCorrect(GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_ColorMain));
+            this.m_ActionPoint.Show(movePoints, VisualParams.Instance.m_ColorTints.GetColorCorrect(GameLogic.Instance.GetCurrentCOW().m_CharacterStats.m_ColorMain));
         }
         else
         {

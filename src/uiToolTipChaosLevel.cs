@@ -12,20 +12,20 @@ public class uiToolTipChaosLevel : uiToolTipGeneral
 		}
 		int chaos = GameFlow.Instance.m_Chaos;
 		// Message lists are indexed from zero, so chaos level 1 uses entry 0.
-		List<string> list = GameEventManager.Instance.m_ChaosLevelsMessages[chaos - 1];
-		string text = string.Empty;
-		for (int i = 0; i < list.Count; i++)
+		List<string> messageKeys = GameEventManager.Instance.m_ChaosLevelsMessages[chaos - 1];
+		string tooltip = string.Empty;
+		for (int i = 0; i < messageKeys.Count; i++)
 		{
-			string format = FTKHub.Localized<TextMisc>(list[i]);
+			string format = FTKHub.Localized<TextMisc>(messageKeys[i]);
 			// Argument 0 is enemy health as a percent: 0.1 per chaos at chaos 3 gives 130.
 			format = string.Format(format, (1f + GameFlow.Instance.GetGameDifficulty().m_EnemyHealthPerChaos * chaos) * 100f, GameFlow.Instance.GetGameDifficulty().m_ChaosHexesMultiplier * chaos);
-			text += FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, _isBad: true, format) + "\n";
+			tooltip += FTKUI.GetKeyInfoRichText(VisualParams.Instance.m_ColorTints.m_BadStatColor, _isBad: true, format) + "\n";
 		}
-		if (!string.IsNullOrEmpty(text))
+		if (!string.IsNullOrEmpty(tooltip))
 		{
 			// Removes the trailing newline added after the last line.
-			text = text.Remove(text.Length - 1);
+			tooltip = tooltip.Remove(tooltip.Length - 1);
 		}
-		return text;
+		return tooltip;
 	}
 }

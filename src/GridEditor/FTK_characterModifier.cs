@@ -961,17 +961,17 @@ namespace GridEditor
 					// value fields tagged with CharacterModHelper.
 					FieldInfo[] fi = _o.GetType().GetFields();
 
-					float vf=0f;
+					float raceBonus=0f;
 
 					foreach( FieldInfo _f in fi )
 					{
 						object[] _a = _f.GetCustomAttributes(false);
 
-						foreach( object _o2 in _a )
+						foreach( object _attr in _a )
 						{
-							if( _o2 is CharacterModHelper )
+							if( _attr is CharacterModHelper )
 							{
-								CharacterModHelper _h = (CharacterModHelper)_o2;
+								CharacterModHelper _h = (CharacterModHelper)_attr;
 								
 								// A race field is paired with its value field by helper text:
 								// "race1" looks for the field tagged "race1Value". The value field
@@ -979,7 +979,7 @@ namespace GridEditor
 								// on its own. It has to be a float, because of the cast below.
 								if( _h.m_HelperValue == myHelperVal + "Value" )
 								{
-									vf = (float)_f.GetValue(_o);
+									raceBonus = (float)_f.GetValue(_o);
 									// This break leaves only the attribute loop, and the field
 									// scan goes on. If several fields carried the same helper
 									// text, the last one would win.
@@ -991,22 +991,22 @@ namespace GridEditor
 
 					// A race bonus is shown only when a race is chosen and its value is non-zero.
 					// Either part alone produces nothing.
-					if( e != FTK_enemyCombat.EnemyRace.None && vf != 0f )
+					if( e != FTK_enemyCombat.EnemyRace.None && raceBonus != 0f )
 					{
 						string val = att.m_DisplayName;
 
-						string vf2;
-						int rtint = FTKUtil.RoundToInt(vf*100f);
-						vf2 = rtint.ToString() + "%";
+						string raceBonusText;
+						int rtint = FTKUtil.RoundToInt(raceBonus*100f);
+						raceBonusText = rtint.ToString() + "%";
 						
-						if( vf > 0f )
-							vf2 = "+" + vf2;
+						if( raceBonus > 0f )
+							raceBonusText = "+" + raceBonusText;
 
 						// The localization key is built from the enum name, so renaming a race
 						// member changes which string is looked up.
 						string racename = FTKHub.Localized<TextMenu>( "STR_enemyRace" + e.ToString() );
 
-						val = vf2 + " " + val;
+						val = raceBonusText + " " + val;
 						// The display name is used as a format string, with the localized race
 						// name going into its {0} slot. The name text therefore needs that
 						// placeholder and no other stray braces. For example, 0.25 becomes "+25% "
