@@ -37,8 +37,8 @@ public class CharacterAbility : MonoBehaviour
 		// Checks land hexes within range 1. Towns count by day, the night market only at night,
 		// and the carnival always. Hexes with a siege quest are skipped.
 		_cow.m_HexLand.GetRange(1, HexLand.SelectType.Land, list);
-		bool flag = FTKHub.Instance.m_TimeOfDayProperties.IsItNight();
-		bool flag2 = false;
+		bool isNight = FTKHub.Instance.m_TimeOfDayProperties.IsItNight();
+		bool hasAudience = false;
 		foreach (HexLand item in list)
 		{
 			if ((bool)item.m_POI)
@@ -49,18 +49,18 @@ public class CharacterAbility : MonoBehaviour
 				}
 				if (item.m_POI is MiniHexTown)
 				{
-					if (!flag)
+					if (!isNight)
 					{
-						flag2 = true;
+						hasAudience = true;
 						break;
 					}
 				}
 				else if (item.m_POI is MiniHexUtility)
 				{
 					MiniHexUtility miniHexUtility = (MiniHexUtility)item.m_POI;
-					if (miniHexUtility.m_ID == FTK_utility.ID.NightMarket && flag)
+					if (miniHexUtility.m_ID == FTK_utility.ID.NightMarket && isNight)
 					{
-						flag2 = true;
+						hasAudience = true;
 						break;
 					}
 				}
@@ -69,20 +69,20 @@ public class CharacterAbility : MonoBehaviour
 					MiniEncounter miniEncounter = (MiniEncounter)item.m_POI;
 					if (miniEncounter.GetDBEntry().m_ID == FTK_miniEncounter.ID.DarkCarnival.ToString())
 					{
-						flag2 = true;
+						hasAudience = true;
 						break;
 					}
 				}
 			}
 		}
-		if (flag2)
+		if (hasAudience)
 		{
 			_cow.PlayCharacterAbilityEvent(FTKHub.Localized<Google2u.TextMisc>("STR_HudEntertain"), string.Empty);
 			// The random multiplier is 2 to 4 (the int upper bound is excluded). For example, 3 ×
 			// (level 2 + 1) = 9 gold before GoldModifier.
-			int num = Random.Range(2, 5) * (_cow.m_CharacterStats.m_PlayerLevel + 1);
-			num = FTKUtil.RoundToInt(num * _cow.m_CharacterStats.GoldModifier);
-			_cow.m_CharacterStats.ChangeGold(num, false, true);
+			int gold = Random.Range(2, 5) * (_cow.m_CharacterStats.m_PlayerLevel + 1);
+			gold = FTKUtil.RoundToInt(gold * _cow.m_CharacterStats.GoldModifier);
+			_cow.m_CharacterStats.ChangeGold(gold, false, true);
 			return true;
 		}
 		return false;
@@ -94,18 +94,18 @@ public class CharacterAbility : MonoBehaviour
 		{
 			return false;
 		}
-		bool flag = false;
+		bool canRefocus = false;
 		// Rain stops refocusing only outside a dungeon.
 		if (_cow.m_EnteredDungeon)
 		{
-			flag = true;
+			canRefocus = true;
 		}
 		else if (!GameLogic.Instance.m_WeatherManager.IsItRaining())
 		{
-			flag = true;
+			canRefocus = true;
 		}
 		// The chance is Fortitude × 0.65. Nothing is gained once focus is full.
-		if (flag && Random.value < _cow.m_CharacterStats.Fortitude * 0.65f && _cow.m_CharacterStats.m_FocusPoints < _cow.m_CharacterStats.MaxFocus)
+		if (canRefocus && Random.value < _cow.m_CharacterStats.Fortitude * 0.65f && _cow.m_CharacterStats.m_FocusPoints < _cow.m_CharacterStats.MaxFocus)
 		{
 			int _val = 1;
 			_cow.m_CharacterStats.UpdateFocusPoints(_val, true, true);
@@ -179,9 +179,9 @@ public class CharacterAbility : MonoBehaviour
 						// The chance is 15% plus 3% per spent focus. For example, 2 focus gives
 						// 21%. It needs a two-handed melee-type weapon and at least one splash
 						// target.
-						float num = 0.15f;
-						num += 0.03f * _cow.m_CharacterStats.SpentFocus;
-						if (Random.value < num)
+						float justiceChance = 0.15f;
+						justiceChance += 0.03f * _cow.m_CharacterStats.SpentFocus;
+						if (Random.value < justiceChance)
 						{
 							_cow.m_CurrentDummy.m_SpecialAttack = CharacterDummy.SpecialAttack.Justice;
 							return true;
@@ -255,7 +255,7 @@ public class CharacterAbility : MonoBehaviour
 		}
 		if (Random.value < _cow.m_CharacterStats.Talent)
 		{
-			bool flag = false;
+			bool inspiredAny = false;
 			List<CharacterOverworld> linkedPlayers = _cow.GetLinkedPlayers(true);
 			foreach (CharacterOverworld item in linkedPlayers)
 			{
@@ -271,7 +271,7 @@ public class CharacterAbility : MonoBehaviour
 					{
 						item.m_CharacterStats.UpdateXP(GameFlow.Instance.GetXpLevelPercent(0.1f, _cow.m_CharacterStats.m_PlayerLevel), true, true);
 						item.PlayCharacterAbilityEvent(string.Empty, string.Empty);
-						flag = true;
+						inspiredAny = true;
 					}
 					else
 					{
@@ -279,7 +279,7 @@ public class CharacterAbility : MonoBehaviour
 					}
 				}
 			}
-			if (flag)
+			if (inspiredAny)
 			{
 				_cow.PlayCharacterAbilityEvent(FTKHub.Localized<Google2u.TextMisc>("STR_HudInspire"), "Play_exp_abi_inspire");
 				return true;
@@ -294,19 +294,19 @@ public class CharacterAbility : MonoBehaviour
 		{
 			return false;
 		}
-		float num = 0f;
+		float critChance = 0f;
 		if (_dummy is EnemyDummy)
 		{
 			EnemyDummy enemyDummy = (EnemyDummy)_dummy;
-			num = enemyDummy.m_EnemyCombat.m_ChanceToCrit;
+			critChance = enemyDummy.m_EnemyCombat.m_ChanceToCrit;
 		}
 		else
 		{
-			num = _dummy.m_CharacterOverworld.m_CharacterStats.ChanceToCrit;
+			critChance = _dummy.m_CharacterOverworld.m_CharacterStats.ChanceToCrit;
 			// Each spent focus point adds 5% to the player's crit chance.
-			num += 0.05f * _dummy.m_CharacterOverworld.m_CharacterStats.SpentFocus;
+			critChance += 0.05f * _dummy.m_CharacterOverworld.m_CharacterStats.SpentFocus;
 		}
-		if (Random.value < num)
+		if (Random.value < critChance)
 		{
 			_dummy.m_CriticalStrike = true;
 			return true;

@@ -35,11 +35,11 @@ public class DioramaTesting : BaseBehavior<FullInspector.FullSerializerSerialize
 	{
 		// m_DioramaIndex must be a valid child index, or GetChild throws. A missing target path
 		// makes SetPosRot skip that character.
-		Transform transform = base.transform.GetChild(this.m_DioramaIndex);
-		DioramaTesting.SetPosRot(this.m_Player1, transform.Find("targets/Player 1_target"));
-		DioramaTesting.SetPosRot(this.m_Player2, transform.Find("targets/Player 2_target"));
-		DioramaTesting.SetPosRot(this.m_Player3, transform.Find("targets/Player 3_target"));
-		DioramaTesting.SetPosRot(this.m_Enemy, transform.Find("targets/enemy_target"));
+		Transform diorama = base.transform.GetChild(this.m_DioramaIndex);
+		DioramaTesting.SetPosRot(this.m_Player1, diorama.Find("targets/Player 1_target"));
+		DioramaTesting.SetPosRot(this.m_Player2, diorama.Find("targets/Player 2_target"));
+		DioramaTesting.SetPosRot(this.m_Player3, diorama.Find("targets/Player 3_target"));
+		DioramaTesting.SetPosRot(this.m_Enemy, diorama.Find("targets/enemy_target"));
 		DioramaTesting.AssignWeapon(this.m_Player1, this.m_Player1Weapon);
 		DioramaTesting.AssignWeapon(this.m_Player2, this.m_Player2Weapon);
 		DioramaTesting.AssignWeapon(this.m_Player3, this.m_Player3Weapon);
@@ -61,10 +61,10 @@ public class DioramaTesting : BaseBehavior<FullInspector.FullSerializerSerialize
 		}
 		for (int i = 0; i < _t.childCount; i++)
 		{
-			Transform transform = DioramaTesting.FindTransformRecursive(_t.GetChild(i), _name);
-			if (transform)
+			Transform found = DioramaTesting.FindTransformRecursive(_t.GetChild(i), _name);
+			if (found)
 			{
-				return transform;
+				return found;
 			}
 		}
 		return null;
@@ -126,10 +126,10 @@ public class DioramaTesting : BaseBehavior<FullInspector.FullSerializerSerialize
 	{
 		// GameObject.Find only returns an active object named "Avatars". If there is none, the
 		// next line throws.
-		GameObject gameObject = GameObject.Find("Avatars");
-		for (int i = 0; i < gameObject.transform.childCount; i++)
+		GameObject avatars = GameObject.Find("Avatars");
+		for (int i = 0; i < avatars.transform.childCount; i++)
 		{
-			Transform child = gameObject.transform.GetChild(i);
+			Transform child = avatars.transform.GetChild(i);
 			// The four test characters keep their current state. Every other avatar is hidden.
 			if (child != null && (child != this.m_Player1 && child != this.m_Player2 && child != this.m_Player3 && child != this.m_Enemy))
 			{
@@ -151,7 +151,7 @@ public class DioramaTesting : BaseBehavior<FullInspector.FullSerializerSerialize
 	private void Start()
 	{
 		DioramaTesting.gIsOn = true;
-		Transform transform = base.transform.GetChild(this.m_DioramaIndex);
+		Transform diorama = base.transform.GetChild(this.m_DioramaIndex);
 		// Other avatars are hidden first, and the four test characters are activated before they
 		// are placed.
 		this.HideAllCharacter();
@@ -162,12 +162,12 @@ public class DioramaTesting : BaseBehavior<FullInspector.FullSerializerSerialize
 		this.PlaceCharacter();
 		// The diorama is activated before GetComponentInChildren, which skips inactive objects by
 		// default.
-		transform.gameObject.SetActive(true);
-		CameraShotManager componentInChildren = transform.GetComponentInChildren<CameraShotManager>();
-		Transform transform2 = componentInChildren.transform.Find("Start");
+		diorama.gameObject.SetActive(true);
+		CameraShotManager componentInChildren = diorama.GetComponentInChildren<CameraShotManager>();
+		Transform cameraStart = componentInChildren.transform.Find("Start");
 		if (this.m_Camera)
 		{
-			DioramaTesting.SetPosRot(this.m_Camera.transform, transform2);
+			DioramaTesting.SetPosRot(this.m_Camera.transform, cameraStart);
 		}
 		DioramaTesting.SetLayerToOverlay(this.m_Player1);
 		DioramaTesting.SetLayerToOverlay(this.m_Player2);

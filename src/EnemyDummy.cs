@@ -220,8 +220,8 @@ public class EnemyDummy : EnemyInfo
 			float maxQuicknessOverdrive = GameFlow.Instance.m_MaxQuicknessOverdrive;
 			return Mathf.Clamp(FTKUtil.GetQuicknessMod(m_EnemyCombat._quickness, QuicknessMod), GameFlow.Instance.m_MinCharacterStat, maxQuicknessOverdrive);
 		}
-		float maxQuicknessOverdrive2 = GameFlow.Instance.m_MaxQuicknessOverdrive;
-		return Mathf.Clamp(m_EnemyCombat._quickness, GameFlow.Instance.m_MinCharacterStat, maxQuicknessOverdrive2);
+		float maxQuickness = GameFlow.Instance.m_MaxQuicknessOverdrive;
+		return Mathf.Clamp(m_EnemyCombat._quickness, GameFlow.Instance.m_MinCharacterStat, maxQuickness);
 	}
 
 	public void ToggleProfCoolDown(bool _toggle)
@@ -258,16 +258,16 @@ public class EnemyDummy : EnemyInfo
 		CharacterDummy characterDummy = (CharacterDummy)FsmVariables.GlobalVariables.GetFsmObject("compCombatDummy").Value;
 		// Retry budget: at most 5 reconsiderations, so a weapon whose profs are all rejected still
 		// ends up attacking.
-		int num = 5;
-		bool flag;
+		int triesLeft = 5;
+		bool reconsidered;
 		do
 		{
-			flag = ReconsiderAttack(characterDummy, ref num);
+			reconsidered = ReconsiderAttack(characterDummy, ref triesLeft);
 		}
-		while (flag);
+		while (reconsidered);
 		// The extra call after the loop uses up nothing once the budget is 0 or the choice is
 		// accepted.
-		ReconsiderAttack(characterDummy, ref num);
+		ReconsiderAttack(characterDummy, ref triesLeft);
 		if (m_AttemptToFlee && !EncounterSession.Instance.AnyPlayersTaunting())
 		{
 			m_EnemyAttackDecision.DoFlee(characterDummy.m_CharacterOverworld, this);
@@ -327,23 +327,23 @@ public class EnemyDummy : EnemyInfo
 
 	private EnemyAttackDecision GetRNGAttackDecision()
 	{
-		// num is the weight for a proficiency attack, and num2 the weight for a normal one. For
+		// profWeight is the weight for a proficiency attack, and normalWeight the weight for a normal one. For
 		// example, with m_ChanceToProf 0.3 the weights are 0.7 and 0.3.
-		float num = m_EnemyCombat.m_ChanceToProf;
-		float num2 = Mathf.Clamp(1f - num, 0f, 1f);
+		float profWeight = m_EnemyCombat.m_ChanceToProf;
+		float normalWeight = Mathf.Clamp(1f - profWeight, 0f, 1f);
 		GridEditor.FTK_proficiencyTable.ID prof = GridEditor.FTK_proficiencyTable.ID.None;
 		// After a proficiency attack the next roll is forced to normal, unless normal has no
 		// weight at all (chance 1 or more).
-		if (m_ProfCoolDown && num2 > 0f)
+		if (m_ProfCoolDown && normalWeight > 0f)
 		{
-			num = 0f;
+			profWeight = 0f;
 			ToggleProfCoolDown(false);
 		}
-		else if (EncounterSession.Instance.AnyPlayersTaunting() && num2 > 0f)
+		else if (EncounterSession.Instance.AnyPlayersTaunting() && normalWeight > 0f)
 		{
-			num = 0f;
+			profWeight = 0f;
 		}
-		string text = (string)FTKUtil.RandomStringWeighted(null, "norm", num2, "prof", num);
+		string text = (string)FTKUtil.RandomStringWeighted(null, "norm", normalWeight, "prof", profWeight);
 		if (text == "norm" && m_EnemyCombat.m_UseFirstProfAsReg)
 		{
 			text = "prof";

@@ -38,13 +38,13 @@ public class FTKGameStats
 
 	public void UpdateGold()
 	{
-		int num = 0;
+		int partyGold = 0;
 		foreach (CharacterOverworld characterOverworld in FTKHub.Instance.m_CharacterOverworlds)
 		{
-			num += characterOverworld.m_CharacterStats.m_Gold;
+			partyGold += characterOverworld.m_CharacterStats.m_Gold;
 		}
 		// Keeps the highest party gold total seen so far.
-		this.m_MaxGold = Mathf.Max(this.m_MaxGold, num);
+		this.m_MaxGold = Mathf.Max(this.m_MaxGold, partyGold);
 	}
 
 	public void SendEndGame(bool _victory)
@@ -112,18 +112,18 @@ public class FTKGameStats
 		dictionary.Add("Cause", _s);
 		dictionary.Add("Region", cloudRegionCode.ToString());
 		this.SendCustomStats(statsName, dictionary);
-		string str = "Disc";
-		string text = cloudRegionCode.ToString();
-		string statsName2 = str + text;
+		string regionPrefix = "Disc";
+		string region = cloudRegionCode.ToString();
+		string regionStatsName = regionPrefix + region;
 		dictionary = new Dictionary<string, object>();
 		dictionary.Add("Cause", _s);
-		this.SendCustomStats(statsName2, dictionary);
-		string str2 = "Disc";
-		string text2 = _s;
-		string statsName3 = str2 + text2;
+		this.SendCustomStats(regionStatsName, dictionary);
+		string causePrefix = "Disc";
+		string cause = _s;
+		string causeStatsName = causePrefix + cause;
 		dictionary = new Dictionary<string, object>();
 		dictionary.Add("Region", cloudRegionCode.ToString());
-		this.SendCustomStats(statsName3, dictionary);
+		this.SendCustomStats(causeStatsName, dictionary);
 	}
 
 	public void SendCustomStats(string _statsName, Dictionary<string, object> _dict)

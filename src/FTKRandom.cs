@@ -29,10 +29,10 @@ public class FTKRandom
 
 	public float NextFloat()
 	{
-		float num = (float)m_Random.NextDouble();
+		float roll = (float)m_Random.NextDouble();
 		// Scales the float to the int range so LastRandom always holds an int for either call.
-		m_LastRandom = (int)(num * 2.14748365E+09f);
-		return num;
+		m_LastRandom = (int)(roll * 2.14748365E+09f);
+		return roll;
 	}
 
 	public int Next()
@@ -46,8 +46,8 @@ public class FTKRandom
 	/// </summary>
 	public int Next(int _min, int _max)
 	{
-		float num = NextFloat();
-		return _min + (int)(num * (_max - _min));
+		float fraction = NextFloat();
+		return _min + (int)(fraction * (_max - _min));
 	}
 
 	public bool CheckLast(int _last)

@@ -125,45 +125,45 @@ public class GameStage : BaseBehavior
 		List<StoryEvent> list = FTKUtil.ArrayToList(GetComponentsInChildren<StoryEvent>());
 		// Quests are walked in dictionary value order, and the event split assumes that order
 		// matches sibling order in the hierarchy.
-		StoryQuest[] array = new StoryQuest[m_StoryQuests.Values.Count];
-		m_StoryQuests.Values.CopyTo(array, 0);
-		for (int i = 0; i < array.Length; i++)
+		StoryQuest[] quests = new StoryQuest[m_StoryQuests.Values.Count];
+		m_StoryQuests.Values.CopyTo(quests, 0);
+		for (int i = 0; i < quests.Length; i++)
 		{
-			bool flag = i == array.Length - 1;
-			StoryQuest storyQuest = array[i];
+			bool isLastQuest = i == quests.Length - 1;
+			StoryQuest storyQuest = quests[i];
 			int siblingIndex = storyQuest.transform.GetSiblingIndex();
-			List<StoryEvent.Event> list2 = new List<StoryEvent.Event>();
-			List<StoryEvent.Event> list3 = new List<StoryEvent.Event>();
+			List<StoryEvent.Event> preQuestEvents = new List<StoryEvent.Event>();
+			List<StoryEvent.Event> postQuestEvents = new List<StoryEvent.Event>();
 			// Events are consumed in order from the front, so each StoryEvent goes to exactly one
 			// quest; events that sit before this quest become its pre events.
 			while (list.Count > 0 && list[0].transform.GetSiblingIndex() < siblingIndex)
 			{
 				foreach (StoryEvent.Event storyEvent in list[0].m_StoryEvents)
 				{
-					list2.Add(storyEvent);
+					preQuestEvents.Add(storyEvent);
 				}
 				list.RemoveAt(0);
 			}
 			// The last quest takes every remaining event as post events; otherwise only events
 			// before the next quest's sibling index are taken.
-			siblingIndex = (flag ? 2147483647 : array[i + 1].transform.GetSiblingIndex());
+			siblingIndex = (isLastQuest ? 2147483647 : quests[i + 1].transform.GetSiblingIndex());
 			while (list.Count > 0 && list[0].transform.GetSiblingIndex() < siblingIndex)
 			{
-				foreach (StoryEvent.Event storyEvent2 in list[0].m_StoryEvents)
+				foreach (StoryEvent.Event postQuestEvent in list[0].m_StoryEvents)
 				{
-					list3.Add(storyEvent2);
+					postQuestEvents.Add(postQuestEvent);
 				}
 				list.RemoveAt(0);
 			}
-			storyQuest.Initialize(this, flag, list2, list3);
+			storyQuest.Initialize(this, isLastQuest, preQuestEvents, postQuestEvents);
 		}
 	}
 
 	public bool ContainRealm(FTK_realm.ID _realmID)
 	{
-		foreach (FTK_realm.ID iD in m_Realms)
+		foreach (FTK_realm.ID realmID in m_Realms)
 		{
-			if (iD == _realmID)
+			if (realmID == _realmID)
 			{
 				return true;
 			}
@@ -180,9 +180,9 @@ public class GameStage : BaseBehavior
 		m_ActualRealms = new List<FTK_realm.ID>();
 		foreach (FTK_realm.ID key in GameLogic.Instance.m_BigHexInRealm.Keys)
 		{
-			foreach (FTK_realm.ID iD in m_Realms)
+			foreach (FTK_realm.ID realmID in m_Realms)
 			{
-				if (key == iD && !m_ActualRealms.Contains(key))
+				if (key == realmID && !m_ActualRealms.Contains(key))
 				{
 					m_ActualRealms.Add(key);
 				}
@@ -242,19 +242,19 @@ public class GameStage : BaseBehavior
 	/// </summary>
 	public float GetStagePassedPercent()
 	{
-		float num = 0f;
+		float passedPercent = 0f;
 		if (m_UsePlayerProgression)
 		{
-			num = (GameFlow.Instance.AveragePlayerLevel - m_AvgPlayerLvlMin) / (m_AvgPlayerLvlMax - m_AvgPlayerLvlMin);
+			passedPercent = (GameFlow.Instance.AveragePlayerLevel - m_AvgPlayerLvlMin) / (m_AvgPlayerLvlMax - m_AvgPlayerLvlMin);
 		}
 		else
 		{
 			// Rounds are counted since the last completed act, so 15 rounds out of 30 allocated
 			// gives 0.5; zero allocated rounds divides by zero.
-			int num2 = GameFlow.Instance.m_RoundCount - GameEventManager.Instance.m_LastActCompletedOnRound;
-			num = num2 / (float)m_AllocatedRounds;
+			int roundsPassed = GameFlow.Instance.m_RoundCount - GameEventManager.Instance.m_LastActCompletedOnRound;
+			passedPercent = roundsPassed / (float)m_AllocatedRounds;
 		}
-		return Mathf.Clamp(num, 0f, 1f);
+		return Mathf.Clamp(passedPercent, 0f, 1f);
 	}
 
 	public FTK_progressionTier GetProgressionTierDB()
@@ -269,14 +269,14 @@ public class GameStage : BaseBehavior
 	public FTK_progressionTier.ID GetCurrentProgressionTier()
 	{
 		float stagePassedPercent = GetStagePassedPercent();
-		float num = Mathf.Lerp((float)m_ProgressionStart, (float)m_ProgressionEnd, stagePassedPercent);
+		float tierValue = Mathf.Lerp((float)m_ProgressionStart, (float)m_ProgressionEnd, stagePassedPercent);
 		if (m_UsePlayerProgression)
 		{
 			// Player progression truncates, so a tier only advances once fully reached; round
 			// progression rounds to nearest.
-			return (FTK_progressionTier.ID)(int)num;
+			return (FTK_progressionTier.ID)(int)tierValue;
 		}
-		return (FTK_progressionTier.ID)FTKUtil.RoundToInt(num);
+		return (FTK_progressionTier.ID)FTKUtil.RoundToInt(tierValue);
 	}
 
 	public FTK_progressionTier.ID GetMaxProgressionTier()
@@ -290,63 +290,63 @@ public class GameStage : BaseBehavior
 	/// </summary>
 	public int GetGoldReward(GenericRewardTier _tier, FTK_progressionTier.ID _override = FTK_progressionTier.ID.None)
 	{
-		int num = 0;
-		FTK_progressionTier.ID iD = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
+		int gold = 0;
+		FTK_progressionTier.ID tierID = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
 		switch (_tier)
 		{
 		case GenericRewardTier.VeryLow:
-			num = FTK_progressionTierDB.Get(iD).m_VeryLowGoldReward;
+			gold = FTK_progressionTierDB.Get(tierID).m_VeryLowGoldReward;
 			break;
 		case GenericRewardTier.Low:
-			num = FTK_progressionTierDB.Get(iD).m_LowGoldReward;
+			gold = FTK_progressionTierDB.Get(tierID).m_LowGoldReward;
 			break;
 		case GenericRewardTier.Mid:
-			num = FTK_progressionTierDB.Get(iD).m_MidGoldReward;
+			gold = FTK_progressionTierDB.Get(tierID).m_MidGoldReward;
 			break;
 		case GenericRewardTier.High:
-			num = FTK_progressionTierDB.Get(iD).m_HighGoldReward;
+			gold = FTK_progressionTierDB.Get(tierID).m_HighGoldReward;
 			break;
 		case GenericRewardTier.Huge:
-			num = FTK_progressionTierDB.Get(iD).m_HugeGoldReward;
+			gold = FTK_progressionTierDB.Get(tierID).m_HugeGoldReward;
 			break;
 		}
 		float goldMultiplier = GameDefinition.Instance.m_GoldMultiplier;
-		return FTKUtil.RoundToInt(num * goldMultiplier);
+		return FTKUtil.RoundToInt(gold * goldMultiplier);
 	}
 
 	public int GetXpReward(GenericRewardTier _tier, FTK_progressionTier.ID _override = FTK_progressionTier.ID.None)
 	{
-		int num = 0;
-		FTK_progressionTier.ID iD = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
+		int xp = 0;
+		FTK_progressionTier.ID tierID = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
 		switch (_tier)
 		{
 		case GenericRewardTier.VeryLow:
-			num = FTK_progressionTierDB.Get(iD).m_VeryLowXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_VeryLowXpReward;
 			break;
 		case GenericRewardTier.Low:
-			num = FTK_progressionTierDB.Get(iD).m_LowXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_LowXpReward;
 			break;
 		case GenericRewardTier.Mid:
-			num = FTK_progressionTierDB.Get(iD).m_MidXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_MidXpReward;
 			break;
 		case GenericRewardTier.High:
-			num = FTK_progressionTierDB.Get(iD).m_HighXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_HighXpReward;
 			break;
 		case GenericRewardTier.Huge:
-			num = FTK_progressionTierDB.Get(iD).m_HugeXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_HugeXpReward;
 			break;
 		case GenericRewardTier.GroupLow:
-			num = FTK_progressionTierDB.Get(iD).m_GroupLowXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_GroupLowXpReward;
 			break;
 		case GenericRewardTier.GroupMid:
-			num = FTK_progressionTierDB.Get(iD).m_GroupMidXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_GroupMidXpReward;
 			break;
 		case GenericRewardTier.GroupHigh:
-			num = FTK_progressionTierDB.Get(iD).m_GroupHighXpReward;
+			xp = FTK_progressionTierDB.Get(tierID).m_GroupHighXpReward;
 			break;
 		}
 		float xpMultiplier = GameDefinition.Instance.m_XpMultiplier;
-		return FTKUtil.RoundToInt(num * xpMultiplier);
+		return FTKUtil.RoundToInt(xp * xpMultiplier);
 	}
 
 	/// <summary>
@@ -355,25 +355,25 @@ public class GameStage : BaseBehavior
 	/// </summary>
 	public int GetLoreAmount(LoreTier _tier, FTK_progressionTier.ID _override = FTK_progressionTier.ID.None)
 	{
-		int num = 0;
-		FTK_progressionTier.ID iD = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
+		int lore = 0;
+		FTK_progressionTier.ID tierID = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
 		switch (_tier)
 		{
 		case LoreTier.Low:
-			num = FTK_progressionTierDB.Get(iD).m_LowLore;
+			lore = FTK_progressionTierDB.Get(tierID).m_LowLore;
 			break;
 		case LoreTier.Mid:
-			num = FTK_progressionTierDB.Get(iD).m_MidLore;
+			lore = FTK_progressionTierDB.Get(tierID).m_MidLore;
 			break;
 		case LoreTier.High:
-			num = FTK_progressionTierDB.Get(iD).m_HighLore;
+			lore = FTK_progressionTierDB.Get(tierID).m_HighLore;
 			break;
 		default:
 			return 0;
 		}
 		float loreMultiplier = GameDefinition.Instance.m_LoreMultiplier;
-		float loreMultiplier2 = GameFlow.Instance.GetGameDifficulty().m_LoreMultiplier;
-		return FTKUtil.RoundToInt(num * loreMultiplier2 * loreMultiplier);
+		float difficultyLoreMultiplier = GameFlow.Instance.GetGameDifficulty().m_LoreMultiplier;
+		return FTKUtil.RoundToInt(lore * difficultyLoreMultiplier * loreMultiplier);
 	}
 
 	/// <summary>
@@ -381,19 +381,19 @@ public class GameStage : BaseBehavior
 	/// </summary>
 	public int GetHealthAmount(GenericRewardTier _tier, FTK_progressionTier.ID _override = FTK_progressionTier.ID.None)
 	{
-		FTK_progressionTier.ID iD = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
+		FTK_progressionTier.ID tierID = ((_override != FTK_progressionTier.ID.None) ? _override : GetCurrentProgressionTier());
 		switch (_tier)
 		{
 		case GenericRewardTier.VeryLow:
-			return FTK_progressionTierDB.Get(iD).m_VeryLowHealth;
+			return FTK_progressionTierDB.Get(tierID).m_VeryLowHealth;
 		case GenericRewardTier.Low:
-			return FTK_progressionTierDB.Get(iD).m_LowHealth;
+			return FTK_progressionTierDB.Get(tierID).m_LowHealth;
 		case GenericRewardTier.Mid:
-			return FTK_progressionTierDB.Get(iD).m_MidHealth;
+			return FTK_progressionTierDB.Get(tierID).m_MidHealth;
 		case GenericRewardTier.High:
-			return FTK_progressionTierDB.Get(iD).m_HighHealth;
+			return FTK_progressionTierDB.Get(tierID).m_HighHealth;
 		case GenericRewardTier.Huge:
-			return FTK_progressionTierDB.Get(iD).m_HugeHealth;
+			return FTK_progressionTierDB.Get(tierID).m_HugeHealth;
 		default:
 			return 0;
 		}

@@ -218,8 +218,8 @@ public class SlotSystemBase : FTKNetworkNonMC
                         // Queues one Chaos event for each point missing up to the difficulty's
                         // max, e.g. max 5 and current 3 gives 2 events; at or above max it queues
                         // none.
-                        int num = GameFlow.Instance.GetGameDifficulty().m_MaxChaos - GameFlow.Instance.m_Chaos;
-                        for (int i = 0; i < num; i++)
+                        int missingChaos = GameFlow.Instance.GetGameDifficulty().m_MaxChaos - GameFlow.Instance.m_Chaos;
+                        for (int i = 0; i < missingChaos; i++)
                         {
                             GameLogic.Instance.QueueEvent(GameLogic.EventType.Chaos, 1);
                         }
@@ -556,14 +556,14 @@ public class SlotSystemBase : FTKNetworkNonMC
                     break;
                 case FTK_slotOutputMeaning.ID.PartyDamage:
                     {
-                        bool isTrap2 = dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap1 || dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap2 || dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap3;
+                        bool isTrapEncounter = dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap1 || dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap2 || dungeon.m_EncounterType == MiniHexDungeon.EncounterType.Trap3;
                         foreach (CharacterOverworld co in dungeon.GetAlivePlayersInside())
                         {
                             CharacterStats.SecondayDamageType type = CharacterStats.SecondayDamageType.Default;
 
                             // Only the rolling character takes trap-typed damage; the rest of the
                             // party takes default damage.
-                            if (isTrap2 && _cow == co)
+                            if (isTrapEncounter && _cow == co)
                                 type = CharacterStats.SecondayDamageType.Trap;
 
                             if (EncounterSessionMC.Instance.m_VoteQueue.Contains(co.m_FTKPlayerID))

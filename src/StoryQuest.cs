@@ -73,30 +73,30 @@ public class StoryQuest : MonoBehaviour
 				list.Add(miniHexDungeon);
 			}
 		}
-		int num = 0;
-		foreach (MiniHexInfo item2 in list)
+		int dungeonIndex = 0;
+		foreach (MiniHexInfo mainDungeonInfo in list)
 		{
-			MiniHexDungeon miniHexDungeon2 = (MiniHexDungeon)item2;
+			MiniHexDungeon mainDungeon = (MiniHexDungeon)mainDungeonInfo;
 			StoryQuest storyQuest;
-			GameObject gameObject;
-			if (num == 0)
+			GameObject questObject;
+			if (dungeonIndex == 0)
 			{
 				storyQuest = component;
-				gameObject = storyQuest.gameObject;
+				questObject = storyQuest.gameObject;
 			}
 			else
 			{
 				storyQuest = Object.Instantiate(component);
-				gameObject = storyQuest.gameObject;
+				questObject = storyQuest.gameObject;
 				// A numeric suffix keeps clone names unique as sub quest dictionary keys.
-				gameObject.name = component.name + "_" + num;
+				questObject.name = component.name + "_" + dungeonIndex;
 			}
-			num++;
-			gameObject.transform.SetParent(base.transform);
-			gameObject.transform.localPosition = Vector3.zero;
+			dungeonIndex++;
+			questObject.transform.SetParent(base.transform);
+			questObject.transform.localPosition = Vector3.zero;
 			// Each copy is bound to its own main dungeon.
-			storyQuest.m_Data.m_DungeonID = FTK_dungeonEncounter.GetEnum(miniHexDungeon2.GetDBEntry().m_ID);
-			m_SubQuests[gameObject.name] = storyQuest;
+			storyQuest.m_Data.m_DungeonID = FTK_dungeonEncounter.GetEnum(mainDungeon.GetDBEntry().m_ID);
+			m_SubQuests[questObject.name] = storyQuest;
 			storyQuest.Initialize(m_Stage, _isLast: false, null, null);
 		}
 	}

@@ -226,8 +226,8 @@ public class WeatherManager : GameLogicManagerBase
 			// Holds the round until UnleashLightning calls ResumeWaitRound.
 			GameLogic.Instance.SetWaitRound();
 			// Float Range, truncated: with range (1,4) the count is 1 to 3.
-			int num = (int)UnityEngine.Random.Range(this.m_LightningCountRange.x, this.m_LightningCountRange.y);
-			base.StartCoroutine(this.UnleashLightning(num));
+			int lightningCount = (int)UnityEngine.Random.Range(this.m_LightningCountRange.x, this.m_LightningCountRange.y);
+			base.StartCoroutine(this.UnleashLightning(lightningCount));
 		}
 	}
 
