@@ -327,8 +327,8 @@ public class EnemyDummy : EnemyInfo
 
 	private EnemyAttackDecision GetRNGAttackDecision()
 	{
-		// profWeight is the weight for a proficiency attack, and normalWeight the weight for a normal one. For
-		// example, with m_ChanceToProf 0.3 the weights are 0.7 and 0.3.
+		// profWeight is the weight for a proficiency attack, and normalWeight the weight for a
+		// normal one. For example, with m_ChanceToProf 0.3 the weights are 0.7 and 0.3.
 		float profWeight = m_EnemyCombat.m_ChanceToProf;
 		float normalWeight = Mathf.Clamp(1f - profWeight, 0f, 1f);
 		GridEditor.FTK_proficiencyTable.ID prof = GridEditor.FTK_proficiencyTable.ID.None;
