@@ -146,7 +146,7 @@ public class GameStage : BaseBehavior
 			}
 			// The last quest takes every remaining event as post events; otherwise only events
 			// before the next quest's sibling index are taken.
-			siblingIndex = (isLastQuest ? 2147483647 : quests[i + 1].transform.GetSiblingIndex());
+			siblingIndex = (isLastQuest ? int.MaxValue : quests[i + 1].transform.GetSiblingIndex());
 			while (list.Count > 0 && list[0].transform.GetSiblingIndex() < siblingIndex)
 			{
 				foreach (StoryEvent.Event postQuestEvent in list[0].m_StoryEvents)
