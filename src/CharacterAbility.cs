@@ -41,7 +41,7 @@ public class CharacterAbility : MonoBehaviour
 		bool hasAudience = false;
 		foreach (HexLand item in list)
 		{
-			if ((bool)item.m_POI)
+			if (item.m_POI)
 			{
 				if (item.m_POI.HasSiegeQuest())
 				{
@@ -111,7 +111,7 @@ public class CharacterAbility : MonoBehaviour
 			_cow.m_CharacterStats.UpdateFocusPoints(_val, true, true);
 			string evt = "Play_exp_abi_refocus";
 			string text = FTKHub.Localized<Google2u.TextMisc>("STR_HudRefocus");
-			if ((bool)_cow.m_CurrentDummy && (bool)_cow.m_CurrentDummy.m_EventListener)
+			if (_cow.m_CurrentDummy && _cow.m_CurrentDummy.m_EventListener)
 			{
 				_cow.m_CurrentDummy.PlayCharacterAbilityEvent(CharacterEventListener.CombatAnimTrigger.ItemUse, false, text, evt);
 			}
@@ -159,7 +159,7 @@ public class CharacterAbility : MonoBehaviour
 		{
 			return false;
 		}
-		if ((bool)_cow.m_CurrentDummy && (bool)_cow.m_CurrentDummy.m_EventListener)
+		if (_cow.m_CurrentDummy && _cow.m_CurrentDummy.m_EventListener)
 		{
 			Weapon weapon = null;
 			weapon = _cow.m_CurrentDummy.m_EventListener.m_Weapon;

@@ -111,7 +111,7 @@ public class EnemyDummy : EnemyInfo
 		// A weapon without an AttackSchedule leaves this null, which later sends SetAttackDecision
 		// down the random path.
 		m_AttackSchedule = m_EventListener.m_Weapon.GetComponent<AttackSchedule>();
-		if ((bool)m_AttackSchedule)
+		if (m_AttackSchedule)
 		{
 			m_AttackSchedule.Initialize();
 			m_AttackScheduleIndex = 0;
@@ -426,7 +426,7 @@ public class EnemyDummy : EnemyInfo
 				text = item.GameLogID + " recently inflicted with " + entry.GetCategory() + ", " + GameLogID + " reconsidering " + m_EnemyAttackDecision.m_Prof;
 				result = true;
 			}
-			if (entry.GetCategory() == ProficiencyBase.Category.Scare && (bool)item.m_CharacterOverworld && !item.m_CharacterOverworld.CanFlee())
+			if (entry.GetCategory() == ProficiencyBase.Category.Scare && item.m_CharacterOverworld && !item.m_CharacterOverworld.CanFlee())
 			{
 				text = item.GameLogID + " can't flee, don't do " + m_EnemyAttackDecision.m_Prof;
 				result = true;

@@ -9,7 +9,7 @@ public class FTKWwiseObject : MonoBehaviour
 
 	private void Update()
 	{
-		if ((bool)m_FollowObject)
+		if (m_FollowObject)
 		{
 			base.transform.position = m_FollowObject.transform.position;
 		}

@@ -52,7 +52,7 @@ public class FallOffLimb : MonoBehaviour
 			push.Normalize();
 			rigidbody.AddForce(push * VisualParams.Instance.m_FallOffForce, ForceMode.VelocityChange);
 		}
-		if ((bool)m_HideWhenFallOff)
+		if (m_HideWhenFallOff)
 		{
 			m_HideWhenFallOff.gameObject.SetActive(false);
 		}

@@ -94,15 +94,15 @@ public class MiniHexUtility : MiniHexInfo
 			// water neighbours at z 3 and 5 it looks at the one at 5.
 			foreach (HexLand neighbor in m_HexLand.m_Neighbors)
 			{
-				if ((bool)neighbor && neighbor.IsWater())
+				if (neighbor && neighbor.IsWater())
 				{
-					if (!(bool)waterTarget || neighbor.transform.position.z > waterTarget.position.z)
+					if (!waterTarget || neighbor.transform.position.z > waterTarget.position.z)
 					{
 						waterTarget = neighbor.transform;
 					}
 				}
 			}
-			if ((bool)waterTarget)
+			if (waterTarget)
 			{
 				m_AttachedObject.transform.LookAt(waterTarget);
 			}
@@ -418,7 +418,7 @@ public class MiniHexUtility : MiniHexInfo
 		{
 			_cow.m_CharacterStats.ChangeGold(-GetCost(_cow), true, true);
 			MiniHexBoat boat = GetBrokenAreaBoat();
-			if ((bool)boat)
+			if (boat)
 			{
 				boat.RPCAllSelf("RepairBoat", null);
 			}
@@ -469,7 +469,7 @@ public class MiniHexUtility : MiniHexInfo
 	{
 		foreach (HexLand neighbor in m_HexLand.m_Neighbors)
 		{
-			if ((bool)neighbor && (bool)neighbor.m_POI && neighbor.m_POI is MiniHexBoat)
+			if (neighbor && neighbor.m_POI && neighbor.m_POI is MiniHexBoat)
 			{
 				MiniHexBoat boat = (MiniHexBoat)neighbor.m_POI;
 				if (boat.m_Health < boat.m_FullHealth)

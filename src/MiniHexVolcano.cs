@@ -52,7 +52,7 @@ public class MiniHexVolcano : MiniHexHazard
 		foreach (HexLand neighbor in m_HexLand.m_Neighbors)
 		{
 			// Fire only spreads to travelable, empty, dry land with no players on it (none past the edge).
-			if (!neighbor || !neighbor.CanTravel() || (bool)neighbor.GetPOI() || neighbor.IsWater() || neighbor.m_PlayersInHex.Count > 0)
+			if (!neighbor || !neighbor.CanTravel() || neighbor.GetPOI() || neighbor.IsWater() || neighbor.m_PlayersInHex.Count > 0)
 			{
 				continue;
 			}

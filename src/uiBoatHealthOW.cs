@@ -32,7 +32,7 @@ public class uiBoatHealthOW : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		if ((bool)m_Boat)
+		if (m_Boat)
 		{
 			m_HealthBar.SetValue(m_Boat.m_Health / m_Boat.m_FullHealth);
 			float heightOffset = m_HeightOffset;

@@ -38,10 +38,10 @@ public class uiButtonPromptPrefab : MonoBehaviour
 			bool canInspect = false;
 			// Only a town point of interest can turn MoreInfo into Inspect; any other target keeps
 			// the default MoreInfo text.
-			if ((bool)target && (bool)currentCOW)
+			if (target && currentCOW)
 			{
 				MiniHexInfo miniHexInfo = target.GetPOI();
-				if ((bool)miniHexInfo)
+				if (miniHexInfo)
 				{
 					MiniHexTown miniHexTown;
 					if (miniHexInfo is MiniHexTown)

@@ -188,9 +188,9 @@ public class uiButtonPromptTag : MonoBehaviour
 	/// </summary>
 	public void OverrideDisplay(string _display)
 	{
-		if ((bool)m_Prefab)
+		if (m_Prefab)
 		{
-			if ((bool)m_Prefab.m_Button)
+			if (m_Prefab.m_Button)
 			{
 				m_Prefab.m_Button.gameObject.SetActive(false);
 			}

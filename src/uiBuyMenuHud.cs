@@ -155,7 +155,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 	{
 		// The rebuild waits until Show has set m_ShopPOI, so flags raised earlier are kept until
 		// then.
-		if (m_IsStockListChanged && (bool)m_ShopPOI)
+		if (m_IsStockListChanged && m_ShopPOI)
 		{
 			m_IsStockListChanged = false;
 			UpdateStockListDisplay();
@@ -182,7 +182,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 		// After the rebuild, reselects the icon matching the saved item id; the old icon is
 		// skipped because it belongs to the previous list.
 		bool found = false;
-		if ((bool)m_CurrentItem)
+		if (m_CurrentItem)
 		{
 			found = true;
 		}
@@ -193,7 +193,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 			foreach (Transform child in m_ItemGrid)
 			{
 				uiItemIcon itemIcon = child.GetComponent<uiItemIcon>();
-				if ((bool)itemIcon && itemIcon != previousItem && itemIcon.m_ItemName == m_CurrentItemID)
+				if (itemIcon && itemIcon != previousItem && itemIcon.m_ItemName == m_CurrentItemID)
 				{
 					m_CurrentItem = itemIcon;
 					m_CurrentItem.SetHighLight(true);
@@ -226,7 +226,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 		// Peeking lists the stock but never opens the item menu.
 		if (!uiLocationMenuDisplay.Instance.m_IsPeep)
 		{
-			if ((bool)m_CurrentItem)
+			if (m_CurrentItem)
 			{
 				m_CurrentItem.SetHighLight(false);
 			}
@@ -267,7 +267,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 
 	public void DeselectCurrentItem()
 	{
-		if ((bool)m_CurrentItem)
+		if (m_CurrentItem)
 		{
 			m_CurrentItem.SetHighLight(false);
 		}
@@ -316,7 +316,7 @@ public class uiBuyMenuHud : GeneralMenuBase, IuiItemContainerList, ILocationSubM
 	{
 		base.Hide();
 		m_Update = false;
-		if ((bool)m_ShopPOI)
+		if (m_ShopPOI)
 		{
 			m_ShopPOI.m_ShopItemStockCurrent.ChangeEvent -= StockItemChanged;
 		}
