@@ -41,6 +41,14 @@ public class TableTests
 		Assert.Equal(9, row.Length);
 		FTKHub.Instance.m_Language = FTKHub.LanguageCode.zh_tw;
 		Assert.Equal("是", FTKHub.Localized<TextMenu>("STR_buttonYes"));
+		// The dungeon-cleared line shows the count of dungeons left, slot 12, in Chinese too.
+		object[] slots = new object[13];
+		slots[12] = 4;
+		foreach (FTKHub.LanguageCode chinese in new[] { FTKHub.LanguageCode.zh_cn, FTKHub.LanguageCode.zh_tw })
+		{
+			FTKHub.Instance.m_Language = chinese;
+			Assert.Contains("4", string.Format(FTKHub.Localized<TextStory>("STR_dungeonCrawlClear"), slots));
+		}
 		// TextMisc has no sentences in the project: the key stands in every column.
 		Assert.Equal("STR_newDayBegun", TextMisc.Instance.GetRow("STR_newDayBegun").GetStringData("de"));
 	}
